@@ -1,0 +1,20 @@
+namespace Autodesk.BIMContent.Inventor.API
+{
+    public interface ICADParameter
+    {
+        ParameterType ParameterType { get; set; }
+
+        string Name { get; set; }
+
+        string Pset { get; set; }
+    }
+
+    /// <summary>
+    /// Parameter is 0, so an unset ParameterType reads as Parameter.
+    /// </summary>
+    public enum ParameterType
+    {
+        Parameter,
+        Property
+    }
+}
