@@ -1,7 +1,6 @@
 namespace ForgeUnitsCLR
 {
     using ForgeUnitsCLR;
-    using msclr.interop;
     using System;
     using System.Collections.Generic;
 
