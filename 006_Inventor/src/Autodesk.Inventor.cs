@@ -724,7 +724,7 @@ namespace Inventor
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            // this.Finalize(); C# cannot call object.Finalize (CS0245); no finalizer is declared, so it did nothing.
             GC.SuppressFinalize(this);
         }
     }
@@ -1097,7 +1097,7 @@ namespace Inventor
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            // this.Finalize(); C# cannot call object.Finalize (CS0245); no finalizer is declared, so it did nothing.
             GC.SuppressFinalize(this);
         }
     }

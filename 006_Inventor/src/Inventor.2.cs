@@ -178,7 +178,7 @@ namespace Inventor
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            // this.Finalize(); C# cannot call object.Finalize (CS0245); no finalizer is declared, so it did nothing.
             System.GC.SuppressFinalize(this);
         }
     }
@@ -466,7 +466,7 @@ namespace Inventor
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            // this.Finalize(); C# cannot call object.Finalize (CS0245); no finalizer is declared, so it did nothing.
             System.GC.SuppressFinalize(this);
         }
     }
@@ -880,7 +880,7 @@ namespace Inventor
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            // this.Finalize(); C# cannot call object.Finalize (CS0245); no finalizer is declared, so it did nothing.
             System.GC.SuppressFinalize(this);
         }
     }

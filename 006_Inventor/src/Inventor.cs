@@ -612,7 +612,7 @@ namespace Inventor
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            // this.Finalize(); C# cannot call object.Finalize (CS0245); no finalizer is declared, so it did nothing.
             System.GC.SuppressFinalize(this);
         }
     }
@@ -1255,7 +1255,7 @@ namespace Inventor
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            // this.Finalize(); C# cannot call object.Finalize (CS0245); no finalizer is declared, so it did nothing.
             System.GC.SuppressFinalize(this);
         }
     }

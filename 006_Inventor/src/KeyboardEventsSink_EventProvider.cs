@@ -283,7 +283,7 @@ namespace Inventor
         {
             // Detaches through Finalize, then suppresses finalization so the same teardown is not
             // repeated on the finalizer thread.
-            Finalize();
+            // Finalize(); C# cannot call object.Finalize (CS0245); no finalizer is declared, so it did nothing.
             System.GC.SuppressFinalize(this);
         }
     }

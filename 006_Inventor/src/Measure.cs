@@ -250,7 +250,7 @@ namespace Inventor
 
 		public void Dispose()
 		{
-			Finalize();
+			// Finalize(); C# cannot call object.Finalize (CS0245); no finalizer is declared, so it did nothing.
 			GC.SuppressFinalize(this);
 		}
 	}
