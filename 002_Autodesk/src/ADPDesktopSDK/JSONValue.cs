@@ -464,7 +464,7 @@ namespace Autodesk.ADPDesktopSDK
 			}
             return null;
         }
-        public object this[int iIndex]
+        public dynamic this[int iIndex]
         {
             get
             {
@@ -533,7 +533,7 @@ namespace Autodesk.ADPDesktopSDK
 			}
 			return false;
         }
-        public object this[string key]
+        public dynamic this[string key]
         {
             get
             {

@@ -33,7 +33,7 @@ public abstract class BaseInformedDesignException : FluentRestException
     { }
 
     /// <inheritdoc />
-    [Obsolete("GetObjectData method is obsolete due to SYSLIB0051.", DiagnosticId = "SYSLIB0051")]
+    [Obsolete("GetObjectData method is obsolete due to SYSLIB0051.")]
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
     {
         Check.IsNotNull(info, nameof(info));

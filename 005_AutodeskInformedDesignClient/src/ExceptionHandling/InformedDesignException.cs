@@ -45,7 +45,7 @@ public class InformedDesignException : BaseInformedDesignException
     public InformedDesignError? InformedDesignError { get; }
 
     /// <inheritdoc />
-    [Obsolete("GetObjectData method is obsolete due to SYSLIB0051.", DiagnosticId = "SYSLIB0051")]
+    [Obsolete("GetObjectData method is obsolete due to SYSLIB0051.")]
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
     {
         // The error model is stored under its property name, so the serialization constructor
