@@ -154,6 +154,8 @@ namespace Autodesk.ADPDesktopSDK.Facets
 
         public Core(JsonValue data)
         {
+            if (data?.GetObject() is Dictionary<string, object> fields)
+                foreach (var field in fields) Fields[field.Key] = field.Value;
         }
 
         public TypeEnum Type { get; set; }
