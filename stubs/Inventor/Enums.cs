@@ -40,6 +40,7 @@ namespace Inventor
 
     public enum DraftingStandardEnum
     {
+        kDefault_DraftingStandard,
     }
 
     public enum DragStateEnum
@@ -102,5 +103,150 @@ namespace Inventor
 
     public enum TriadSegmentEnum
     {
+    }
+
+    public enum BrowserNodeDisplayStateEnum
+    {
+        kGlyphNormal,
+        kSickNodeBrowserSelected,
+        kSickNodeBrowser,
+        kDisplayStateDisabled,
+        kTransparent,
+    }
+
+    public enum UnitsTypeEnum
+    {
+        kHertzFrequencyUnits,
+        kCandelaLuminousIntensityUnits,
+        kLumenLuminousFluxUnits,
+        kLuxIlluminanceUnits,
+        kCentimeterLengthUnits,
+        kMillimeterLengthUnits,
+        kMeterLengthUnits,
+        kMicronLengthUnits,
+        kInchLengthUnits,
+        kFootLengthUnits,
+        kYardLengthUnits,
+        kMileLengthUnits,
+        kRadianAngleUnits,
+        kDegreeAngleUnits,
+        kGradAngleUnits,
+        kKilogramMassUnits,
+        kGramMassUnits,
+        kSlugMassUnits,
+        kLbMassMassUnits,
+        kOunceMassUnits,
+        kSecondTimeUnits,
+        kMinuteTimeUnits,
+        kHourTimeUnits,
+        kKelvinTemperatureUnits,
+        kCelsiusTemperatureUnits,
+        kFahrenheitTemperatureUnits,
+        kMetersPerSecondSpeedUnits,
+        kFeetPerSecondSpeedUnits,
+        kMilesPerHourSpeedUnits,
+        kAcreAreaUnits,
+        kLiterVolumeUnits,
+        kGallonLiquidVolumeUnits,
+        kPascalPressureUnits,
+        kPSIPressureUnits,
+        kKSIPressureUnits,
+        kNewtonForceUnits,
+        kDyneForceUnits,
+        kLbForceUnits,
+        kOunceForceUnits,
+        kWattPowerUnits,
+        kHorsePowerPowerUnits,
+        kJouleEnergyUnits,
+        kThermoChemicalCalorieEnergyUnits,
+        kThermoChemicalBTUEnergyUnits,
+        kRPMAngularVelocityUnits,
+        kNauticalMileLengthUnits,
+        kMilLengthUnits,
+        kSteradianAngleUnits,
+        kCircularMilAreaUnits,
+        kAmpElecCurrentUnits,
+        kVoltElecVoltageUnits,
+        kOhmElecResistanceUnits,
+        kCoulombElecChargeUnits,
+        kFaradElecCapacitanceUnits,
+        kSiemensElecConductanceUnits,
+        kMhoElecConductanceUnits,
+        kWeberMagneticFluxUnits,
+        kMaxwellMagneticFluxUnits,
+        kTeslaMagneticInductionUnits,
+        kGammaMagneticInductionUnits,
+        kGaussMagneticInductionUnits,
+        kHenryElecInductanceUnits,
+        kOerstedMagneticInductionUnits,
+        kDecimeterLengthUnits,
+        kNanometerLengthUnits,
+        kDefaultDisplayLengthUnits,
+    }
+
+    public enum DocumentTypeEnum
+    {
+        kPartDocumentObject,
+        kAssemblyDocumentObject,
+        kAssemblyDocument,
+        kPartDocument,
+    }
+
+    public enum MemberEditScopeEnum
+    {
+        kEditAllMembers,
+    }
+
+    public enum ValueTypeEnum
+    {
+        kStringType,
+        kByteArrayType,
+    }
+
+    public enum WorkPointDefinitionEnum
+    {
+        kCentroidWorkPointDefinition,
+        kCurveAndEntityWorkPointDefinition,
+        kLineAndFaceWorkPointDefinition,
+        kMidPointWorkPointDefinition,
+        kPointWorkPointDefinition,
+        kThreePlanesWorkPointDefinition,
+        kTorusCenterPointWorkPointDefinition,
+        kSphereCenterPointWorkPointDefinition,
+        kTwoLinesWorkPointDefinition,
+        kFixedWorkPointDefinition,
+    }
+
+    public enum CurveTypeEnum
+    {
+        kCircleCurve,
+        kCircularArcCurve,
+        kEllipticalArcCurve,
+        kLineSegmentCurve,
+        kBSplineCurve,
+        kEllipseFullCurve,
+    }
+
+    public enum ModelStateTypeEnum
+    {
+        kPrimaryModelStateType,
+        kUserModelStateType,
+    }
+
+    public enum SurfaceTypeEnum
+    {
+        kSphereSurface,
+        kTorusSurface,
+        kPlaneSurface,
+    }
+
+    public enum IOMechanismEnum
+    {
+        kFileBrowseIOMechanism,
+    }
+
+    public enum SystemOfMeasureEnum
+    {
+        kDefaultSystemOfMeasure,
     }
 }

@@ -12,7 +12,7 @@ namespace Autodesk.BIMContent.Inventor.API.Export
     using Autodesk.BIMContent.Inventor.API.Model.InventorComponents.Adapters;
     using Autodesk.BIMContent.Inventor.API.Model.InventorComponents.Generic;
 
-    using Inventor;
+    using global::Inventor;
 
     using File = System.IO.File;
     using Path = System.IO.Path;

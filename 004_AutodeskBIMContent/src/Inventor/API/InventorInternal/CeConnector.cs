@@ -163,7 +163,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         public bool ChangeDiameterCheckBox { get; set; }
 
         [JsonProperty]
-        public Revit.ConnectorType Type
+        public API.Revit.ConnectorType Type
         {
             // ConnectorType is the single source of truth; a value assigned through the setter is
             // overwritten on the next read, and any unmapped ConnectorType maps to None.
@@ -172,22 +172,22 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
                 switch (ConnectorType)
                 {
                     case CeConnectorType.PipeConnector:
-                        this.connectorType = Revit.ConnectorType.Pipe;
+                        this.connectorType = API.Revit.ConnectorType.Pipe;
                         break;
                     case CeConnectorType.DuctConnector:
-                        connectorType = Revit.ConnectorType.Duct;
+                        connectorType = API.Revit.ConnectorType.Duct;
                         break;
                     case CeConnectorType.ElectricalConnector:
-                        connectorType = Revit.ConnectorType.Electrical;
+                        connectorType = API.Revit.ConnectorType.Electrical;
                         break;
                     case CeConnectorType.CableTrayConnector:
-                        connectorType = Revit.ConnectorType.CableTray;
+                        connectorType = API.Revit.ConnectorType.CableTray;
                         break;
                     case CeConnectorType.ConduitConnector:
-                        connectorType = Revit.ConnectorType.Conduit;
+                        connectorType = API.Revit.ConnectorType.Conduit;
                         break;
                     default:
-                        connectorType = Revit.ConnectorType.None;
+                        connectorType = API.Revit.ConnectorType.None;
                         break;
                 }
 
@@ -229,7 +229,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 
         private UnitVector direction;
 
-        private Revit.ConnectorType connectorType;
+        private API.Revit.ConnectorType connectorType;
 
         private CeConnectorReference referenceInfo = new CeConnectorReference();
 

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using Autodesk.BIMContent.BCD.Model;
-using Autodesk.BIMContent.Inventor.API.Inventor;
 using Autodesk.BIMContent.Inventor.API.Revit;
 using Autodesk.BIMContent.Inventor.API.InventorInternal.Revit.Enums;
 using Newtonsoft.Json;
@@ -15,7 +14,7 @@ using System.Reflection;
 
 namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 {
-	using APIGlobals = Autodesk.BIMContent.Inventor.API.InventorInternal.APIGlobals;
+	using APIGlobals = Autodesk.BIMContent.Inventor.API.APIGlobals;
 	using UnitUtils = Autodesk.BIMContent.API.Common.Utility.UnitUtils;
 	using BIMContent.API;
 

@@ -7,7 +7,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
     using Inventor = global::Inventor;
 
     [Serializable]
-    public class CeTransformationElement: Revit.ITransformationElement
+    public class CeTransformationElement: API.Revit.ITransformationElement
     {
         /// <summary>
         /// The live entity is kept only in memory; it is rebuilt on load from a name or a reference
@@ -20,7 +20,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         {
             // None marks an element made by the deserializer until its stored ElementType
             // overwrites this value.
-            ElementType = Revit.TransformationElementType.None;
+            ElementType = API.Revit.TransformationElementType.None;
         }
 
         public CeTransformationElement(Inventor.UserCoordinateSystem ucs)
@@ -30,7 +30,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             // ElementId comes from the name and is also the name of the attribute set that holds
             // the element's reference key, so a name change gives the element a new id.
             this.ElementId = Utility.TransformationUtils.GetRegexElementID(Name);
-            this.ElementType = Revit.TransformationElementType.UCS;
+            this.ElementType = API.Revit.TransformationElementType.UCS;
         }
 
         public CeTransformationElement(Inventor.WorkPoint insertionPoint)
@@ -38,7 +38,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             this._dependentEntity = insertionPoint;
             this.Name = insertionPoint.Name;
             this.ElementId = Utility.TransformationUtils.GetRegexElementID(Name);
-            this.ElementType = Revit.TransformationElementType.InsertionPoint;
+            this.ElementType = API.Revit.TransformationElementType.InsertionPoint;
         }
 
         public CeTransformationElement(Inventor.WorkPlane plane)
@@ -46,12 +46,12 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             this._dependentEntity = plane;
             this.Name = plane.Name;
             this.ElementId = Utility.TransformationUtils.GetRegexElementID(Name);
-            this.ElementType = Revit.TransformationElementType.PlacementPlane;
+            this.ElementType = API.Revit.TransformationElementType.PlacementPlane;
         }
 
 
         [JsonProperty]
-        public Revit.TransformationElementType ElementType { get; set; }
+        public API.Revit.TransformationElementType ElementType { get; set; }
 
         [JsonProperty]
         public string Name { get; set; }

@@ -164,15 +164,15 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             // geometry by its type; elements of type None keep a null DependentEntity.
             foreach (var item in trManager.Elements.Values)
             {
-                if (item.ElementType == Revit.TransformationElementType.UCS)
+                if (item.ElementType == API.Revit.TransformationElementType.UCS)
                 {
                     LoadUCSDependency(item);
                 }
-                else if (item.ElementType == Revit.TransformationElementType.InsertionPoint)
+                else if (item.ElementType == API.Revit.TransformationElementType.InsertionPoint)
                 {
                     LoadInPointDependency(item);
                 }
-                else if (item.ElementType == Revit.TransformationElementType.PlacementPlane)
+                else if (item.ElementType == API.Revit.TransformationElementType.PlacementPlane)
                 {
                     LoadInPlacementDependency(item);
                 }
@@ -186,15 +186,15 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             // after it runs each remaining element has a live DependentEntity.
             foreach (var item in Elements?.Values)
             {
-                if (item.ElementType == Revit.TransformationElementType.UCS)
+                if (item.ElementType == API.Revit.TransformationElementType.UCS)
                 {
                     LoadUCSDependency(item);
                 }
-                else if (item.ElementType == Revit.TransformationElementType.InsertionPoint)
+                else if (item.ElementType == API.Revit.TransformationElementType.InsertionPoint)
                 {
                     LoadInPointDependency(item);
                 }
-                else if (item.ElementType == Revit.TransformationElementType.PlacementPlane)
+                else if (item.ElementType == API.Revit.TransformationElementType.PlacementPlane)
                 {
                     LoadInPlacementDependency(item);
                 }
@@ -463,7 +463,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         public void RemovePlacementPlane()
         {
             // ToList takes a snapshot so that removing entries does not break the enumeration.
-            foreach (var item in Elements.Where(x => x.Value.ElementType == Revit.TransformationElementType.PlacementPlane).ToList())
+            foreach (var item in Elements.Where(x => x.Value.ElementType == API.Revit.TransformationElementType.PlacementPlane).ToList())
             {
                 Elements.Remove(item.Key);
             }

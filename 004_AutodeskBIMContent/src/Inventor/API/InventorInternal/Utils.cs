@@ -1,5 +1,6 @@
 using Autodesk.BIMContent.BCD.Model;
 using Inventor;
+using Document = Inventor.Document;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

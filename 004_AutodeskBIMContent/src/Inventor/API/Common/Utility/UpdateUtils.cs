@@ -12,6 +12,7 @@ using Autodesk.BIMContent.Inventor.API.InventorInternal.FamilyUpdate;
 using Autodesk.BIMContent.Inventor.API.Revit;
 using Autodesk.BIMContent.Inventor.API.Service;
 using Inventor;
+using Parameter = Inventor.Parameter;
 
 namespace Autodesk.BIMContent.Inventor.API.Common.Utility
 {

@@ -1,0 +1,717 @@
+// Stands in for the host program's COM interop API (namespace Inventor): the types and members that
+// part 004 (the BIM library) calls, with the signatures its call sites need.
+namespace Inventor
+{
+    public partial interface Application
+    {
+        Document ActiveDocument { get; }
+        TransientGeometry TransientGeometry { get; }
+    }
+
+    public partial interface ApplicationAddIn
+    {
+        string ClassIdString { get; }
+    }
+
+    public partial interface ApplicationAddIns : System.Collections.IEnumerable
+    {
+    }
+
+    public partial interface Arc3d
+    {
+        Point StartPoint { get; }
+        Point EndPoint { get; }
+        Point Center { get; }
+        UnitVector Normal { get; }
+    }
+
+    public partial interface AssemblyComponentDefinition
+    {
+        PlanarSketches Sketches { get; }
+        OccurrencePatterns OccurrencePatterns { get; }
+        ComponentOccurrences Occurrences { get; }
+        WorkPoints WorkPoints { get; }
+        ModelStates ModelStates { get; }
+        Parameters Parameters { get; }
+        WorkPlanes WorkPlanes { get; }
+        UserCoordinateSystems UserCoordinateSystems { get; }
+    }
+
+    public partial interface AssemblyDocument
+    {
+        AssemblyComponentDefinition ComponentDefinition { get; }
+        object Parent { get; }
+        string DisplayName { get; }
+        PropertySets PropertySets { get; }
+        ComponentDefinitions ComponentDefinitions { get; }
+    }
+
+    public partial interface Attribute
+    {
+        object Value { get; set; }
+    }
+
+    public partial interface AttributeSet
+    {
+        Attribute Add(string arg0, ValueTypeEnum arg1, string arg2);
+        Attribute Add(string arg0, ValueTypeEnum arg1, byte[] arg2);
+        string Name { get; }
+        bool get_NameIsUsed(string arg0);
+        Attribute get_Item(string arg0);
+        void Delete();
+        IndexedProperty<string, bool> NameIsUsed { get; }
+        [System.Runtime.CompilerServices.IndexerName("_Item")] Attribute this[string Index] { get; }
+    }
+
+    public partial interface AttributeSets : System.Collections.IEnumerable
+    {
+        AttributeSet get_Item(string arg0);
+        AttributeSet Add(string arg0, bool arg1);
+        AttributeSet Add(string arg0);
+        [System.Runtime.CompilerServices.IndexerName("_Item")] AttributeSet this[string Index] { get; }
+    }
+
+    public partial interface BSplineCurve
+    {
+        CurveEvaluator Evaluator { get; }
+    }
+
+    public partial interface Box
+    {
+        Point MaxPoint { get; }
+        Point MinPoint { get; }
+    }
+
+    public partial interface CentroidWorkPointDef
+    {
+        object Entities { get; }
+    }
+
+    public partial interface Circle
+    {
+        double Radius { get; }
+        Point Center { get; }
+        UnitVector Normal { get; }
+    }
+
+    public partial interface ComponentDefinition
+    {
+        Document Document { get; }
+        ComponentOccurrences Occurrences { get; }
+    }
+
+    public partial interface ComponentDefinitions : System.Collections.IEnumerable
+    {
+    }
+
+    public partial interface ComponentOccurrence
+    {
+        DocumentDescriptor ReferencedDocumentDescriptor { get; }
+        string _DisplayName { get; }
+        DocumentTypeEnum DefinitionDocumentType { get; }
+        ComponentOccurrencesEnumerator SubOccurrences { get; }
+        Matrix Transformation { get; }
+        bool Suppressed { get; }
+        bool Visible { get; }
+        ComponentOccurrence ParentOccurrence { get; }
+        SurfaceBodies SurfaceBodies { get; }
+        ComponentDefinition Definition { get; }
+        // TODO IsValidSubCategoryGeometryType
+        bool Transparent { get; set; }
+        bool IsPatternElement { get; }
+        object Parent { get; }
+        string Name { get; }
+    }
+
+    public partial interface ComponentOccurrences : System.Collections.IEnumerable
+    {
+        int Count { get; }
+    }
+
+    public partial interface ComponentOccurrencesEnumerator : System.Collections.IEnumerable
+    {
+    }
+
+    public partial interface CurveAndEntityWorkPointDef
+    {
+        object CurveEntity { get; }
+        object Entity { get; }
+    }
+
+    public partial interface CurveEvaluator
+    {
+        void GetParamExtents(out double arg0, out double arg1);
+        void GetLengthAtParam(double arg0, double arg1, out double arg2);
+        void GetEndPoints(ref double[] arg0, ref double[] arg1);
+    }
+
+    public partial interface DataIO
+    {
+        void WriteDataToFile(string arg0, string arg1);
+    }
+
+    public partial interface DataMedium
+    {
+        string FileName { get; set; }
+    }
+
+    public partial interface Document
+    {
+        DocumentTypeEnum DocumentType { get; }
+        string DisplayName { get; }
+        UnitsOfMeasure UnitsOfMeasure { get; }
+        string FullDocumentName { get; }
+        object Parent { get; }
+        AttributeSets AttributeSets { get; }
+        ReferenceKeyManager ReferenceKeyManager { get; }
+    }
+
+    public partial interface DocumentDescriptor
+    {
+        string FullDocumentName { get; }
+    }
+
+    public partial interface Documents : System.Collections.IEnumerable
+    {
+        Document OpenWithOptions(string arg0, NameValueMap arg1, bool arg2);
+        AttributeSet Add(DocumentTypeEnum arg0, string arg1, bool arg2);
+        _Document get_ItemByName(string arg0);
+    }
+
+    public partial interface Edge
+    {
+        void GetReferenceKey(ref byte[] arg0, int arg1);
+        CurveTypeEnum GeometryType { get; }
+        object Geometry { get; }
+        SurfaceBody Parent { get; }
+        CurveEvaluator Evaluator { get; }
+    }
+
+    public partial interface EdgeCollection : System.Collections.IEnumerable
+    {
+        AttributeSet Add(Edge arg0);
+        int Count { get; }
+        [System.Runtime.CompilerServices.IndexerName("_Item")] Edge this[int Index] { get; }
+    }
+
+    public partial interface EdgeLoop
+    {
+        Edges Edges { get; }
+    }
+
+    public partial interface EdgeLoops : System.Collections.IEnumerable
+    {
+        int Count { get; }
+        [System.Runtime.CompilerServices.IndexerName("_Item")] EdgeLoop this[int Index] { get; }
+    }
+
+    public partial interface Edges : System.Collections.IEnumerable
+    {
+        int Count { get; }
+        [System.Runtime.CompilerServices.IndexerName("_Item")] Edge this[int Index] { get; }
+    }
+
+    public partial interface EllipseFull
+    {
+        Point Center { get; }
+        UnitVector Normal { get; }
+    }
+
+    public partial interface EllipticalArc
+    {
+        Point StartPoint { get; }
+        Point EndPoint { get; }
+        Point Center { get; }
+    }
+
+    public partial interface Face
+    {
+        FaceShell FaceShell { get; }
+        SurfaceTypeEnum SurfaceType { get; }
+        void GetReferenceKey(ref byte[] arg0, int arg1);
+        SurfaceBody Parent { get; }
+        dynamic Geometry { get; }
+        SurfaceEvaluator Evaluator { get; }
+        EdgeLoops EdgeLoops { get; }
+    }
+
+    public partial interface FaceCollection
+    {
+        AttributeSet Add(Face arg0);
+    }
+
+    public partial interface FaceShell
+    {
+    }
+
+    public partial interface FaceShells
+    {
+        int Count { get; }
+        [System.Runtime.CompilerServices.IndexerName("_Item")] FaceShell this[int Index] { get; }
+    }
+
+    public partial interface Faces : System.Collections.IEnumerable
+    {
+        int Count { get; }
+        [System.Runtime.CompilerServices.IndexerName("_Item")] Face this[int Index] { get; }
+    }
+
+    public partial interface FileManager
+    {
+        string GetTemplateFile(DocumentTypeEnum arg0, SystemOfMeasureEnum arg1, DraftingStandardEnum arg2, object arg3);
+    }
+
+    public partial interface FixedWorkPointDef
+    {
+        Point Point { get; }
+    }
+
+    public partial interface InventorServer
+    {
+        TransientObjects TransientObjects { get; }
+        Documents Documents { get; }
+        TransientGeometry TransientGeometry { get; }
+        FileManager FileManager { get; }
+        TransientBRep TransientBRep { get; }
+        TransactionManager TransactionManager { get; }
+        ApplicationAddIns ApplicationAddIns { get; }
+    }
+
+    public partial interface InventorServerObject
+    {
+        UnitsOfMeasure UnitsOfMeasure { get; }
+    }
+
+    public partial interface Line
+    {
+        UnitVector Direction { get; }
+    }
+
+    public partial interface LineAndFaceWorkPointDef
+    {
+        Line Line { get; }
+        Face Face { get; }
+    }
+
+    public partial interface LineSegment
+    {
+        Point StartPoint { get; }
+        Point EndPoint { get; }
+        Point MidPoint { get; }
+        UnitVector Direction { get; }
+    }
+
+    public partial interface Matrix
+    {
+        Matrix Copy();
+        void SetToIdentity();
+        void SetCoordinateSystem(Point arg0, Vector arg1, Vector arg2, Vector arg3);
+        void Invert();
+        void PreMultiplyBy(Matrix arg0);
+        void PutMatrixData(ref double[] arg0);
+        void SetToRotation(double arg0, Vector arg1, Point arg2);
+        void PostMultiplyBy(Matrix arg0);
+        Vector Translation { get; }
+        void SetTranslation(Vector arg0, bool arg1);
+    }
+
+    public partial interface MidPointWorkPointDef
+    {
+        Edge Edge { get; }
+    }
+
+    public partial interface ModelState
+    {
+        ModelStateTypeEnum ModelStateType { get; }
+        Document FactoryDocument { get; }
+        Document MemberDocument { get; }
+    }
+
+    public partial interface ModelStates : System.Collections.IEnumerable
+    {
+        MemberEditScopeEnum MemberEditScope { get; }
+        int Count { get; }
+    }
+
+    public partial interface NameValueMap
+    {
+        AttributeSet Add(string arg0, bool arg1);
+    }
+
+    public partial interface NonParametricBaseFeatures
+    {
+        AttributeSet Add(SurfaceBody arg0, object arg1);
+    }
+
+    public partial interface ObjectCollection : System.Collections.IEnumerable
+    {
+        int Count { get; }
+        [System.Runtime.CompilerServices.IndexerName("_Item")] object this[int Index] { get; }
+    }
+
+    public partial interface OccurrencePattern
+    {
+        string Name { get; }
+        OccurrencePatternElements OccurrencePatternElements { get; }
+        object Parent { get; }
+    }
+
+    public partial interface OccurrencePatternElement
+    {
+        ComponentOccurrencesEnumerator Components { get; }
+        ComponentOccurrencesEnumerator Occurrences { get; }
+    }
+
+    public partial interface OccurrencePatternElements : System.Collections.IEnumerable
+    {
+    }
+
+    public partial interface OccurrencePatterns : System.Collections.IEnumerable
+    {
+    }
+
+    public partial interface Parameter
+    {
+        string Name { get; }
+        string Units { get; }
+        object Value { get; }
+        object Parent { get; }
+        string Expression { get; set; }
+        object ModelValue { get; }
+    }
+
+    public partial interface Parameters : System.Collections.IEnumerable
+    {
+    }
+
+    public partial interface PartComponentDefinition
+    {
+        PlanarSketches Sketches { get; }
+        SurfaceBodies SurfaceBodies { get; }
+        PartFeatures Features { get; }
+        WorkPoints WorkPoints { get; }
+        ComponentOccurrences Occurrences { get; }
+        ModelStates ModelStates { get; }
+        Parameters Parameters { get; }
+        Sketches3D Sketches3D { get; }
+        Document Document { get; }
+        WorkPlanes WorkPlanes { get; }
+        UserCoordinateSystems UserCoordinateSystems { get; }
+    }
+
+    public partial interface PartDocument
+    {
+        PartComponentDefinition ComponentDefinition { get; }
+        void Close(bool arg0);
+        string DisplayName { get; }
+        object Parent { get; }
+        string FullDocumentName { get; }
+        void Rebuild2(bool arg0);
+        void SaveAs(string arg0, bool arg1);
+        PropertySets PropertySets { get; }
+    }
+
+    public partial interface PartFeatures
+    {
+        NonParametricBaseFeatures NonParametricBaseFeatures { get; }
+        DeleteFaceFeatures DeleteFaceFeatures { get; }
+    }
+
+    public partial interface PlanarSketch
+    {
+        string Name { get; }
+        bool Consumed { get; }
+        DataIO DataIO { get; }
+        object PlanarEntity { get; }
+        Matrix ModelToSketchTransform { get; }
+        Plane PlanarEntityGeometry { get; }
+        object Parent { get; }
+    }
+
+    public partial interface PlanarSketches : System.Collections.IEnumerable
+    {
+    }
+
+    public partial interface Plane
+    {
+        UnitVector Normal { get; }
+        Point RootPoint { get; }
+        object[] DistanceTo(Point arg0);
+    }
+
+    public partial interface Point
+    {
+        double X { get; set; }
+        double Y { get; set; }
+        double Z { get; set; }
+        double DistanceTo(Point arg0);
+        Point Copy();
+        void TranslateBy(Vector arg0);
+    }
+
+    public partial interface PointWorkPointDef
+    {
+        Point Point { get; }
+    }
+
+    public partial interface Property
+    {
+        string Name { get; }
+        PropertySet Parent { get; }
+        object Value { get; }
+    }
+
+    public partial interface PropertySet : System.Collections.IEnumerable
+    {
+        [System.Runtime.CompilerServices.IndexerName("_Item")] Property this[string Index] { get; }
+    }
+
+    public partial interface PropertySets
+    {
+        // TODO GetBuiltInTextProperties
+        // TODO GetBuiltInNumericProperties
+        [System.Runtime.CompilerServices.IndexerName("_Item")] PropertySet this[string Index] { get; }
+    }
+
+    public partial interface ReferenceKeyManager
+    {
+        int LoadContextFromArray(ref byte[] arg0);
+        object BindKeyToObject(ref byte[] arg0, int arg1, out object arg2);
+        int CreateKeyContext();
+        void SaveContextToArray(int arg0, ref byte[] arg1);
+    }
+
+    public partial interface Sketch3D
+    {
+        string Name { get; }
+        bool Consumed { get; }
+        object Parent { get; }
+    }
+
+    public partial interface SketchLine
+    {
+        LineSegment Geometry3d { get; }
+    }
+
+    public partial interface SketchPoint
+    {
+        Point Geometry3d { get; }
+    }
+
+    public partial interface SketchPoint3D
+    {
+        Point Geometry { get; }
+    }
+
+    public partial interface Sketches3D : System.Collections.IEnumerable
+    {
+    }
+
+    public partial interface Sphere
+    {
+        Point CenterPoint { get; }
+    }
+
+    public partial interface SphereCenterPointWorkPointDef
+    {
+        Face Face { get; }
+    }
+
+    public partial interface SurfaceBodies : System.Collections.IEnumerable
+    {
+        int Count { get; }
+        [System.Runtime.CompilerServices.IndexerName("_Item")] SurfaceBody this[int Index] { get; }
+    }
+
+    public partial interface SurfaceBody
+    {
+        FaceShells FaceShells { get; }
+        string Name { get; }
+        Faces Faces { get; }
+        bool IsSolid { get; }
+        bool IsTransient { get; }
+        Edges Edges { get; }
+        Vertices Vertices { get; }
+        object Parent { get; }
+    }
+
+    public partial interface SurfaceEvaluator
+    {
+        Box RangeBox { get; }
+    }
+
+    public partial interface ThreePlanesWorkPointDef
+    {
+        object Plane2 { get; }
+        object Plane3 { get; }
+        object Plane1 { get; }
+    }
+
+    public partial interface Torus
+    {
+        Point CenterPoint { get; }
+    }
+
+    public partial interface TorusCenterPointWorkPointDef
+    {
+        Face Face { get; }
+    }
+
+    public partial interface Transaction
+    {
+        void End();
+        void Abort();
+    }
+
+    public partial interface TransactionManager
+    {
+        Transaction StartTransaction(_Document arg0, string arg1);
+        Transaction StartTransaction(Document arg0, string arg1);
+    }
+
+    public partial interface TransientBRep
+    {
+        SurfaceBody Copy(SurfaceBody arg0);
+    }
+
+    public partial interface TransientGeometry
+    {
+        Matrix CreateMatrix();
+        UnitVector CreateUnitVector(double arg0, double arg1, double arg2);
+        Point CreatePoint(double arg0, double arg1, double arg2);
+        Vector CreateVector(double arg0, double arg1, double arg2);
+    }
+
+    public partial interface TransientObjects
+    {
+        TranslationContext CreateTranslationContext();
+        NameValueMap CreateNameValueMap();
+        DataMedium CreateDataMedium();
+        FaceCollection CreateFaceCollection(object arg0);
+        EdgeCollection CreateEdgeCollection(object arg0);
+    }
+
+    public partial interface TranslationContext
+    {
+        IOMechanismEnum Type { get; set; }
+    }
+
+    public partial interface TranslatorAddIn
+    {
+        bool get_HasSaveCopyAsOptions(Document arg0, TranslationContext arg1, NameValueMap arg2);
+        void SaveCopyAs(Document arg0, TranslationContext arg1, NameValueMap arg2, DataMedium arg3);
+    }
+
+    public partial interface UnitVector
+    {
+        Vector AsVector();
+        bool IsParallelTo(UnitVector arg0);
+        UnitVector CrossProduct(UnitVector arg0);
+        double X { get; set; }
+        double Y { get; set; }
+        double Z { get; set; }
+        UnitVector Copy();
+    }
+
+    public partial interface UnitsOfMeasure
+    {
+        UnitsTypeEnum GetTypeFromString(string arg0);
+        string GetDatabaseUnitsFromExpression(string arg0, string arg1);
+        double ConvertUnits(object Value, object InputUnits, object OutputUnits);
+        UnitsTypeEnum AngleUnits { get; }
+        UnitsTypeEnum TimeUnits { get; }
+        UnitsTypeEnum MassUnits { get; }
+        UnitsTypeEnum LengthUnits { get; }
+        string GetStringFromType(UnitsTypeEnum arg0);
+        // TODO LengthDisplayPrecision
+        // TODO AngleDisplayPrecision
+    }
+
+    public partial interface UserCoordinateSystem
+    {
+        string Name { get; set; }
+        void GetReferenceKey(ref byte[] arg0, int arg1);
+        Matrix Transformation { get; }
+    }
+
+    public partial interface UserCoordinateSystems : System.Collections.IEnumerable
+    {
+        int Count { get; }
+    }
+
+    public partial interface Vector
+    {
+        double Z { get; set; }
+        double X { get; set; }
+        double Y { get; set; }
+        Vector Copy();
+        void ScaleBy(double arg0);
+        void ScaleBy(object[] arg0);
+    }
+
+    public partial interface Vertex
+    {
+        Point Point { get; }
+        void GetReferenceKey(ref byte[] arg0, int arg1);
+    }
+
+    public partial interface Vertices : System.Collections.IEnumerable
+    {
+    }
+
+    public partial interface WorkAxis
+    {
+        void GetReferenceKey(ref byte[] arg0, int arg1);
+        void GetSize(out Point arg0, out Point arg1);
+    }
+
+    public partial interface WorkPlane
+    {
+        void GetPosition(out Point arg0, out UnitVector arg1, out UnitVector arg2);
+        void GetPosition(out object arg0, out object arg1, out object arg2);
+        Plane Plane { get; }
+        string Name { get; }
+        void GetReferenceKey(ref byte[] arg0, int arg1);
+        Application Application { get; }
+    }
+
+    public partial interface WorkPlanes
+    {
+    }
+
+    public partial interface WorkPoint
+    {
+        void Delete(bool arg0);
+        void Delete();
+        WorkPointDefinitionEnum DefinitionType { get; }
+        object Definition { get; }
+        string Name { get; set; }
+        bool Visible { get; set; }
+        void GetReferenceKey(ref byte[] arg0, int arg1);
+        Point Point { get; }
+        Application Application { get; }
+    }
+
+    public partial interface WorkPoints : System.Collections.IEnumerable
+    {
+        WorkPoint AddAtCentroid(EdgeCollection arg0, bool arg1);
+        WorkPoint AddByCurveAndEntity(Line arg0, Face arg1, bool arg2, bool arg3);
+        WorkPoint AddByMidPoint(Edge arg0, bool arg1);
+        WorkPoint AddByPoint(Point arg0, bool arg1);
+        WorkPoint AddByThreePlanes(object arg0, object arg1, object arg2, bool arg3);
+        WorkPoint AddByTorusCenterPoint(Face arg0, bool arg1);
+        WorkPoint AddBySphereCenterPoint(Face arg0, bool arg1);
+        WorkPoint AddByTwoLines(object arg0, object arg1, bool arg2);
+        WorkPoint AddFixed(Point arg0, bool arg1);
+        WorkPoint AddFixed(dynamic arg0);
+        int Count { get; }
+        [System.Runtime.CompilerServices.IndexerName("_Item")] WorkPoint this[string Index] { get; }
+    }
+
+    public partial interface _Document
+    {
+        void Rebuild2(bool arg0);
+        void Close(bool arg0);
+        UnitsOfMeasure UnitsOfMeasure { get; }
+    }
+}
