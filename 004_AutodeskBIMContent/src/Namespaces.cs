@@ -8,4 +8,3 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal.Attributes { }
 namespace Autodesk.BIMContent.Inventor.API.InventorInternal.FamilyCreation { }
 namespace Autodesk.BIMContent.Inventor.API.InventorInternal.FamilyUpdate { }
 namespace Autodesk.BIMContent.Inventor.API.Model.InventorComponents.Adapters { }
-namespace Autodesk.BIMContent.Inventor.API.Model.InventorComponents.Generic { }

@@ -112,6 +112,7 @@ namespace Inventor
         kSickNodeBrowser,
         kDisplayStateDisabled,
         kTransparent,
+        kBrowserNodeNotColoredState,
     }
 
     public enum UnitsTypeEnum

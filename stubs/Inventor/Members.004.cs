@@ -173,7 +173,7 @@ namespace Inventor
 
     public partial interface Documents : System.Collections.IEnumerable
     {
-        Document OpenWithOptions(string arg0, NameValueMap arg1, bool arg2);
+        _Document OpenWithOptions(string FullDocumentName, NameValueMap Options, bool OpenVisible);
         AttributeSet Add(DocumentTypeEnum arg0, string arg1, bool arg2);
         _Document get_ItemByName(string arg0);
     }
@@ -623,8 +623,8 @@ namespace Inventor
         UnitsTypeEnum MassUnits { get; }
         UnitsTypeEnum LengthUnits { get; }
         string GetStringFromType(UnitsTypeEnum arg0);
-        // TODO LengthDisplayPrecision
-        // TODO AngleDisplayPrecision
+        int LengthDisplayPrecision { get; set; }
+        int AngleDisplayPrecision { get; set; }
     }
 
     public partial interface UserCoordinateSystem
@@ -647,6 +647,7 @@ namespace Inventor
         Vector Copy();
         void ScaleBy(double arg0);
         void ScaleBy(object[] arg0);
+        void Normalize();
     }
 
     public partial interface Vertex
@@ -667,8 +668,7 @@ namespace Inventor
 
     public partial interface WorkPlane
     {
-        void GetPosition(out Point arg0, out UnitVector arg1, out UnitVector arg2);
-        void GetPosition(out object arg0, out object arg1, out object arg2);
+        void GetPosition(out Point Origin, out UnitVector XAxis, out UnitVector YAxis);
         Plane Plane { get; }
         string Name { get; }
         void GetReferenceKey(ref byte[] arg0, int arg1);
@@ -695,7 +695,7 @@ namespace Inventor
     public partial interface WorkPoints : System.Collections.IEnumerable
     {
         WorkPoint AddAtCentroid(EdgeCollection arg0, bool arg1);
-        WorkPoint AddByCurveAndEntity(Line arg0, Face arg1, bool arg2, bool arg3);
+        WorkPoint AddByCurveAndEntity(object Curve, object Entity, object ProximityPoint, bool Construction);
         WorkPoint AddByMidPoint(Edge arg0, bool arg1);
         WorkPoint AddByPoint(Point arg0, bool arg1);
         WorkPoint AddByThreePlanes(object arg0, object arg1, object arg2, bool arg3);

@@ -14,7 +14,9 @@ namespace Autodesk.BIMContent.BCD.Model
         [EnumMember(Value = "SKETCH")]
         Sketch,
         [EnumMember(Value = "SOLID")]
-        Solid
+        Solid,
+        Brep = Solid,
+        SketchCurve = Sketch
     }
 
     [JsonConverter(typeof(StringEnumConverter))]
@@ -29,7 +31,8 @@ namespace Autodesk.BIMContent.BCD.Model
         [EnumMember(Value = "ELECTRICAL")]
         Electrical,
         [EnumMember(Value = "PIPE")]
-        Pipe
+        Pipe,
+        Piping = Pipe
     }
 
     [JsonConverter(typeof(StringEnumConverter))]
@@ -66,7 +69,8 @@ namespace Autodesk.BIMContent.BCD.Model
         [EnumMember(Value = "STRING")]
         String = 4,
         [EnumMember(Value = "ELEMENTID")]
-        ElementId = 5
+        ElementId = 5,
+        Invalid, Unknown, Null, NONE, Number, Integer, Int64, Float, Boolean, Text, Enum, Enumeration, Enumerator, Length, Area, SketchPath
     }
 
     /// <summary>

@@ -236,7 +236,7 @@ namespace Autodesk.BIMContent.API.Common
             // A fresh CeDocument is built from the active document on every call, after the
             // callback has run, so refreshed values are read; updatePartParameters is false so
             // reading the classification does not change part parameters.
-            var localCeDoc = new CeDocument(APIGlobals.ActiveDocument, updatePartParameters: false);
+            var localCeDoc = new CeDocument(APIGlobals.ActiveDocument, setDefaultData: false);
 
             var oRevitClassification = new RevitClassification
             {

@@ -193,7 +193,7 @@ namespace Autodesk.BIMContent.API.Common
 
             // The same registry check with useDefaultIfMissing false: an unregistered type id is
             // rejected.
-            if (!Autodesk.BIMContent.Inventor.API.InventorInternal.CeSubCategoryCompatibilityManager.Instance.IsSubcategoryCompatibleWithCategory(typeId, categoryTypeId, useDefaultIfMissing: false))
+            if (!Autodesk.BIMContent.Inventor.API.InventorInternal.CeSubCategoryCompatibilityManager.Instance.IsSubcategoryCompatibleWithCategory(typeId, categoryTypeId, false))
                 throw new InvalidOperationException($"Subcategory type '{typeId}' is not compatible with category '{categoryTypeId}'.");
 
             // The duplicate check is done by ParametersManager. AddSubCategory returning null is
@@ -608,7 +608,7 @@ namespace Autodesk.BIMContent.API.Common
 
                 // useDefaultIfMissing false means a type id missing from the registry is reported
                 // as incompatible rather than falling back to a default.
-                if (!Autodesk.BIMContent.Inventor.API.InventorInternal.CeSubCategoryCompatibilityManager.Instance.IsSubcategoryCompatibleWithCategory(subcat.TypeId, newCategoryTypeId, useDefaultIfMissing: false))
+                if (!Autodesk.BIMContent.Inventor.API.InventorInternal.CeSubCategoryCompatibilityManager.Instance.IsSubcategoryCompatibleWithCategory(subcat.TypeId, newCategoryTypeId, false))
                 {
                     incompatible.Add(subcat);
                 }

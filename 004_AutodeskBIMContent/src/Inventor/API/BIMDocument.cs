@@ -180,7 +180,7 @@ namespace Autodesk.BIMContent.Inventor.API
             Parameters = ceDocument.ParametersManager.RevitParameters?.Concat(ceDocument.ParametersManager.RevitTypeParameters).Where(x => x.Value.Type != BCD.Model.ParameterDataType.None && x.Value.Type != BCD.Model.ParameterDataType.SketchPath).ToList();
             // Left as a lazy query, so it is evaluated against the connector manager each time it
             // is enumerated.
-            Connectors = ceDocument.ConnectorManager.Connectors.Values.Where(x=>x.DisplayState != CeElementBase.CeElementDisplayState.Supressed && x.DisplayState != CeElementBase.CeElementDisplayState.Intersection);
+            Connectors = ceDocument.ConnectorManager.Connectors.Values.Where(x=>x.DisplayState != ConnectorDisplayState.Suppressed && x.DisplayState != ConnectorDisplayState.Removed);
             TransformationElements = ceDocument.TransformationManager.Elements.Values;
             FlipNormal = ceDocument.TransformationManager.FlipPlaneNormal;
             PlaneOrientationAngle = ceDocument.TransformationManager.PlaneOrientationAngle;

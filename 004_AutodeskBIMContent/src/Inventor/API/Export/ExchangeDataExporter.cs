@@ -5,6 +5,7 @@ using System.Linq;
 using Autodesk.BIMContent.Inventor.API.Utility;
 using Autodesk.BIMContent.Inventor.API.InventorInternal;
 using Inventor;
+using Path = System.IO.Path;
 using Newtonsoft.Json;
 
 namespace Autodesk.BIMContent.Inventor.API.Export

@@ -5,6 +5,7 @@ using System.Linq;
 using Autodesk.BIMContent.Inventor.API.Utility;
 using Autodesk.BIMContent.BCD.Model;
 using Inventor;
+using Path = System.IO.Path;
 using Autodesk.BIMContent.API.Common.Utility;
 using Autodesk.BIMContent.Inventor.API.InventorInternal;
 

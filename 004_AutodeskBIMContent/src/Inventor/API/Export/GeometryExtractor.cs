@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using Autodesk.BIMContent.Inventor.API.InventorInternal;
 using Autodesk.BIMContent.Inventor.API.Utility;
 using Inventor;
+using Path = System.IO.Path;
 
 namespace Autodesk.BIMContent.Inventor.API.Export
 {

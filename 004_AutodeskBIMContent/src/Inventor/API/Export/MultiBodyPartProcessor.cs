@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using Inventor;
+using Path = System.IO.Path;
 
 namespace Autodesk.BIMContent.Inventor.API.Export
 {

@@ -4,6 +4,7 @@ using Autodesk.BIMContent.Inventor.API.Export;
 using Autodesk.BIMContent.Inventor.API.Revit;
 using Autodesk.BIMContent.Inventor.API.Utility;
 using Inventor;
+using Path = System.IO.Path;
 using System;
 using System.Collections.Generic;
 using System.IO;

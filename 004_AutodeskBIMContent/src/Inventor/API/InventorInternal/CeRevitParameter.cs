@@ -906,12 +906,12 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 			else
 			{
 				// No unit specified: check the value for errors.
-				doubleValue = Autodesk.BIMContent.API.Common.Utility.Utils.CheckParameterValueByErrors(value);
+				doubleValue = Utils.CheckParameterValueByErrors(value);
 			}
 
 			// A parsed value that was a whole number ends up as an integer or a double to match
 			// the stored type before the range checks run.
-			doubleValue = Autodesk.BIMContent.API.Common.Utility.Utils.ConvertValueToSpecifiedType(paramValue.Type, doubleValue);
+			doubleValue = Utils.ConvertValueToSpecifiedType(paramValue.Type, doubleValue);
 
 			if (Group.TypeId.Contains(AnalyticalPropertiesGroupFragment))
 			{

@@ -78,6 +78,8 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         Sick,
         /// <summary>Suppressed.</summary>
         Supressed,
+        /// <summary>Bound to its geometry.</summary>
+        Valid,
     }
 
 }

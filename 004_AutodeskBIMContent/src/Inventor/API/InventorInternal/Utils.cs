@@ -1037,7 +1037,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             {
                 return listOfParents;
             }
-            var parent = compOcc.ParentOccurrence;
+            object parent = compOcc.ParentOccurrence;
             // The walk ends when GetParent returns null, which happens for any type it does not
             // handle.
             while (parent is object)

@@ -36,7 +36,8 @@ namespace Autodesk.BIMContent.Inventor.API.Revit
     {
         None,
         Type,
-        Instance
+        Instance,
+        Default
     }    
 
     public enum ParameterAssigment

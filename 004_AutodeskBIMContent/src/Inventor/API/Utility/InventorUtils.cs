@@ -187,7 +187,7 @@ namespace Autodesk.BIMContent.Inventor.API.Utility
         /// </summary>
         /// <param name="documentPath">Document path to strip model state name from</param>
         /// <returns>file path without model state name</returns>
-        public static string StripModelStateNameFromDocumentPath(string documentPath)
+        public static string StripModelStateNameFromDocumentPath(this string documentPath)
         {
             // An angle-bracket suffix is cut at the last '<'. For example, "C:\a\b.iam<Default>"
             // becomes "C:\a\b.iam", and any space before '<' is kept.
@@ -216,7 +216,7 @@ namespace Autodesk.BIMContent.Inventor.API.Utility
         /// <param name="elementName">Element Name</param>
         /// <param name="parents">Parents List</param>
         /// <returns>Composite Key</returns>
-        public static string GenerateCompositeKey(string elementName, List<string> parents)
+        public static string GenerateCompositeKey(this string elementName, List<string> parents)
         {
             // Null and empty parent lists both fall through to returning the element name alone.
             if (parents?.Count > 0)
@@ -263,7 +263,7 @@ namespace Autodesk.BIMContent.Inventor.API.Utility
         /// <summary>
         /// Compares two composite keys while ignoring parent document model state suffixes.
         /// </summary>
-        public static bool AreCompositeKeysEquivalentIgnoringModelState(string key1, string key2)
+        public static bool AreCompositeKeysEquivalentIgnoringModelState(this string key1, string key2)
         {
             // Empty or null keys never match, not even each other, which differs from
             // EqualsIgnoringModelState.
@@ -333,7 +333,7 @@ namespace Autodesk.BIMContent.Inventor.API.Utility
         /// <br/>The same criteria is true when adding new SubCategory association
         /// </summary>
         /// <param name="obj">Potential geometry</param>
-        public static bool IsValidSubCategoryGeometryType(object obj)
+        public static bool IsValidSubCategoryGeometryType(this object obj)
         {
             if (obj == null)
             {
@@ -464,7 +464,7 @@ namespace Autodesk.BIMContent.Inventor.API.Utility
         /// Checks if SubCategory geometry is active
         /// <br/>If the geometry is PlanarSketch that is consumed it is considered inactive
         /// </summary>
-        public static bool IsSubCategoryGeometryActive(object obj)
+        public static bool IsSubCategoryGeometryActive(this object obj)
         {
             if (obj == null)
             {

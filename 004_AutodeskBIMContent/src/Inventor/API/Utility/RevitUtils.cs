@@ -14,7 +14,7 @@ namespace Autodesk.BIMContent.Inventor.API.Utility
         public static List<IRevitCategory> GetAllRevitCategories()
         {
             List<IRevitCategory> categories = new List<IRevitCategory>();
-            List<CeRevitCategory> allRevitCategories = RevitBuiltInUtils.GetAllBuiltInCategory();
+            List<CeRevitCategory> allRevitCategories = RevitBuiltInUtils.GetAllBuiltInCategory().ToList();
             foreach (CeRevitCategory revitCategory in allRevitCategories)
             {
                 // Categories without a TypeId are left out, so every entry returned here has a

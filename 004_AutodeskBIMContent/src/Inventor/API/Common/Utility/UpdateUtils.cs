@@ -13,6 +13,7 @@ using Autodesk.BIMContent.Inventor.API.Revit;
 using Autodesk.BIMContent.Inventor.API.Service;
 using Inventor;
 using Parameter = Inventor.Parameter;
+using Document = Inventor.Document;
 
 namespace Autodesk.BIMContent.Inventor.API.Common.Utility
 {
@@ -77,7 +78,7 @@ namespace Autodesk.BIMContent.Inventor.API.Common.Utility
         /// Appends the built-in text properties in a fixed order. The list is not cleared first,
         /// and a property set or property missing from the document makes the COM indexer throw.
         /// </summary>
-        internal static void GetBuiltInTextProperties(PropertySets propSets, List<Property> inventorProperties)
+        internal static void GetBuiltInTextProperties(this PropertySets propSets, List<Property> inventorProperties)
         {
             inventorProperties.Add(
                 propSets[_propsResourcesDict["PROPERTY_SET_Inventor_Summary_Information"]][_propsResourcesDict["PROPERTY_NAME_Author"]]);
@@ -143,7 +144,7 @@ namespace Autodesk.BIMContent.Inventor.API.Common.Utility
         /// Appends the numeric design-tracking properties; Mass read from here is in grams, which
         /// the mass conversion below relies on.
         /// </summary>
-        internal static void GetBuiltInNumericProperties(PropertySets propSets, List<Property> inventorProperties)
+        internal static void GetBuiltInNumericProperties(this PropertySets propSets, List<Property> inventorProperties)
         {
             inventorProperties.Add(
                 propSets[_propsResourcesDict["PROPERTY_SET_Design_Tracking_Properties"]][_propsResourcesDict["PROPERTY_NAME_Cost"]]);
@@ -202,7 +203,7 @@ namespace Autodesk.BIMContent.Inventor.API.Common.Utility
             }
 
             dynamic newValue = null;
-            if (revitParameter.CADParameter.ParameterType == Autodesk.BIMContent.BCD.Model.ParameterType.Parameter)
+            if (revitParameter.CADParameter.ParameterType == Autodesk.BIMContent.Inventor.API.ParameterType.Parameter)
             {
                 // Matching is by exact, case-sensitive name, and only the first match is used if
                 // several parameters share a name.
@@ -215,7 +216,7 @@ namespace Autodesk.BIMContent.Inventor.API.Common.Utility
 
                 newValue = GetParameterValue(parameters[0]);
             }
-            else if (revitParameter.CADParameter.ParameterType == Autodesk.BIMContent.BCD.Model.ParameterType.Property)
+            else if (revitParameter.CADParameter.ParameterType == Autodesk.BIMContent.Inventor.API.ParameterType.Property)
             {
                 var properties = inventorProperties.Where(p => p.Name == revitParameter.CADParameter.Name).ToList();
                 if (properties == null || properties.Count == 0)
@@ -251,7 +252,7 @@ namespace Autodesk.BIMContent.Inventor.API.Common.Utility
             }
 
             dynamic newValue = null;
-            if (revitParameter.CADParameter.ParameterType == Autodesk.BIMContent.BCD.Model.ParameterType.Parameter)
+            if (revitParameter.CADParameter.ParameterType == Autodesk.BIMContent.Inventor.API.ParameterType.Parameter)
             {
                 var parameters = inventorParameters.Where(p => p.Name == revitParameter.CADParameter.Name).ToList();
                 if (parameters == null || parameters.Count == 0)
@@ -287,7 +288,7 @@ namespace Autodesk.BIMContent.Inventor.API.Common.Utility
                     }
                 }
             }
-            else if (revitParameter.CADParameter.ParameterType == Autodesk.BIMContent.BCD.Model.ParameterType.Property)
+            else if (revitParameter.CADParameter.ParameterType == Autodesk.BIMContent.Inventor.API.ParameterType.Property)
             {
                 var properties = inventorProperties.Where(p => p.Name == revitParameter.CADParameter.Name).ToList();
                 if (properties == null || properties.Count == 0)

@@ -8,6 +8,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal.Rule
         None = -1, // Source is not changed
         Changed = 0, // Source is same, but its state is changed: suppressed or not
         Added = 1, // Source is new
-        Removed = 2  // Source is deleted     
+        Removed = 2,  // Source is deleted     
+        ChangedValue = 3 // Source value is changed: its read-only state is passed on
     }
 }
