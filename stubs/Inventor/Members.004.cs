@@ -4,7 +4,7 @@ namespace Inventor
 {
     public partial interface Application
     {
-        Document ActiveDocument { get; }
+        _Document ActiveDocument { get; }
         TransientGeometry TransientGeometry { get; }
     }
 
@@ -174,7 +174,7 @@ namespace Inventor
     public partial interface Documents : System.Collections.IEnumerable
     {
         _Document OpenWithOptions(string FullDocumentName, NameValueMap Options, bool OpenVisible);
-        AttributeSet Add(DocumentTypeEnum arg0, string arg1, bool arg2);
+        _Document Add(DocumentTypeEnum DocumentType, string TemplateFileName, bool CreateVisible);
         _Document get_ItemByName(string arg0);
     }
 
@@ -565,8 +565,7 @@ namespace Inventor
 
     public partial interface TransactionManager
     {
-        Transaction StartTransaction(_Document arg0, string arg1);
-        Transaction StartTransaction(Document arg0, string arg1);
+        Transaction StartTransaction(Document Document, string DisplayName);
     }
 
     public partial interface TransientBRep
