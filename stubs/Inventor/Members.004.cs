@@ -711,6 +711,5 @@ namespace Inventor
     {
         void Rebuild2(bool arg0);
         void Close(bool arg0);
-        UnitsOfMeasure UnitsOfMeasure { get; }
     }
 }

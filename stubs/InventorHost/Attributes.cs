@@ -1,0 +1,117 @@
+// Part of the stand-in host (stands in for the host program): named attribute sets that a document
+// (or another host object) carries, each holding named, typed attribute values.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace InventorHost
+{
+    public class AttributeSets : Inventor.AttributeSets
+    {
+        private readonly List<AttributeSet> sets = new List<AttributeSet>();
+
+        public AttributeSets()
+        {
+            NameIsUsed = new Inventor.IndexedProperty<string, bool>(get_NameIsUsed);
+        }
+
+        public Inventor.IndexedProperty<string, bool> NameIsUsed { get; }
+
+        public int Count => sets.Count;
+
+        [System.Runtime.CompilerServices.IndexerName("_Item")]
+        public Inventor.AttributeSet this[string Index] => get_Item(Index);
+
+        public bool get_NameIsUsed(string AttributeSetName) => sets.Any(s => s.Name == AttributeSetName);
+
+        public Inventor.AttributeSet get_Item(string AttributeSetName)
+        {
+            return sets.FirstOrDefault(s => s.Name == AttributeSetName)
+                   ?? throw new ArgumentException($"No attribute set named '{AttributeSetName}'");
+        }
+
+        public Inventor.AttributeSet Add(string AttributeSetName) => Add(AttributeSetName, false);
+
+        /// <summary>Adds an empty set; a name in use is refused, as the host does.</summary>
+        public Inventor.AttributeSet Add(string AttributeSetName, bool CopyWithOwner)
+        {
+            if (string.IsNullOrEmpty(AttributeSetName) || get_NameIsUsed(AttributeSetName))
+            {
+                throw new ArgumentException($"Attribute set name '{AttributeSetName}' is empty or in use");
+            }
+            var set = new AttributeSet(this, AttributeSetName);
+            sets.Add(set);
+            return set;
+        }
+
+        internal void Remove(AttributeSet set) => sets.Remove(set);
+
+        public IEnumerator GetEnumerator() => sets.ToList().GetEnumerator();
+    }
+
+    public class AttributeSet : Inventor.AttributeSet
+    {
+        private readonly AttributeSets parent;
+        private readonly List<Attribute> attributes = new List<Attribute>();
+
+        public AttributeSet(AttributeSets parent, string name)
+        {
+            this.parent = parent;
+            Name = name;
+            NameIsUsed = new Inventor.IndexedProperty<string, bool>(get_NameIsUsed);
+        }
+
+        public string Name { get; }
+
+        public Inventor.IndexedProperty<string, bool> NameIsUsed { get; }
+
+        public int Count => attributes.Count;
+
+        [System.Runtime.CompilerServices.IndexerName("_Item")]
+        public Inventor.Attribute this[string Index] => get_Item(Index);
+
+        public bool get_NameIsUsed(string AttributeName) => attributes.Any(a => a.Name == AttributeName);
+
+        public Inventor.Attribute get_Item(string AttributeName)
+        {
+            return attributes.FirstOrDefault(a => a.Name == AttributeName)
+                   ?? throw new ArgumentException($"No attribute named '{AttributeName}' in set '{Name}'");
+        }
+
+        public Inventor.Attribute Add(string AttributeName, Inventor.ValueTypeEnum ValueType, string Value) => AddValue(AttributeName, ValueType, Value);
+
+        public Inventor.Attribute Add(string AttributeName, Inventor.ValueTypeEnum ValueType, byte[] Value) => AddValue(AttributeName, ValueType, Value);
+
+        public void Delete() => parent.Remove(this);
+
+        public IEnumerator GetEnumerator() => attributes.ToList().GetEnumerator();
+
+        private Attribute AddValue(string name, Inventor.ValueTypeEnum valueType, object value)
+        {
+            if (string.IsNullOrEmpty(name) || get_NameIsUsed(name))
+            {
+                throw new ArgumentException($"Attribute name '{name}' is empty or in use in set '{Name}'");
+            }
+            var attribute = new Attribute(name, valueType, value);
+            attributes.Add(attribute);
+            return attribute;
+        }
+    }
+
+    public class Attribute : Inventor.Attribute
+    {
+        public Attribute(string name, Inventor.ValueTypeEnum valueType, object value)
+        {
+            Name = name;
+            ValueType = valueType;
+            Value = value;
+        }
+
+        public string Name { get; }
+
+        public Inventor.ValueTypeEnum ValueType { get; }
+
+        public object Value { get; set; }
+    }
+}
