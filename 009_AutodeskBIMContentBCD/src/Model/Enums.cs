@@ -14,9 +14,7 @@ namespace Autodesk.BIMContent.BCD.Model
         [EnumMember(Value = "SKETCH")]
         Sketch,
         [EnumMember(Value = "SOLID")]
-        Solid,
-        Brep = Solid,
-        SketchCurve = Sketch
+        Solid
     }
 
     [JsonConverter(typeof(StringEnumConverter))]
@@ -31,8 +29,7 @@ namespace Autodesk.BIMContent.BCD.Model
         [EnumMember(Value = "ELECTRICAL")]
         Electrical,
         [EnumMember(Value = "PIPE")]
-        Pipe,
-        Piping = Pipe
+        Pipe
     }
 
     [JsonConverter(typeof(StringEnumConverter))]
@@ -70,7 +67,7 @@ namespace Autodesk.BIMContent.BCD.Model
         String = 4,
         [EnumMember(Value = "ELEMENTID")]
         ElementId = 5,
-        Invalid, Unknown, Null, NONE, Number, Integer, Int64, Float, Boolean, Text, Enum, Enumeration, Enumerator, Length, Area, SketchPath
+        Invalid, Unknown, Null, Number, Integer, Int64, Float, Boolean, Text, Enum, Enumeration, Enumerator, Length, Area, SketchPath
     }
 
     /// <summary>

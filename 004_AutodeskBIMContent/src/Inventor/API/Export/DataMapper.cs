@@ -315,7 +315,7 @@ namespace Autodesk.BIMContent.Inventor.API.Export
                     return MEPConnectorType.Electrical;
 
                 case ConnectorType.Pipe:
-                    return MEPConnectorType.Piping;
+                    return MEPConnectorType.Pipe;
 
                 default:
                     // Pipe maps to Piping, the one name that differs between the two enums.

@@ -137,7 +137,7 @@ namespace Autodesk.BIMContent.Inventor.API.Export
                         SourceFilePath = Path.GetFileName(cadFileInfo.FilePath),
                         Transformation = MathUtils.MakeIdentityMatrix(),
                         MeasureUnitLength = cadFileInfo.LengthUnits,
-                        GeometryType = GeometryType.Brep
+                        GeometryType = GeometryType.Solid
                     };
                     allGeometryAssets.Add(assetId, geomAsset);
                 }
@@ -168,7 +168,7 @@ namespace Autodesk.BIMContent.Inventor.API.Export
                         SourceFilePath = Path.GetFileName(sketchInfo.FilePath),
                         Transformation = MathUtils.MakeIdentityMatrix(),
                         MeasureUnitLength = unit,
-                        GeometryType = GeometryType.SketchCurve
+                        GeometryType = GeometryType.Sketch
                     };
                     allGeometryAssets.Add(assetId, geomAsset);
                 }
@@ -213,8 +213,8 @@ namespace Autodesk.BIMContent.Inventor.API.Export
             var stats = new ExportStatistics
             {
                 TotalGeometryAssets = allGeometryAssets.Count,
-                SolidAssets = allGeometryAssets.Count(kvp => kvp.Value.GeometryType == GeometryType.Brep),
-                SketchAssets = allGeometryAssets.Count(kvp => kvp.Value.GeometryType == GeometryType.SketchCurve),
+                SolidAssets = allGeometryAssets.Count(kvp => kvp.Value.GeometryType == GeometryType.Solid),
+                SketchAssets = allGeometryAssets.Count(kvp => kvp.Value.GeometryType == GeometryType.Sketch),
                 TotalGeometryElements = allGeometryElements.Count,
                 SolidElements = allSolids.Count(),
                 SketchElements = allSketches.Count(si => !string.IsNullOrEmpty(si.FilePath)),

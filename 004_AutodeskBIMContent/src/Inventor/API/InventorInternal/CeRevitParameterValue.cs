@@ -29,7 +29,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 
         #endregion Properties
 
-        private ParameterDataType _Type = ParameterDataType.NONE;
+        private ParameterDataType _Type = ParameterDataType.None;
         private string _Unit = string.Empty;
 
         /// <summary>
