@@ -116,7 +116,6 @@ namespace Inventor
         ComponentOccurrence ParentOccurrence { get; }
         SurfaceBodies SurfaceBodies { get; }
         ComponentDefinition Definition { get; }
-        // TODO IsValidSubCategoryGeometryType
         bool Transparent { get; set; }
         bool IsPatternElement { get; }
         object Parent { get; }
@@ -189,7 +188,7 @@ namespace Inventor
 
     public partial interface EdgeCollection : System.Collections.IEnumerable
     {
-        AttributeSet Add(Edge arg0);
+        void Add(Edge Edge);
         int Count { get; }
         [System.Runtime.CompilerServices.IndexerName("_Item")] Edge this[int Index] { get; }
     }
@@ -237,7 +236,7 @@ namespace Inventor
 
     public partial interface FaceCollection
     {
-        AttributeSet Add(Face arg0);
+        void Add(Face Face);
     }
 
     public partial interface FaceShell
@@ -335,12 +334,12 @@ namespace Inventor
 
     public partial interface NameValueMap
     {
-        AttributeSet Add(string arg0, bool arg1);
+        void Add(string Name, object Value);
     }
 
     public partial interface NonParametricBaseFeatures
     {
-        AttributeSet Add(SurfaceBody arg0, object arg1);
+        object Add(SurfaceBody BaseSolid, object Definition);
     }
 
     public partial interface ObjectCollection : System.Collections.IEnumerable
@@ -468,8 +467,6 @@ namespace Inventor
 
     public partial interface PropertySets
     {
-        // TODO GetBuiltInTextProperties
-        // TODO GetBuiltInNumericProperties
         [System.Runtime.CompilerServices.IndexerName("_Item")] PropertySet this[string Index] { get; }
     }
 
@@ -701,8 +698,7 @@ namespace Inventor
         WorkPoint AddByTorusCenterPoint(Face arg0, bool arg1);
         WorkPoint AddBySphereCenterPoint(Face arg0, bool arg1);
         WorkPoint AddByTwoLines(object arg0, object arg1, bool arg2);
-        WorkPoint AddFixed(Point arg0, bool arg1);
-        WorkPoint AddFixed(dynamic arg0);
+        WorkPoint AddFixed(Point Point, bool Construction);
         int Count { get; }
         [System.Runtime.CompilerServices.IndexerName("_Item")] WorkPoint this[string Index] { get; }
     }
