@@ -107,12 +107,14 @@ namespace Inventor
 
     public enum BrowserNodeDisplayStateEnum
     {
-        kGlyphNormal,
-        kSickNodeBrowserSelected,
+        // 004 CeConnector reads a saved state back by walking kGlyphNormal..kSickNodeBrowserSelected:
+        // add members between these two.
+        kGlyphNormal = 0,
         kSickNodeBrowser,
         kDisplayStateDisabled,
         kTransparent,
         kBrowserNodeNotColoredState,
+        kSickNodeBrowserSelected = 255,
     }
 
     public enum UnitsTypeEnum
