@@ -5,6 +5,7 @@ using System.Linq;
 using Autodesk.BIMContent.Inventor.API.Utility;
 using Autodesk.BIMContent.BCD.Model;
 using Inventor;
+using Path = System.IO.Path;
 using Autodesk.BIMContent.API.Common.Utility;
 using Autodesk.BIMContent.Inventor.API.InventorInternal;
 
@@ -136,7 +137,7 @@ namespace Autodesk.BIMContent.Inventor.API.Export
                         SourceFilePath = Path.GetFileName(cadFileInfo.FilePath),
                         Transformation = MathUtils.MakeIdentityMatrix(),
                         MeasureUnitLength = cadFileInfo.LengthUnits,
-                        GeometryType = GeometryType.Brep
+                        GeometryType = GeometryType.Solid
                     };
                     allGeometryAssets.Add(assetId, geomAsset);
                 }
@@ -167,7 +168,7 @@ namespace Autodesk.BIMContent.Inventor.API.Export
                         SourceFilePath = Path.GetFileName(sketchInfo.FilePath),
                         Transformation = MathUtils.MakeIdentityMatrix(),
                         MeasureUnitLength = unit,
-                        GeometryType = GeometryType.SketchCurve
+                        GeometryType = GeometryType.Sketch
                     };
                     allGeometryAssets.Add(assetId, geomAsset);
                 }
@@ -212,8 +213,8 @@ namespace Autodesk.BIMContent.Inventor.API.Export
             var stats = new ExportStatistics
             {
                 TotalGeometryAssets = allGeometryAssets.Count,
-                SolidAssets = allGeometryAssets.Count(kvp => kvp.Value.GeometryType == GeometryType.Brep),
-                SketchAssets = allGeometryAssets.Count(kvp => kvp.Value.GeometryType == GeometryType.SketchCurve),
+                SolidAssets = allGeometryAssets.Count(kvp => kvp.Value.GeometryType == GeometryType.Solid),
+                SketchAssets = allGeometryAssets.Count(kvp => kvp.Value.GeometryType == GeometryType.Sketch),
                 TotalGeometryElements = allGeometryElements.Count,
                 SolidElements = allSolids.Count(),
                 SketchElements = allSketches.Count(si => !string.IsNullOrEmpty(si.FilePath)),
