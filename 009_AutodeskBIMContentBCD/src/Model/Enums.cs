@@ -66,7 +66,8 @@ namespace Autodesk.BIMContent.BCD.Model
         [EnumMember(Value = "STRING")]
         String = 4,
         [EnumMember(Value = "ELEMENTID")]
-        ElementId = 5
+        ElementId = 5,
+        Invalid, Unknown, Null, Number, Integer, Int64, Float, Boolean, Text, Enum, Enumeration, Enumerator, Length, Area, SketchPath
     }
 
     /// <summary>

@@ -1,5 +1,6 @@
 using Autodesk.BIMContent.BCD.Model;
 using Inventor;
+using Document = Inventor.Document;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -1036,7 +1037,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             {
                 return listOfParents;
             }
-            var parent = compOcc.ParentOccurrence;
+            object parent = compOcc.ParentOccurrence;
             // The walk ends when GetParent returns null, which happens for any type it does not
             // handle.
             while (parent is object)
