@@ -8,6 +8,21 @@ namespace Autodesk.InventorAddins.Common
     /// </summary>
     internal class FwAssemblyEvents
     {
+        public FwAssemblyEvents(FwDocument doc)
+        {
+            m_doc = doc;
+            m_assemblyEvents = FwGlobalUtils.InventorApplication.AssemblyEvents;
+            m_assemblyEvents.OnNewOccurrence += OnNewOccurrence;
+            m_assemblyEvents.OnOccurrenceChange += OnOccurrenceChange;
+        }
+
+        public void Detach()
+        {
+            m_assemblyEvents.OnNewOccurrence -= OnNewOccurrence;
+            m_assemblyEvents.OnOccurrenceChange -= OnOccurrenceChange;
+            m_doc = null;
+        }
+
         private void OnNewOccurrence(
             _AssemblyDocument DocumentObject, ComponentOccurrence Occurrence, 
             EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode)

@@ -11,6 +11,27 @@ namespace Autodesk.InventorAddins.Common
         private DocumentEvents m_events;
         #endregion
 
+        public FwDocumentEvents(FwDocument doc)
+        {
+            m_doc = doc;
+            m_events = doc.InventorDoc.DocumentEvents;
+            m_events.OnChange += OnChange;
+            m_events.OnChangeSelectSet += OnChangeSelectSet;
+            m_events.OnSave += OnSave;
+            m_events.OnClose += OnClose;
+            m_events.OnDelete += OnDelete;
+        }
+
+        public void Detach()
+        {
+            m_events.OnChange -= OnChange;
+            m_events.OnChangeSelectSet -= OnChangeSelectSet;
+            m_events.OnSave -= OnSave;
+            m_events.OnClose -= OnClose;
+            m_events.OnDelete -= OnDelete;
+            m_doc = null;
+        }
+
         private void OnChange(CommandTypesEnum ReasonsForChange, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode)
         {
             // Left unhandled so the application carries on with its own processing of the change.

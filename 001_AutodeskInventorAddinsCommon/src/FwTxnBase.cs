@@ -11,9 +11,17 @@ namespace Autodesk.InventorAddins.Common
     /// <summary>
     /// Disposing commits any transaction still open, so the edits inside a using block end as one
     /// undoable step.
+    /// Transaction base class
+    /// Declare transaction in using block to automatically handle abort vs end case
     /// </summary>
     abstract public class FwTxnBase : IDisposable, IFwTxnBase
     {
+        // disposed flag
+        private bool _bDisposed;
+
+        /// <summary>
+        /// Holds the master pointer to the transaction
+        /// </summary>
         protected Inventor.Transaction m_transaction { get; set; }
 
         public void Commit()
@@ -24,26 +32,77 @@ namespace Autodesk.InventorAddins.Common
             m_transaction = null;
         }
 
+        /// <summary>
+        /// Abort transaction and clear master pointer
+        /// </summary>
         public void Abort()
         {
-            m_transaction.Abort();
+            if (m_transaction != null)
+            {
+                m_transaction.Abort();
+                // Clearing the reference makes DisposeImpl skip this transaction, so an aborted
+                // transaction is never ended, and a second Abort call does nothing.
+                m_transaction = null;
+            }
         }
 
         // IDisposable
+        /// <summary>
+        /// Disposes the resources of the class
+        /// </summary>
         public void Dispose()
         {
-            DisposeImpl();
+            Dispose(true);
             // After an explicit Dispose the finalizer must not run DisposeImpl again.
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// Dispose this object. Called by Dispose()
+        /// </summary>
+        /// <param name="disposing"></param>
+        protected virtual void Dispose(Boolean disposing)
+        {
+            // don't do anything if we already are disposed
+            if (!_bDisposed)
+            {
+                DisposeImpl();
+                // Later Dispose calls do nothing.
+                _bDisposed = true;
+            }
+        }
+
+        /// <summary>
+        /// Dispose method implementation
+        /// Overridden by derived classes
+        /// </summary>
         protected virtual void DisposeImpl()
         {
+            // if transaction hasn't been aborted, end it
             if (m_transaction != null)
-                Commit();
+            {
+                // Every state other than aborted is ended, so leaving a using block without
+                // calling Abort commits the edits.
+                if (m_transaction.State == Inventor.TransactionStateEnum.kAbortedState)
+                {
+                    // if it is in the aborted state, abort it
+                    m_transaction.Abort();
+                }
+                else
+                {
+                    // if it wasn't ended, end it
+                    Commit();
+                }
+            }
         }
+
+        /// <summary>
+        /// Destructor
+        /// </summary>
         ~FwTxnBase()
         {
-            DisposeImpl();
+            // Runs only if Dispose was never called.
+            Dispose(false);
         }
     }
 
