@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Autodesk.InventorAddins.Common.Properties;
 using Inventor;
 using Application = Inventor.Application;
+using Attribute = System.Attribute;
 
 namespace Autodesk.InventorAddins.Common
 {

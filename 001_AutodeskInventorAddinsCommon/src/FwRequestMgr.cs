@@ -47,7 +47,7 @@ namespace Autodesk.InventorAddins.Common
                 throw new FwCmdAbortedException("unknown request " + requestId);
             }
 
-            Document document = FwDocumentUtils.ActiveDocument;
+            _Document document = FwGlobalUtils.InventorApplication.ActiveDocument;
             using (var txn = new FwRequestTxn(document, request.DisplayName, mergeWithPrevious))
             {
                 try
@@ -77,7 +77,7 @@ namespace Autodesk.InventorAddins.Common
 
         private class FwRequestTxn : FwDocumentTxn
         {
-            public FwRequestTxn(Document document, string txnName, bool mergeWithPrevious)
+            public FwRequestTxn(_Document document, string txnName, bool mergeWithPrevious)
                 : base(document, txnName)
             {
                 if (mergeWithPrevious)

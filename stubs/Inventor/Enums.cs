@@ -22,12 +22,30 @@ namespace Inventor
     {
     }
 
+    public enum ButtonDisplayEnum
+    {
+        kDisplayTextInLearningMode,
+    }
+
+    public enum CommandBarTypeEnum
+    {
+        kPopUpCommandBar,
+    }
+
+    public enum CommandControlTypeEnum
+    {
+        kButtonControl,
+        kPopupControl,
+    }
+
     public enum CommandIDEnum
     {
     }
 
     public enum CommandTypesEnum
     {
+        kNonShapeEditCmdType,
+        kShapeEditCmdType,
     }
 
     public enum ComparisonTypeEnum
@@ -38,8 +56,21 @@ namespace Inventor
     {
     }
 
+    public enum DocumentInterestTypeEnum
+    {
+        kAppFileOpenDocumentInterest,
+    }
+
+    public enum DocumentTypeEnum
+    {
+        kPartDocumentObject,
+        kAssemblyDocumentObject,
+        kDrawingDocumentObject,
+    }
+
     public enum DraftingStandardEnum
     {
+        kDefault_DraftingStandard,
     }
 
     public enum DragStateEnum
@@ -48,10 +79,17 @@ namespace Inventor
 
     public enum EnvironmentStateEnum
     {
+        kActivateEnvironment,
+        kResumeEnvironment,
+        kResumeEnvironmentState,
+        kSuspendEnvironment,
+        kTerminateEnvironment,
     }
 
     public enum EventTimingEnum
     {
+        kBefore,
+        kAfter,
     }
 
     public enum FeatureApproximationTypeEnum
@@ -60,15 +98,27 @@ namespace Inventor
 
     public enum HandlingCodeEnum
     {
+        kEventHandled,
+        kEventNotHandled,
     }
 
     public enum HealthStatusEnum
     {
     }
 
+    public enum IconsColorTypeEnum
+    {
+        kBlueIconsColor,
+    }
+
     public enum InspectionDimensionShapeEnum
     {
         kNoInspectionBorder,
+    }
+
+    public enum LineDefinitionSpaceEnum
+    {
+        kScreenLineDefinitionSpace,
     }
 
     public enum MeasureTypeEnum
@@ -87,6 +137,10 @@ namespace Inventor
     {
     }
 
+    public enum SelectionFilterEnum
+    {
+    }
+
     public enum ShellDirectionEnum
     {
         kInsideShellDirection,
@@ -100,7 +154,34 @@ namespace Inventor
     {
     }
 
+    public enum SystemOfMeasureEnum
+    {
+        kDefaultSystemOfMeasure,
+    }
+
+    public enum TransactionStateEnum
+    {
+        kAbortedState,
+    }
+
     public enum TriadSegmentEnum
     {
+    }
+
+    public enum UnitsTypeEnum
+    {
+        kInchLengthUnits,
+        kMillimeterLengthUnits,
+        kCentimeterLengthUnits,
+        kFootLengthUnits,
+        kMeterLengthUnits,
+        kDegreeAngleUnits,
+        kRadianAngleUnits,
+        kGradAngleUnits,
+    }
+
+    public enum ValueTypeEnum
+    {
+        kStringType,
     }
 }
