@@ -20,6 +20,8 @@ namespace InventorHost
 
         public Inventor.ApplicationAddIns ApplicationAddIns => throw NotInHost(nameof(ApplicationAddIns));
 
+        public Inventor.SoftwareVersion SoftwareVersion => throw NotInHost(nameof(SoftwareVersion));
+
         internal static NotSupportedException NotInHost(string member)
         {
             return new NotSupportedException(member + " is not in the stand-in host yet");

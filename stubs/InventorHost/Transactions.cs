@@ -15,6 +15,12 @@ namespace InventorHost
         {
             return new Transaction(this, Document, DisplayName);
         }
+
+        public Inventor.Transaction StartTransactionForDocumentOpen(string DisplayName) => new Transaction(this, null, DisplayName);
+
+        public Inventor.Transaction _StartUnidentifiedTransaction() => new Transaction(this, null, null);
+
+        public Inventor.TransactionEvents TransactionEvents => throw Server.NotInHost(nameof(TransactionEvents));
     }
 
     public class Transaction : Inventor.Transaction
@@ -28,11 +34,18 @@ namespace InventorHost
             DisplayName = displayName;
         }
 
-        public Inventor.Document Document { get; }
+        public Inventor.Document Document { get; private set; }
 
         public string DisplayName { get; }
 
         public bool IsOpen { get; private set; } = true;
+
+        public bool MergeWithPrevious { get; set; }
+
+        public Inventor.TransactionStateEnum State => IsOpen ? Inventor.TransactionStateEnum.kOpenState
+            : manager.Aborted.Contains(this) ? Inventor.TransactionStateEnum.kAbortedState : Inventor.TransactionStateEnum.kCommittedState;
+
+        public void IdentifyForDocumentOpen(Inventor.Document Document) => this.Document = Document;
 
         public void End()
         {
