@@ -28,6 +28,8 @@ namespace Inventor
 
     public enum CommandTypesEnum
     {
+        kNonShapeEditCmdType,
+        kShapeEditCmdType,
     }
 
     public enum ComparisonTypeEnum
@@ -49,10 +51,17 @@ namespace Inventor
 
     public enum EnvironmentStateEnum
     {
+        kActivateEnvironment,
+        kResumeEnvironment,
+        kResumeEnvironmentState,
+        kSuspendEnvironment,
+        kTerminateEnvironment,
     }
 
     public enum EventTimingEnum
     {
+        kBefore,
+        kAfter,
     }
 
     public enum FeatureApproximationTypeEnum
@@ -61,6 +70,8 @@ namespace Inventor
 
     public enum HandlingCodeEnum
     {
+        kEventHandled,
+        kEventNotHandled,
     }
 
     public enum HealthStatusEnum
@@ -193,6 +204,7 @@ namespace Inventor
         kAssemblyDocumentObject,
         kAssemblyDocument,
         kPartDocument,
+        kDrawingDocumentObject,
     }
 
     public enum MemberEditScopeEnum
@@ -252,4 +264,46 @@ namespace Inventor
     {
         kDefaultSystemOfMeasure,
     }
+    public enum ButtonDisplayEnum
+    {
+        kDisplayTextInLearningMode,
+    }
+
+    public enum CommandBarTypeEnum
+    {
+        kPopUpCommandBar,
+    }
+
+    public enum CommandControlTypeEnum
+    {
+        kButtonControl,
+        kPopupControl,
+    }
+
+    public enum DocumentInterestTypeEnum
+    {
+        kAppFileOpenDocumentInterest,
+    }
+
+    public enum IconsColorTypeEnum
+    {
+        kBlueIconsColor,
+    }
+
+    public enum LineDefinitionSpaceEnum
+    {
+        kScreenLineDefinitionSpace,
+    }
+
+    public enum SelectionFilterEnum
+    {
+    }
+
+    public enum TransactionStateEnum
+    {
+        kAbortedState,
+        kOpenState,
+        kCommittedState,
+    }
+
 }

@@ -83,7 +83,11 @@ namespace InventorHost
 
         public Inventor.Attribute Add(string AttributeName, Inventor.ValueTypeEnum ValueType, byte[] Value) => AddValue(AttributeName, ValueType, Value);
 
+        public Inventor.Attribute Add(string AttributeName, Inventor.ValueTypeEnum ValueType, object Value) => AddValue(AttributeName, ValueType, Value);
+
         public void Delete() => parent.Remove(this);
+
+        internal void Remove(Attribute attribute) => attributes.Remove(attribute);
 
         public IEnumerator GetEnumerator() => attributes.ToList().GetEnumerator();
 
@@ -93,7 +97,7 @@ namespace InventorHost
             {
                 throw new ArgumentException($"Attribute name '{name}' is empty or in use in set '{Name}'");
             }
-            var attribute = new Attribute(name, valueType, value);
+            var attribute = new Attribute(name, valueType, value) { Parent = this };
             attributes.Add(attribute);
             return attribute;
         }
@@ -113,5 +117,9 @@ namespace InventorHost
         public Inventor.ValueTypeEnum ValueType { get; }
 
         public object Value { get; set; }
+
+        internal AttributeSet Parent { get; set; }
+
+        public void Delete() => Parent?.Remove(this);
     }
 }

@@ -28,6 +28,20 @@ namespace InventorHost
 
         public Inventor.PropertySets PropertySets => throw Server.NotInHost(nameof(PropertySets));
 
+        public Inventor.EnvironmentManager EnvironmentManager => throw Server.NotInHost(nameof(EnvironmentManager));
+
+        public bool Dirty { get; set; }
+
+        public Inventor.DocumentEvents DocumentEvents => throw Server.NotInHost(nameof(DocumentEvents));
+
+        public Inventor.DocumentInterests DocumentInterests => throw Server.NotInHost(nameof(DocumentInterests));
+
+        public Inventor.GraphicsDataSetsCollection GraphicsDataSetsCollection => throw Server.NotInHost(nameof(GraphicsDataSetsCollection));
+
+        public Inventor.SelectSet SelectSet => throw Server.NotInHost(nameof(SelectSet));
+
+        public Inventor.Views Views => throw Server.NotInHost(nameof(Views));
+
         public void Close(bool SkipSave) => throw Server.NotInHost(nameof(Close));
 
         public void Rebuild2(bool AcceptErrorsAndContinue) => throw Server.NotInHost(nameof(Rebuild2));
