@@ -13,21 +13,6 @@ using System.Xml;
 
 namespace Autodesk.BIMContent.Inventor.Services
 {
-    public interface IRFAExportHistoryRepo
-    {
-        /// <summary>
-        /// Creates a new <see cref="RFAExportHistoryItem"/>).
-        /// </summary>
-        RFAExportHistoryItem Create(string rfaFileName, string revitVersion);
-
-        RFAExportHistoryItem Get(string id);
-        RFAExportHistoryItem[] GetAll();
-        RFAExportHistoryItem[] GetRange(int cursor, int count);
-        RFAExportHistoryItem Update(string id, RFAExportHistoryItemUpdate updateData);
-        void Delete(string id);
-        void DeleteAll();
-    }
-
     public class RFAExportHistoryRepo : IRFAExportHistoryRepo
     {
         private class RFAExportHistoryItemComparer : IComparer<RFAExportHistoryItem>
