@@ -45,6 +45,39 @@ namespace Autodesk.BIMContent.Inventor
 
         #region Methods
 
+        public CeApplicationEvents(global::Inventor.Application application)
+        {
+            this.application = application;
+            applicationEvents = application.ApplicationEvents;
+            applicationEvents.OnActivateDocument += ApplicationEvents_OnActivateDocument;
+            applicationEvents.OnCloseDocument += ApplicationEvents_OnCloseDocument;
+            applicationEvents.OnNewDocument += ApplicationEvents_OnNewDocument;
+            applicationEvents.OnSaveDocument += ApplicationEvents_OnSaveDocument;
+            applicationEvents.OnDocumentChange += ApplicationEventsSink_OnDocumentChange;
+            applicationEvents.OnNewEditObject += ApplicationEvents_OnNewEditObject;
+            applicationEvents.OnApplicationOptionChange += ApplicationEvents_OnApplicationOptionChange;
+            assemblyEvents = application.AssemblyEvents;
+            assemblyEvents.OnOccurrenceChange += AssemblyEvents_OnOccurrenceChange;
+            partEvents = application.PartEvents;
+            partEvents.OnSurfaceBodyChanged += OnSurfaceBodyChange;
+            WatchDocument(application.ActiveDocument);
+            Enable();
+        }
+
+        /// <summary>
+        /// Deletions are watched on the active document, which the surface-body and option handlers
+        /// read.
+        /// </summary>
+        private void WatchDocument(global::Inventor.Document activeDocument)
+        {
+            if (documentEvents != null)
+                documentEvents.OnDelete -= DocumentEvents_OnDelete;
+            document = activeDocument;
+            documentEvents = activeDocument?.DocumentEvents;
+            if (documentEvents != null)
+                documentEvents.OnDelete += DocumentEvents_OnDelete;
+        }
+
         /// <summary>
         /// Arms the replace handling in AssemblyEvents_OnOccurrenceChange. The next Before
         /// occurrence event consumes and clears the set.
@@ -287,6 +320,7 @@ namespace Autodesk.BIMContent.Inventor
 
             if (beforeOrAfter == EventTimingEnum.kAfter)
             {
+                WatchDocument((Document)documentObject);
                 var documentUIManager = CeDocumentManager.Instance.GetDocumentUIManager(documentObject);
                 // A document can become active without a UI manager, for example when it was
                 // opened by another route. The manager is created here, but only when both the
@@ -750,6 +784,17 @@ namespace Autodesk.BIMContent.Inventor
 
         public void Dispose()
         {
+            Disable();
+            WatchDocument(null);
+            applicationEvents.OnActivateDocument -= ApplicationEvents_OnActivateDocument;
+            applicationEvents.OnCloseDocument -= ApplicationEvents_OnCloseDocument;
+            applicationEvents.OnNewDocument -= ApplicationEvents_OnNewDocument;
+            applicationEvents.OnSaveDocument -= ApplicationEvents_OnSaveDocument;
+            applicationEvents.OnDocumentChange -= ApplicationEventsSink_OnDocumentChange;
+            applicationEvents.OnNewEditObject -= ApplicationEvents_OnNewEditObject;
+            applicationEvents.OnApplicationOptionChange -= ApplicationEvents_OnApplicationOptionChange;
+            assemblyEvents.OnOccurrenceChange -= AssemblyEvents_OnOccurrenceChange;
+            partEvents.OnSurfaceBodyChanged -= OnSurfaceBodyChange;
         }
     }
 }

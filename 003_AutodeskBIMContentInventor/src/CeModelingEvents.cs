@@ -12,6 +12,19 @@ namespace Autodesk.BIMContent.Inventor {
         private ModelingEvents modelingEvents;
         private Parameter changedParameter;
 
+        public CeModelingEvents(Application application) {
+            modelingEvents = application.ModelingEvents;
+            modelingEvents.OnParameterChange += ModelingEvents_OnParameterChange;
+            modelingEvents.OnDelete += ModelingEvents_OnDelete;
+        }
+
+        public void Dispose() {
+            if (modelingEvents == null) return;
+            modelingEvents.OnParameterChange -= ModelingEvents_OnParameterChange;
+            modelingEvents.OnDelete -= ModelingEvents_OnDelete;
+            modelingEvents = null;
+        }
+
         private void ModelingEvents_OnParameterChange(_Document DocumentObject,
             Parameter Parameter,
             EventTimingEnum BeforeOrAfter,

@@ -46,6 +46,82 @@ namespace Autodesk.BIMContent.Inventor
         private Point initialPosition;
         private double previousAngle;
         private const double snapAngle = Math.PI / 180;
+        private UserInterfaceEvents userInterfaceEvents;
+
+        public CePlacementPlaneEnviroment(IApplication application)
+        {
+            this.application = application;
+            onSelectHandler = InputEvents_OnSelect;
+            onPreSelectHandler = InputEvents_OnPreSelect;
+            onStopPreSelectHandler = InputEvents_OnStopPreSelect;
+            onDragHandler = InputEvents_OnDrag;
+            onDocumentChange = DocumentEvents_OnChange;
+            if (!IsPlacementPlaneEnvCreated())
+            {
+                application.UserInterfaceManager.Environments.Add(Properties.Resources.IDS_RIBBON_PlacementPlane, CeModelerConstants.EnviromentPlacementPlane, CeAddInGlobals.ClientID);
+            }
+            userInterfaceEvents = application.UserInterfaceManager.UserInterfaceEvents;
+            userInterfaceEvents.OnEnvironmentChange += UserInterfaceEvents_OnEnvironmentChange;
+        }
+
+        public void Dispose()
+        {
+            if (userInterfaceEvents == null)
+                return;
+            userInterfaceEvents.OnEnvironmentChange -= UserInterfaceEvents_OnEnvironmentChange;
+            userInterfaceEvents = null;
+        }
+
+        /// <summary>
+        /// Shows the angle of the picked plane in a mini toolbar; typing a value turns the plane.
+        /// </summary>
+        private void ShowAngleEditingToolbar()
+        {
+            editor?.Delete();
+            miniBar?.Delete();
+            miniBar = application.CommandManager.CreateMiniToolbar();
+            editor = miniBar.Controls.AddValueEditor("PlacementPlaneAngle", string.Empty, ValueUnitsTypeEnum.kAngleUnits, string.Empty, "Angle");
+            editor.Value = planeOrientationAngle;
+            editor.OnChange += Editor_OnChange;
+            selectedPlane.GetPosition(out Point origin, out UnitVector _, out UnitVector _);
+            miniBar.Position = application.ActiveView.Camera.ModelToViewSpace(origin);
+            miniBar.Visible = true;
+        }
+
+        /// <summary>
+        /// A drag on the triad turns the plane: mouse moves go to MouseEvents_OnMouseMove until the
+        /// button is released.
+        /// </summary>
+        private void InputEvents_OnDrag(DragStateEnum DragState, ShiftStateEnum ShiftKeys, Point ModelPosition, Point2d ViewPosition, View View, NameValueMap AdditionalInfo, out HandlingCodeEnum HandlingCode)
+        {
+            HandlingCode = HandlingCodeEnum.kEventNotHandled;
+            if (DragState != DragStateEnum.kDragStateDragHandlerSelection || selectedPlane == null || graphicsPlaneTriad == null)
+                return;
+
+            interactionEvents = application.CommandManager.CreateInteractionEvents();
+            oIntGraphics = interactionEvents.InteractionGraphics;
+            mouseEvents = interactionEvents.MouseEvents;
+            mouseEvents.MouseMoveEnabled = true;
+            mouseEvents.OnMouseMove += MouseEvents_OnMouseMove;
+            mouseEvents.OnMouseUp += MouseEvents_OnMouseUp;
+            initialPosition = null;
+            interactionEvents.Start();
+            HandlingCode = HandlingCodeEnum.kEventHandled;
+        }
+
+        private void MouseEvents_OnMouseUp(MouseButtonEnum Button, ShiftStateEnum ShiftKeys, Point ModelPosition, Point2d ViewPosition, View View)
+        {
+            mouseEvents.OnMouseMove -= MouseEvents_OnMouseMove;
+            mouseEvents.OnMouseUp -= MouseEvents_OnMouseUp;
+            interactionEvents.Stop();
+            interactionEvents = null;
+            mouseEvents = null;
+            oIntGraphics = null;
+            initialPosition = null;
+            graphicsPlaneTriad = CeGraphicsFactory.CreatePlaneTriadGraphics(graphicsContext,
+                selectedPlane, graphicsPlaneTriad, flipPlaneNormal, planeOrientationAngle);
+            graphicsContext.Update();
+        }
 
 
         private void UserInterfaceEvents_OnEnvironmentChange(Environment Environment, EnvironmentStateEnum EnvironmentState, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode)

@@ -38,6 +38,31 @@ namespace Autodesk.BIMContent.Inventor
 
 		private const int PANE_ACTIVATION_SETTLE_DELAY_MS = 280;
 		private const int PANE_ACTIVATION_RETRY_DELAY_MS = 520;
+		private UserInterfaceEvents userInterfaceEvents;
+
+		public CeSubCategoryAssignEnvironment(Application application)
+		{
+			this.application = application;
+			selectedOccElements = new List<object>();
+			onDocumentChange = OnDocumentChange;
+			onSelectHandler = InputEvents_OnSelect;
+			onPreSelectHandler = InputEvents_OnPreSelect;
+			onUnselectHandler = InputEvents_OnUnSelect;
+			if (!IsSubCategoryAssignEnvCreated())
+			{
+				application.UserInterfaceManager.Environments.Add(Resources.IDS_CONTEXTUAL_AssignElementsToSubcategory, CeModelerConstants.EnvironmentSubCategory, CeAddInGlobals.ClientID);
+			}
+			userInterfaceEvents = application.UserInterfaceManager.UserInterfaceEvents;
+			userInterfaceEvents.OnEnvironmentChange += UserInterfaceEvents_OnEnvironmentChange;
+		}
+
+		public void Dispose()
+		{
+			if (userInterfaceEvents == null)
+				return;
+			userInterfaceEvents.OnEnvironmentChange -= UserInterfaceEvents_OnEnvironmentChange;
+			userInterfaceEvents = null;
+		}
 
 		private void UserInterfaceEvents_OnEnvironmentChange(Environment Environment, EnvironmentStateEnum EnvironmentState, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode)
 		{

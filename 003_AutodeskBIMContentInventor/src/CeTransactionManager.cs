@@ -37,6 +37,29 @@ namespace Autodesk.BIMContent.Inventor
             }
         }
 
+        /// <summary>
+        /// Hooks undo and redo of the host's transactions, so tracked edits restore their backups.
+        /// </summary>
+        private CeTransactionManager()
+        {
+            transactionManager = CeAddInGlobals.Application.TransactionManager;
+            transactionEvents = transactionManager.TransactionEvents;
+            transactionEvents.OnUndo += OnUndo;
+            transactionEvents.OnRedo += OnRedo;
+        }
+
+        public void Dispose()
+        {
+            if (transactionEvents != null)
+            {
+                transactionEvents.OnUndo -= OnUndo;
+                transactionEvents.OnRedo -= OnRedo;
+                transactionEvents = null;
+            }
+            UnregisterAllRequests();
+            instance = null;
+        }
+
         public Transaction BeginTransaction(Document document = null, string strName = null, CeTransactionType type = CeTransactionType.TransactionNormal)
         {
             // Use the provided document or get the active document
@@ -341,6 +364,7 @@ namespace Autodesk.BIMContent.Inventor
         }
 
         private TransactionManager transactionManager;
+        private TransactionEvents transactionEvents;
         private readonly Stack<Transaction> stackTransactions = new Stack<Transaction>();
         private readonly Dictionary<string, CeRequest> dicRequests = new Dictionary<string, CeRequest>();
     }

@@ -11,6 +11,24 @@ namespace Autodesk.BIMContent.Inventor
         private global::Inventor.UserInputEvents userInputEvts;
         private readonly global::Inventor.UserInputEventsSink_OnActivateCommandEventHandler onActivationCommandHandler;
 
+        public CeUserInputEvents(global::Inventor.Application application)
+        {
+            this.application = application;
+            onActivationCommandHandler = InputEvents_OnActivateCommand;
+            userInputEvts = application.CommandManager.UserInputEvents;
+            userInputEvts.OnContextMenu += UserInputEvents_OnContextMenu;
+            userInputEvts.OnActivateCommand += onActivationCommandHandler;
+        }
+
+        public void Dispose()
+        {
+            if (userInputEvts == null)
+                return;
+            userInputEvts.OnContextMenu -= UserInputEvents_OnContextMenu;
+            userInputEvts.OnActivateCommand -= onActivationCommandHandler;
+            userInputEvts = null;
+        }
+
         /// <summary>
         /// Routes a context menu to the browser only for part and assembly documents. Browser picks
         /// always reach the browser handler; graphics-window picks reach it only when the browser

@@ -15,6 +15,32 @@ namespace Autodesk.BIMContent.Inventor
         private UserInterfaceEvents userInterfaceEvts;
         #endregion
 
+        public CeUserInterfaceEvents(global::Inventor.Application application)
+        {
+            this.application = application;
+            clientID = CeAddInGlobals.ClientID;
+            userInterfaceEvts = application.UserInterfaceManager.UserInterfaceEvents;
+            userInterfaceEvts.OnResetCommandBars += UserInterfaceEvts_OnResetCommandBars;
+            userInterfaceEvts.OnResetEnvironments += UserInterfaceEvts_OnResetEnvironments;
+            userInterfaceEvts.OnResetRibbonInterface += UserInterfaceEvts_OnResetRibbonInterface;
+            ComponentManager.ItemInitialized += ComponentManager_PartItemInitialized;
+            ComponentManager.ItemInitialized += ComponentManager_AssemblyItemInitialized;
+            ComponentManager.ItemInitialized += ComponentManager_DrawingItemInitialized;
+        }
+
+        public void Dispose()
+        {
+            ComponentManager.ItemInitialized -= ComponentManager_PartItemInitialized;
+            ComponentManager.ItemInitialized -= ComponentManager_AssemblyItemInitialized;
+            ComponentManager.ItemInitialized -= ComponentManager_DrawingItemInitialized;
+            if (userInterfaceEvts == null)
+                return;
+            userInterfaceEvts.OnResetCommandBars -= UserInterfaceEvts_OnResetCommandBars;
+            userInterfaceEvts.OnResetEnvironments -= UserInterfaceEvts_OnResetEnvironments;
+            userInterfaceEvts.OnResetRibbonInterface -= UserInterfaceEvts_OnResetRibbonInterface;
+            userInterfaceEvts = null;
+        }
+
         /// <summary>
         /// Runs the ribbon initialization by hand for a document that is already open, using null
         /// sender and args because the handlers ignore them.

@@ -18,6 +18,28 @@ namespace Autodesk.BIMContent.Inventor.Commands
         private ButtonDefinitionSink_OnExecuteEventHandler onExecuteDelegate;
         protected bool commandIsRunning;
 
+        /// <summary>
+        /// Looks up the command's button by its internal name and runs OnExecute when it is clicked.
+        /// </summary>
+        protected CeCommand(global::Inventor.Application application, string internalName)
+        {
+            this.application = application;
+            this.internalName = internalName;
+            buttonDefinition = CeUIManager.Instance[internalName];
+            if (buttonDefinition != null)
+            {
+                onExecuteDelegate = OnExecute;
+                buttonDefinition.OnExecute += onExecuteDelegate;
+            }
+        }
+
+        public global::Inventor.Application Application => application;
+
+        // The names the subclasses use for the application.
+        protected global::Inventor.Application jz => application;
+        protected global::Inventor.Application m_invApp { get => application; set => application = value; }
+        protected global::Inventor.Application inventorApplication { get => application; set => application = value; }
+
         public ButtonDefinition ButtonDefinition
         {
             get { return buttonDefinition; }

@@ -45,6 +45,13 @@ namespace Autodesk.BIMContent.Inventor.ConnectorRequest
         protected abstract bool OnCommit(Document document, bool secondCall = false);
         public object RequestContext { get; set; }
 
+        protected CeRequest()
+        {
+            onReplayDelegate = OnReplay;
+            onExecuteDelegate = OnExecute;
+            onTerminateDelegate = OnTerminate;
+        }
+
         public void Dispose()
         {
             UnRegister();
