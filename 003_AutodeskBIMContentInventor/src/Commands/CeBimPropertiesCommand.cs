@@ -29,6 +29,20 @@ namespace Autodesk.BIMContent.Inventor.Commands
         private readonly CeDocumentManager.BIMPropertiesDisableHandler propertiesDisableHandler;
         private Autodesk.BIMContent.Inventor.API.InventorInternal.RevitDataProvider.RevitDataManager revitDataManager;
 
+        public CeBimPropertiesCommand(Application application) : base(application, CeModelerConstants.BIMPropertiesCommand)
+        {
+            dockableWindowsEventsSink_OnHideEventHandler = DockableWindowsEventsSink_OnHide;
+            modelStateEventsSink_OnActivateModelStateEventHandler = UserInputEvents_OnActivateModelState;
+            userInterfaceEventsSink_OnEnvironmentChangeEventHandler = UserInterfaceEvents_OnEnvironmentChange;
+            applicationEventsSink_OnActivateDocumentEventHandlerDelegate = ApplicationEventsSink_OnActivateDocument;
+            placementPlaneUpdateHandler = Browser_OnUpdatePlacementPlane;
+            propertiesUpdateHandler = App_OnUpdatBIMPropertiesParametersView;
+            propertiesDisableHandler = UserInput_OnBIMPropertiesDisable;
+            application.ModelStateEvents.OnActivateModelState += modelStateEventsSink_OnActivateModelStateEventHandler;
+            application.UserInterfaceManager.UserInterfaceEvents.OnEnvironmentChange += userInterfaceEventsSink_OnEnvironmentChangeEventHandler;
+            application.ApplicationEvents.OnActivateDocument += applicationEventsSink_OnActivateDocumentEventHandlerDelegate;
+        }
+
         /// <summary>
         /// Browser and manager callbacks can arrive after the panel is closed or hidden, so each
         /// handler ignores them unless the window exists and is visible.

@@ -5,7 +5,6 @@ using Autodesk.BIMContent.Inventor.Dialog;
 using Autodesk.BIMContent.Inventor.Properties;
 using Autodesk.BIMContent.Inventor.Utility;
 using Inventor;
-using VariableValue = Autodesk.BIMContent.Inventor.Common.VariableValue;
 
 namespace Autodesk.BIMContent.Inventor.Commands
 {

@@ -19,6 +19,11 @@ namespace Autodesk.BIMContent.Inventor.Commands
         private CeExportRFAWindow _exportRFAWindow;
         private readonly DockableWindowsEventsSink_OnHideEventHandler dockableWindowsEventsSink_OnHideEventHandler;
 
+        public CeExportRFACommand(Application application) : base(application, CeModelerConstants.BIMExportRFACommand)
+        {
+            dockableWindowsEventsSink_OnHideEventHandler = DockableWindowsEventsSink_OnHide;
+        }
+
         public override void Dispose()
         {
             base.Dispose();

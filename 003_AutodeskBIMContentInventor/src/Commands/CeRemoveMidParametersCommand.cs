@@ -48,7 +48,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
             var caption = Properties.Resources.CONTEXT_MENU_REMOVE_MIDPARAMETERS;
             // Nothing is cleared unless the user picks the confirm button; on Cancel the command
             // only starts and stops.
-            if (CeMessageBox.ShowOKCancel(message, caption, UI.Properties.Resources.Confirm, UI.Properties.Resources.Cancel, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.OK)
+            if (CeMessageBox.ShowOKCancel(message, caption, Properties.Resources.Confirm, Properties.Resources.Cancel, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.OK)
             {
                 // remove the UCS
                 var ucss =
@@ -112,7 +112,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
                 // work from the live key collection.
                 var connectorsIds = connectorManager.Connectors.Keys.Cast<string>().ToList();
                 var request = CeAddInGlobals.CeTransactionManager.GetRequest(CeModelerConstants.ConnectorDeleteRequestID);
-                ((ConnectorDeleteRequest)request).RequestContext = connectorsIds;
+                ((CeDeleteConnectorRequest)request).RequestContext = connectorsIds;
                 // Each request runs outside its own transaction and without browser sync; the
                 // browser is refreshed once at the end.
                 request.Execute(jz.ActiveDocument, false, false);

@@ -46,6 +46,18 @@ namespace Autodesk.BIMContent.Inventor.Properties {
             }
         }
         
+        internal static string Confirm {
+            get {
+                return ResourceManager.GetString("Confirm", resourceCulture);
+            }
+        }
+        
+        internal static string Cancel {
+            get {
+                return ResourceManager.GetString("Cancel", resourceCulture);
+            }
+        }
+        
         internal static string AddConnectorRequestDisplay {
             get {
                 return ResourceManager.GetString("AddConnectorRequestDisplay", resourceCulture);

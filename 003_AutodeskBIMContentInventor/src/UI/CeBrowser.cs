@@ -64,6 +64,9 @@ namespace Autodesk.BIMContent.Inventor.UI
         #endregion Private
 
         #region Internal
+        // Tell the placement plane and BIM properties panels to refresh.
+        internal delegate void PlacementPlaneUpdateHandler();
+        internal delegate void BIMPropertiesUpdateHandler();
         internal event PlacementPlaneUpdateHandler OnUpdatePlacementPlane;
         internal event BIMPropertiesUpdateHandler
             OnBIMPropertiesParametersUpdate;
