@@ -272,7 +272,7 @@ namespace Autodesk.BIMContent.Inventor
 					{
 						// An empty name is passed when nothing changed, so no sub-category is
 						// singled out after the refresh.
-						browser.UpdateSubCategoriesAndRestoreState(hasAssignmentChanges ? subCategoryName : string.Empty, skipSubCategoryAssignNodePresence: false);
+						browser.UpdateSubCategoriesAndRestoreState(hasAssignmentChanges ? subCategoryName : string.Empty, false);
 					}
 
 					CeDocumentManager.Instance.UpdateDocument(CeAddInGlobals.ActiveDocument);

@@ -234,6 +234,145 @@ public partial class CeBrowser : IDisposable
 		StopBrowserPaneEvents();
 	}
 
+	private void StartDocumentEvents()
+	{
+		if (documentEventsRegistered)
+			return;
+		documentEvents.OnChange += OnDocumentChange;
+		documentEvents.OnChangeSelectSet += OnChangeSelectSet;
+		documentEventsRegistered = true;
+	}
+
+	private void StopDocumentEvents()
+	{
+		if (!documentEventsRegistered)
+			return;
+		documentEvents.OnChange -= OnDocumentChange;
+		documentEvents.OnChangeSelectSet -= OnChangeSelectSet;
+		documentEventsRegistered = false;
+	}
+
+	private void StartBrowserPaneEvents()
+	{
+		if (browserPaneEventsRegistered)
+			return;
+		browserEvents.OnBrowserNodeActivate += OnBrowserNodeActivate;
+		browserEvents.OnBrowserNodeGetDisplayObjects += OnBrowserNodeGetDisplayObjects;
+		browserEvents.OnBrowserNodeLabelEdit += OnBrowserNodeLabelEdit;
+		eventsPane = browserPane;
+		if (eventsPane != null)
+		{
+			eventsPane.OnActivate += OnActivate;
+			eventsPane.OnDeactivate += OnDeactivate;
+			eventsPane.OnHelp += OnHelp;
+		}
+		browserPaneEventsRegistered = true;
+	}
+
+	private void StopBrowserPaneEvents()
+	{
+		if (!browserPaneEventsRegistered)
+			return;
+		browserEvents.OnBrowserNodeActivate -= OnBrowserNodeActivate;
+		browserEvents.OnBrowserNodeGetDisplayObjects -= OnBrowserNodeGetDisplayObjects;
+		browserEvents.OnBrowserNodeLabelEdit -= OnBrowserNodeLabelEdit;
+		if (eventsPane != null)
+		{
+			eventsPane.OnActivate -= OnActivate;
+			eventsPane.OnDeactivate -= OnDeactivate;
+			eventsPane.OnHelp -= OnHelp;
+			eventsPane = null;
+		}
+		browserPaneEventsRegistered = false;
+	}
+
+	/// <summary>
+	/// After a built-in command has changed the document: a new work point becomes the insertion
+	/// point, a new UCS the BIM coordinate system, and a rename of a browser node is validated.
+	/// </summary>
+	private void OnDocumentChange(CommandTypesEnum ReasonsForChange, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode)
+	{
+		HandlingCode = HandlingCodeEnum.kEventNotHandled;
+		if (isSuspendOnChange || BeforeOrAfter != EventTimingEnum.kAfter || Context == null)
+			return;
+
+		var commandNames = Context.Value["InternalNamesList"] as System.Collections.IEnumerable;
+		var commands = commandNames == null ? string.Empty : string.Join(";", commandNames.Cast<object>());
+		if (commands.Contains("WorkPointCmd"))
+			OnInsPointCreate();
+		else if (commands.Contains("UCSCmd"))
+			OnUCSCreate();
+		else if (commands.Contains("RenameCmd"))
+			CustomNodeRename();
+	}
+
+	/// <summary>
+	/// Sorts the current selection: browser nodes of the BIM definition by their node type, and
+	/// model geometry that can go into a subcategory.
+	/// </summary>
+	public CeBrowserSelectStatus GetBrowserSelectStatus()
+	{
+		var status = new CeBrowserSelectStatus();
+		var parametersManager = CeDocumentManager.Instance[document]?.ParametersManager;
+		var selectSet = document.SelectSet;
+		foreach (object selected in selectSet)
+		{
+			if (selected is ClientBrowserNodeDefinition nodeDefinition)
+			{
+				var type = CeBrowserHelper.GetNodeType(nodeDefinition);
+				var id = CeBrowserHelper.GetNodeId(nodeDefinition);
+				status.LastSelectedBrowserNodeType = type;
+				if (type == BrowserNodeType.eTopDefinitionNode)
+					status.TopNodeSelected = true;
+				else if (type == BrowserNodeType.eConnectorGroupsNode)
+					status.ConnectorsNodeSelected = true;
+				else if (type == BrowserNodeType.eReferencePointGroupNode)
+					status.ReferencePointsGroupNodeSelected = true;
+				else if (CeBrowserHelper.IsConnectorGroupNode(type))
+					status.SelectedConnectorGroupNodeCount++;
+				else if (CeBrowserHelper.IsConnectorDefinitionNode(type))
+					status.SelectedConnectors.Add(id);
+				else if (CeBrowserHelper.IsPlacementPlaneNode(type))
+					status.PlacementPlaneNodeSelected = true;
+				else if (CeBrowserHelper.IsVoidBodyNode(type))
+				{
+					status.VoidBodyNodeSelected = true;
+					status.SelectedVoidsGeometries.Add(id);
+				}
+				else if (CeBrowserHelper.IsSubCategoriesTopGroupNode(type))
+					status.SubCategoriesTopNodeSelected = true;
+				else if (CeBrowserHelper.IsSubCategoryGroupNode(type))
+				{
+					status.SubCategoryNodeSelected = true;
+					status.SelectedSubCategories.Add(id);
+				}
+				else if (selectSet.Count > 1)
+					status.ExistUnsupportedNodes = true;
+			}
+			else if (InventorUtils.IsValidSubCategoryGeometryType(selected))
+			{
+				status.SelectedBuiltInNode = true;
+				if (!InventorUtils.IsSubCategoryGeometryActive(selected))
+				{
+					status.SubCategorySuppressedGeomItemSelected = true;
+					continue;
+				}
+				status.HasAssignableSubCategoryGeomItems = true;
+				var subCategory = parametersManager?.GetSubCategoryInfoByGeometryReference(selected);
+				if (subCategory != null)
+				{
+					status.SubCategoryGeomItemSelected = true;
+					status.SelectedSubCategoryGeomNodes.Add(subCategory.Name);
+				}
+			}
+			else if (selectSet.Count > 1)
+			{
+				status.ExistUnsupportedNodes = true;
+			}
+		}
+		return status;
+	}
+
 	/// <summary>
 	///     Handle the context menu event when any node in the browser tree is selected.
 	/// </summary>

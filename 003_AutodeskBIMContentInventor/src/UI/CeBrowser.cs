@@ -30,6 +30,7 @@ namespace Autodesk.BIMContent.Inventor.UI
         private BrowserPane browserPane;
         
         private bool browserPaneEventsRegistered;
+        private BrowserPane eventsPane;
         private bool documentEventsRegistered;
         
 

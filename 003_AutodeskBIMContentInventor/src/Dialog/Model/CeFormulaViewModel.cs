@@ -64,6 +64,30 @@ public class CeFormulaViewModel : INotifyPropertyChanged
 
     private List<FormulaDialogPropertyItem> displayInventorProperties;
 
+    /// <summary>
+    /// Lists the document's parameters and its built-in iProperties. A given parameter list is
+    /// the custom mode, where several rows may be picked.
+    /// </summary>
+    public CeFormulaViewModel(object referenceObject, List<object> parameters, Action<object> dialogAction, Action<object> dialogActionOk)
+    {
+        this.referenceObject = referenceObject;
+        this.dialogAction = dialogAction;
+        this.dialogActionOk = dialogActionOk;
+        isCustom = parameters != null;
+        isTypeName = referenceObject != null && referenceObject == CeDocumentManager.Instance.Current?.ParametersManager?.FamilyTypeNameParameter;
+        Document document = CeAddInGlobals.ActiveDocument;
+        IEnumerable<object> source = parameters ?? ((IEnumerable<object>)((dynamic)document).ComponentDefinition.Parameters).ToList();
+        inventorParameters = source.OfType<Parameter>().Select(p => new FormulaDialogParameterItem(p)).ToList();
+        inventorProperties = new List<FormulaDialogPropertyItem>();
+        GetBuiltInTextProperties(document.PropertySets);
+        GetBuiltInNumericProperties(document.PropertySets);
+        displayInventorParameters = inventorParameters;
+        displayInventorProperties = inventorProperties;
+        searchText = string.Empty;
+        SelectAllCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<object>(OnDialogAction);
+        OnOkCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<object>(OnOk, IsOkEnable);
+    }
+
     public ICommand SelectAllCommand { get; private set; }
 
     public ICommand OnOkCommand { get; private set; }
@@ -331,8 +355,8 @@ public class CeFormulaViewModel : INotifyPropertyChanged
             switch (SelectedTab)
             {
                 case 0:
-                    // Filter.Instance means every parameter kind is shown.
-                    if (selectedFilter == Filter.Instance)
+                    // Filter.All means every parameter kind is shown.
+                    if (selectedFilter == Filter.All)
                     {
                         InventorParameters = inventorParameters;
                     }
@@ -353,7 +377,7 @@ public class CeFormulaViewModel : INotifyPropertyChanged
             switch (SelectedTab)
             {
                 case 0:
-                    if (selectedFilter == Filter.Instance)
+                    if (selectedFilter == Filter.All)
                     {
                         // A case-insensitive substring match on Name, so "len" matches "Length".
                         InventorParameters = inventorParameters.Where(par => par.Parameter.Name.IndexOf(searchText, StringComparison.OrdinalIgnoreCase) >= 0)
