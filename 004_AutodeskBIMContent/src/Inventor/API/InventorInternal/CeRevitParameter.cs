@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using Autodesk.BIMContent.BCD.Model;
-using Autodesk.BIMContent.Inventor.API.Inventor;
 using Autodesk.BIMContent.Inventor.API.Revit;
 using Autodesk.BIMContent.Inventor.API.InventorInternal.Revit.Enums;
 using Newtonsoft.Json;
@@ -15,7 +14,7 @@ using System.Reflection;
 
 namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 {
-	using APIGlobals = Autodesk.BIMContent.Inventor.API.InventorInternal.APIGlobals;
+	using APIGlobals = Autodesk.BIMContent.Inventor.API.APIGlobals;
 	using UnitUtils = Autodesk.BIMContent.API.Common.Utility.UnitUtils;
 	using BIMContent.API;
 
@@ -907,12 +906,12 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 			else
 			{
 				// No unit specified: check the value for errors.
-				doubleValue = Autodesk.BIMContent.API.Common.Utility.Utils.CheckParameterValueByErrors(value);
+				doubleValue = Utils.CheckParameterValueByErrors(value);
 			}
 
 			// A parsed value that was a whole number ends up as an integer or a double to match
 			// the stored type before the range checks run.
-			doubleValue = Autodesk.BIMContent.API.Common.Utility.Utils.ConvertValueToSpecifiedType(paramValue.Type, doubleValue);
+			doubleValue = Utils.ConvertValueToSpecifiedType(paramValue.Type, doubleValue);
 
 			if (Group.TypeId.Contains(AnalyticalPropertiesGroupFragment))
 			{
