@@ -1,6 +1,6 @@
 using Inventor;
 
-namespace Autodesk.BIMContent.Inventor
+namespace Autodesk.BIMContent.Inventor.BCDBrowser
 {
     public enum BrowserNodeType
     {

@@ -10,7 +10,6 @@ using Inventor;
 using IApplication = Inventor.Application;
 using Point = Inventor.Point;
 using Environment = Inventor.Environment;
-using Dictionary = Autodesk.BIMContent.BCD.Dictionary;
 using MID.AddIn.Common.Analytics;
 using Autodesk.BIMContent.Inventor.Log;
 

@@ -28,6 +28,7 @@ namespace Inventor
 
     public enum CommandTypesEnum
     {
+        kEditMaskCmdType, kEnvironmentChangeCmdType, kNonShapeEditCmdType, kSchemaChangeCmdType, kUpdateWithReferencesCmdType,
     }
 
     public enum ComparisonTypeEnum
@@ -45,14 +46,18 @@ namespace Inventor
 
     public enum DragStateEnum
     {
+        kDragStateDragHandlerSelection,
     }
 
     public enum EnvironmentStateEnum
     {
+        kActivateEnvironmentState, kResumeEnvironmentState, kSuspendEnvironmentState, kTerminateEnvironment,
+        kActivateEnvironment = kActivateEnvironmentState, kResumeEnvironment = kResumeEnvironmentState, kSuspendEnvironment = kSuspendEnvironmentState,
     }
 
     public enum EventTimingEnum
     {
+        kAfter, kBefore,
     }
 
     public enum FeatureApproximationTypeEnum
@@ -61,6 +66,7 @@ namespace Inventor
 
     public enum HandlingCodeEnum
     {
+        kEventCanceled, kEventHandled, kEventNotHandled,
     }
 
     public enum HealthStatusEnum
@@ -82,10 +88,12 @@ namespace Inventor
 
     public enum ObjectTypeEnum
     {
+        kAssemblyComponentDefinitionObject, kModelParameterObject, kParameterObject, kPartComponentDefinitionObject, kSheetMetalComponentDefinitionObject, kUserParameterObject, kWeldmentComponentDefinitionObject,
     }
 
     public enum SelectionDeviceEnum
     {
+        kBrowserSelection, kCollector, kGraphicsWindowSelection, kNative,
     }
 
     public enum ShellDirectionEnum
@@ -113,6 +121,7 @@ namespace Inventor
         kDisplayStateDisabled,
         kTransparent,
         kBrowserNodeNotColoredState,
+        kAEDbiDisableStatus, kAEDbiIgnorePartitionTreeDisplayState, kAEDbiNormalStatus, kAEDbiSickStatus, kBrowserNodeBoldTextOn, kBrowserNodeColoredState, kBrowserNodeDefaultOn, kBrowserNodeDispStateDisabled, kBrowserNodeDispStateInvalid, kBrowserNodeDispStateNormal, kBrowserNodeDisplayStateDefault, kBrowserNodeDisplayStateOutOfSynch, kClientProvidedError, kClientProvidedSuppressed, kDisplayNormal, kDisplaySelected, kErrorGraySymbol, kHiddenBrowserDisplayState, kReadOnlyBrowserDisplayState, kSuppressedGraySymbol, kVisibleGraySymbol,
     }
 
     public enum UnitsTypeEnum
@@ -226,12 +235,14 @@ namespace Inventor
         kLineSegmentCurve,
         kBSplineCurve,
         kEllipseFullCurve,
+        kLineCurve, kPolylineCurve, kUnknownCurve,
     }
 
     public enum ModelStateTypeEnum
     {
         kPrimaryModelStateType,
         kUserModelStateType,
+        kMemberModelStateType,
     }
 
     public enum SurfaceTypeEnum
@@ -239,6 +250,7 @@ namespace Inventor
         kSphereSurface,
         kTorusSurface,
         kPlaneSurface,
+        kBSplineSurface, kUnknownSurface,
     }
 
     public enum IOMechanismEnum
@@ -249,5 +261,29 @@ namespace Inventor
     public enum SystemOfMeasureEnum
     {
         kDefaultSystemOfMeasure,
+    }
+
+    public enum ApplicationFrameColorTypeEnum
+    {
+        kDarkApplicationFrameColor = 1,
+        kDarkApplicationFrameColorType = kDarkApplicationFrameColor,
+        kFrameColorBlack = kDarkApplicationFrameColor,
+    }
+
+    public enum DisplayTransformBehaviorEnum
+    {
+        kPixelScaling,
+    }
+
+    public enum IconsColorTypeEnum
+    {
+        kBlueIconsColor,
+    }
+
+    public enum SelectionFilterEnum
+    {
+        kAllLinearEntities, kAllPlanarEntities, kAllPointEntities, kPartEdgeLinearFilter, kPartEdgeMidpointFilter,
+        kPartFaceCylindricalFilter, kPartFacePlanarFilter, kPartFaceSphericalFilter, kPartFaceToroidalFilter,
+        kPartVertexFilter, kSketchPointFilter, kWorkAxisFilter, kWorkPlaneFilter, kWorkPointFilter,
     }
 }

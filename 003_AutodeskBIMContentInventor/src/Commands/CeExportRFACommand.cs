@@ -19,7 +19,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
         private CeExportRFAWindow _exportRFAWindow;
         private readonly DockableWindowsEventsSink_OnHideEventHandler dockableWindowsEventsSink_OnHideEventHandler;
 
-        public CeExportRFACommand(Application application) : base(application, CeModelerConstants.BIMExportRFACommand)
+        public CeExportRFACommand(global::Inventor.Application application) : base(application, CeModelerConstants.BIMExportRFACommand)
         {
             dockableWindowsEventsSink_OnHideEventHandler = DockableWindowsEventsSink_OnHide;
         }

@@ -24,7 +24,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
         /// Initializes a new instance of the <see cref="CeRemoveMidParametersCommand"/> class.
         /// </summary>
         /// <param name="application">The inventor application instance</param>
-        public CeRemoveMidParametersCommand(Inventor.Application application)
+        public CeRemoveMidParametersCommand(global::Inventor.Application application)
             : base(application, CeModelerConstants.ContextualRemoveMIDParametersCommand)
         {
         }
@@ -152,7 +152,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
         /// Initializes a new instance of the <see cref="CeRemovePlacementPlaneCommand"/> class.
         /// </summary>
         /// <param name="application">The inventor application instance</param>
-        public CeRemovePlacementPlaneCommand(Inventor.Application application)
+        public CeRemovePlacementPlaneCommand(global::Inventor.Application application)
             : base(application, CeModelerConstants.ContextualRemovePlacementPlaneCommand)
         {
             // Assigned here as well as through the base constructor.

@@ -14,7 +14,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
         /// Initializes a new instance of the <see cref="CeRenameSubCategoryCommand"/> class.
         /// </summary>
         /// <param name="application">The inventor application instance</param>
-        public CeRenameSubCategoryCommand(Inventor.Application application)
+        public CeRenameSubCategoryCommand(global::Inventor.Application application)
             : base(application, CeModelerConstants.ContextualRenameSubCategoryCommand)
         {
         }

@@ -6,6 +6,7 @@ namespace Autodesk.BIMContent.Inventor.ConnectorRequest
     public enum PlacementPlaneRequest
     {
         Remove,
-        Redefine
+        Redefine,
+        RemovePlacementPlane = Remove
     }
 }

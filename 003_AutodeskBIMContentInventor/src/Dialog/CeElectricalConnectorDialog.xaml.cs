@@ -48,7 +48,7 @@ namespace Autodesk.BIMContent.Inventor.Dialog
         /// A null connector gives null and editing keeps the stored name; a new connector is
         /// renamed from its index, so Index 3 gives "ElectricalConnector_3".
         /// </summary>
-        public override string SetConnectorName(CeConnector connector, bool isEditing, Inventor.Document document)
+        public override string SetConnectorName(CeConnector connector, bool isEditing, global::Inventor.Document document)
         {
             string name = null;
 

@@ -7,6 +7,7 @@ using Inventor;
 
 
 using System.Drawing;
+using Color = System.Drawing.Color;
 
 
 

@@ -23,7 +23,7 @@ public class CeGraphicsContext
     /// member clientGraphics gives access to the client graphics storage.
     /// </summary>
     private ClientGraphics m_clientGraphics;
-    private InteractionEventsObject m_eventObject;
+    private InteractionEvents m_eventObject;
 
     /// <summary>
     /// Data set IDs start at 1 because GetNextDataSetId pre-increments.
@@ -46,11 +46,11 @@ public class CeGraphicsContext
     }
 
     /// <summary>
-    /// Constructor to accept InteractionEventsObject to access the preview graphics nodes.
+    /// Constructor to accept InteractionEvents to access the preview graphics nodes.
     /// </summary>
     /// <param name="doc"></param>
     /// <param name="eventObj"></param>
-    public CeGraphicsContext(Document doc, InteractionEventsObject eventObj)
+    public CeGraphicsContext(Document doc, InteractionEvents eventObj)
     {
         this.document = doc;
         // Preview graphics start empty, so node numbering begins at 1.
@@ -202,7 +202,7 @@ public class CeGraphicsContext
         this.clientGraphics = clientGraphics;
     }
 
-    private void Initialize(Document doc, InteractionEventsObject eventObj)
+    private void Initialize(Document doc, InteractionEvents eventObj)
     {
         this.document = doc;
         this.m_eventObject = eventObj;

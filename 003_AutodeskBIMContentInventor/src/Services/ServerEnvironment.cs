@@ -7,5 +7,6 @@ public enum ServerEnvironment
 	/// </summary>
 	Production = 0,
 	Staging = 1,
-	Development = 2
-}
+	Development = 2,
+        PROD = Production
+    }

@@ -5,7 +5,6 @@ using Autodesk.BIMContent.Inventor.Utility;
 using System.Linq;
 using Autodesk.BIMContent.Inventor.UI;
 using Autodesk.BIMContent.BCD;
-using Application = Autodesk.BIMContent.BCD.Application;
 using Autodesk.BIMContent.Inventor.Properties;
 using System.Windows.Forms;
 using Autodesk.BIMContent.Inventor.Common;

@@ -31,6 +31,8 @@ namespace Autodesk.BIMContent.Inventor.Utility
 		eSubCategoriesGroupNode,
 		eBuiltInSubCategoryGroupNode,
 		eCustomSubCategoryGroupNode,
-		eUnassignableSubCategoryElement
+		eUnassignableSubCategoryElement,
+		eInvalidNodeType, eInvalid = eInvalidNodeType, eOccurrence, eSolid, eSubCategoryObjectNode, eSubCategoryParameterNode,
+		ePlacementPlaneParentAssemblyNode, ePlacementPlaneParentPartNode
 	};
 }

@@ -70,7 +70,8 @@ namespace Autodesk.BIMContent.BCD.Model
         String = 4,
         [EnumMember(Value = "ELEMENTID")]
         ElementId = 5,
-        Invalid, Unknown, Null, NONE, Number, Integer, Int64, Float, Boolean, Text, Enum, Enumeration, Enumerator, Length, Area, SketchPath
+        Invalid, Unknown, Null, NONE, Number, Integer, Int64, Float, Boolean, Text, Enum, Enumeration, Enumerator, Length, Area, SketchPath,
+        BOOL = Bool, Angle
     }
 
     /// <summary>

@@ -47,7 +47,7 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
 
         private string previousRevitCategoryTypeId = string.Empty;
 
-        private Document currentDoc;
+        private global::Inventor.Document currentDoc;
         private ObservableCollection<IRevitBehavior> behaviorTypes;
         private ObservableCollection<IRevitBehavior> allBehaviorTypes;
         private ObservableCollection<CeRevitCategory> simpleRevitCategoriesWithoutData;

@@ -3,7 +3,6 @@ using Autodesk.BIMContent.Inventor.API.InventorInternal.Revit.Enums;
 using Autodesk.BIMContent.Inventor.API.Revit;
 using Autodesk.BIMContent.Inventor.Commands;
 using Autodesk.BIMContent.Inventor.Utility;
-using CommandManager = Autodesk.BIMContent.Inventor.Commands.CommandManager;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

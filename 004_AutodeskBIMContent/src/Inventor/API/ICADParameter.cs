@@ -15,6 +15,7 @@ namespace Autodesk.BIMContent.Inventor.API
     public enum ParameterType
     {
         Parameter,
-        Property
+        Property,
+        CADParameter = Parameter, CAD_PARAMETER = Parameter, CAD_PROPERTY = Property, UserDefinedParameter, USER_DEFINED_PARAMETER = UserDefinedParameter, String, Type
     }
 }

@@ -9,6 +9,7 @@ namespace Autodesk.BIMContent.Inventor.API.Export
         STEP,
         SMT,
         SMB,
-        DWG
+        DWG,
+        BCD, CADFileBCD = BCD
     }
 }

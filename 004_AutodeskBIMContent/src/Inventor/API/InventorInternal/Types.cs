@@ -30,7 +30,11 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         /// <summary>
         /// A rectangular shaped connector graphics.
         /// </summary>
-        ConnectorGraphics_Rectangle
+        ConnectorGraphics_Rectangle,
+        Unknown = ConnectorGraphics_Unknown, Circular = ConnectorGraphics_Circle, Oval = ConnectorGraphics_Oval, Rectangular = ConnectorGraphics_Rectangle,
+        ConnectorRound = ConnectorGraphics_Circle, ConnectorOval = ConnectorGraphics_Oval, ConnectorRectangular = ConnectorGraphics_Rectangle,
+        GraphicsCircle = ConnectorGraphics_Circle, GraphicsEllipse = ConnectorGraphics_Oval, GraphicsRectangle = ConnectorGraphics_Rectangle,
+        PreviewSizeObject, OriginalSizeObject, CableTrayFittingConnectorLineRectangular
     }
 
     /// <summary>
@@ -48,7 +52,9 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         ConduitConnector = 0x2,
         DuctConnector = 0x3,
         PipeConnector = 0x4,
-        ElectricalConnector = 0x5
+        ElectricalConnector = 0x5,
+        Undefined = UnknownConnector, Cable = CableTrayConnector, Conduit = ConduitConnector, Duct = DuctConnector, Pipe = PipeConnector, Electrical = ElectricalConnector,
+        CeConnectorType_Pipe = PipeConnector, ElectricalCableTrayConnector = CableTrayConnector, ElectricalConduitConnector = ConduitConnector, NutPlate, Flow
     }
 
     /// <summary>Specifies reference type.</summary>
@@ -80,6 +86,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         Supressed,
         /// <summary>Bound to its geometry.</summary>
         Valid,
+        Enabled = Default, Disabled = Supressed, Invalid = Sick, eVoidBodyDefault = Default, eVoidBodyActive = Valid, eVoidBodyBroken = Sick, eVoidBodySuppressed = Supressed
     }
 
 }

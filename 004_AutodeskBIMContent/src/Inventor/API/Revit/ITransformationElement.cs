@@ -19,6 +19,7 @@ namespace Autodesk.BIMContent.Inventor.API.Revit
         None,
         UCS,
         InsertionPoint,
-        PlacementPlane,        
+        PlacementPlane,
+        PlacementPlaneTransform = PlacementPlane, WorkPlane = PlacementPlane, PlaneBased, StandardParameters, Origin_RevitProject
     }    
 }

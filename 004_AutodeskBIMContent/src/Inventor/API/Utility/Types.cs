@@ -44,5 +44,6 @@ namespace Autodesk.BIMContent.Inventor.API.Utility
         Warning,
         Error,
         Fatal,
+        Warn = Warning
     }
 }

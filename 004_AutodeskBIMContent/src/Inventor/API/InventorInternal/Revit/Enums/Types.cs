@@ -508,7 +508,8 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal.Revit.Enums
         /// <summary>
         /// Oval profile type.
         /// </summary>
-        Oval = 0x2
+        Oval = 0x2,
+        RBS_SHAPE_CIRCULAR = Round, RBS_SHAPE_RECTANGULAR = Rectangular, RBS_SHAPE_OVAL = Oval
     }
 
 
