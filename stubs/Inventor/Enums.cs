@@ -286,4 +286,25 @@ namespace Inventor
         kPartFaceCylindricalFilter, kPartFacePlanarFilter, kPartFaceSphericalFilter, kPartFaceToroidalFilter,
         kPartVertexFilter, kSketchPointFilter, kWorkAxisFilter, kWorkPlaneFilter, kWorkPointFilter,
     }
+
+    public enum ButtonDisplayEnum
+    {
+        kDisplayTextInLearningMode,
+    }
+
+    [System.Flags]
+    public enum DockingStateEnum
+    {
+        kFloat = 1, kDockTop = 2, kDockLeft = 4,
+    }
+
+    public enum ParameterTypeEnum
+    {
+        kTextParameterType,
+    }
+
+    public enum ValueUnitsTypeEnum
+    {
+        kAngleUnits,
+    }
 }
