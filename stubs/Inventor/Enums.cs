@@ -289,7 +289,7 @@ namespace Inventor
 
     public enum ButtonDisplayEnum
     {
-        kDisplayTextInLearningMode,
+        kDisplayTextInLearningMode, kAlwaysDisplayText, kNoTextWithIcon,
     }
 
     [System.Flags]
@@ -306,5 +306,15 @@ namespace Inventor
     public enum ValueUnitsTypeEnum
     {
         kAngleUnits,
+    }
+
+    public enum CommandBarTypeEnum
+    {
+        kRegularCommandBar,
+    }
+
+    public enum UserInterfaceStyleEnum
+    {
+        kClassicInterface, kRibbonInterface,
     }
 }

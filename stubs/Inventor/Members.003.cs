@@ -258,7 +258,8 @@ namespace Inventor
         AssemblyEvents AssemblyEvents { get; }
         ColorSchemes ColorSchemes { get; }
         CommandManager CommandManager { get; }
-        int MainFrameHWND { get; }
+        System.IntPtr MainFrameHWND { get; }
+        ChangeManager ChangeManager { get; }
         ModelStateEvents ModelStateEvents { get; }
         ModelingEvents ModelingEvents { get; }
         PartEvents PartEvents { get; }
@@ -315,7 +316,7 @@ namespace Inventor
 
     public partial interface AttributeSets
     {
-        AttributeSet AddTransient(string ClientId, string AttributeSetName);
+        AttributeSet AddTransient(string ClientId, bool CopyWithOwner);
     }
 
     public partial interface BrowserNode
@@ -323,7 +324,7 @@ namespace Inventor
         BrowserNode AddChild(BrowserNodeDefinition BrowserNodeDefinition);
         BrowserNodesEnumerator AllReferencedNodes(BrowserNodeDefinition BrowserNodeDefinition);
         BrowserFoldersEnumerator BrowserFolders { get; }
-        BrowserNodeDefinitionBase BrowserNodeDefinition { get; }
+        BrowserNodeDefinition BrowserNodeDefinition { get; }
         BrowserNodesEnumerator BrowserNodes { get; }
         void Delete();
         void DoSelect();
@@ -335,14 +336,11 @@ namespace Inventor
         bool Visible { get; set; }
     }
 
-    public partial interface BrowserNodeDefinitionBase
+    public partial interface BrowserNodeDefinition
     {
-        string Label { get; }
+        bool BuiltIn { get; }
         BrowserNodeDisplayStateEnum DisplayState { get; set; }
-    }
-
-    public partial interface BrowserNodeDefinition : BrowserNodeDefinitionBase
-    {
+        string Label { get; }
         bool Visible { get; set; }
     }
 
@@ -370,6 +368,7 @@ namespace Inventor
     {
         bool Enabled { get; set; }
         void Execute();
+        void Execute2(bool Synchronous);
         string InternalName { get; }
         stdole.IPictureDisp LargeIcon { get; set; }
         ProgressiveToolTip ProgressiveToolTip { get; }
@@ -414,7 +413,7 @@ namespace Inventor
     {
         AttributeSets AttributeSets { get; }
         void Delete();
-        stdole.IPictureDisp Icon { get; set; }
+        ClientNodeResource Icon { get; set; }
         int Id { get; }
         void SetLabel(string Label);
         string StateIconToolTipText { get; set; }
@@ -626,6 +625,7 @@ namespace Inventor
     public partial interface NameValueMap
     {
         int Count { get; }
+        object this[string Name] { get; }
     }
 
     public partial interface NativeBrowserNodeDefinition : BrowserNodeDefinition
@@ -641,7 +641,7 @@ namespace Inventor
         void RemoveByObject(object Object);
     }
 
-    public partial interface ObjectsEnumerator
+    public partial interface ObjectsEnumerator : System.Collections.IEnumerable
     {
         int Count { get; }
     }
@@ -683,6 +683,11 @@ namespace Inventor
         Vector VectorTo(Point Point);
     }
 
+    public partial interface Vector
+    {
+        UnitVector AsUnitVector();
+    }
+
     public partial interface SelectEvents
     {
         void AddSelectionFilter(SelectionFilterEnum Filter);
@@ -702,6 +707,9 @@ namespace Inventor
     public partial interface SelectSet : System.Collections.IEnumerable
     {
         int Count { get; }
+        void Remove(object Entity);
+        void Select(object Entity);
+        void SelectMultiple(ObjectCollection Entities);
     }
 
     public partial interface SketchEntity
@@ -790,6 +798,7 @@ namespace Inventor
 
     public partial interface View
     {
+        Camera Camera { get; }
         void Update();
     }
 
@@ -803,6 +812,205 @@ namespace Inventor
     public partial interface WorkPoint
     {
         bool Construction { get; set; }
+    }
+
+    public partial interface ButtonDefinitionObject : ButtonDefinition
+    {
+    }
+
+    public partial interface BrowserPaneObject : BrowserPane
+    {
+    }
+
+    public partial interface ClientBrowserNodeDefinitionObject : ClientBrowserNodeDefinition
+    {
+    }
+
+    public partial interface Attribute
+    {
+        void Delete();
+    }
+
+    public partial interface BrowserNodesEnumerator
+    {
+        int Count { get; }
+    }
+
+    public partial interface BrowserPanes
+    {
+        BrowserPane ActivePane { get; }
+        BrowserPane this[object Index] { get; }
+        BrowserPane AddTransientTreeBrowserPane(string Name, string InternalName, BrowserNodeDefinition TopNodeDefinition);
+        BrowserPane AddTreeBrowserPane(string Name, string InternalName, BrowserNodeDefinition TopNodeDefinition);
+        BrowserPanesEvents BrowserPanesEvents { get; }
+        ClientNodeResources ClientNodeResources { get; }
+        ClientBrowserNodeDefinition CreateBrowserNodeDefinition(string Label, int Id, ClientNodeResource Icon);
+        ClientBrowserNodeDefinition GetClientBrowserNodeDefinition(string ClientId, int Id);
+        NativeBrowserNodeDefinition GetNativeBrowserNodeDefinition(object NativeObject);
+        NativeBrowserNodeDefinition GetNativeBrowserNodeDefinitionWithOptions(object NativeObject, object Options);
+    }
+
+    public partial interface ChangeManager : System.Collections.IEnumerable
+    {
+        ChangeDefinitions Add(string ClientId);
+    }
+
+    public partial interface ChangeDefinitions : System.Collections.IEnumerable
+    {
+        ChangeDefinition Add(string InternalName, string DisplayName);
+        string ClientId { get; }
+    }
+
+    public partial interface ClientGraphicsCollection
+    {
+        ClientGraphics Add(string ClientId);
+    }
+
+    public partial interface ColorSchemes
+    {
+        ApplicationFrameColorTypeEnum ApplicationFrameColor { get; }
+        IconsColorTypeEnum IconsColor { get; }
+    }
+
+    public partial interface CommandBarControl
+    {
+        string InternalName { get; }
+    }
+
+    public partial interface CommandBarControls : System.Collections.IEnumerable
+    {
+        CommandBarControl AddButton(ButtonDefinition ButtonDefinition, int Before = 0);
+        CommandBarControl AddPopup(CommandBar CommandBar, int Before = 0);
+    }
+
+    public partial interface CommandBars : System.Collections.IEnumerable
+    {
+        CommandBar Add(string DisplayName, string InternalName, CommandBarTypeEnum BarType, object ClientId = null);
+    }
+
+    public partial interface CommandManager
+    {
+        ControlDefinitions ControlDefinitions { get; }
+        InteractionEvents CreateInteractionEvents();
+        MiniToolbar CreateMiniToolbar();
+        void StopActiveCommand();
+        UserInputEvents UserInputEvents { get; }
+    }
+
+    public partial interface CurveGraphics
+    {
+        Color Color { get; set; }
+    }
+
+    public partial interface DisplaySettings
+    {
+        GroundPlaneSettings GroundPlaneSettings { get; }
+    }
+
+    public partial interface DocumentsEnumerator
+    {
+        int Count { get; }
+    }
+
+    public partial interface EnvironmentManager
+    {
+        void SetCurrentEnvironment(Environment Environment, string EditObjectId = "");
+    }
+
+    public partial interface GraphicsColorSet
+    {
+        IndexedProperty<int, Color> Color { get; }
+        void set_Color(int Index, Color Color);
+    }
+
+    public partial interface GraphicsDataSetsCollection
+    {
+        GraphicsDataSets Add(string ClientId);
+        int Count { get; }
+    }
+
+    public partial interface ModelStateEvents
+    {
+        event ModelStateEventsSink_OnActivateModelStateEventHandler OnActivateModelState;
+    }
+
+    public partial interface SoftwareVersion
+    {
+        string DisplayVersion { get; }
+    }
+
+    public partial interface Transactions
+    {
+        int Count { get; }
+    }
+
+    public partial interface UserCoordinateSystems
+    {
+        [System.Runtime.CompilerServices.IndexerName("_Item")] UserCoordinateSystem this[int Index] { get; }
+    }
+
+    public partial interface UserInterfaceManager
+    {
+        Environment ActiveEnvironment { get; }
+        CommandBars CommandBars { get; }
+        DockableWindows DockableWindows { get; }
+        Environments Environments { get; }
+        UserInterfaceStyleEnum InterfaceStyle { get; }
+        Ribbons Ribbons { get; }
+        UserInterfaceEvents UserInterfaceEvents { get; }
+    }
+
+    public partial interface WorkPoints
+    {
+        [System.Runtime.CompilerServices.IndexerName("_Item")] WorkPoint this[int Index] { get; }
+    }
+
+    public partial interface Camera
+    {
+    }
+
+    public partial interface ClientNodeResources
+    {
+    }
+
+    public partial interface DockableWindows
+    {
+    }
+
+    public partial interface Environments
+    {
+    }
+
+    public partial interface GroundPlaneSettings
+    {
+    }
+
+    public partial interface Ribbon
+    {
+    }
+
+    public partial interface RibbonTab
+    {
+    }
+
+    public partial interface RibbonPanel
+    {
+    }
+
+    public partial interface CommandControl
+    {
+    }
+
+    public partial interface DrawingDocument
+    {
+    }
+
+    public partial interface WorkPlaneProxy
+    {
+    }
+
+    public partial interface Ribbons : System.Collections.IEnumerable
+    {
     }
 
     public delegate void ButtonDefinitionSink_OnExecuteEventHandler(NameValueMap Context);
