@@ -481,7 +481,7 @@ namespace Autodesk.BIMContent.Inventor
                 bool isCompatible = CeSubCategoryCompatibilityManager.Instance.IsSubcategoryCompatibleWithCategory(
                     subCategory.TypeId,
                     category.TypeId,
-                    requireHostSubCategory: false);
+                    false);
 
                 if (!isCompatible || existingBuiltInTypeIds.Contains(subCategory.TypeId))
                     continue;

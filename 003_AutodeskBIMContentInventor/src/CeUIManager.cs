@@ -210,7 +210,7 @@ namespace Autodesk.BIMContent.Inventor
             int smallIconSize = 16;
             // The large icon is 32 pixels in the ribbon interface and 24 pixels in the classic
             // interface. For example, the ribbon style gives a 16/32 pair.
-            int largeIconSize = app.UserInterfaceManager.InterfaceStyle == UIInterfaceStyleEnum.kRibbonInterface ? 32 : 24;
+            int largeIconSize = app.UserInterfaceManager.InterfaceStyle == UserInterfaceStyleEnum.kRibbonInterface ? 32 : 24;
 
             // Cable Tray Connector
             (stdole.IPictureDisp iconCableTraySmall, stdole.IPictureDisp iconCableTrayLarge) = CreateIconPair(
@@ -838,7 +838,7 @@ namespace Autodesk.BIMContent.Inventor
             UserInterfaceManager uiManager = midApp.UserInterfaceManager;
             // Ribbon tabs are created only in the ribbon interface; the classic interface gets
             // nothing from this method.
-            if (uiManager.InterfaceStyle == UIInterfaceStyleEnum.kRibbonInterface)
+            if (uiManager.InterfaceStyle == UserInterfaceStyleEnum.kRibbonInterface)
             {
                 // Create the part ribbon.
                 this.CreateRibbonInterface(CeModelerConstants.BMP_PART);

@@ -40,14 +40,18 @@ namespace Inventor
 
     public partial interface ClientGraphics
     {
+        GraphicsNode this[int Index] { get; }
     }
 
     public partial interface ClientNodeResource
     {
+        string ClientId { get; }
+        int Id { get; }
     }
 
     public partial interface ControlDefinitions
     {
+        ControlDefinition this[object Index] { get; }
     }
 
     public partial interface DocumentEvents
@@ -56,6 +60,7 @@ namespace Inventor
 
     public partial interface GraphicsColorSet
     {
+        Color this[int Index] { get; }
     }
 
     public partial interface GraphicsCoordinateSet
@@ -64,6 +69,8 @@ namespace Inventor
 
     public partial interface GraphicsDataSets
     {
+        GraphicsDataSet this[int Index] { get; }
+        string ClientId { get; }
     }
 
     public partial interface GraphicsIndexSet
@@ -120,6 +127,7 @@ namespace Inventor
 
     public partial interface SelectSet
     {
+        object this[int Index] { get; }
     }
 
     public partial interface SurfaceGraphics
@@ -236,6 +244,7 @@ namespace Inventor
 
     public partial interface GraphicsDataSetsCollection
     {
+        GraphicsDataSets this[int Index] { get; }
     }
 
     public partial interface ModelStateEvents
@@ -369,6 +378,7 @@ namespace Inventor
         bool Enabled { get; set; }
         void Execute();
         void Execute2(bool Synchronous);
+        void Delete();
         string InternalName { get; }
         stdole.IPictureDisp LargeIcon { get; set; }
         ProgressiveToolTip ProgressiveToolTip { get; }
@@ -414,6 +424,7 @@ namespace Inventor
         AttributeSets AttributeSets { get; }
         void Delete();
         ClientNodeResource Icon { get; set; }
+        ClientNodeResource ExpandedIcon { get; set; }
         int Id { get; }
         void SetLabel(string Label);
         string StateIconToolTipText { get; set; }
@@ -643,6 +654,7 @@ namespace Inventor
 
     public partial interface ObjectsEnumerator : System.Collections.IEnumerable
     {
+        object this[int Index] { get; }
         int Count { get; }
     }
 
@@ -844,10 +856,10 @@ namespace Inventor
         BrowserPane AddTreeBrowserPane(string Name, string InternalName, BrowserNodeDefinition TopNodeDefinition);
         BrowserPanesEvents BrowserPanesEvents { get; }
         ClientNodeResources ClientNodeResources { get; }
-        ClientBrowserNodeDefinition CreateBrowserNodeDefinition(string Label, int Id, ClientNodeResource Icon);
+        ClientBrowserNodeDefinition CreateBrowserNodeDefinition(string Label, int Id, ClientNodeResource Icon, object CopyWithOwner = null, object CopyWithOwnerOptions = null, object HideIfEmpty = null, object ToolTipText = null);
         ClientBrowserNodeDefinition GetClientBrowserNodeDefinition(string ClientId, int Id);
         NativeBrowserNodeDefinition GetNativeBrowserNodeDefinition(object NativeObject);
-        NativeBrowserNodeDefinition GetNativeBrowserNodeDefinitionWithOptions(object NativeObject, object Options);
+        NativeBrowserNodeDefinition GetNativeBrowserNodeDefinitionWithOptions(object NativeObject, object Options = null);
     }
 
     public partial interface ChangeManager : System.Collections.IEnumerable
@@ -965,52 +977,102 @@ namespace Inventor
         [System.Runtime.CompilerServices.IndexerName("_Item")] WorkPoint this[int Index] { get; }
     }
 
-    public partial interface Camera
-    {
-    }
-
-    public partial interface ClientNodeResources
-    {
-    }
-
-    public partial interface DockableWindows
-    {
-    }
-
-    public partial interface Environments
-    {
-    }
-
-    public partial interface GroundPlaneSettings
-    {
-    }
-
-    public partial interface Ribbon
-    {
-    }
-
-    public partial interface RibbonTab
-    {
-    }
-
-    public partial interface RibbonPanel
-    {
-    }
-
-    public partial interface CommandControl
-    {
-    }
-
     public partial interface DrawingDocument
     {
     }
 
-    public partial interface WorkPlaneProxy
+    public partial interface Camera
     {
+        Point Eye { get; }
+        Point Target { get; }
+        Point2d ModelToViewSpace(Point ModelPoint);
+    }
+
+    public partial interface ClientNodeResources
+    {
+        ClientNodeResource this[int Index] { get; }
+        ClientNodeResource Add(string ClientId, int ResourceId, stdole.IPictureDisp Icon);
+        int Count { get; }
+    }
+
+    public partial interface CommandControl
+    {
+        string KeyTip { get; set; }
+    }
+
+    public partial interface CommandControls
+    {
+        CommandControl AddButton(ButtonDefinition ButtonDefinition, bool UseLargeIcon = false, bool ShowText = true, string TargetControlInternalName = "", bool InsertBeforeTargetControl = false);
+    }
+
+    public partial interface DockableWindows
+    {
+        DockableWindow Add(string ClientId, string InternalName, string Title);
+        DockableWindowsEvents Events { get; }
+        DockableWindow this[string Index] { get; }
+    }
+
+    public partial interface DockableWindowsEvents
+    {
+        event DockableWindowsEventsSink_OnHideEventHandler OnHide;
+    }
+
+    public partial interface Environments : System.Collections.IEnumerable
+    {
+        Environment Add(string DisplayName, string InternalName, object ClientId = null);
+        Environment this[string Index] { get; }
+    }
+
+    public partial interface GroundPlaneSettings
+    {
+        UnitVector FrontDirection { get; }
+        UnitVector UpDirection { get; }
+    }
+
+    public partial interface Ribbon
+    {
+        RibbonTabs RibbonTabs { get; }
     }
 
     public partial interface Ribbons : System.Collections.IEnumerable
     {
+        Ribbon this[string Index] { get; }
+    }
+
+    public partial interface RibbonTab
+    {
+        void Delete();
+        string InternalName { get; }
+        string KeyTip { get; set; }
+        RibbonPanels RibbonPanels { get; }
+    }
+
+    public partial interface RibbonTabs : System.Collections.IEnumerable
+    {
+        RibbonTab Add(string DisplayName, string InternalName, string ClientId, string UserArea = "", bool InsertAfterCurrent = false, bool DisplayPanelNames = false);
+        RibbonTab this[string Index] { get; }
+    }
+
+    public partial interface RibbonPanel
+    {
+        CommandControls CommandControls { get; }
+        bool Visible { get; set; }
+    }
+
+    public partial interface RibbonPanels : System.Collections.IEnumerable
+    {
+        RibbonPanel this[string Index] { get; }
+        RibbonPanel Add(string DisplayName, string InternalName, string ClientId, string StandardRibbonName = "", bool InsertAfter = false);
+    }
+
+    public partial interface WorkPlaneProxy : WorkPlane
+    {
+        ComponentOccurrence ContainingOccurrence { get; }
+    }
+
+    public partial interface GraphicsDataSet
+    {
+        void Delete();
     }
 
     public delegate void ButtonDefinitionSink_OnExecuteEventHandler(NameValueMap Context);

@@ -74,6 +74,26 @@ namespace Autodesk.BIMContent.Inventor.Commands
             }
         }
 
+        #region Command Registration
+
+        /// <summary>
+        /// Runs the command's logic when its button is clicked; a command id registered again
+        /// replaces the earlier button.
+        /// </summary>
+        public void RegisterRuntimeCommand(ButtonDefinition buttonDef, IRuntimeCommandData commandData)
+        {
+            if (buttonDef == null || commandData == null || string.IsNullOrEmpty(commandData.CommandId))
+                return;
+
+            UnregisterRuntimeCommand(commandData.CommandId);
+            ButtonDefinitionSink_OnExecuteEventHandler handler = context => OnRuntimeCommandExecute(commandData.CommandId, context);
+            buttonDef.OnExecute += handler;
+            registeredButtons[commandData.CommandId] = buttonDef;
+            eventHandlers[commandData.CommandId] = handler;
+        }
+
+        #endregion
+
         #region Command Unregistration
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
         public global::Inventor.Application Application => application;
 
         // The names the subclasses use for the application.
-        protected global::Inventor.Application jz => application;
+        protected global::Inventor.Application jz { get => application; set => application = value; }
         protected global::Inventor.Application m_invApp { get => application; set => application = value; }
         protected global::Inventor.Application inventorApplication { get => application; set => application = value; }
 

@@ -12,6 +12,7 @@ using Autodesk.BIMContent.Inventor.UI;
 using Autodesk.BIMContent.Inventor.Utility;
 using Inventor;
 using MID.AddIn.Common.Analytics;
+using Environment = System.Environment;
 
 namespace Autodesk.BIMContent.Inventor.Commands
 {

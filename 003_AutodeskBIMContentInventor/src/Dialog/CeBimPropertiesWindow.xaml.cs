@@ -340,6 +340,21 @@ namespace Autodesk.BIMContent.Inventor.Dialog
             (DataContext as CeBimPropertiesViewModel).ResetInvalidParameters();
         }
 
+        /// <summary>
+        /// The picked value type is applied to every selected row and then saved at once.
+        /// </summary>
+        private void SelectedParamType_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (SelectedParamType.SelectedItem == null)
+                return;
+            var paramType = (ParameterDataType)Enum.Parse(typeof(ParameterDataType), SelectedParamType.SelectedItem.ToString());
+            foreach (CeRevitParameter param in activeData.SelectedItems)
+            {
+                param.ParamType = paramType;
+            }
+            (DataContext as CeBimPropertiesViewModel).SaveData();
+        }
+
         private void SelectedParamAssociation_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // Parsing SelectedItem.ToString() requires each item's text to match an

@@ -24,10 +24,10 @@ namespace Autodesk.BIMContent.Inventor.Dialog
 			// Loads the XAML before the theme change and resource lookup below act on this window.
 			this.InitializeComponent();
 
-            var app = CeAddInGlobals.Application as Inventor.Application;
+            var app = CeAddInGlobals.Application as global::Inventor.Application;
 
-            Inventor.ApplicationFrameColorTypeEnum colorType = app.ColorSchemes.ApplicationFrameColor;
-            bool isDarkMode = colorType == Inventor.ApplicationFrameColorTypeEnum.kFrameColorBlack;
+            global::Inventor.ApplicationFrameColorTypeEnum colorType = app.ColorSchemes.ApplicationFrameColor;
+            bool isDarkMode = colorType == global::Inventor.ApplicationFrameColorTypeEnum.kFrameColorBlack;
 
             // Only a black frame colour merges the dark theme; other colours keep the default
             // resources.

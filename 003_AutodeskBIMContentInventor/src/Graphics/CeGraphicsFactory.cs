@@ -151,7 +151,7 @@ namespace Autodesk.BIMContent.Inventor.Graphics
                 connector.Orientation = transform;
                 // Here only Disabled counts. Disabled connectors are hidden and drawn as
                 // wireframe; all others are shown solid.
-                bool enabled = connectorDef.DisplayState == CeConnectorDisplayState.DisplayStateDisabled;
+                bool enabled = connectorDef.DisplayState == BrowserNodeDisplayStateEnum.kBrowserNodeNotColoredState;
                 connector.WireFrame = enabled;
                 connector.Visible = !enabled;
                 // Flow connectors are always firebrick, whatever their IsSick state.

@@ -58,6 +58,24 @@ namespace Autodesk.BIMContent.Inventor.Properties {
             }
         }
         
+        internal static string Browser_STRING_ClearBIMDefinition_ConfirmationPrompt {
+            get {
+                return ResourceManager.GetString("Browser_STRING_ClearBIMDefinition_ConfirmationPrompt", resourceCulture);
+            }
+        }
+        
+        internal static string Browser_STRING_ClearBIMDefinition_ConfirmationPromptDetail {
+            get {
+                return ResourceManager.GetString("Browser_STRING_ClearBIMDefinition_ConfirmationPromptDetail", resourceCulture);
+            }
+        }
+        
+        internal static string CONTEXT_MENU_REMOVE_MIDPARAMETERS {
+            get {
+                return ResourceManager.GetString("CONTEXT_MENU_REMOVE_MIDPARAMETERS", resourceCulture);
+            }
+        }
+        
         internal static string AddConnectorRequestDisplay {
             get {
                 return ResourceManager.GetString("AddConnectorRequestDisplay", resourceCulture);

@@ -284,7 +284,7 @@ public class HostAPI : IHostAPI
             }
 
             var tempFolderPath = FileUtils.CreateTempDirectory();
-            var tempFolderFullPath = Path.TrimEndingDirectorySeparator(Path.GetFullPath(tempFolderPath));
+            var tempFolderFullPath = Path.GetFullPath(tempFolderPath).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
             var targetFilePath = Path.GetFullPath(Path.Combine(tempFolderFullPath, fileName));
             if (!targetFilePath.StartsWith(tempFolderFullPath + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
             {

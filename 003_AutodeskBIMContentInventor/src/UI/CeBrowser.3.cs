@@ -58,7 +58,7 @@ namespace Autodesk.BIMContent.Inventor.UI
 
 			// Rebuilds void body nodes from the serialized void geometry manager; nothing is added
 			// when either the void geometry manager or the connector manager is absent.
-			foreach ((string _, CeVoidGeometryElement vb) in voidGeometryManager.VoidBodies)
+			foreach (CeVoidGeometryElement vb in voidGeometryManager.VoidBodies.Values)
             {
                 try
                 {

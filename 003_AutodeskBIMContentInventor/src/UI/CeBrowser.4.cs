@@ -481,8 +481,8 @@ namespace Autodesk.BIMContent.Inventor.UI
                 {
                     return;
                 }
-                Autodesk.BIMContent.Inventor.API.InventorInternal.CeDocumentManager.Instance.Current.ParametersManager.SetBehaviourToGeneric(CeAddInGlobals.ActiveDocument);
-                Autodesk.BIMContent.Inventor.API.InventorInternal.CeDocumentManager.Instance.Current.SerializeDocument(CeAddInGlobals.ActiveDocument);
+                CeDocumentManager.Instance.Current.ParametersManager.SetBehaviourToGeneric(CeAddInGlobals.ActiveDocument);
+                CeDocumentManager.Instance.Current.SerializeDocument(CeAddInGlobals.ActiveDocument);
             }
             if (OnUpdatePlacementPlane != null)
             {

@@ -55,7 +55,7 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
                     paramsManager = ceParameterManager;
                     // The family name defaults to the document's display name without its
                     // extension.
-                    paramsManager.RevitFamilyName = Path.GetFileNameWithoutExtension(currentDoc.DisplayName);
+                    paramsManager.RevitFamilyName = System.IO.Path.GetFileNameWithoutExtension(currentDoc.DisplayName);
                     string revitParamId = "autodesk.revit.parameter:symbolNameParam-1.0.0";
                     CeRevitParameter parameter = RevitBuiltInUtils.GetBuiltInParameterByTypeId(revitParamId) as CeRevitParameter;
                     // The built-in type-name parameter is copied, so setting the type to text and

@@ -208,7 +208,7 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
             }
             RevitBuiltInUtils.ThermalParameters.ThermalCategory category =
                 revitCategory.TypeId.Equals(doorCategoryId) ? RevitBuiltInUtils.ThermalParameters.ThermalCategory.Door : RevitBuiltInUtils.ThermalParameters.ThermalCategory.Window;
-            var thermalResistanceSIValue = RevitBuiltInUtils.ThermalParameters.GetThermalResistance(constructionParam.Value.Value, category);
+            var thermalResistanceSIValue = RevitBuiltInUtils.ThermalParameters.GetThermalResistance(constructionParam.Value.Value?.ToString(), category);
             var thermalResistanceValue = Utils.GetThermalUnitFromValue(thermalResistanceSIValue, "squareMeterKelvinsPerWatt");
             // Without a refresh request the method stops here, so the thermal fields are only
             // written when the caller asks for it. The resistance is still computed above.

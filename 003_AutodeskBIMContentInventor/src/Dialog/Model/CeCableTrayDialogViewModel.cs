@@ -12,7 +12,7 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
     /// </summary>
     public class CeCableTrayDialogViewModel : CeConnectorDialogViewModel
     {
-        private ShapeType selectedFaceShapeType = Utility.ShapeType.Retangular;
+        private Utility.ShapeType selectedFaceShapeType = Utility.ShapeType.Retangular;
 
         private ObservableCollection<string> shapeTypes;
 
@@ -20,12 +20,12 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
 
         private string selectedShapeType;
 
-        private readonly List<ShapeType> faceShapeTypes = new()
+        private readonly List<Utility.ShapeType> faceShapeTypes = new()
         {
             Utility.ShapeType.Retangular,
         };
 
-        public ShapeType SelectedFaceShapeType
+        public Utility.ShapeType SelectedFaceShapeType
         {
             get => selectedFaceShapeType;
             set => selectedFaceShapeType = value;
@@ -81,7 +81,7 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
         /// <summary>
         /// Both checkboxes are cleared for every shape; the shapeType argument has no effect.
         /// </summary>
-        private void UpdateControlsState(ShapeType shapeType)
+        private void UpdateControlsState(Utility.ShapeType shapeType)
         {
             ChangeHeightCheckBox = false;
             ChangeWidthCheckBox = false;

@@ -216,7 +216,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         /// </summary>
         /// <param name="filename"></param>
         /// <returns></returns>
-        internal static string GetRevitBehaviorType(string filename)
+        internal static string GetRevitBehaviorType(this string filename)
         {
             if (string.IsNullOrEmpty(filename))
                 return string.Empty;
@@ -242,7 +242,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             return string.Empty;
         }
 
-        internal static string GetRevitBasedBehaviorType(string filename)
+        internal static string GetRevitBasedBehaviorType(this string filename)
         {
             var res = GetRevitBehaviorType(filename);
             // Empty results and "Generic" are passed through as they are; any other behavior gets

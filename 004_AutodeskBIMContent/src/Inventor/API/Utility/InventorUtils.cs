@@ -556,7 +556,7 @@ namespace Autodesk.BIMContent.Inventor.API.Utility
         /// <summary>
         /// Checks if SubCategory is from the current document
         /// </summary>
-        public static bool IsItemComponentOfCurrentDocument(object item, Document activeDoc)
+        public static bool IsItemComponentOfCurrentDocument(this object item, Document activeDoc)
         {
             if (activeDoc == null)
             {
