@@ -9,6 +9,6 @@ namespace DynamicContentAddIn.Common.Services
     /// </summary>
     public interface IOutputGenerator
     {
-        IEnumerable<OutputFile> GenerateVariantOutputs(string topFolderPath, string documentPath, IEnumerable<OutputGenerator.Input> inputs, IEnumerable<OutputGenerator.Output> outputsToGenerate);
+        IEnumerable<OutputFile> GenerateOutputs(string topFolderPath, string documentPath, IEnumerable<OutputGenerator.Input> inputs, IEnumerable<OutputGenerator.Output> outputsToGenerate);
     }
 }

@@ -2,7 +2,6 @@ using Autodesk.BIMContent.Inventor.API;
 using DynamicContentAddIn.Common.Models;
 using DynamicContentAddIn.Common.Utils;
 using MID.AddIn.Common.Logger;
-using MID.Inventor.Common.Families;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -12,7 +11,7 @@ using System.Linq;
 
 namespace DynamicContentAddIn.Common.Services
 {
-    public class OutputGenerator
+    public class OutputGenerator : IOutputGenerator
     {
         public class Input
         {

@@ -1,6 +1,5 @@
 using Autodesk.Http.Constants;
 using Autodesk.InformedDesign.Client.Entities.Requests;
-using DynamicContentAddIn.Common.Exceptions;
 using MID.AddIn.Common.InformedDesignService;
 using MID.AddIn.Common.Logger;
 using Polly;

@@ -102,6 +102,9 @@ namespace DynamicContentAddIn.Common.UI
                 cmdCat.Add(m_buttonDefProductTemplatePublish);
                 cmdCat.Add(m_buttonDefMIDForm);
                 cmdCat.Add(m_buttonDefSendReport);
+                m_buttonDefProductTemplatePublish.OnExecute += ButtonDefPublishOnExecute;
+                m_buttonDefMIDForm.OnExecute += ButtonDefMIDFormOnExecute;
+                m_buttonDefSendReport.OnExecute += ButtonDefSendReportOnExecute;
                 // Icons are set from the theme active at creation; a later theme switch needs
                 // ApplyTheme to be called again.
                 ApplyTheme(m_inventorApplication.ThemeManager.ActiveTheme.Name);

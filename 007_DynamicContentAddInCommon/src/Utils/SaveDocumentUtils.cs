@@ -11,7 +11,7 @@ namespace DynamicContentAddIn.Common.Utils
         /// Returns details only when one of the first two context entries is SaveCopyAsFileName; a
         /// context with fewer than two entries gives null.
         /// </summary>
-        public static SaveAsInfo? GetSaveAsInformation(NameValueMap context)
+        public static SaveAsInfo? GetSaveAsInformation(this NameValueMap context)
         {
             if (context.Count < 2)
                 return null;
@@ -42,7 +42,7 @@ namespace DynamicContentAddIn.Common.Utils
         /// For a save-copy-as, both source and target must have a supported assembly extension;
         /// otherwise only the source is checked.
         /// </summary>
-        public static bool IsMIDSupportedAssemblyDocument(NameValueMap context)
+        public static bool IsMIDSupportedAssemblyDocument(this NameValueMap context)
         {
             if (context.Count < 2)
                 return false;

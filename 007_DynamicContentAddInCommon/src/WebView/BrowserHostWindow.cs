@@ -357,7 +357,7 @@ namespace DynamicContentAddIn.Common.WebView
                 string inventorVersion = GetApplicationVersionNumber();
                 Logger.Info($"Current Inventor version: {inventorVersion}");
 
-                var installerVersion = InstallerVersionsManager.Instance.GetLatestVersion(AddinType.ICS, inventorVersion);
+                var installerVersion = InstallerVersionsManager.Instance.GetLatestVersion(AddinType.Inventor, inventorVersion);
 
                 Logger.Info($"Latest add-in for Inventor {inventorVersion} is {installerVersion?.Version}");
 
@@ -369,7 +369,7 @@ namespace DynamicContentAddIn.Common.WebView
                     Logger.Info($"Current add-in for Inventor {inventorVersion} is {versionNumber}");
 
                     var compareResult = InstallerVersionsManager.Instance.Compare(versionNumber, installerVersion.Version);
-                    if (compareResult != VersionCompareResult.Same)
+                    if (compareResult != VersionCompareResult.Equal)
                     {
                         Logger.Info($"Current add-in version is {compareResult} than the latest one");
 
