@@ -28,6 +28,7 @@ namespace Inventor
 
     public enum CommandTypesEnum
     {
+        kNonShapeEditCmdType,
     }
 
     public enum ComparisonTypeEnum
@@ -52,6 +53,8 @@ namespace Inventor
 
     public enum EventTimingEnum
     {
+        kBefore,
+        kAfter,
     }
 
     public enum FeatureApproximationTypeEnum
@@ -60,6 +63,7 @@ namespace Inventor
 
     public enum HandlingCodeEnum
     {
+        kEventHandled,
     }
 
     public enum HealthStatusEnum
@@ -102,5 +106,33 @@ namespace Inventor
 
     public enum TriadSegmentEnum
     {
+    }
+
+    public enum ButtonDisplayEnum
+    {
+        kDisplayTextInLearningMode,
+    }
+
+    public enum UserInterfaceStyleEnum
+    {
+        kRibbonInterface,
+    }
+
+    public enum DocumentTypeEnum
+    {
+        kPartDocumentObject,
+        kAssemblyDocumentObject,
+        kDrawingDocumentObject,
+    }
+
+    public enum ParameterTypeEnum
+    {
+        kModelParameter,
+        kUserParameter,
+    }
+
+    public enum ViewOrientationTypeEnum
+    {
+        kIsoTopRightViewOrientation,
     }
 }

@@ -70,6 +70,8 @@ namespace DynamicContentAddIn.Common.WebView
             this.Controls.Add(embeddedBrowser.BrowserControl);
         }
 
+        private T Invoke<T>(Func<T> method) => (T)base.Invoke(method);
+
         public Size ResizeWindow(int width, int height)
         {
             // Marshals to the UI thread and waits, so the caller gets the size that was actually
