@@ -8,7 +8,6 @@ namespace Inventor
 
     public partial interface Application
     {
-        _Document ActiveDocument { get; }
         ApplicationAddIns ApplicationAddIns { get; }
         CommandManager CommandManager { get; }
         DisplayOptions DisplayOptions { get; }
@@ -16,10 +15,6 @@ namespace Inventor
         ThemeManager ThemeManager { get; }
         TransientObjects TransientObjects { get; }
         UserInterfaceManager UserInterfaceManager { get; }
-    }
-
-    public partial interface InventorServer
-    {
     }
 
     public partial interface ApplicationAddIns
@@ -106,7 +101,7 @@ namespace Inventor
 
     public partial interface RibbonTabs : IEnumerable
     {
-        RibbonTab this[object Index] { get; }
+        [System.Runtime.CompilerServices.IndexerName("_Item")] RibbonTab this[object Index] { get; }
         RibbonTab Add(string DisplayName, string InternalName, string ClientId, string TargetTab = "", bool InsertBeforeTargetTab = false, bool Contextual = false);
     }
 
@@ -142,14 +137,11 @@ namespace Inventor
     public partial interface Document
     {
         bool Dirty { get; set; }
-        string DisplayName { get; }
-        DocumentTypeEnum DocumentType { get; }
         string FullFileName { get; }
         string InternalName { get; }
         PropertySets PropertySets { get; }
         DocumentsEnumerator ReferencedDocuments { get; }
         stdole.IPictureDisp Thumbnail { get; }
-        UnitsOfMeasure UnitsOfMeasure { get; }
         void Activate();
         void Close(bool SkipSave = false);
         void Update2(bool AcceptErrorsAndContinue = false);
@@ -158,7 +150,6 @@ namespace Inventor
     public partial interface Documents : IEnumerable
     {
         DocumentsEnumerator VisibleDocuments { get; }
-        _Document OpenWithOptions(string FullDocumentName, NameValueMap Options, bool OpenVisible = true);
     }
 
     public partial interface DocumentsEnumerator : IEnumerable
@@ -168,28 +159,22 @@ namespace Inventor
 
     public partial interface PartDocument
     {
-        PartComponentDefinition ComponentDefinition { get; }
         ObjectVisibility ObjectVisibility { get; }
     }
 
     public partial interface AssemblyDocument
     {
-        AssemblyComponentDefinition ComponentDefinition { get; }
         ObjectVisibility ObjectVisibility { get; }
     }
 
     public partial interface PartComponentDefinition
     {
         BIMComponent BIMComponent { get; }
-        ModelStates ModelStates { get; }
-        Parameters Parameters { get; }
     }
 
     public partial interface AssemblyComponentDefinition
     {
         BIMComponent BIMComponent { get; }
-        ModelStates ModelStates { get; }
-        Parameters Parameters { get; }
     }
 
     public partial interface BIMComponent
@@ -199,7 +184,7 @@ namespace Inventor
 
     public partial interface ModelStates : IEnumerable
     {
-        ModelState this[object Index] { get; }
+        [System.Runtime.CompilerServices.IndexerName("_Item")] ModelState this[object Index] { get; }
     }
 
     public partial interface ModelState
@@ -208,20 +193,12 @@ namespace Inventor
         void Activate();
     }
 
-    public partial interface Parameters : IEnumerable
-    {
-    }
-
     public partial interface Parameter
     {
         ParametersEnumerator DrivenBy { get; }
-        string Expression { get; set; }
         ExpressionList ExpressionList { get; }
         bool IsKey { get; }
-        string Name { get; }
         ParameterTypeEnum ParameterType { get; }
-        object Parent { get; }
-        string Units { get; }
     }
 
     public partial interface ParametersEnumerator
@@ -235,35 +212,20 @@ namespace Inventor
         string[] GetExpressionList();
     }
 
-    public partial interface PropertySets
-    {
-        PropertySet this[object Index] { get; }
-    }
-
-    public partial interface PropertySet : IEnumerable
-    {
-        Property this[object Index] { get; }
-    }
-
     public partial interface Property
     {
         string DisplayName { get; }
-        string Name { get; }
         int PropId { get; }
-        object Value { get; }
     }
 
     public partial interface UnitsOfMeasure
     {
-        double ConvertUnits(double Value, object InputUnitsSpecifier, object OutputUnitsSpecifier);
-        string GetDatabaseUnitsFromExpression(string Expression, object UnitsSpecifier);
         object GetValueFromExpression(string Expression, object UnitsSpecifier);
     }
 
     public partial interface NameValueMap
     {
         int Count { get; }
-        void Add(string Name, object Value);
     }
 
     public partial interface ObjectVisibility
@@ -284,7 +246,6 @@ namespace Inventor
     {
         Camera CreateCamera();
         Color CreateColor(byte Red, byte Green, byte Blue, double Opacity = 1);
-        NameValueMap CreateNameValueMap();
     }
 
     public partial interface Camera
