@@ -2,7 +2,7 @@
 // the attribute sets that add-ins write their data into.
 namespace InventorHost
 {
-    public class PartDocument : Inventor.PartDocument, Inventor._Document
+    public partial class PartDocument : Inventor.PartDocument, Inventor._Document
     {
         public PartDocument(string fullDocumentName)
         {
