@@ -306,4 +306,20 @@ namespace Inventor
         kCommittedState,
     }
 
+    public enum UserInterfaceStyleEnum
+    {
+        kRibbonInterface,
+    }
+
+    public enum ParameterTypeEnum
+    {
+        kModelParameter,
+        kUserParameter,
+    }
+
+    public enum ViewOrientationTypeEnum
+    {
+        kIsoTopRightViewOrientation,
+    }
+
 }

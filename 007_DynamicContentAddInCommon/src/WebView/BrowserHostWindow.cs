@@ -70,6 +70,8 @@ namespace DynamicContentAddIn.Common.WebView
             this.Controls.Add(embeddedBrowser.BrowserControl);
         }
 
+        private T Invoke<T>(Func<T> method) => (T)base.Invoke(method);
+
         public Size ResizeWindow(int width, int height)
         {
             // Marshals to the UI thread and waits, so the caller gets the size that was actually
@@ -357,7 +359,7 @@ namespace DynamicContentAddIn.Common.WebView
                 string inventorVersion = GetApplicationVersionNumber();
                 Logger.Info($"Current Inventor version: {inventorVersion}");
 
-                var installerVersion = InstallerVersionsManager.Instance.GetLatestVersion(AddinType.ICS, inventorVersion);
+                var installerVersion = InstallerVersionsManager.Instance.GetLatestVersion(AddinType.Inventor, inventorVersion);
 
                 Logger.Info($"Latest add-in for Inventor {inventorVersion} is {installerVersion?.Version}");
 
@@ -369,7 +371,7 @@ namespace DynamicContentAddIn.Common.WebView
                     Logger.Info($"Current add-in for Inventor {inventorVersion} is {versionNumber}");
 
                     var compareResult = InstallerVersionsManager.Instance.Compare(versionNumber, installerVersion.Version);
-                    if (compareResult != VersionCompareResult.Same)
+                    if (compareResult != VersionCompareResult.Equal)
                     {
                         Logger.Info($"Current add-in version is {compareResult} than the latest one");
 
