@@ -28,7 +28,12 @@ namespace Inventor
 
     public enum CommandTypesEnum
     {
-        kEditMaskCmdType, kEnvironmentChangeCmdType, kNonShapeEditCmdType, kSchemaChangeCmdType, kUpdateWithReferencesCmdType,
+        kEditMaskCmdType,
+        kEnvironmentChangeCmdType,
+        kNonShapeEditCmdType,
+        kSchemaChangeCmdType,
+        kUpdateWithReferencesCmdType,
+        kShapeEditCmdType,
     }
 
     public enum ComparisonTypeEnum
@@ -51,13 +56,19 @@ namespace Inventor
 
     public enum EnvironmentStateEnum
     {
-        kActivateEnvironmentState, kResumeEnvironmentState, kSuspendEnvironmentState, kTerminateEnvironment,
-        kActivateEnvironment = kActivateEnvironmentState, kResumeEnvironment = kResumeEnvironmentState, kSuspendEnvironment = kSuspendEnvironmentState,
+        kActivateEnvironmentState,
+        kResumeEnvironmentState,
+        kSuspendEnvironmentState,
+        kTerminateEnvironment,
+        kActivateEnvironment = kActivateEnvironmentState,
+        kResumeEnvironment = kResumeEnvironmentState,
+        kSuspendEnvironment = kSuspendEnvironmentState,
     }
 
     public enum EventTimingEnum
     {
-        kAfter, kBefore,
+        kAfter,
+        kBefore,
     }
 
     public enum FeatureApproximationTypeEnum
@@ -66,7 +77,9 @@ namespace Inventor
 
     public enum HandlingCodeEnum
     {
-        kEventCanceled, kEventHandled, kEventNotHandled,
+        kEventCanceled,
+        kEventHandled,
+        kEventNotHandled,
     }
 
     public enum HealthStatusEnum
@@ -115,13 +128,35 @@ namespace Inventor
 
     public enum BrowserNodeDisplayStateEnum
     {
-        kGlyphNormal,
-        kSickNodeBrowserSelected,
+        // 004 CeConnector reads a saved state back by walking kGlyphNormal..kSickNodeBrowserSelected:
+        // add members between these two.
+        kGlyphNormal = 0,
         kSickNodeBrowser,
         kDisplayStateDisabled,
         kTransparent,
         kBrowserNodeNotColoredState,
-        kAEDbiDisableStatus, kAEDbiIgnorePartitionTreeDisplayState, kAEDbiNormalStatus, kAEDbiSickStatus, kBrowserNodeBoldTextOn, kBrowserNodeColoredState, kBrowserNodeDefaultOn, kBrowserNodeDispStateDisabled, kBrowserNodeDispStateInvalid, kBrowserNodeDispStateNormal, kBrowserNodeDisplayStateDefault, kBrowserNodeDisplayStateOutOfSynch, kClientProvidedError, kClientProvidedSuppressed, kDisplayNormal, kDisplaySelected, kErrorGraySymbol, kHiddenBrowserDisplayState, kReadOnlyBrowserDisplayState, kSuppressedGraySymbol, kVisibleGraySymbol,
+        kAEDbiDisableStatus,
+        kAEDbiIgnorePartitionTreeDisplayState,
+        kAEDbiNormalStatus,
+        kAEDbiSickStatus,
+        kBrowserNodeBoldTextOn,
+        kBrowserNodeColoredState,
+        kBrowserNodeDefaultOn,
+        kBrowserNodeDispStateDisabled,
+        kBrowserNodeDispStateInvalid,
+        kBrowserNodeDispStateNormal,
+        kBrowserNodeDisplayStateDefault,
+        kBrowserNodeDisplayStateOutOfSynch,
+        kClientProvidedError,
+        kClientProvidedSuppressed,
+        kDisplayNormal,
+        kDisplaySelected,
+        kErrorGraySymbol,
+        kHiddenBrowserDisplayState,
+        kReadOnlyBrowserDisplayState,
+        kSuppressedGraySymbol,
+        kVisibleGraySymbol,
+        kSickNodeBrowserSelected = 255,
     }
 
     public enum UnitsTypeEnum
@@ -200,6 +235,7 @@ namespace Inventor
         kAssemblyDocumentObject,
         kAssemblyDocument,
         kPartDocument,
+        kDrawingDocumentObject,
     }
 
     public enum MemberEditScopeEnum
@@ -262,17 +298,23 @@ namespace Inventor
     {
         kDefaultSystemOfMeasure,
     }
-
-    public enum ApplicationFrameColorTypeEnum
-    {
+        public enum ApplicationFrameColorTypeEnum,
+        {,
         kDarkApplicationFrameColor = 1,
         kDarkApplicationFrameColorType = kDarkApplicationFrameColor,
         kFrameColorBlack = kDarkApplicationFrameColor,
-    }
-
-    public enum DisplayTransformBehaviorEnum
-    {
+        },
+        public enum DisplayTransformBehaviorEnum,
         kPixelScaling,
+        public enum ButtonDisplayEnum,
+        kDisplayTextInLearningMode,
+        public enum CommandBarTypeEnum,
+        kPopUpCommandBar,
+        public enum CommandControlTypeEnum,
+        kButtonControl,
+        kPopupControl,
+        public enum DocumentInterestTypeEnum,
+        kAppFileOpenDocumentInterest,
     }
 
     public enum IconsColorTypeEnum
@@ -280,41 +322,55 @@ namespace Inventor
         kBlueIconsColor,
     }
 
-    public enum SelectionFilterEnum
-    {
-        kAllLinearEntities, kAllPlanarEntities, kAllPointEntities, kPartEdgeLinearFilter, kPartEdgeMidpointFilter,
-        kPartFaceCylindricalFilter, kPartFacePlanarFilter, kPartFaceSphericalFilter, kPartFaceToroidalFilter,
-        kPartVertexFilter, kSketchPointFilter, kWorkAxisFilter, kWorkPlaneFilter, kWorkPointFilter,
-    }
-
-    public enum ButtonDisplayEnum
-    {
-        kDisplayTextInLearningMode, kAlwaysDisplayText, kNoTextWithIcon,
-    }
-
-    [System.Flags]
-    public enum DockingStateEnum
-    {
-        kFloat = 1, kDockTop = 2, kDockLeft = 4,
-    }
-
-    public enum ParameterTypeEnum
-    {
+        public enum SelectionFilterEnum,
+        {,
+        kAllLinearEntities,
+        kAllPlanarEntities,
+        kAllPointEntities,
+        kPartEdgeLinearFilter,
+        kPartEdgeMidpointFilter,
+        kPartFaceCylindricalFilter,
+        kPartFacePlanarFilter,
+        kPartFaceSphericalFilter,
+        kPartFaceToroidalFilter,
+        kPartVertexFilter,
+        kSketchPointFilter,
+        kWorkAxisFilter,
+        kWorkPlaneFilter,
+        kWorkPointFilter,
+        },
+        public enum ButtonDisplayEnum,
+        kDisplayTextInLearningMode,
+        kAlwaysDisplayText,
+        kNoTextWithIcon,
+        [System.Flags],
+        public enum DockingStateEnum,
+        kFloat = 1,
+        kDockTop = 2,
+        kDockLeft = 4,
+        public enum ParameterTypeEnum,
         kTextParameterType,
-    }
-
-    public enum ValueUnitsTypeEnum
-    {
+        public enum ValueUnitsTypeEnum,
         kAngleUnits,
-    }
-
-    public enum CommandBarTypeEnum
-    {
+        public enum CommandBarTypeEnum,
         kRegularCommandBar,
+        public enum LineDefinitionSpaceEnum,
+        kScreenLineDefinitionSpace,
+        public enum TransactionStateEnum,
+        kAbortedState,
+        kOpenState,
+        kCommittedState,
     }
 
     public enum UserInterfaceStyleEnum
     {
-        kClassicInterface, kRibbonInterface,
-    }
+        kClassicInterface,
+        kRibbonInterface,
+        },
+        public enum ParameterTypeEnum,
+        {,
+        kModelParameter,
+        kUserParameter,
+        public enum ViewOrientationTypeEnum,
+        kIsoTopRightViewOrientation,
 }
