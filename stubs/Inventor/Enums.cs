@@ -298,22 +298,48 @@ namespace Inventor
     {
         kDefaultSystemOfMeasure,
     }
-        public enum ApplicationFrameColorTypeEnum,
-        {,
+
+    public enum ApplicationFrameColorTypeEnum
+    {
         kDarkApplicationFrameColor = 1,
         kDarkApplicationFrameColorType = kDarkApplicationFrameColor,
         kFrameColorBlack = kDarkApplicationFrameColor,
-        },
-        public enum DisplayTransformBehaviorEnum,
-        kPixelScaling,
-        public enum ButtonDisplayEnum,
+    }
+
+    public enum ButtonDisplayEnum
+    {
         kDisplayTextInLearningMode,
-        public enum CommandBarTypeEnum,
+        kAlwaysDisplayText,
+        kNoTextWithIcon,
+    }
+
+    public enum CommandBarTypeEnum
+    {
         kPopUpCommandBar,
-        public enum CommandControlTypeEnum,
+        kRegularCommandBar,
+    }
+
+    public enum CommandControlTypeEnum
+    {
         kButtonControl,
         kPopupControl,
-        public enum DocumentInterestTypeEnum,
+    }
+
+    public enum DisplayTransformBehaviorEnum
+    {
+        kPixelScaling,
+    }
+
+    [System.Flags]
+    public enum DockingStateEnum
+    {
+        kFloat = 1,
+        kDockTop = 2,
+        kDockLeft = 4,
+    }
+
+    public enum DocumentInterestTypeEnum
+    {
         kAppFileOpenDocumentInterest,
     }
 
@@ -322,41 +348,20 @@ namespace Inventor
         kBlueIconsColor,
     }
 
-        public enum SelectionFilterEnum,
-        {,
-        kAllLinearEntities,
-        kAllPlanarEntities,
-        kAllPointEntities,
-        kPartEdgeLinearFilter,
-        kPartEdgeMidpointFilter,
-        kPartFaceCylindricalFilter,
-        kPartFacePlanarFilter,
-        kPartFaceSphericalFilter,
-        kPartFaceToroidalFilter,
-        kPartVertexFilter,
-        kSketchPointFilter,
-        kWorkAxisFilter,
-        kWorkPlaneFilter,
-        kWorkPointFilter,
-        },
-        public enum ButtonDisplayEnum,
-        kDisplayTextInLearningMode,
-        kAlwaysDisplayText,
-        kNoTextWithIcon,
-        [System.Flags],
-        public enum DockingStateEnum,
-        kFloat = 1,
-        kDockTop = 2,
-        kDockLeft = 4,
-        public enum ParameterTypeEnum,
-        kTextParameterType,
-        public enum ValueUnitsTypeEnum,
-        kAngleUnits,
-        public enum CommandBarTypeEnum,
-        kRegularCommandBar,
-        public enum LineDefinitionSpaceEnum,
+    public enum LineDefinitionSpaceEnum
+    {
         kScreenLineDefinitionSpace,
-        public enum TransactionStateEnum,
+    }
+
+    public enum SelectionFilterEnum
+    {
+        kAllLinearEntities, kAllPlanarEntities, kAllPointEntities, kPartEdgeLinearFilter, kPartEdgeMidpointFilter,
+        kPartFaceCylindricalFilter, kPartFacePlanarFilter, kPartFaceSphericalFilter, kPartFaceToroidalFilter,
+        kPartVertexFilter, kSketchPointFilter, kWorkAxisFilter, kWorkPlaneFilter, kWorkPointFilter,
+    }
+
+    public enum TransactionStateEnum
+    {
         kAbortedState,
         kOpenState,
         kCommittedState,
@@ -364,13 +369,24 @@ namespace Inventor
 
     public enum UserInterfaceStyleEnum
     {
-        kClassicInterface,
         kRibbonInterface,
-        },
-        public enum ParameterTypeEnum,
-        {,
+        kClassicInterface,
+    }
+
+    public enum ParameterTypeEnum
+    {
         kModelParameter,
         kUserParameter,
-        public enum ViewOrientationTypeEnum,
+        kTextParameterType,
+    }
+
+    public enum ValueUnitsTypeEnum
+    {
+        kAngleUnits,
+    }
+
+    public enum ViewOrientationTypeEnum
+    {
         kIsoTopRightViewOrientation,
+    }
 }

@@ -51,7 +51,6 @@ namespace Inventor
 
     public partial interface ControlDefinitions
     {
-        ControlDefinition this[object Index] { get; }
     }
 
     public partial interface DocumentEvents
@@ -69,7 +68,6 @@ namespace Inventor
 
     public partial interface GraphicsDataSets
     {
-        GraphicsDataSet this[int Index] { get; }
         string ClientId { get; }
     }
 
@@ -127,7 +125,6 @@ namespace Inventor
 
     public partial interface SelectSet
     {
-        object this[int Index] { get; }
     }
 
     public partial interface SurfaceGraphics
@@ -240,6 +237,7 @@ namespace Inventor
 
     public partial interface EnvironmentManager
     {
+        void SetCurrentEnvironment(Environment Environment);
     }
 
     public partial interface GraphicsDataSetsCollection
@@ -262,45 +260,27 @@ namespace Inventor
     public partial interface Application
     {
         object ActiveEditObject { get; }
-        View ActiveView { get; }
-        ApplicationEvents ApplicationEvents { get; }
-        AssemblyEvents AssemblyEvents { get; }
-        ColorSchemes ColorSchemes { get; }
-        CommandManager CommandManager { get; }
-        System.IntPtr MainFrameHWND { get; }
         ChangeManager ChangeManager { get; }
         ModelStateEvents ModelStateEvents { get; }
         ModelingEvents ModelingEvents { get; }
         PartEvents PartEvents { get; }
         bool SilentOperation { get; set; }
-        SoftwareVersion SoftwareVersion { get; }
-        string StatusBarText { get; set; }
-        UserInterfaceManager UserInterfaceManager { get; }
     }
 
     public partial interface ApplicationAddInSite
     {
-        Application Application { get; }
         InventorServer InventorServer { get; }
     }
 
     public partial interface ApplicationAddInServer
     {
-        void Activate(ApplicationAddInSite AddInSiteObject, bool FirstTime);
-        void Deactivate();
-        void ExecuteCommand(int CommandID);
-        object Automation { get; }
     }
 
     public partial interface ApplicationEvents
     {
-        event ApplicationEventsSink_OnActivateDocumentEventHandler OnActivateDocument;
-        event ApplicationEventsSink_OnApplicationOptionChangeEventHandler OnApplicationOptionChange;
-        event ApplicationEventsSink_OnCloseDocumentEventHandler OnCloseDocument;
         event ApplicationEventsSink_OnDocumentChangeEventHandler OnDocumentChange;
         event ApplicationEventsSink_OnNewDocumentEventHandler OnNewDocument;
         event ApplicationEventsSink_OnNewEditObjectEventHandler OnNewEditObject;
-        event ApplicationEventsSink_OnSaveDocumentEventHandler OnSaveDocument;
     }
 
     public partial interface AssemblyComponentDefinition
@@ -313,14 +293,12 @@ namespace Inventor
     public partial interface AssemblyDocument
     {
         DisplaySettings DisplaySettings { get; }
-        EnvironmentManager EnvironmentManager { get; }
         GraphicsDataSetsCollection GraphicsDataSetsCollection { get; }
         UnitsOfMeasure UnitsOfMeasure { get; }
     }
 
     public partial interface AssemblyEvents
     {
-        event AssemblyEventsSink_OnOccurrenceChangeEventHandler OnOccurrenceChange;
     }
 
     public partial interface AttributeSets
@@ -375,28 +353,18 @@ namespace Inventor
 
     public partial interface ControlDefinition
     {
-        bool Enabled { get; set; }
         void Execute();
         void Execute2(bool Synchronous);
-        void Delete();
-        string InternalName { get; }
-        stdole.IPictureDisp LargeIcon { get; set; }
-        ProgressiveToolTip ProgressiveToolTip { get; }
-        stdole.IPictureDisp StandardIcon { get; set; }
         string ToolTipText { get; set; }
     }
 
     public partial interface ButtonDefinition : ControlDefinition
     {
-        event ButtonDefinitionSink_OnExecuteEventHandler OnExecute;
-        bool Pressed { get; set; }
     }
 
     public partial interface ProgressiveToolTip
     {
         string Title { get; set; }
-        string Description { get; set; }
-        string ExpandedDescription { get; set; }
         stdole.IPictureDisp Image { get; set; }
         bool IsProgressive { get; set; }
     }
@@ -433,8 +401,6 @@ namespace Inventor
 
     public partial interface ClientGraphics
     {
-        GraphicsNode AddNode(int Id);
-        string ClientId { get; }
         int Count { get; }
         GraphicsNode get_ItemById(int Id);
     }
@@ -446,9 +412,6 @@ namespace Inventor
 
     public partial interface CommandBar
     {
-        CommandBarControls Controls { get; }
-        void Delete();
-        string InternalName { get; }
     }
 
     public partial interface ComponentDefinition
@@ -463,7 +426,6 @@ namespace Inventor
 
     public partial interface ControlDefinitions
     {
-        ButtonDefinition AddButtonDefinition(string DisplayName, string InternalName, CommandTypesEnum Classification, object ClientId = null, string DescriptionText = "", string ToolTipText = "", object StandardIcon = null, object LargeIcon = null, ButtonDisplayEnum ButtonDisplay = default);
     }
 
     public partial interface DockableWindow
@@ -479,44 +441,28 @@ namespace Inventor
     public partial interface Document
     {
         BrowserPanes BrowserPanes { get; }
-        DocumentEvents DocumentEvents { get; }
-        string FullFileName { get; }
         string ModelStateName { get; }
-        PropertySets PropertySets { get; }
-        DocumentsEnumerator ReferencedDocuments { get; }
         void Save2(bool SaveDependents = true, object DocumentsToSave = null);
-        SelectSet SelectSet { get; }
-        Views Views { get; }
     }
 
     public partial interface DocumentEvents
     {
-        event DocumentEventsSink_OnChangeEventHandler OnChange;
-        event DocumentEventsSink_OnChangeSelectSetEventHandler OnChangeSelectSet;
-        event DocumentEventsSink_OnDeleteEventHandler OnDelete;
     }
 
     public partial interface Environment
     {
-        string InternalName { get; }
     }
 
     public partial interface GraphicsColorSet
     {
-        void Add(int Index, byte Red, byte Green, byte Blue);
     }
 
     public partial interface GraphicsCoordinateSet
     {
-        void PutCoordinates(ref double[] Coordinates);
     }
 
     public partial interface GraphicsDataSets
     {
-        int Count { get; }
-        GraphicsColorSet CreateColorSet(int Id);
-        GraphicsCoordinateSet CreateCoordinateSet(int Id);
-        GraphicsIndexSet CreateIndexSet(int Id);
         GraphicsNormalSet CreateNormalSet(int Id);
     }
 
@@ -530,7 +476,6 @@ namespace Inventor
 
     public partial interface LineGraphics : GraphicsPrimitive
     {
-        double LineWeight { get; set; }
     }
 
     public partial interface TriangleFanGraphics : GraphicsPrimitive
@@ -546,16 +491,9 @@ namespace Inventor
     public partial interface GraphicsNode
     {
         CurveGraphics AddCurveGraphics(object Curve);
-        LineGraphics AddLineGraphics();
-        LineStripGraphics AddLineStripGraphics();
         SurfaceGraphics AddSurfaceGraphics(object Surface);
-        TextGraphics AddTextGraphics();
-        TriangleFanGraphics AddTriangleFanGraphics();
-        TriangleGraphics AddTriangleGraphics();
         TriangleStripGraphics AddTriangleStripGraphics();
-        void Delete();
         string DisplayName { get; set; }
-        bool Selectable { get; set; }
         bool Visible { get; set; }
         bool VisibleInActiveEditObject { get; set; }
     }
@@ -569,14 +507,8 @@ namespace Inventor
     {
         bool InteractionDisabled { get; set; }
         InteractionGraphics InteractionGraphics { get; }
-        MouseEvents MouseEvents { get; }
         string Name { get; set; }
-        event InteractionEventsSink_OnHelpEventHandler OnHelp;
-        event InteractionEventsSink_OnTerminateEventHandler OnTerminate;
-        SelectEvents SelectEvents { get; }
-        void Start();
         string StatusBarText { get; set; }
-        void Stop();
         TriadEvents TriadEvents { get; }
     }
 
@@ -608,7 +540,6 @@ namespace Inventor
 
     public partial interface ModelState
     {
-        string Name { get; }
     }
 
     public partial interface ModelStates
@@ -627,15 +558,12 @@ namespace Inventor
         bool MouseMoveEnabled { get; set; }
         event MouseEventsSink_OnMouseClickEventHandler OnMouseClick;
         event MouseEventsSink_OnMouseDoubleClickEventHandler OnMouseDoubleClick;
-        event MouseEventsSink_OnMouseDownEventHandler OnMouseDown;
         event MouseEventsSink_OnMouseLeaveEventHandler OnMouseLeave;
-        event MouseEventsSink_OnMouseMoveEventHandler OnMouseMove;
         event MouseEventsSink_OnMouseUpEventHandler OnMouseUp;
     }
 
     public partial interface NameValueMap
     {
-        int Count { get; }
         object this[string Name] { get; }
     }
 
@@ -648,7 +576,6 @@ namespace Inventor
 
     public partial interface ObjectCollection
     {
-        void Add(object Object);
         void RemoveByObject(object Object);
     }
 
@@ -661,7 +588,6 @@ namespace Inventor
     public partial interface Parameter
     {
         ObjectTypeEnum Type { get; }
-        ParameterTypeEnum ParameterType { get; }
     }
 
     public partial interface PartComponentDefinition
@@ -674,7 +600,6 @@ namespace Inventor
     {
         BrowserPanes BrowserPanes { get; }
         DisplaySettings DisplaySettings { get; }
-        EnvironmentManager EnvironmentManager { get; }
         GraphicsDataSetsCollection GraphicsDataSetsCollection { get; }
         UnitsOfMeasure UnitsOfMeasure { get; }
     }
@@ -691,7 +616,6 @@ namespace Inventor
 
     public partial interface Point
     {
-        void TransformBy(Matrix Matrix);
         Vector VectorTo(Point Point);
     }
 
@@ -702,23 +626,12 @@ namespace Inventor
 
     public partial interface SelectEvents
     {
-        void AddSelectionFilter(SelectionFilterEnum Filter);
-        void AddToSelectedEntities(object Entity);
-        void ClearSelectionFilter();
-        bool Enabled { get; set; }
-        event SelectEventsSink_OnPreSelectEventHandler OnPreSelect;
-        event SelectEventsSink_OnPreSelectMouseMoveEventHandler OnPreSelectMouseMove;
-        event SelectEventsSink_OnSelectEventHandler OnSelect;
-        event SelectEventsSink_OnStopPreSelectEventHandler OnStopPreSelect;
-        event SelectEventsSink_OnUnSelectEventHandler OnUnSelect;
         void RemoveFromSelectedEntities(object Entity);
-        void ResetSelections();
         ComponentOccurrence RestrictSelectionToOccurrence { get; set; }
     }
 
     public partial interface SelectSet : System.Collections.IEnumerable
     {
-        int Count { get; }
         void Remove(object Entity);
         void Select(object Entity);
         void SelectMultiple(ObjectCollection Entities);
@@ -726,7 +639,6 @@ namespace Inventor
 
     public partial interface SketchEntity
     {
-        object Parent { get; }
     }
 
     public partial interface Transaction
@@ -734,13 +646,10 @@ namespace Inventor
         string DisplayName { get; }
         _Document Document { get; }
         bool HasParentTransaction { get; }
-        bool MergeWithPrevious { get; set; }
     }
 
     public partial interface TransactionEvents
     {
-        event TransactionEventsSink_OnRedoEventHandler OnRedo;
-        event TransactionEventsSink_OnUndoEventHandler OnUndo;
     }
 
     public partial interface TransactionManager
@@ -749,14 +658,11 @@ namespace Inventor
         void GoToCheckPoint(CheckPoint CheckPoint);
         CheckPoint SetCheckPoint();
         Transaction StartGlobalTransaction(Document DocumentObject, string DisplayName);
-        TransactionEvents TransactionEvents { get; }
-        Transaction _StartUnidentifiedTransaction();
     }
 
     public partial interface TransientGeometry
     {
         Arc3d CreateArc3d(Point Center, UnitVector Normal, UnitVector ReferenceVector, double Radius, double StartAngle, double SweepAngle);
-        Line CreateLine(Point RootPoint, Vector Direction);
     }
 
     public partial interface TriadEvents
@@ -787,7 +693,6 @@ namespace Inventor
     public partial interface UserInputEvents
     {
         event UserInputEventsSink_OnActivateCommandEventHandler OnActivateCommand;
-        event UserInputEventsSink_OnContextMenuEventHandler OnContextMenu;
         event UserInputEventsSink_OnDragEventHandler OnDrag;
         event UserInputEventsSink_OnPreSelectEventHandler OnPreSelect;
         event UserInputEventsSink_OnSelectEventHandler OnSelect;
@@ -797,10 +702,7 @@ namespace Inventor
 
     public partial interface UserInterfaceEvents
     {
-        event UserInterfaceEventsSink_OnEnvironmentChangeEventHandler OnEnvironmentChange;
         event UserInterfaceEventsSink_OnResetCommandBarsEventHandler OnResetCommandBars;
-        event UserInterfaceEventsSink_OnResetEnvironmentsEventHandler OnResetEnvironments;
-        event UserInterfaceEventsSink_OnResetRibbonInterfaceEventHandler OnResetRibbonInterface;
     }
 
     public partial interface Vector
@@ -811,7 +713,6 @@ namespace Inventor
     public partial interface View
     {
         Camera Camera { get; }
-        void Update();
     }
 
     public partial interface WorkPlane
@@ -840,7 +741,6 @@ namespace Inventor
 
     public partial interface Attribute
     {
-        void Delete();
     }
 
     public partial interface BrowserNodesEnumerator
@@ -875,13 +775,11 @@ namespace Inventor
 
     public partial interface ClientGraphicsCollection
     {
-        ClientGraphics Add(string ClientId);
     }
 
     public partial interface ColorSchemes
     {
         ApplicationFrameColorTypeEnum ApplicationFrameColor { get; }
-        IconsColorTypeEnum IconsColor { get; }
     }
 
     public partial interface CommandBarControl
@@ -891,22 +789,15 @@ namespace Inventor
 
     public partial interface CommandBarControls : System.Collections.IEnumerable
     {
-        CommandBarControl AddButton(ButtonDefinition ButtonDefinition, int Before = 0);
-        CommandBarControl AddPopup(CommandBar CommandBar, int Before = 0);
     }
 
     public partial interface CommandBars : System.Collections.IEnumerable
     {
-        CommandBar Add(string DisplayName, string InternalName, CommandBarTypeEnum BarType, object ClientId = null);
     }
 
     public partial interface CommandManager
     {
-        ControlDefinitions ControlDefinitions { get; }
-        InteractionEvents CreateInteractionEvents();
         MiniToolbar CreateMiniToolbar();
-        void StopActiveCommand();
-        UserInputEvents UserInputEvents { get; }
     }
 
     public partial interface CurveGraphics
@@ -921,23 +812,19 @@ namespace Inventor
 
     public partial interface DocumentsEnumerator
     {
-        int Count { get; }
     }
 
     public partial interface EnvironmentManager
     {
-        void SetCurrentEnvironment(Environment Environment, string EditObjectId = "");
     }
 
     public partial interface GraphicsColorSet
     {
         IndexedProperty<int, Color> Color { get; }
-        void set_Color(int Index, Color Color);
     }
 
     public partial interface GraphicsDataSetsCollection
     {
-        GraphicsDataSets Add(string ClientId);
         int Count { get; }
     }
 
@@ -948,7 +835,6 @@ namespace Inventor
 
     public partial interface SoftwareVersion
     {
-        string DisplayVersion { get; }
     }
 
     public partial interface Transactions
@@ -964,16 +850,12 @@ namespace Inventor
     public partial interface UserInterfaceManager
     {
         Environment ActiveEnvironment { get; }
-        CommandBars CommandBars { get; }
         DockableWindows DockableWindows { get; }
-        Environments Environments { get; }
-        UserInterfaceStyleEnum InterfaceStyle { get; }
-        Ribbons Ribbons { get; }
-        UserInterfaceEvents UserInterfaceEvents { get; }
     }
 
     public partial interface WorkPoints
     {
+        WorkPoint AddFixed(Point Point);
         [System.Runtime.CompilerServices.IndexerName("_Item")] WorkPoint this[int Index] { get; }
     }
 
@@ -997,12 +879,11 @@ namespace Inventor
 
     public partial interface CommandControl
     {
-        string KeyTip { get; set; }
     }
 
     public partial interface CommandControls
     {
-        CommandControl AddButton(ButtonDefinition ButtonDefinition, bool UseLargeIcon = false, bool ShowText = true, string TargetControlInternalName = "", bool InsertBeforeTargetControl = false);
+        CommandControl AddButton(ButtonDefinition ButtonDefinition);
     }
 
     public partial interface DockableWindows
@@ -1019,7 +900,6 @@ namespace Inventor
 
     public partial interface Environments : System.Collections.IEnumerable
     {
-        Environment Add(string DisplayName, string InternalName, object ClientId = null);
         Environment this[string Index] { get; }
     }
 
@@ -1031,38 +911,32 @@ namespace Inventor
 
     public partial interface Ribbon
     {
-        RibbonTabs RibbonTabs { get; }
     }
 
     public partial interface Ribbons : System.Collections.IEnumerable
     {
-        Ribbon this[string Index] { get; }
     }
 
     public partial interface RibbonTab
     {
-        void Delete();
-        string InternalName { get; }
-        string KeyTip { get; set; }
-        RibbonPanels RibbonPanels { get; }
     }
 
     public partial interface RibbonTabs : System.Collections.IEnumerable
     {
-        RibbonTab Add(string DisplayName, string InternalName, string ClientId, string UserArea = "", bool InsertAfterCurrent = false, bool DisplayPanelNames = false);
+        RibbonTab Add(string DisplayName, string InternalName, string ClientId);
+        RibbonTab Add(string DisplayName, string InternalName, string ClientId, object UserArea, bool InsertAfterCurrent, bool DisplayPanelNames);
         RibbonTab this[string Index] { get; }
     }
 
     public partial interface RibbonPanel
     {
-        CommandControls CommandControls { get; }
-        bool Visible { get; set; }
     }
 
     public partial interface RibbonPanels : System.Collections.IEnumerable
     {
+        RibbonPanel Add(string DisplayName, string InternalName, string ClientId);
+        RibbonPanel Add(string DisplayName, string InternalName, string ClientId, object StandardRibbonName, bool InsertAfter);
         RibbonPanel this[string Index] { get; }
-        RibbonPanel Add(string DisplayName, string InternalName, string ClientId, string StandardRibbonName = "", bool InsertAfter = false);
     }
 
     public partial interface WorkPlaneProxy : WorkPlane
@@ -1075,21 +949,14 @@ namespace Inventor
         void Delete();
     }
 
-    public delegate void ButtonDefinitionSink_OnExecuteEventHandler(NameValueMap Context);
     public delegate void ChangeDefinitionSink_OnReplayEventHandler(NameValueMap Context, out ChangeProcessor ResultProcessor);
     public delegate void ChangeProcessorSink_OnExecuteEventHandler(_Document Document, NameValueMap Context, ref bool Succeeded);
     public delegate void ChangeProcessorSink_OnTerminateEventHandler();
-    public delegate void DocumentEventsSink_OnChangeEventHandler(CommandTypesEnum ReasonsForChange, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode);
-    public delegate void DocumentEventsSink_OnChangeSelectSetEventHandler(EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode);
-    public delegate void DocumentEventsSink_OnDeleteEventHandler(object Entity, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode);
     public delegate void ModelingEventsSink_OnDeleteEventHandler(_Document DocumentObject, object Entity, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode);
     public delegate void ModelingEventsSink_OnParameterChangeEventHandler(_Document DocumentObject, Parameter Parameter, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode);
     public delegate void BrowserPanesSink_OnBrowserNodeActivateEventHandler(object BrowserNodeDefinition, NameValueMap Context, out HandlingCodeEnum HandlingCode);
     public delegate void BrowserPanesSink_OnBrowserNodeGetDisplayObjectsEventHandler(object BrowserNodeDefinition, out ObjectCollection Objects, NameValueMap Context, out HandlingCodeEnum HandlingCode);
     public delegate void BrowserPanesSink_OnBrowserNodeLabelEditEventHandler(object BrowserNodeDefinition, string Label, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode);
-    public delegate void AssemblyEventsSink_OnOccurrenceChangeEventHandler(_AssemblyDocument DocumentObject, ComponentOccurrence Occurrence, EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode);
     public delegate void PartEventsSink_OnSurfaceBodyChangedEventHandler(NameValueMap Context, EventTimingEnum BeforeOrAfter, out HandlingCodeEnum HandlingCode);
-    public delegate void InteractionEventsSink_OnTerminateEventHandler();
-    public delegate void InteractionEventsSink_OnHelpEventHandler(EventTimingEnum BeforeOrAfter, NameValueMap Context, out HandlingCodeEnum HandlingCode);
 
 }

@@ -1,5 +1,5 @@
 using System;
-using AddinNETFramework.A360LoginManager;
+using static AddinNETFramework.A360LoginManager;
 
 namespace Autodesk.BIMContent.Inventor.Services
 {

@@ -1,4 +1,4 @@
-using AddinNETFramework.A360LoginManager;
+using static AddinNETFramework.A360LoginManager;
 
 namespace Autodesk.BIMContent.Inventor.Services
 {

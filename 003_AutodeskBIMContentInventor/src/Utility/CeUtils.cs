@@ -250,7 +250,7 @@ namespace Autodesk.BIMContent.Inventor.Utility
             if (ceAttr != null)
             {
                 CeAddInGlobals.CeTransactionManager.BeginTransaction(null, null, CeTransactionType.TransactionNormal);
-                ceAttr.Value = strAttributeValue;
+                ((dynamic)ceAttr).Value = strAttributeValue;
                 retFlag = true;
                 CeAddInGlobals.CeTransactionManager.EndTransaction(true);
             }
@@ -1344,7 +1344,7 @@ namespace Autodesk.BIMContent.Inventor.Utility
         public static IntPtr GetMainWindow()
         {
             // The Inventor main window handle can be used as the owner for dialogs.
-            return ((InventorAPI.Application)CeAddInGlobals.Application).MainFrameHWND;
+            return (IntPtr)((InventorAPI.Application)CeAddInGlobals.Application).MainFrameHWND;
         }
 
         public static InventorAPI.UnitsOfMeasure GetUnitsOfMeasure()
