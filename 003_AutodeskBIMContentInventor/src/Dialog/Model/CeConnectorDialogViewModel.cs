@@ -274,6 +274,38 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
             set { directionFlipBtnImage = value; }
         }
         
+        /// <summary>
+        /// The dialog edits the behavior's parameters (a behavior object or a plain list); the
+        /// connector's size choices start from the connector, and the dialog is cancelled when
+        /// another document becomes active.
+        /// </summary>
+        public CeConnectorDialogViewModel(IConnectorDialogEventsHandler handler, CeConnector connector, bool isEditContext, object connectorBehavior)
+        {
+            this.handler = handler;
+            this.connector = connector;
+            this.isEditing = isEditContext;
+            this.connectorBehavior = connectorBehavior;
+            isNoError = true;
+            changeHeightCheckBox = connector?.ChangeHeightCheckBox ?? false;
+            changeWidthCheckBox = connector?.ChangeWidthCheckBox ?? false;
+            changeDiameterCheckBox = connector?.ChangeDiameterCheckBox ?? false;
+            revitParameters = new ObservableCollection<CeRevitParameter>();
+            GetListTypeParameter();
+            ParametersView = System.Windows.Data.CollectionViewSource.GetDefaultView(revitParameters);
+            OkCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<object>(ButtonOkClick);
+            CancelCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<object>(ButtonCancelClick);
+            HelpCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<object>(ButtonHelpClick);
+            ApplyCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<object>(ButtonApplyClick);
+            SelectCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<object>(ButtonSelectClick);
+            FlipDirectionCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<object>(ButtonFlipDirectionClick);
+            ParameterChanged = new CommunityToolkit.Mvvm.Input.RelayCommand(RefreshParameters);
+            FormulaCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<object>(ButtonFormulaClick);
+            OpenDialogCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<object>(ButtonEditClick);
+            ClearCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<object>(ButtonClearClick);
+            applicationEventsSink_OnActivateDocumentEventHandlerDelegate = ApplicationEventsSink_OnActivateDocument;
+            (CeAddInGlobals.Application as global::Inventor.Application).ApplicationEvents.OnActivateDocument += applicationEventsSink_OnActivateDocumentEventHandlerDelegate;
+        }
+
         public ICommand OkCommand { get; private set; }
         
         public ICommand CancelCommand { get; private set; }
