@@ -28,7 +28,11 @@ namespace Inventor
 
     public enum CommandTypesEnum
     {
+        kEditMaskCmdType,
+        kEnvironmentChangeCmdType,
         kNonShapeEditCmdType,
+        kSchemaChangeCmdType,
+        kUpdateWithReferencesCmdType,
         kShapeEditCmdType,
     }
 
@@ -47,21 +51,24 @@ namespace Inventor
 
     public enum DragStateEnum
     {
+        kDragStateDragHandlerSelection,
     }
 
     public enum EnvironmentStateEnum
     {
-        kActivateEnvironment,
-        kResumeEnvironment,
+        kActivateEnvironmentState,
         kResumeEnvironmentState,
-        kSuspendEnvironment,
+        kSuspendEnvironmentState,
         kTerminateEnvironment,
+        kActivateEnvironment = kActivateEnvironmentState,
+        kResumeEnvironment = kResumeEnvironmentState,
+        kSuspendEnvironment = kSuspendEnvironmentState,
     }
 
     public enum EventTimingEnum
     {
-        kBefore,
         kAfter,
+        kBefore,
     }
 
     public enum FeatureApproximationTypeEnum
@@ -70,6 +77,7 @@ namespace Inventor
 
     public enum HandlingCodeEnum
     {
+        kEventCanceled,
         kEventHandled,
         kEventNotHandled,
     }
@@ -93,10 +101,12 @@ namespace Inventor
 
     public enum ObjectTypeEnum
     {
+        kAssemblyComponentDefinitionObject, kModelParameterObject, kParameterObject, kPartComponentDefinitionObject, kSheetMetalComponentDefinitionObject, kUserParameterObject, kWeldmentComponentDefinitionObject,
     }
 
     public enum SelectionDeviceEnum
     {
+        kBrowserSelection, kCollector, kGraphicsWindowSelection, kNative,
     }
 
     public enum ShellDirectionEnum
@@ -125,6 +135,27 @@ namespace Inventor
         kDisplayStateDisabled,
         kTransparent,
         kBrowserNodeNotColoredState,
+        kAEDbiDisableStatus,
+        kAEDbiIgnorePartitionTreeDisplayState,
+        kAEDbiNormalStatus,
+        kAEDbiSickStatus,
+        kBrowserNodeBoldTextOn,
+        kBrowserNodeColoredState,
+        kBrowserNodeDefaultOn,
+        kBrowserNodeDispStateDisabled,
+        kBrowserNodeDispStateInvalid,
+        kBrowserNodeDispStateNormal,
+        kBrowserNodeDisplayStateDefault,
+        kBrowserNodeDisplayStateOutOfSynch,
+        kClientProvidedError,
+        kClientProvidedSuppressed,
+        kDisplayNormal,
+        kDisplaySelected,
+        kErrorGraySymbol,
+        kHiddenBrowserDisplayState,
+        kReadOnlyBrowserDisplayState,
+        kSuppressedGraySymbol,
+        kVisibleGraySymbol,
         kSickNodeBrowserSelected = 255,
     }
 
@@ -240,12 +271,14 @@ namespace Inventor
         kLineSegmentCurve,
         kBSplineCurve,
         kEllipseFullCurve,
+        kLineCurve, kPolylineCurve, kUnknownCurve,
     }
 
     public enum ModelStateTypeEnum
     {
         kPrimaryModelStateType,
         kUserModelStateType,
+        kMemberModelStateType,
     }
 
     public enum SurfaceTypeEnum
@@ -253,6 +286,7 @@ namespace Inventor
         kSphereSurface,
         kTorusSurface,
         kPlaneSurface,
+        kBSplineSurface, kUnknownSurface,
     }
 
     public enum IOMechanismEnum
@@ -264,20 +298,44 @@ namespace Inventor
     {
         kDefaultSystemOfMeasure,
     }
+
+    public enum ApplicationFrameColorTypeEnum
+    {
+        kDarkApplicationFrameColor = 1,
+        kDarkApplicationFrameColorType = kDarkApplicationFrameColor,
+        kFrameColorBlack = kDarkApplicationFrameColor,
+    }
+
     public enum ButtonDisplayEnum
     {
         kDisplayTextInLearningMode,
+        kAlwaysDisplayText,
+        kNoTextWithIcon,
     }
 
     public enum CommandBarTypeEnum
     {
         kPopUpCommandBar,
+        kRegularCommandBar,
     }
 
     public enum CommandControlTypeEnum
     {
         kButtonControl,
         kPopupControl,
+    }
+
+    public enum DisplayTransformBehaviorEnum
+    {
+        kPixelScaling,
+    }
+
+    [System.Flags]
+    public enum DockingStateEnum
+    {
+        kFloat = 1,
+        kDockTop = 2,
+        kDockLeft = 4,
     }
 
     public enum DocumentInterestTypeEnum
@@ -297,6 +355,9 @@ namespace Inventor
 
     public enum SelectionFilterEnum
     {
+        kAllLinearEntities, kAllPlanarEntities, kAllPointEntities, kPartEdgeLinearFilter, kPartEdgeMidpointFilter,
+        kPartFaceCylindricalFilter, kPartFacePlanarFilter, kPartFaceSphericalFilter, kPartFaceToroidalFilter,
+        kPartVertexFilter, kSketchPointFilter, kWorkAxisFilter, kWorkPlaneFilter, kWorkPointFilter,
     }
 
     public enum TransactionStateEnum
@@ -306,4 +367,26 @@ namespace Inventor
         kCommittedState,
     }
 
+    public enum UserInterfaceStyleEnum
+    {
+        kRibbonInterface,
+        kClassicInterface,
+    }
+
+    public enum ParameterTypeEnum
+    {
+        kModelParameter,
+        kUserParameter,
+        kTextParameterType,
+    }
+
+    public enum ValueUnitsTypeEnum
+    {
+        kAngleUnits,
+    }
+
+    public enum ViewOrientationTypeEnum
+    {
+        kIsoTopRightViewOrientation,
+    }
 }

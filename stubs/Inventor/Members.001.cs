@@ -469,7 +469,7 @@ namespace Inventor
 
     public partial interface TransientObjects
     {
-        Color CreateColor(byte Red, byte Green, byte Blue, double Opacity);
+        Color CreateColor(byte Red, byte Green, byte Blue, double Opacity = 1);
         ObjectCollection CreateObjectCollection(object Collection);
     }
 

@@ -2,7 +2,7 @@
 // the attribute sets that add-ins write their data into.
 namespace InventorHost
 {
-    public class PartDocument : Inventor.PartDocument, Inventor._Document
+    public partial class PartDocument : Inventor.PartDocument, Inventor._Document
     {
         public PartDocument(string fullDocumentName)
         {
@@ -29,8 +29,6 @@ namespace InventorHost
         public Inventor.PropertySets PropertySets => throw Server.NotInHost(nameof(PropertySets));
 
         public Inventor.EnvironmentManager EnvironmentManager => throw Server.NotInHost(nameof(EnvironmentManager));
-
-        public bool Dirty { get; set; }
 
         public Inventor.DocumentEvents DocumentEvents => throw Server.NotInHost(nameof(DocumentEvents));
 

@@ -1,0 +1,34 @@
+// Stands in for the host program's COM interop API (namespace Inventor): the members that
+// 013_InvAddIn calls, and the add-in interfaces the host calls it through.
+namespace Inventor
+{
+    public partial interface ApplicationAddInServer
+    {
+    }
+
+    public partial interface ApplicationAddInSite
+    {
+    }
+
+    public partial interface Application
+    {
+        WebView ActiveWebView { get; }
+        SoftwareVersion SoftwareVersion { get; }
+    }
+
+    public partial interface ApplicationEvents
+    {
+        event ApplicationEventsSink_OnActivateWebViewEventHandler OnActivateWebView;
+        event ApplicationEventsSink_OnSaveDocumentEventHandler OnSaveDocument;
+    }
+
+    public partial interface SoftwareVersion
+    {
+        string DisplayVersion { get; }
+    }
+
+    public partial interface WebView
+    {
+        string InternalName { get; }
+    }
+}
