@@ -63,6 +63,7 @@ namespace Inventor
         kActivateEnvironment = kActivateEnvironmentState,
         kResumeEnvironment = kResumeEnvironmentState,
         kSuspendEnvironment = kSuspendEnvironmentState,
+        kTerminateEnvironmentState = kTerminateEnvironment,
     }
 
     public enum EventTimingEnum
@@ -97,6 +98,7 @@ namespace Inventor
 
     public enum MouseButtonEnum
     {
+        kLeftMouseButton,
     }
 
     public enum ObjectTypeEnum
@@ -116,6 +118,7 @@ namespace Inventor
 
     public enum SolutionNatureEnum
     {
+        kUniqueSolution,
     }
 
     public enum StyleSourceTypeEnum
@@ -227,6 +230,7 @@ namespace Inventor
         kDecimeterLengthUnits,
         kNanometerLengthUnits,
         kDefaultDisplayLengthUnits,
+        kUnitlessUnits,
     }
 
     public enum DocumentTypeEnum
@@ -236,6 +240,7 @@ namespace Inventor
         kAssemblyDocument,
         kPartDocument,
         kDrawingDocumentObject,
+        kUnknownDocumentObject,
     }
 
     public enum MemberEditScopeEnum
@@ -247,6 +252,8 @@ namespace Inventor
     {
         kStringType,
         kByteArrayType,
+        kIntegerType,
+        kDoubleType,
     }
 
     public enum WorkPointDefinitionEnum
@@ -287,6 +294,8 @@ namespace Inventor
         kTorusSurface,
         kPlaneSurface,
         kBSplineSurface, kUnknownSurface,
+        kCylinderSurface,
+        kConeSurface,
     }
 
     public enum IOMechanismEnum

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace InventorHost
 {
-    public class AttributeSets : Inventor.AttributeSets
+    public partial class AttributeSets : Inventor.AttributeSets
     {
         private readonly List<AttributeSet> sets = new List<AttributeSet>();
 
@@ -47,10 +47,20 @@ namespace InventorHost
 
         internal void Remove(AttributeSet set) => sets.Remove(set);
 
+        /// <summary>A set that is not saved with the document.</summary>
+        public Inventor.AttributeSet AddTransient(string AttributeSetName, bool CopyWithOwner = false)
+        {
+            var set = (AttributeSet)Add(AttributeSetName, CopyWithOwner);
+            set.Transient = true;
+            return set;
+        }
+
+        internal IEnumerable<AttributeSet> Persistent => sets.Where(s => !s.Transient).ToList();
+
         public IEnumerator GetEnumerator() => sets.ToList().GetEnumerator();
     }
 
-    public class AttributeSet : Inventor.AttributeSet
+    public partial class AttributeSet : Inventor.AttributeSet
     {
         private readonly AttributeSets parent;
         private readonly List<Attribute> attributes = new List<Attribute>();
@@ -63,6 +73,12 @@ namespace InventorHost
         }
 
         public string Name { get; }
+
+        public bool Transient { get; internal set; }
+
+        internal void RemoveAttribute(Attribute attribute) => attributes.Remove(attribute);
+
+        internal IEnumerable<Attribute> All => attributes.ToList();
 
         public Inventor.IndexedProperty<string, bool> NameIsUsed { get; }
 
@@ -87,11 +103,9 @@ namespace InventorHost
 
         public void Delete() => parent.Remove(this);
 
-        internal void Remove(Attribute attribute) => attributes.Remove(attribute);
-
         public IEnumerator GetEnumerator() => attributes.ToList().GetEnumerator();
 
-        private Attribute AddValue(string name, Inventor.ValueTypeEnum valueType, object value)
+        internal Attribute AddValue(string name, Inventor.ValueTypeEnum valueType, object value)
         {
             if (string.IsNullOrEmpty(name) || get_NameIsUsed(name))
             {
@@ -103,7 +117,7 @@ namespace InventorHost
         }
     }
 
-    public class Attribute : Inventor.Attribute
+    public partial class Attribute : Inventor.Attribute
     {
         public Attribute(string name, Inventor.ValueTypeEnum valueType, object value)
         {
@@ -120,6 +134,6 @@ namespace InventorHost
 
         internal AttributeSet Parent { get; set; }
 
-        public void Delete() => Parent?.Remove(this);
+        public void Delete() => Parent?.RemoveAttribute(this);
     }
 }

@@ -1,49 +1,357 @@
-// Part of the stand-in host (stands in for the host program): a part document held in memory, with
-// the attribute sets that add-ins write their data into.
+// Part of the stand-in host (stands in for the host program): part and assembly documents held in
+// memory, read from and saved to the host's JSON model file (ModelFile), with the attribute sets,
+// parameters, property sets and browser panes that add-ins reach on them.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
 namespace InventorHost
 {
-    public partial class PartDocument : Inventor.PartDocument, Inventor._Document
+    public abstract partial class HostDocument : Inventor._Document
     {
-        public PartDocument(string fullDocumentName)
+        private static int count;
+
+        protected HostDocument(string fullDocumentName)
         {
             FullDocumentName = fullDocumentName;
-            DisplayName = System.IO.Path.GetFileName(fullDocumentName);
+            InternalName = "{" + Guid.NewGuid().ToString().ToUpperInvariant() + "}";
+            Name = "Document" + (++count);
+            BrowserPanes = new BrowserPanes(this);
+            ReferenceKeyManager = new ReferenceKeyManager(this);
         }
 
-        public string FullDocumentName { get; }
+        /// <summary>The host the document lives in; null for a document made on its own.</summary>
+        public Application Host { get; internal set; }
 
-        public string DisplayName { get; }
+        private string Name { get; }
 
-        public Inventor.DocumentTypeEnum DocumentType => Inventor.DocumentTypeEnum.kPartDocumentObject;
+        public string FullDocumentName { get; internal set; }
+
+        public string FullFileName => FullDocumentName;
+
+        public string DisplayName => string.IsNullOrEmpty(FullDocumentName) ? Name : System.IO.Path.GetFileNameWithoutExtension(FullDocumentName);
+
+        public string InternalName { get; }
+
+        public string ModelStateName => "[Primary]";
+
+        public bool Dirty { get; set; }
+
+        public abstract Inventor.DocumentTypeEnum DocumentType { get; }
 
         public Inventor.AttributeSets AttributeSets { get; } = new AttributeSets();
 
-        public object Parent { get; set; }
+        public object Parent => Host;
 
-        public Inventor.UnitsOfMeasure UnitsOfMeasure => throw Server.NotInHost(nameof(UnitsOfMeasure));
+        public Inventor.UnitsOfMeasure UnitsOfMeasure { get; } = new UnitsOfMeasure();
 
-        public Inventor.ReferenceKeyManager ReferenceKeyManager => throw Server.NotInHost(nameof(ReferenceKeyManager));
+        public Inventor.ReferenceKeyManager ReferenceKeyManager { get; }
 
-        public Inventor.PartComponentDefinition ComponentDefinition => throw Server.NotInHost(nameof(ComponentDefinition));
+        public Inventor.PropertySets PropertySets { get; } = new PropertySets();
 
-        public Inventor.PropertySets PropertySets => throw Server.NotInHost(nameof(PropertySets));
+        public Inventor.SelectSet SelectSet => selectSet ??= new SelectSet(this);
+        private SelectSet selectSet;
 
-        public Inventor.EnvironmentManager EnvironmentManager => throw Server.NotInHost(nameof(EnvironmentManager));
+        public Inventor.BrowserPanes BrowserPanes { get; }
 
-        public Inventor.DocumentEvents DocumentEvents => throw Server.NotInHost(nameof(DocumentEvents));
+        public Inventor.DocumentEvents DocumentEvents { get; } = new DocumentEvents();
 
-        public Inventor.DocumentInterests DocumentInterests => throw Server.NotInHost(nameof(DocumentInterests));
+        public Inventor.DocumentInterests DocumentInterests { get; } = new DocumentInterests();
 
-        public Inventor.GraphicsDataSetsCollection GraphicsDataSetsCollection => throw Server.NotInHost(nameof(GraphicsDataSetsCollection));
+        public Inventor.GraphicsDataSetsCollection GraphicsDataSetsCollection { get; } = new GraphicsDataSetsCollection();
 
-        public Inventor.SelectSet SelectSet => throw Server.NotInHost(nameof(SelectSet));
+        public Inventor.EnvironmentManager EnvironmentManager => environmentManager ??= new EnvironmentManager(Host);
+        private EnvironmentManager environmentManager;
 
-        public Inventor.Views Views => throw Server.NotInHost(nameof(Views));
+        public Inventor.Views Views { get; } = new Views();
 
-        public void Close(bool SkipSave) => throw Server.NotInHost(nameof(Close));
+        public Inventor.DocumentsEnumerator ReferencedDocuments => new DocumentsEnumerator(Referenced());
 
-        public void Rebuild2(bool AcceptErrorsAndContinue) => throw Server.NotInHost(nameof(Rebuild2));
+        protected virtual IEnumerable<HostDocument> Referenced() => Enumerable.Empty<HostDocument>();
 
-        public void SaveAs(string FileName, bool SaveCopyAs) => throw Server.NotInHost(nameof(SaveAs));
+        /// <summary>Every object the add-ins can pick or keep a reference key to, by its path.</summary>
+        public abstract object FindEntity(string kind, string path);
+
+        public abstract string PathOf(object entity);
+
+        public void Activate() => Host?.Documents.Activate(this);
+
+        public void Close(bool SkipSave = false) => Host?.Documents.Close(this, SkipSave);
+
+        public void Save() => Save2(true);
+
+        public void Save2(bool SaveDependents = true)
+        {
+            if (string.IsNullOrEmpty(FullDocumentName)) throw new InvalidOperationException("A new document needs SaveAs first");
+            Host?.RaiseSave(this, Inventor.EventTimingEnum.kBefore);
+            Write(FullDocumentName);
+            Dirty = false;
+            Host?.RaiseSave(this, Inventor.EventTimingEnum.kAfter);
+        }
+
+        public void SaveAs(string FileName, bool SaveCopyAs)
+        {
+            Write(FileName);
+            if (!SaveCopyAs)
+            {
+                FullDocumentName = FileName;
+                Dirty = false;
+            }
+        }
+
+        public void Update() { }
+
+        public void Update2(bool AcceptErrorsAndContinue = false) { }
+
+        public void Rebuild() { }
+
+        public void Rebuild2(bool AcceptErrorsAndContinue = false) { }
+
+        protected abstract ModelFile ToModel();
+
+        public void Write(string path) => ToModel().Write(path);
+
+        internal static List<AttributeSetData> SaveSets(Inventor.AttributeSets sets) =>
+            ((AttributeSets)sets).Persistent.Select(s => new AttributeSetData
+            {
+                Name = s.Name,
+                Attributes = s.All.Select(a => new AttributeData
+                {
+                    Name = a.Name,
+                    Type = a.Value is byte[] ? "bytes" : a.Value is int ? "integer" : a.Value is double ? "double" : "string",
+                    Value = a.Value is byte[] b ? Convert.ToBase64String(b) : Convert.ToString(a.Value, System.Globalization.CultureInfo.InvariantCulture),
+                }).ToList(),
+            }).ToList();
+
+        internal static void LoadSets(Inventor.AttributeSets sets, IEnumerable<AttributeSetData> data)
+        {
+            foreach (var s in data ?? Enumerable.Empty<AttributeSetData>())
+            {
+                var set = sets.Add(s.Name, false);
+                foreach (var a in s.Attributes)
+                {
+                    switch (a.Type)
+                    {
+                        case "bytes": set.Add(a.Name, Inventor.ValueTypeEnum.kByteArrayType, Convert.FromBase64String(a.Value ?? "")); break;
+                        case "integer": ((AttributeSet)set).AddValue(a.Name, Inventor.ValueTypeEnum.kIntegerType, int.Parse(a.Value)); break;
+                        case "double": ((AttributeSet)set).AddValue(a.Name, Inventor.ValueTypeEnum.kDoubleType, double.Parse(a.Value, System.Globalization.CultureInfo.InvariantCulture)); break;
+                        default: set.Add(a.Name, Inventor.ValueTypeEnum.kStringType, a.Value); break;
+                    }
+                }
+            }
+        }
+
+        public override string ToString() => DisplayName;
+    }
+
+    public partial class PartDocument : HostDocument, Inventor.PartDocument
+    {
+        public PartDocument(string fullDocumentName) : base(fullDocumentName)
+        {
+            Definition = new PartComponentDefinition(this);
+        }
+
+        public PartDocument(string fullDocumentName, ModelFile model) : this(fullDocumentName)
+        {
+            Definition.Load(model);
+            LoadSets(AttributeSets, model.AttributeSets);
+            ((PropertySets)PropertySets).Load(model.PropertySets);
+            ((UnitsOfMeasure)UnitsOfMeasure).LengthUnitsName = model.LengthUnits;
+        }
+
+        internal PartComponentDefinition Definition { get; }
+
+        public override Inventor.DocumentTypeEnum DocumentType => Inventor.DocumentTypeEnum.kPartDocumentObject;
+
+        public Inventor.PartComponentDefinition ComponentDefinition => Definition;
+
+        public Inventor.ComponentDefinitions ComponentDefinitions => new ComponentDefinitions(Definition);
+
+        public override object FindEntity(string kind, string path) => Definition.Find(kind, path);
+
+        public override string PathOf(object entity) => Definition.PathOf(entity);
+
+        protected override ModelFile ToModel()
+        {
+            var model = new ModelFile { Type = "part", LengthUnits = ((UnitsOfMeasure)UnitsOfMeasure).LengthUnitsName };
+            Definition.Save(model);
+            model.AttributeSets = SaveSets(AttributeSets);
+            model.PropertySets = ((PropertySets)PropertySets).Save();
+            return model;
+        }
+    }
+
+    public partial class AssemblyDocument : HostDocument, Inventor.AssemblyDocument
+    {
+        public AssemblyDocument(string fullDocumentName) : base(fullDocumentName)
+        {
+            Definition = new AssemblyComponentDefinition(this);
+        }
+
+        internal AssemblyComponentDefinition Definition { get; }
+
+        public override Inventor.DocumentTypeEnum DocumentType => Inventor.DocumentTypeEnum.kAssemblyDocumentObject;
+
+        public Inventor.AssemblyComponentDefinition ComponentDefinition => Definition;
+
+        public Inventor.ComponentDefinitions ComponentDefinitions => new ComponentDefinitions(Definition);
+
+        protected override IEnumerable<HostDocument> Referenced() => Definition.AllOccurrences.Select(o => o.Document).Distinct();
+
+        public override object FindEntity(string kind, string path) => Definition.Find(kind, path);
+
+        public override string PathOf(object entity) => Definition.PathOf(entity);
+
+        protected override ModelFile ToModel()
+        {
+            var model = new ModelFile { Type = "assembly", LengthUnits = ((UnitsOfMeasure)UnitsOfMeasure).LengthUnitsName };
+            Definition.Save(model);
+            model.AttributeSets = SaveSets(AttributeSets);
+            model.PropertySets = ((PropertySets)PropertySets).Save();
+            return model;
+        }
+    }
+
+    public partial class ComponentDefinitions : Items<object>, Inventor.ComponentDefinitions
+    {
+        public ComponentDefinitions(object definition) : base(new[] { definition }) { }
+    }
+
+    public partial class DocumentsEnumerator : Items<Inventor._Document>, Inventor.DocumentsEnumerator
+    {
+        public DocumentsEnumerator(IEnumerable<Inventor._Document> documents) : base(documents) { }
+    }
+
+    public partial class Views : Items<Inventor.View>, Inventor.Views
+    {
+        public Views() : base(new[] { new View() }) { }
+    }
+
+    /// <summary>A view that draws nothing; it keeps the camera the add-ins set.</summary>
+    public partial class View : Inventor.View
+    {
+        public int Updates { get; private set; }
+
+        public void Update() => Updates++;
+
+        public void Fit(bool EnableTransition = true) { }
+    }
+
+    public partial class DocumentInterests : Items<DocumentInterest>, Inventor.DocumentInterests
+    {
+        public Inventor.DocumentInterest this[string Index] => list.First(i => i.ClientId == Index);
+
+        public bool HasInterest(string ClientId) => list.Any(i => i.ClientId == ClientId);
+
+        public Inventor.DocumentInterest Add(string ClientId, string Name, Inventor.DocumentInterestTypeEnum InterestType, int DataVersion)
+        {
+            var interest = new DocumentInterest { ClientId = ClientId, Name = Name, InterestType = InterestType };
+            list.Add(interest);
+            return interest;
+        }
+    }
+
+    public partial class DocumentInterest : Inventor.DocumentInterest
+    {
+        public string ClientId { get; set; }
+
+        public string Name { get; set; }
+
+        public Inventor.DocumentInterestTypeEnum InterestType { get; set; }
+    }
+
+    public partial class PropertySets : Items<PropertySet>, Inventor.PropertySets
+    {
+        public PropertySets()
+        {
+            foreach (var name in new[] { "Inventor Summary Information", "Inventor Document Summary Information", "Design Tracking Properties", "Inventor User Defined Properties" })
+                list.Add(new PropertySet(name));
+        }
+
+        [System.Runtime.CompilerServices.IndexerName("_Item")]
+        public Inventor.PropertySet this[string Index] => list.FirstOrDefault(s => s.Name == Index) ?? throw new ArgumentException("No property set " + Index);
+
+        internal void Load(Dictionary<string, Dictionary<string, string>> sets)
+        {
+            foreach (var pair in sets ?? new Dictionary<string, Dictionary<string, string>>())
+            {
+                var set = list.FirstOrDefault(s => s.Name == pair.Key);
+                if (set == null) list.Add(set = new PropertySet(pair.Key));
+                foreach (var p in pair.Value) set.Set(p.Key, p.Value);
+            }
+        }
+
+        internal Dictionary<string, Dictionary<string, string>> Save() =>
+            list.Where(s => s.Count > 0).ToDictionary(s => s.Name, s => s.List.ToDictionary(p => p.Name, p => Convert.ToString(p.Value)));
+    }
+
+    public partial class PropertySet : Items<Property>, Inventor.PropertySet
+    {
+        public PropertySet(string name) => Name = name;
+
+        public string Name { get; }
+
+        public string DisplayName => Name;
+
+        [System.Runtime.CompilerServices.IndexerName("_Item")]
+        public Inventor.Property this[string Index] => list.FirstOrDefault(p => p.Name == Index) ?? throw new ArgumentException($"No property {Index} in {Name}");
+
+        internal void Set(string name, object value)
+        {
+            var p = list.FirstOrDefault(x => x.Name == name);
+            if (p == null) list.Add(p = new Property(this, name, list.Count + 2));
+            p.Value = value;
+        }
+    }
+
+    public partial class Property : Inventor.Property
+    {
+        public Property(PropertySet parent, string name, int id)
+        {
+            Parent = parent;
+            Name = name;
+            PropId = id;
+        }
+
+        public Inventor.PropertySet Parent { get; }
+
+        public string Name { get; }
+
+        public string DisplayName => Name;
+
+        public int PropId { get; }
+
+        public object Value { get; set; }
+    }
+
+    /// <summary>Model states: the host keeps the one primary state.</summary>
+    public partial class ModelStates : Items<ModelState>, Inventor.ModelStates
+    {
+        public ModelStates(HostDocument document) => list.Add(new ModelState(document));
+
+        public Inventor.ModelState ActiveModelState => list[0];
+
+        public Inventor.MemberEditScopeEnum MemberEditScope { get; set; } = Inventor.MemberEditScopeEnum.kEditAllMembers;
+
+        [System.Runtime.CompilerServices.IndexerName("_Item")]
+        public Inventor.ModelState this[object Index] => Index is int i ? list[i - 1] : list.First(s => s.Name == (string)Index);
+    }
+
+    public partial class ModelState : Inventor.ModelState
+    {
+        private readonly HostDocument document;
+
+        public ModelState(HostDocument document) => this.document = document;
+
+        public string Name => "[Primary]";
+
+        public Inventor.ModelStateTypeEnum ModelStateType => Inventor.ModelStateTypeEnum.kPrimaryModelStateType;
+
+        public Inventor.Document FactoryDocument => document;
+
+        public Inventor.Document MemberDocument => document;
+
+        public void Activate() { }
     }
 }

@@ -1,30 +1,145 @@
-// Part of the stand-in host (stands in for the host program): its server object, the entry to the
-// host's transaction manager and transient geometry.
+// Part of the stand-in host (stands in for the host program): its server object (transactions,
+// transient geometry and objects, documents) and the application around it, with the add-in site
+// that the host hands an add-in's Activate.
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 namespace InventorHost
 {
-    public class Server : Inventor.InventorServer
+    public partial class Server : Inventor.InventorServer
     {
+        public Server()
+        {
+            Documents = new Documents(this as Application);
+        }
+
         public Inventor.TransactionManager TransactionManager { get; } = new TransactionManager();
 
         public Inventor.TransientGeometry TransientGeometry { get; } = new TransientGeometry();
 
-        public Inventor.TransientObjects TransientObjects => throw NotInHost(nameof(TransientObjects));
+        public Inventor.TransientObjects TransientObjects { get; } = new TransientObjects();
 
-        public Inventor.Documents Documents => throw NotInHost(nameof(Documents));
+        public Documents Documents { get; }
 
-        public Inventor.FileManager FileManager => throw NotInHost(nameof(FileManager));
+        Inventor.Documents Inventor.InventorServer.Documents => Documents;
+
+        public Inventor.FileManager FileManager { get; } = new FileManager();
 
         public Inventor.TransientBRep TransientBRep => throw NotInHost(nameof(TransientBRep));
 
-        public Inventor.ApplicationAddIns ApplicationAddIns => throw NotInHost(nameof(ApplicationAddIns));
+        public Inventor.ApplicationAddIns ApplicationAddIns { get; } = new ApplicationAddIns();
 
-        public Inventor.SoftwareVersion SoftwareVersion => throw NotInHost(nameof(SoftwareVersion));
+        public Inventor.SoftwareVersion SoftwareVersion { get; } = new SoftwareVersion();
+
+        public Inventor.UnitsOfMeasure UnitsOfMeasure { get; } = new UnitsOfMeasure();
 
         internal static NotSupportedException NotInHost(string member)
         {
             return new NotSupportedException(member + " is not in the stand-in host yet");
         }
+    }
+
+    public partial class SoftwareVersion : Inventor.SoftwareVersion
+    {
+        public int Major => 31;
+
+        public int Minor => 0;
+
+        public int _InternalBuildIdentifier => 100;
+
+        public string DisplayVersion => "2027";
+    }
+
+    public partial class ApplicationAddIns : Items<ApplicationAddIn>, Inventor.ApplicationAddIns
+    {
+        public Inventor.ApplicationAddIn get_ItemById(string ClassIdString) =>
+            list.FirstOrDefault(a => string.Equals(a.ClassIdString, ClassIdString, StringComparison.OrdinalIgnoreCase)) ?? throw new ArgumentException("No add-in " + ClassIdString);
+
+        internal void Add(ApplicationAddIn addIn) => list.Add(addIn);
+    }
+
+    public partial class ApplicationAddIn : Inventor.ApplicationAddIn
+    {
+        public string ClassIdString { get; set; }
+
+        public object Automation { get; set; }
+
+        public bool Activated { get; private set; }
+
+        public void Activate() => Activated = true;
+    }
+
+    /// <summary>Template files: the host has none; a new document starts empty.</summary>
+    public partial class FileManager : Inventor.FileManager
+    {
+        public string GetTemplateFile(Inventor.DocumentTypeEnum DocumentType, Inventor.SystemOfMeasureEnum SystemOfMeasure = default, Inventor.DraftingStandardEnum DraftingStandard = default, object DocumentSubType = null) =>
+            DocumentType == Inventor.DocumentTypeEnum.kAssemblyDocumentObject ? "Standard.iam" : "Standard.ipt";
+    }
+
+    public partial class TransientObjects : Inventor.TransientObjects
+    {
+        public Inventor.NameValueMap CreateNameValueMap() => new NameValueMap();
+
+        public Inventor.ObjectCollection CreateObjectCollection(object Collection = null) =>
+            new ObjectCollection(Collection is System.Collections.IEnumerable e ? e.Cast<object>() : Enumerable.Empty<object>());
+
+        public Inventor.EdgeCollection CreateEdgeCollection(object Collection = null) =>
+            new EdgeCollection().With(Collection is System.Collections.IEnumerable e ? e.Cast<object>() : Enumerable.Empty<object>());
+
+        public Inventor.FaceCollection CreateFaceCollection(object Collection = null) =>
+            new FaceCollection().With(Collection is System.Collections.IEnumerable e ? e.Cast<object>() : Enumerable.Empty<object>());
+
+        public Inventor.Color CreateColor(byte Red, byte Green, byte Blue, double Opacity = 1.0) => new Color { Red = Red, Green = Green, Blue = Blue, Opacity = Opacity };
+
+        public Inventor.Color CreateColor(int Red, int Green, int Blue) => CreateColor((byte)Red, (byte)Green, (byte)Blue, 1.0);
+
+        public Inventor.DataMedium CreateDataMedium() => new DataMedium();
+
+        public Inventor.TranslationContext CreateTranslationContext() => new TranslationContext();
+    }
+
+    public partial class EdgeCollection : Items<object>, Inventor.EdgeCollection
+    {
+        [System.Runtime.CompilerServices.IndexerName("_Item")]
+        public new Inventor.Edge this[int Index] => (Inventor.Edge)base[Index];
+
+        public void Add(Inventor.Edge Edge) => list.Add(Edge);
+    }
+
+    public partial class FaceCollection : Items<object>, Inventor.FaceCollection
+    {
+        public void Add(Inventor.Face Face) => list.Add(Face);
+    }
+
+    public partial class Color : Inventor.Color
+    {
+        public byte Red { get; set; }
+
+        public byte Green { get; set; }
+
+        public byte Blue { get; set; }
+
+        public double Opacity { get; set; }
+    }
+
+    public partial class DataMedium : Inventor.DataMedium
+    {
+        public string FileName { get; set; }
+    }
+
+    public partial class TranslationContext : Inventor.TranslationContext
+    {
+        public Inventor.IOMechanismEnum Type { get; set; }
+    }
+
+    public partial class AddInSite : Inventor.ApplicationAddInSite
+    {
+        public AddInSite(Application application) => Application = application;
+
+        public Inventor.Application Application { get; }
+
+        public Inventor.InventorServer InventorServer => (Application)Application;
     }
 }

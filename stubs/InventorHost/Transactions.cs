@@ -1,40 +1,99 @@
 // Part of the stand-in host (stands in for the host program): transactions that group the changes
-// made to a document; the manager keeps the ones that ended (committed) and were aborted.
+// made to a document; the manager keeps the ones that ended (committed) and were aborted, raises the
+// transaction events, and the change manager runs an add-in's change requests (a change processor
+// raises OnExecute, then OnTerminate) inside a transaction.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace InventorHost
 {
-    public class TransactionManager : Inventor.TransactionManager
+    public partial class TransactionManager : Inventor.TransactionManager
     {
         public List<Transaction> Committed { get; } = new List<Transaction>();
 
         public List<Transaction> Aborted { get; } = new List<Transaction>();
 
+        internal Application Host { get; set; }
+
+        internal Stack<Transaction> Open { get; } = new Stack<Transaction>();
+
+        public TransactionEvents Events { get; } = new TransactionEvents();
+
+        public Inventor.TransactionEvents TransactionEvents => Events;
+
         public Inventor.Transaction StartTransaction(Inventor.Document Document, string DisplayName)
         {
-            return new Transaction(this, Document, DisplayName);
+            var t = new Transaction(this, Document, DisplayName) { HasParentTransaction = Open.Count > 0 };
+            Open.Push(t);
+            return t;
         }
 
-        public Inventor.Transaction StartTransactionForDocumentOpen(string DisplayName) => new Transaction(this, null, DisplayName);
+        public Inventor.Transaction StartGlobalTransaction(Inventor.Document Document, string DisplayName) => StartTransaction(Document, DisplayName);
 
-        public Inventor.Transaction _StartUnidentifiedTransaction() => new Transaction(this, null, null);
+        public Inventor.Transaction StartTransactionForDocumentOpen(string DisplayName) => StartTransaction(null, DisplayName);
 
-        public Inventor.TransactionEvents TransactionEvents => throw Server.NotInHost(nameof(TransactionEvents));
+        public Inventor.Transaction _StartUnidentifiedTransaction() => StartTransaction(Host?.ActiveDocument, "Unidentified");
+
+        public Inventor.Transactions CommittedTransactions => new Transactions(Committed);
+
+        public Inventor.CheckPoint SetCheckPoint() => new CheckPoint(Committed.Count);
+
+        /// <summary>Undoes, in memory, the transactions committed after the check point.</summary>
+        public void GoToCheckPoint(Inventor.CheckPoint CheckPoint)
+        {
+            var at = ((CheckPoint)CheckPoint).Count;
+            if (at > Committed.Count) throw new ArgumentException("The check point is past the last transaction");
+            Committed.RemoveRange(at, Committed.Count - at);
+        }
+
+        internal void Ended(Transaction t, bool committed)
+        {
+            if (Open.Count > 0 && Open.Peek() == t) Open.Pop();
+            if (committed)
+            {
+                Events.RaiseCommit(t, Inventor.EventTimingEnum.kBefore);
+                if (t.MergeWithPrevious && Committed.Count > 0) Committed[Committed.Count - 1].Merged.Add(t);
+                else Committed.Add(t);
+                if (t.Document is HostDocument d)
+                {
+                    d.Dirty = true;
+                    ((DocumentEvents)d.DocumentEvents).RaiseChange(Inventor.CommandTypesEnum.kNonShapeEditCmdType, Inventor.EventTimingEnum.kAfter);
+                }
+                Events.RaiseCommit(t, Inventor.EventTimingEnum.kAfter);
+            }
+            else
+            {
+                Aborted.Add(t);
+                Events.RaiseAbort(t, Inventor.EventTimingEnum.kAfter);
+            }
+        }
     }
 
-    public class Transaction : Inventor.Transaction
+    public partial class Transactions : Items<Transaction, Inventor.Transaction>, Inventor.Transactions
+    {
+        public Transactions(IEnumerable<Transaction> items) : base(items) { }
+    }
+
+    public partial class CheckPoint : Inventor.CheckPoint
+    {
+        public CheckPoint(int count) => Count = count;
+
+        public int Count { get; }
+    }
+
+    public partial class Transaction : Inventor.Transaction
     {
         private readonly TransactionManager manager;
 
         public Transaction(TransactionManager manager, Inventor.Document document, string displayName)
         {
             this.manager = manager;
-            Document = document;
+            Document = document as Inventor._Document;
             DisplayName = displayName;
         }
 
-        public Inventor.Document Document { get; private set; }
+        public Inventor._Document Document { get; private set; }
 
         public string DisplayName { get; }
 
@@ -42,21 +101,26 @@ namespace InventorHost
 
         public bool MergeWithPrevious { get; set; }
 
-        public Inventor.TransactionStateEnum State => IsOpen ? Inventor.TransactionStateEnum.kOpenState
-            : manager.Aborted.Contains(this) ? Inventor.TransactionStateEnum.kAbortedState : Inventor.TransactionStateEnum.kCommittedState;
+        public bool HasParentTransaction { get; internal set; }
 
-        public void IdentifyForDocumentOpen(Inventor.Document Document) => this.Document = Document;
+        internal List<Transaction> Merged { get; } = new List<Transaction>();
+
+        public Inventor.TransactionStateEnum State { get; private set; } = Inventor.TransactionStateEnum.kOpenState;
+
+        public void IdentifyForDocumentOpen(Inventor.Document Document) => this.Document = Document as Inventor._Document;
 
         public void End()
         {
             Close();
-            manager.Committed.Add(this);
+            State = Inventor.TransactionStateEnum.kCommittedState;
+            manager.Ended(this, true);
         }
 
         public void Abort()
         {
             Close();
-            manager.Aborted.Add(this);
+            State = Inventor.TransactionStateEnum.kAbortedState;
+            manager.Ended(this, false);
         }
 
         private void Close()
@@ -66,6 +130,119 @@ namespace InventorHost
                 throw new InvalidOperationException($"Transaction '{DisplayName}' has already ended");
             }
             IsOpen = false;
+        }
+
+        public override string ToString() => DisplayName;
+    }
+
+    public partial class ChangeManager : Items<ChangeDefinitions>, Inventor.ChangeManager
+    {
+        [System.Runtime.CompilerServices.IndexerName("_Item")]
+        public ChangeDefinitions this[object Index] => Index is int i ? list[i - 1] : list.First(c => c.ClientId == (string)Index);
+
+        public Inventor.ChangeDefinitions Add(string ClientId)
+        {
+            if (list.Any(c => c.ClientId == ClientId)) throw new ArgumentException("Change definitions for " + ClientId + " exist");
+            var c = new ChangeDefinitions(ClientId);
+            list.Add(c);
+            return c;
+        }
+    }
+
+    public partial class ChangeDefinitions : Items<ChangeDefinition>, Inventor.ChangeDefinitions
+    {
+        public ChangeDefinitions(string clientId) => ClientId = clientId;
+
+        public string ClientId { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("_Item")]
+        public ChangeDefinition this[object Index] => Index is int i ? list[i - 1] : list.First(c => c.InternalName == (string)Index);
+
+        public Inventor.ChangeDefinition Add(string InternalName, string DisplayName)
+        {
+            if (list.Any(c => c.InternalName == InternalName)) throw new ArgumentException("Change definition " + InternalName + " exists");
+            var c = new ChangeDefinition(this, InternalName, DisplayName);
+            list.Add(c);
+            return c;
+        }
+
+        internal void Remove(ChangeDefinition c) => list.Remove(c);
+    }
+
+    public partial class ChangeDefinition : EventSource, Inventor.ChangeDefinition
+    {
+        private readonly ChangeDefinitions parent;
+
+        public ChangeDefinition(ChangeDefinitions parent, string internalName, string displayName)
+        {
+            this.parent = parent;
+            InternalName = internalName;
+            DisplayName = displayName;
+        }
+
+        public string InternalName { get; }
+
+        public string DisplayName { get; }
+
+        public event Inventor.ChangeDefinitionSink_OnReplayEventHandler OnReplay;
+
+        public Inventor.ChangeProcessor CreateChangeProcessor() => new ChangeProcessor(this);
+
+        /// <summary>A replay (redo) asks the add-in for a processor and runs it.</summary>
+        public Inventor.ChangeProcessor Replay()
+        {
+            Inventor.ChangeProcessor processor = null;
+            OnReplay?.Invoke(new NameValueMap(), out processor);
+            return processor;
+        }
+
+        public void Delete() => parent.Remove(this);
+    }
+
+    public partial class ChangeProcessor : EventSource, Inventor.ChangeProcessor
+    {
+        private readonly ChangeDefinition definition;
+
+        public ChangeProcessor(ChangeDefinition definition) => this.definition = definition;
+
+        public bool Transact { get; set; } = true;
+
+        public bool MergeWithPrevious { get; set; }
+
+        public bool GlobalChangeProcess { get; set; }
+
+        public bool Succeeded { get; private set; }
+
+        public event Inventor.ChangeProcessorSink_OnExecuteEventHandler OnExecute;
+        public event Inventor.ChangeProcessorSink_OnTerminateEventHandler OnTerminate;
+
+        /// <summary>
+        /// Runs the change: OnExecute synchronously (inside a transaction named after the definition
+        /// when Transact is set; aborted when the add-in reports failure), then OnTerminate.
+        /// </summary>
+        public void Execute(Inventor.Document Document)
+        {
+            var host = (Document as HostDocument)?.Host;
+            var transaction = Transact && host != null ? (Transaction)host.TransactionManager.StartTransaction(Document, definition.DisplayName) : null;
+            if (transaction != null) transaction.MergeWithPrevious = MergeWithPrevious;
+            bool ok = true;
+            try
+            {
+                Log("change " + definition.InternalName);
+                OnExecute?.Invoke(Document as Inventor._Document, new NameValueMap(), ref ok);
+                Succeeded = ok;
+            }
+            catch
+            {
+                transaction?.Abort();
+                throw;
+            }
+            if (transaction != null)
+            {
+                if (ok) transaction.End();
+                else transaction.Abort();
+            }
+            Raise<ChangeProcessor>("change OnTerminate " + definition.InternalName, null, p => p.OnTerminate?.Invoke());
         }
     }
 }
