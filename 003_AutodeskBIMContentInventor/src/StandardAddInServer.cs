@@ -295,7 +295,7 @@ namespace Autodesk.BIMContent.Inventor
 
             try
             {
-                using (IIdentityService identityService = new IdentityService())
+                using (IIdentityService identityService = new IdentityService(this.cloudConfigService.IdentityApiBaseUrl))
                 {
                     if (this.loginService.IsUserLoggedIn())
                     {
@@ -310,7 +310,7 @@ namespace Autodesk.BIMContent.Inventor
                         // handler connected.
                         DisconnectFeatureFlagsService();
 
-                        this.featureFlagsService = new FeatureFlagsService(ldMobileKey, analyticsId);
+                        this.featureFlagsService = new FeatureFlagsService(ldMobileKey, analyticsId, this.cloudConfigService.LDClientStreamUrl);
                         this.featureFlagsService.OnFeatureFlagValueChanged += FeatureFlagsService_OnFeatureFlagValueChanged;
                     }
                 }

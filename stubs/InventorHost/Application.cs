@@ -15,6 +15,7 @@ namespace InventorHost
             CommandManager = new CommandManager(this);
             UserInterfaceManager = new UserInterfaceManager(this);
             ((TransactionManager)TransactionManager).Host = this;
+            EventSource.Log = Note;
         }
 
         /// <summary>What the host saw the add-ins do and the events it raised, in order.</summary>

@@ -5,6 +5,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("InventorHostRunner")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Host.Tests")]
+
 namespace InventorHost
 {
     /// <summary>An ordered list of host objects, 1-based as the host's collections are.</summary>

@@ -106,7 +106,16 @@ namespace InventorHost
 
         public string OverrideShortcut { get; set; }
 
-        public void Delete() => host.CommandManager.Definitions.Remove(this);
+        /// <summary>Deletes the definition and the ribbon controls that show it.</summary>
+        public void Delete()
+        {
+            host.CommandManager.Definitions.Remove(this);
+            foreach (var panel in host.UserInterfaceManager.RibbonList.List.SelectMany(r => r.Tabs.List).SelectMany(t => t.Panels.List))
+            {
+                panel.Controls.List.RemoveAll(c => c.Definition == this);
+                panel.Slideout.List.RemoveAll(c => c.Definition == this);
+            }
+        }
 
         public abstract void Execute();
 

@@ -160,13 +160,15 @@ namespace InventorHost
 
         /// <summary>
         /// Evaluates + - * / ( ) over numbers that may carry a unit and over parameter names; a bare
-        /// number is in the given units. The result is in database units.
+        /// number is a factor, and an expression of bare numbers only is in the given units. The result
+        /// is in database units.
         /// </summary>
         internal double GetValueFromExpression(string expression, object units, Func<string, double> parameter)
         {
             if (string.IsNullOrWhiteSpace(expression)) throw new FormatException("Empty expression");
             var defaultUnit = table[Name(units)];
             int pos = 0;
+            bool dimensioned = false;
             string s = expression;
             void Skip() { while (pos < s.Length && char.IsWhiteSpace(s[pos])) pos++; }
             double Sum()
@@ -215,13 +217,15 @@ namespace InventorHost
                     int u = pos;
                     while (pos < s.Length && char.IsLetter(s[pos])) pos++;
                     var unit = s.Substring(u, pos - u);
-                    if (unit.Length == 0) return n * defaultUnit.Factor;
+                    if (unit.Length == 0) return n;
                     if (!table.TryGetValue(unit, out var t)) throw new FormatException($"No unit '{unit}' in {s}");
+                    dimensioned = true;
                     return n * t.Factor;
                 }
                 if (char.IsLetter(s[pos]) || s[pos] == '_')
                 {
                     while (pos < s.Length && (char.IsLetterOrDigit(s[pos]) || s[pos] == '_')) pos++;
+                    dimensioned = true;
                     return parameter(s.Substring(start, pos - start));
                 }
                 throw new FormatException($"Unexpected '{s[pos]}' in {s}");
@@ -229,7 +233,7 @@ namespace InventorHost
             double result = Sum();
             Skip();
             if (pos != s.Length) throw new FormatException($"Unexpected '{s.Substring(pos)}' in {s}");
-            return result;
+            return dimensioned ? result : result * defaultUnit.Factor;
         }
     }
 

@@ -50,6 +50,7 @@ namespace InventorHost
         internal void Ended(Transaction t, bool committed)
         {
             if (Open.Count > 0 && Open.Peek() == t) Open.Pop();
+            Host?.Note($"transaction '{t.DisplayName}' {(committed ? "committed" : "aborted")}");
             if (committed)
             {
                 Events.RaiseCommit(t, Inventor.EventTimingEnum.kBefore);

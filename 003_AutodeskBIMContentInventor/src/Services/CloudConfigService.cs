@@ -24,5 +24,9 @@ namespace Autodesk.BIMContent.Inventor.Services
         public string RFAExportUrl => _configProvider.GetConfig()?.Endpoints.RFAExportUrl;
 
         public string LDMobileKey => _configProvider.GetConfig()?.LDMobileKey;
+
+        public string LDClientStreamUrl => _configProvider.GetConfig()?.LDClientStreamUrl;
+
+        public string IdentityApiBaseUrl => _configProvider.GetConfig()?.IdentityApiBaseUrl;
     }
 }

@@ -59,6 +59,8 @@ namespace Autodesk.BIMContent.Inventor.Services
 
         private bool m_disposed;
 
+        private readonly string m_clientStreamUrl;
+
         #endregion
 
         #region Public Events
@@ -69,8 +71,9 @@ namespace Autodesk.BIMContent.Inventor.Services
 
         #region Constructor
 
-        public FeatureFlagsService(string mobileKey, string userKey)
+        public FeatureFlagsService(string mobileKey, string userKey, string clientStreamUrl = null)
         {
+            m_clientStreamUrl = clientStreamUrl ?? ClientStreamUrl;
             Logger.Info("Initializing feature flags service with userKey: " + userKey);
 
             m_cancellationTokenSource = new CancellationTokenSource();
@@ -160,7 +163,7 @@ namespace Autodesk.BIMContent.Inventor.Services
                 // end of data. There is no retry; flags keep their last received values.
                 using (m_httpClient = new HttpClient())
                 {
-                    m_httpClient.BaseAddress = new Uri(ClientStreamUrl);
+                    m_httpClient.BaseAddress = new Uri(m_clientStreamUrl);
                     m_httpClient.DefaultRequestHeaders.Add("Authorization", mobileKey);
 
                     // Ensure infinite timeout as this will now be a long lived connection

@@ -16,4 +16,6 @@ public interface ICloudConfigService
 	string IndApiBaseUrl { get; }
 	string RFAExportUrl { get; }
 	string LDMobileKey { get; }
+	string LDClientStreamUrl { get; }
+	string IdentityApiBaseUrl { get; }
 }

@@ -28,6 +28,10 @@ namespace Autodesk.BIMContent.Inventor.Services
             _httpClient = httpClient;
         }
 
+        private readonly string _baseUrl;
+
+        public IdentityService(string baseUrl) : this(new HttpClient()) => _baseUrl = baseUrl;
+
         /// <summary>
         /// Gets the analytics id of the logged in user.
         /// </summary>
@@ -68,6 +72,10 @@ namespace Autodesk.BIMContent.Inventor.Services
         {
             // Both Staging and Development use the staging host; only Production uses the
             // production host.
+            if (_baseUrl != null)
+            {
+                return $"{_baseUrl.TrimEnd('/')}/identity/v1/users/{loginInfo.UserId}/analytics";
+            }
             if (loginInfo.Environment != ServerEnvironment.Production)
             {
                 return $"https://developer-stg.api.autodesk.com/identity/v1/users/{loginInfo.UserId}/analytics";

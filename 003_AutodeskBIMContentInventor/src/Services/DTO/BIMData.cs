@@ -49,6 +49,12 @@ public class CloudConfigEnvironment
 
     [JsonProperty("ldMobileKey")]
     public string LDMobileKey { get; set; }
+
+    [JsonProperty("ldClientStream")]
+    public string LDClientStreamUrl { get; set; }
+
+    [JsonProperty("identityApi")]
+    public string IdentityApiBaseUrl { get; set; }
 }
 public class CloudConfigEndpoints
 {

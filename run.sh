@@ -1,0 +1,24 @@
+#!/usr/bin/env bash
+# Starts an add-in in the stand-in host with a script of user actions (stdin when none is given):
+#   bash run.sh bim [script] [--flags flags.json]
+# It builds the add-in and the host's console program, then runs them under Mono on a virtual display.
+# With the user signed in, the feature flags come from the flags file (default examples/bim-flags.json)
+# through the local replacement of the flag service, at the address the add-in's cloud configuration names.
+set -euo pipefail
+cd "$(dirname "$0")"
+case "${1:-}" in
+  bim)
+    project=003_AutodeskBIMContentInventor/Autodesk.BIMContent.Inventor.Addin.csproj
+    addin=003_AutodeskBIMContentInventor/bin/Debug/net48/Autodesk.BIMContent.Inventor.Addin.dll
+    class=Autodesk.BIMContent.Inventor.StandardAddInServer
+    flags=examples/bim-flags.json ;;
+  *)
+    echo "usage: bash run.sh bim [script] [--flags flags.json]" >&2
+    exit 2 ;;
+esac
+shift
+for arg in "$@"; do [ "$arg" = "--flags" ] && flags=""; done
+dotnet build -nologo -v q "$project" >&2
+dotnet build -nologo -v q stubs/InventorHostRunner/InventorHostRunner.csproj >&2
+export MONO_IOMAP=all
+exec xvfb-run -a mono stubs/InventorHostRunner/bin/Debug/net48/InventorHostRunner.exe "$addin" "$class" "$@" ${flags:+--flags "$flags"}

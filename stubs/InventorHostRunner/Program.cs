@@ -1,0 +1,46 @@
+// Stands in for the host program's own part: it loads an add-in, activates it with an add-in site,
+// runs the user's actions (one a line, from a script or stdin) against the stand-in host, prints what
+// the add-in did, and deactivates it at the end.
+//
+//   InventorHostRunner <add-in assembly> <add-in class> [script] [--flags <flags.json>]
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+
+namespace InventorHostRunner
+{
+    public static class Program
+    {
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            var positional = args.Where((a, i) => !a.StartsWith("--") && (i == 0 || args[i - 1] != "--flags")).ToList();
+            if (positional.Count < 2)
+            {
+                Console.Error.WriteLine("usage: InventorHostRunner <add-in assembly> <add-in class> [script] [--flags <flags.json>]");
+                return 2;
+            }
+            int f = Array.IndexOf(args, "--flags");
+            var flags = f >= 0 && f + 1 < args.Length ? Path.GetFullPath(args[f + 1]) : null;
+            var script = positional.Count > 2 ? File.ReadAllLines(positional[2]) : ReadStdin();
+            var baseDir = positional.Count > 2 ? Path.GetDirectoryName(Path.GetFullPath(positional[2])) : Directory.GetCurrentDirectory();
+            using (var session = new Session(Path.GetFullPath(positional[0]), positional[1], flags, baseDir, Console.Out))
+            {
+                session.Activate();
+                foreach (var line in script) session.Run(line);
+                session.Deactivate();
+                return session.Failures == 0 ? 0 : 1;
+            }
+        }
+
+        private static string[] ReadStdin()
+        {
+            var lines = new System.Collections.Generic.List<string>();
+            string line;
+            while ((line = Console.In.ReadLine()) != null) lines.Add(line);
+            return lines.ToArray();
+        }
+    }
+}

@@ -1,0 +1,250 @@
+// Stands in for the host program's own part: one session of the stand-in host with one add-in loaded.
+// Each action is a line: open/new/save/close a model, sign in/out, click a button, pick an entity,
+// right-click (context menu), set a parameter, answer the next message box, wait, show a part of the
+// host's state. Tests drive the same session.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using InventorHost;
+
+namespace InventorHostRunner
+{
+    public sealed class Session : IDisposable
+    {
+        private readonly string addInPath;
+        private readonly string className;
+        private readonly string baseDir;
+        private readonly TextWriter output;
+        private readonly List<System.Windows.Forms.DialogResult> answers = new List<System.Windows.Forms.DialogResult>();
+        private readonly System.Windows.Forms.Timer dialogs;
+        private int logShown;
+
+        public Session(string addInPath, string className, string flagsFile, string baseDir, TextWriter output)
+        {
+            this.addInPath = addInPath;
+            this.className = className;
+            this.baseDir = baseDir;
+            this.output = output;
+            var dir = Path.GetDirectoryName(addInPath);
+            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
+            {
+                var file = Path.Combine(dir, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+            };
+            var config = Path.Combine(dir, "CloudConfiguration.json");
+            if (flagsFile != null && File.Exists(config))
+                Services = new LocalServices(LocalServices.AddressesIn(config), flagsFile);
+            // A message box the add-in shows is answered here (with the next answer given, else its
+            // default) and printed, as no one can click it.
+            dialogs = new System.Windows.Forms.Timer { Interval = 200 };
+            dialogs.Tick += (s, e) => AnswerDialogs();
+            dialogs.Start();
+        }
+
+        public Application Host { get; } = new Application();
+
+        public Inventor.ApplicationAddInServer AddIn { get; private set; }
+
+        public LocalServices Services { get; }
+
+        public int Failures { get; private set; }
+
+        public void Activate()
+        {
+            output.WriteLine($"> activate {className}");
+            var type = Assembly.LoadFrom(addInPath).GetType(className, true);
+            AddIn = (Inventor.ApplicationAddInServer)Activator.CreateInstance(type);
+            Do(() => AddIn.Activate(new AddInSite(Host), true));
+        }
+
+        public void Deactivate()
+        {
+            output.WriteLine("> deactivate");
+            Do(() => AddIn.Deactivate());
+            Show("ribbon");
+        }
+
+        /// <summary>Runs one action line; an error is printed and counted, and the session goes on.</summary>
+        public void Run(string line)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) return;
+            output.WriteLine("> " + line);
+            var words = line.Split(new[] { ' ' }, 2);
+            var rest = words.Length > 1 ? words[1].Trim() : "";
+            Do(() => Act(words[0].ToLowerInvariant(), rest));
+        }
+
+        private void Do(Action action)
+        {
+            try
+            {
+                action();
+                System.Windows.Forms.Application.DoEvents();
+            }
+            catch (Exception ex)
+            {
+                Failures++;
+                var e = ex is TargetInvocationException t ? t.InnerException : ex;
+                output.WriteLine($"  error: {e.GetType().Name}: {e.Message}");
+            }
+            Flush();
+        }
+
+        private void Flush()
+        {
+            foreach (var l in Host.Log.Skip(logShown).Where(l => !l.StartsWith("event ")))
+                output.WriteLine("  " + l);
+            logShown = Host.Log.Count;
+        }
+
+        private HostDocument Active => Host.Documents.Active ?? throw new InvalidOperationException("No document is open");
+
+        private void Act(string verb, string rest)
+        {
+            switch (verb)
+            {
+                case "open":
+                    Host.Documents.OpenWithOptions(Path.Combine(baseDir, rest), null, true);
+                    output.WriteLine($"  opened {Active.DisplayName} ({Active.DocumentType})");
+                    break;
+                case "new":
+                    Host.Documents.Add(rest == "assembly" ? Inventor.DocumentTypeEnum.kAssemblyDocumentObject : Inventor.DocumentTypeEnum.kPartDocumentObject, "", true);
+                    break;
+                case "save":
+                    if (rest.Length > 0) Active.SaveAs(Path.Combine(baseDir, rest), false);
+                    else Active.Save2(true);
+                    output.WriteLine("  saved " + Active.FullDocumentName);
+                    break;
+                case "close":
+                    Active.Close(true);
+                    break;
+                case "sign":
+                    if (rest == "out") AddinNETFramework.A360LoginManager.GetInstance().SignOut();
+                    else
+                    {
+                        var user = rest.StartsWith("in") ? rest.Substring(2).Trim() : rest;
+                        AddinNETFramework.A360LoginManager.GetInstance().SignIn(user.Length > 0 ? user : "user", "token-" + Guid.NewGuid().ToString("N"));
+                    }
+                    break;
+                case "click":
+                    Click(rest);
+                    break;
+                case "pick":
+                    Pick(rest);
+                    break;
+                case "right-click":
+                case "context":
+                    ContextMenu();
+                    break;
+                case "set":
+                    SetParameter(rest);
+                    break;
+                case "answer":
+                    answers.Add((System.Windows.Forms.DialogResult)Enum.Parse(typeof(System.Windows.Forms.DialogResult), rest, true));
+                    break;
+                case "wait":
+                    var until = DateTime.Now.AddMilliseconds(int.Parse(rest));
+                    while (DateTime.Now < until)
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                    break;
+                case "show":
+                    Show(rest);
+                    break;
+                default:
+                    throw new ArgumentException("No action " + verb);
+            }
+        }
+
+        private void Click(string name)
+        {
+            var definition = (ControlDefinition)Host.CommandManager.ControlDefinitions[name];
+            if (!definition.Enabled) throw new InvalidOperationException(name + " is disabled");
+            definition.Execute();
+        }
+
+        /// <summary>"pick face Solid1/Top", "pick node BIM Definition:Connectors:Pipe 1", ...</summary>
+        private void Pick(string what)
+        {
+            var words = what.Split(new[] { ' ' }, 2);
+            if (words.Length < 2) throw new ArgumentException("pick <face|edge|workplane|point|ucs|occurrence|body|sketch|node> <path>");
+            if (words[0] == "node")
+            {
+                var node = ((BrowserPanes)Active.BrowserPanes).AllNodes.FirstOrDefault(n => n.FullPath == words[1])
+                           ?? ((BrowserPanes)Active.BrowserPanes).AllNodes.FirstOrDefault(n => n.FullPath.EndsWith(":" + words[1]))
+                           ?? throw new ArgumentException("No browser node " + words[1]);
+                node.DoSelect();
+                output.WriteLine("  selected node " + node.FullPath);
+                return;
+            }
+            var entity = Active.FindEntity(words[0], words[1]);
+            var at = entity is Face face ? face.PointOnFace : entity is WorkPoint wp ? wp.Point : new InventorHost.Point(0, 0, 0);
+            var interaction = Host.CommandManager.Interaction;
+            if (interaction != null)
+            {
+                if (!interaction.Select.Accepts(entity)) throw new InvalidOperationException($"The running command does not take {entity}");
+                interaction.Mouse.Click(at);
+                output.WriteLine(interaction.Select.Pick(entity, at) ? "  picked " + entity : "  not picked: " + entity);
+                return;
+            }
+            ((SelectSet)Active.SelectSet).Clear();
+            Active.SelectSet.Select(entity);
+            Host.CommandManager.InputEvents.RaiseSelect(new ObjectCollection(new[] { entity }), Inventor.SelectionDeviceEnum.kGraphicsWindowSelection, at);
+            output.WriteLine("  selected " + entity);
+        }
+
+        private void ContextMenu()
+        {
+            var menu = (CommandBar)Host.UserInterfaceManager.Bars.Add("Context menu", "HostContextMenu" + Host.Log.Count, Inventor.CommandBarTypeEnum.kPopUpCommandBar, "{HOST}");
+            Host.CommandManager.InputEvents.RaiseContextMenu(Inventor.SelectionDeviceEnum.kBrowserSelection, menu);
+            output.WriteLine("  context menu: " + (menu.ControlList.Count == 0 ? "(empty)" : string.Join(", ", menu.ControlList.List.Select(c => c.InternalName))));
+            menu.Delete();
+        }
+
+        private void SetParameter(string text)
+        {
+            var words = text.Split(new[] { ' ' }, 3);
+            if (words.Length < 3 || words[0] != "parameter") throw new ArgumentException("set parameter <name> <expression>");
+            var definition = Active is PartDocument p ? (ComponentDefinition)p.Definition : ((AssemblyDocument)Active).Definition;
+            var parameter = definition.ParameterList[words[1]];
+            var events = (ModelingEvents)Host.ModelingEvents;
+            events.RaiseParameterChange(Active, parameter, Inventor.EventTimingEnum.kBefore);
+            parameter.Expression = words[2];
+            events.RaiseParameterChange(Active, parameter, Inventor.EventTimingEnum.kAfter);
+        }
+
+        private void AnswerDialogs()
+        {
+            foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+            {
+                if (!form.Modal) continue;
+                var answer = answers.Count > 0 ? answers[0] : System.Windows.Forms.DialogResult.OK;
+                if (answers.Count > 0) answers.RemoveAt(0);
+                Host.Log.Add($"message box '{form.Text}': {Describe(form)} -> {answer}");
+                form.DialogResult = answer;
+                form.Close();
+            }
+        }
+
+        private static string Describe(System.Windows.Forms.Control control) =>
+            string.Join(" ", new[] { control.GetType().Name.Contains("Label") ? control.Text : "" }.Concat(control.Controls.Cast<System.Windows.Forms.Control>().Select(Describe)).Where(s => s.Length > 0));
+
+        public void Show(string what)
+        {
+            var text = new ShowText(Host).Render(what);
+            foreach (var l in text) output.WriteLine("  " + l);
+        }
+
+        public void Dispose()
+        {
+            dialogs.Dispose();
+            Services?.Dispose();
+        }
+    }
+}
