@@ -145,7 +145,7 @@ namespace Autodesk.BIMContent.Inventor
             DeactivateAddinEvents();
             // The application COM reference is released after all event sinks are disposed, since
             // they were built from it.
-            Marshal.ReleaseComObject(application);
+            if (Marshal.IsComObject(application)) Marshal.ReleaseComObject(application);
             application = null;
 
             // Waiting for finalizers and then collecting lets remaining COM wrappers release their

@@ -27,8 +27,16 @@ namespace SOLNONEX.Inventor.Common.Utils
         {
             // The "as" cast returns null instead of throwing when the returned object does not
             // implement IPictureDisp.
-            return AxHost.GetIPictureDispFromPicture(image) as
-                stdole.IPictureDisp;
+            try
+            {
+                return AxHost.GetIPictureDispFromPicture(image) as
+                    stdole.IPictureDisp;
+            }
+            catch (System.NotImplementedException)
+            {
+                // Mono has no OLE pictures: the picture is left out.
+                return null;
+            }
         }
 
         /// <summary>

@@ -52,15 +52,18 @@ namespace InventorHost
         public Inventor.ClientBrowserNodeDefinition CreateBrowserNodeDefinition(string Label, int Id, Inventor.ClientNodeResource Icon = null, object CopyWithOwner = null, object CopyWithOwnerOptions = null, object HideIfEmpty = null, object ToolTipText = null)
         {
             var clientId = Icon?.ClientId ?? "";
-            if (definitions.OfType<ClientBrowserNodeDefinition>().Any(d => d.Id == Id && d.ClientId == clientId))
+            if (definitions.OfType<ClientBrowserNodeDefinition>().Any(d => d.Id == Id && SameClient(d.ClientId, clientId)))
                 throw new ArgumentException($"A node definition with id {Id} exists for {clientId}");
             var d = new ClientBrowserNodeDefinition(this, Label, Id, clientId) { Icon = Icon, ToolTipText = ToolTipText as string ?? "" };
             definitions.Add(d);
             return d;
         }
 
+        /// <summary>The add-in's definition with that id, or null when it has none yet.</summary>
         public Inventor.ClientBrowserNodeDefinition GetClientBrowserNodeDefinition(string ClientId, int Id) =>
-            definitions.OfType<ClientBrowserNodeDefinition>().FirstOrDefault(d => d.Id == Id && (d.ClientId == ClientId || d.ClientId == "")) ?? throw new ArgumentException($"No node definition {Id} of {ClientId}");
+            definitions.OfType<ClientBrowserNodeDefinition>().FirstOrDefault(d => d.Id == Id && SameClient(d.ClientId, ClientId));
+
+        internal static bool SameClient(string a, string b) => string.Equals((a ?? "").Trim('{', '}'), (b ?? "").Trim('{', '}'), StringComparison.OrdinalIgnoreCase);
 
         public Inventor.NativeBrowserNodeDefinition GetNativeBrowserNodeDefinition(object NativeObject) => Native(NativeObject);
 

@@ -72,6 +72,9 @@ namespace InventorHost
         [System.Runtime.CompilerServices.IndexerName("_Item")]
         public object this[object Index] => Index is int i ? pairs[i - 1].Value : get_Value((string)Index);
 
+        [System.Runtime.CompilerServices.IndexerName("_Item")]
+        public object this[string Name] => get_Value(Name);
+
         public object get_Value(string Name) => pairs.FirstOrDefault(p => p.Key == Name).Value;
 
         public void set_Value(string Name, object Value)

@@ -106,6 +106,8 @@ namespace InventorHost
 
         public string OverrideShortcut { get; set; }
 
+        public Inventor.ProgressiveToolTip ProgressiveToolTip { get; } = new ProgressiveToolTip();
+
         /// <summary>Deletes the definition and the ribbon controls that show it.</summary>
         public void Delete()
         {
@@ -138,8 +140,6 @@ namespace InventorHost
         public Inventor.ButtonDisplayEnum ButtonDisplay { get; set; }
 
         public bool Pressed { get; set; }
-
-        public Inventor.ProgressiveToolTip ProgressiveToolTip { get; } = new ProgressiveToolTip();
 
         public event Inventor.ButtonDefinitionSink_OnExecuteEventHandler OnExecute;
 

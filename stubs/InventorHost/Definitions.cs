@@ -8,8 +8,10 @@ using System.Linq;
 
 namespace InventorHost
 {
-    public abstract partial class ComponentDefinition
+    public abstract partial class ComponentDefinition : Inventor.ComponentDefinition
     {
+        public abstract Inventor.ObjectTypeEnum Type { get; }
+
         protected ComponentDefinition(HostDocument document)
         {
             Doc = document;
@@ -128,7 +130,7 @@ namespace InventorHost
     {
         public PartComponentDefinition(HostDocument document) : base(document) { }
 
-        public Inventor.ObjectTypeEnum Type => Inventor.ObjectTypeEnum.kPartComponentDefinitionObject;
+        public override Inventor.ObjectTypeEnum Type => Inventor.ObjectTypeEnum.kPartComponentDefinitionObject;
 
         public Inventor.PartFeatures Features => throw new NotSupportedException("The stand-in host models no features");
     }
@@ -137,7 +139,7 @@ namespace InventorHost
     {
         public AssemblyComponentDefinition(HostDocument document) : base(document) { }
 
-        public Inventor.ObjectTypeEnum Type => Inventor.ObjectTypeEnum.kAssemblyComponentDefinitionObject;
+        public override Inventor.ObjectTypeEnum Type => Inventor.ObjectTypeEnum.kAssemblyComponentDefinitionObject;
 
         public Inventor.ComponentOccurrence ActiveOccurrence => null;
     }
@@ -448,9 +450,13 @@ namespace InventorHost
             return p;
         }
 
-        public Inventor.WorkPoint AddFixed(Inventor.Point Point, bool Construction = false) => New(Point.Copy(), Inventor.WorkPointDefinitionEnum.kFixedWorkPointDefinition, null, Construction);
+        public Inventor.WorkPoint AddFixed(Inventor.Point Point) => AddFixed(Point, false);
 
-        public Inventor.WorkPoint AddByPoint(object Point, bool Construction = false) =>
+        public Inventor.WorkPoint AddByPoint(Inventor.Point Point, bool Construction) => AddByPoint((object)Point, Construction);
+
+        public Inventor.WorkPoint AddFixed(Inventor.Point Point, bool Construction) => New(Point.Copy(), Inventor.WorkPointDefinitionEnum.kFixedWorkPointDefinition, null, Construction);
+
+        public Inventor.WorkPoint AddByPoint(object Point, bool Construction) =>
             New(Point is Inventor.WorkPoint w ? w.Point : Point is Inventor.Vertex v ? v.Point : (Inventor.Point)Point, Inventor.WorkPointDefinitionEnum.kPointWorkPointDefinition, Point, Construction);
 
         public Inventor.WorkPoint AddByMidPoint(Inventor.Edge Edge, bool Construction = false) =>
@@ -653,7 +659,7 @@ namespace InventorHost
 
         public Inventor.DocumentTypeEnum DefinitionDocumentType => Document.DocumentType;
 
-        public Inventor.ComponentDefinition Definition => (Inventor.ComponentDefinition)(object)(Document is PartDocument p ? p.Definition : ((AssemblyDocument)Document).Definition);
+        public Inventor.ComponentDefinition Definition => Document is PartDocument p ? p.Definition : (ComponentDefinition)((AssemblyDocument)Document).Definition;
 
         public Inventor.DocumentDescriptor ReferencedDocumentDescriptor => new DocumentDescriptor(Document);
 

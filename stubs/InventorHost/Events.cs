@@ -24,6 +24,7 @@ namespace InventorHost
             catch (Exception ex)
             {
                 Log($"  handler of {name} failed: {ex.GetBaseException().GetType().Name}: {ex.GetBaseException().Message}");
+                if (System.Environment.GetEnvironmentVariable("HOST_TRACE") == "1") Log(ex.ToString());
             }
         }
     }

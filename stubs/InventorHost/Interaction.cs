@@ -28,6 +28,8 @@ namespace InventorHost
 
         public bool Running { get; private set; }
 
+        public bool InteractionDisabled { get; set; }
+
         public event Inventor.InteractionEventsSink_OnActivateEventHandler OnActivate;
         public event Inventor.InteractionEventsSink_OnTerminateEventHandler OnTerminate;
         public event Inventor.InteractionEventsSink_OnSuspendEventHandler OnSuspend;

@@ -123,6 +123,8 @@ namespace InventorHost
 
         public string GetStringFromType(Inventor.UnitsTypeEnum UnitsType) => Name(UnitsType);
 
+        public string GetDatabaseUnitsFromExpression(string Expression, string UnitsSpecifier) => GetDatabaseUnitsFromExpression(Expression, (object)UnitsSpecifier);
+
         public string GetDatabaseUnitsFromExpression(string Expression, object UnitsSpecifier)
         {
             var kind = table[Name(UnitsSpecifier)].Kind;

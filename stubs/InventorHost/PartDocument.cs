@@ -81,6 +81,8 @@ namespace InventorHost
 
         public void Save() => Save2(true);
 
+        public void Save2(bool SaveDependents, object DocumentsToSave) => Save2(SaveDependents);
+
         public void Save2(bool SaveDependents = true)
         {
             if (string.IsNullOrEmpty(FullDocumentName)) throw new InvalidOperationException("A new document needs SaveAs first");
@@ -263,10 +265,25 @@ namespace InventorHost
 
     public partial class PropertySets : Items<PropertySet>, Inventor.PropertySets
     {
+        // The host's standard property sets and the properties every document has in them.
+        private static readonly Dictionary<string, string[]> standard = new Dictionary<string, string[]>
+        {
+            ["Inventor Summary Information"] = new[] { "Title", "Subject", "Author", "Keywords", "Comments", "Last Saved By", "Revision Number" },
+            ["Inventor Document Summary Information"] = new[] { "Category", "Manager", "Company" },
+            ["Design Tracking Properties"] = new[] { "Part Number", "Description", "Stock Number", "Project", "Designer", "Engineer", "Authority", "Cost Center", "Vendor",
+                "Catalog Web Link", "User Status", "Design Status", "Checked By", "Date Checked", "Engr Approved By", "Engr Date Approved", "Mfg Approved By", "Mfg Date Approved",
+                "Material", "Cost", "Mass", "Density", "SurfaceArea" },
+            ["Inventor User Defined Properties"] = new string[0],
+        };
+
         public PropertySets()
         {
-            foreach (var name in new[] { "Inventor Summary Information", "Inventor Document Summary Information", "Design Tracking Properties", "Inventor User Defined Properties" })
-                list.Add(new PropertySet(name));
+            foreach (var pair in standard)
+            {
+                var set = new PropertySet(pair.Key);
+                foreach (var name in pair.Value) set.Set(name, "");
+                list.Add(set);
+            }
         }
 
         [System.Runtime.CompilerServices.IndexerName("_Item")]
@@ -283,7 +300,7 @@ namespace InventorHost
         }
 
         internal Dictionary<string, Dictionary<string, string>> Save() =>
-            list.Where(s => s.Count > 0).ToDictionary(s => s.Name, s => s.List.ToDictionary(p => p.Name, p => Convert.ToString(p.Value)));
+            list.ToDictionary(s => s.Name, s => s.List.Where(p => !string.IsNullOrEmpty(Convert.ToString(p.Value))).ToDictionary(p => p.Name, p => Convert.ToString(p.Value))).Where(p => p.Value.Count > 0).ToDictionary(p => p.Key, p => p.Value);
     }
 
     public partial class PropertySet : Items<Property>, Inventor.PropertySet
@@ -295,11 +312,11 @@ namespace InventorHost
         public string DisplayName => Name;
 
         [System.Runtime.CompilerServices.IndexerName("_Item")]
-        public Inventor.Property this[string Index] => list.FirstOrDefault(p => p.Name == Index) ?? throw new ArgumentException($"No property {Index} in {Name}");
+        public Inventor.Property this[string Index] => list.FirstOrDefault(p => string.Equals(p.Name, Index, StringComparison.OrdinalIgnoreCase)) ?? throw new ArgumentException($"No property {Index} in {Name}");
 
         internal void Set(string name, object value)
         {
-            var p = list.FirstOrDefault(x => x.Name == name);
+            var p = list.FirstOrDefault(x => string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase));
             if (p == null) list.Add(p = new Property(this, name, list.Count + 2));
             p.Value = value;
         }

@@ -183,7 +183,9 @@ namespace InventorHost
 
         public double DotProduct(Inventor.UnitVector Vector) => x * Vector.X + y * Vector.Y + z * Vector.Z;
 
-        public bool IsParallelTo(Inventor.UnitVector Vector, double Tolerance = 1e-9)
+        public bool IsParallelTo(Inventor.UnitVector Vector) => IsParallelTo(Vector, 1e-9);
+
+        public bool IsParallelTo(Inventor.UnitVector Vector, double Tolerance)
         {
             return Math.Abs(Math.Abs(x * Vector.X + y * Vector.Y + z * Vector.Z) - 1.0) < Math.Max(Tolerance, 1e-9);
         }

@@ -94,6 +94,9 @@ namespace InventorHost
         [System.Runtime.CompilerServices.IndexerName("_Item")]
         public Inventor.RibbonTab this[object Index] => Index is int i ? list[i - 1] : list.FirstOrDefault(t => t.InternalName == (string)Index) ?? throw new ArgumentException($"No tab {Index} on ribbon {ribbon.InternalName}");
 
+        [System.Runtime.CompilerServices.IndexerName("_Item")]
+        public Inventor.RibbonTab this[string Index] => this[(object)Index];
+
         public Inventor.RibbonTab Add(string DisplayName, string InternalName, string ClientId) => Add(DisplayName, InternalName, ClientId, "", false, false);
 
         public Inventor.RibbonTab Add(string DisplayName, string InternalName, string ClientId, string TargetTabInternalName = "", bool InsertBeforeTargetTab = false, bool Contextual = false)
@@ -152,6 +155,9 @@ namespace InventorHost
 
         [System.Runtime.CompilerServices.IndexerName("_Item")]
         public RibbonPanel this[object Index] => Index is int i ? list[i - 1] : list.FirstOrDefault(p => p.InternalName == (string)Index) ?? throw new ArgumentException($"No panel {Index} on tab {tab.InternalName}");
+
+        [System.Runtime.CompilerServices.IndexerName("_Item")]
+        public Inventor.RibbonPanel this[string Index] => this[(object)Index];
 
         public Inventor.RibbonPanel Add(string DisplayName, string InternalName, string ClientId) => Add(DisplayName, InternalName, ClientId, "", false);
 
@@ -276,6 +282,9 @@ namespace InventorHost
         [System.Runtime.CompilerServices.IndexerName("_Item")]
         public Environment this[object Index] => Index is int i ? list[i - 1] : list.FirstOrDefault(e => e.InternalName == (string)Index) ?? throw new ArgumentException("No environment " + Index);
 
+        [System.Runtime.CompilerServices.IndexerName("_Item")]
+        public Inventor.Environment this[string Index] => this[(object)Index];
+
         public Inventor.Environment Add(string DisplayName, string InternalName, object ClientId = null)
         {
             if (list.Any(e => e.InternalName == InternalName)) throw new ArgumentException("Environment " + InternalName + " exists");
@@ -367,6 +376,9 @@ namespace InventorHost
     {
         [System.Runtime.CompilerServices.IndexerName("_Item")]
         public Inventor.DockableWindow this[object Index] => Index is int i ? list[i - 1] : list.FirstOrDefault(w => w.InternalName == (string)Index) ?? throw new ArgumentException("No dockable window " + Index);
+
+        [System.Runtime.CompilerServices.IndexerName("_Item")]
+        public Inventor.DockableWindow this[string Index] => this[(object)Index];
 
         public DockableWindowsEvents WindowEvents { get; } = new DockableWindowsEvents();
 

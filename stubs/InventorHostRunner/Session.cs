@@ -31,8 +31,12 @@ namespace InventorHostRunner
             var dir = Path.GetDirectoryName(addInPath);
             AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
             {
-                var file = Path.Combine(dir, new AssemblyName(e.Name).Name + ".dll");
-                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+                var name = new AssemblyName(e.Name).Name;
+                // Mono has no WPF: the type shapes of stubs/WpfTypes let the add-in's window classes load.
+                if (new[] { "PresentationFramework", "PresentationCore", "WindowsBase", "System.Xaml" }.Contains(name))
+                    name = "WpfTypes";
+                var file = new[] { dir, Path.GetDirectoryName(typeof(Session).Assembly.Location) }.Select(d => Path.Combine(d, name + ".dll")).FirstOrDefault(File.Exists);
+                return file != null ? Assembly.LoadFrom(file) : null;
             };
             var config = Path.Combine(dir, "CloudConfiguration.json");
             if (flagsFile != null && File.Exists(config))
@@ -42,6 +46,8 @@ namespace InventorHostRunner
             dialogs = new System.Windows.Forms.Timer { Interval = 200 };
             dialogs.Tick += (s, e) => AnswerDialogs();
             dialogs.Start();
+            if (System.Environment.GetEnvironmentVariable("HOST_TRACE") == "1")
+                AppDomain.CurrentDomain.FirstChanceException += (s, e) => output.WriteLine("  [trace] " + e.Exception.GetType().Name + ": " + e.Exception.Message + "\n" + System.Environment.StackTrace);
         }
 
         public Application Host { get; } = new Application();
@@ -96,8 +102,13 @@ namespace InventorHostRunner
 
         private void Flush()
         {
-            foreach (var l in Host.Log.Skip(logShown).Where(l => !l.StartsWith("event ")))
-                output.WriteLine("  " + l);
+            // A line repeated in a row is printed once with its count.
+            var lines = Host.Log.Skip(logShown).Where(l => !l.StartsWith("event ")).ToList();
+            for (int i = 0, n; i < lines.Count; i += n)
+            {
+                for (n = 1; i + n < lines.Count && lines[i + n] == lines[i]; n++) { }
+                output.WriteLine("  " + lines[i] + (n > 1 ? $" (x{n})" : ""));
+            }
             logShown = Host.Log.Count;
         }
 
@@ -232,8 +243,10 @@ namespace InventorHostRunner
             }
         }
 
+        /// <summary>The message of a box: Mono's message box keeps it in a field, a form in its labels.</summary>
         private static string Describe(System.Windows.Forms.Control control) =>
-            string.Join(" ", new[] { control.GetType().Name.Contains("Label") ? control.Text : "" }.Concat(control.Controls.Cast<System.Windows.Forms.Control>().Select(Describe)).Where(s => s.Length > 0));
+            string.Join(" ", control.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string) && f.Name.Contains("text")).Select(f => (string)f.GetValue(control))
+                .Concat(new[] { control.GetType().Name.Contains("Label") ? control.Text : "" }).Concat(control.Controls.Cast<System.Windows.Forms.Control>().Select(Describe)).Where(s => !string.IsNullOrEmpty(s)));
 
         public void Show(string what)
         {
