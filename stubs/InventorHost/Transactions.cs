@@ -233,8 +233,10 @@ namespace InventorHost
                 OnExecute?.Invoke(Document as Inventor._Document, new NameValueMap(), ref ok);
                 Succeeded = ok;
             }
-            catch
+            catch (Exception ex)
             {
+                Log($"  change {definition.InternalName} failed: {ex.GetBaseException().GetType().Name}: {ex.GetBaseException().Message}");
+                if (System.Environment.GetEnvironmentVariable("HOST_TRACE") == "1") Log(ex.ToString());
                 transaction?.Abort();
                 throw;
             }
