@@ -68,8 +68,8 @@ namespace Autodesk.BIMContent.Inventor.Graphics
                 connector.Orientation = transform;
                 // Both the Disabled and the Enabled state count as "enabled" here. Only other
                 // states give solid green; these two give red wireframe.
-                bool enabled = connectorDef.DisplayState == CeConnectorDisplayState.DisplayStateDisabled ||
-                    connectorDef.DisplayState == CeConnectorDisplayState.DisplayStateEnabled;
+                bool enabled = connectorDef.DisplayState == BrowserNodeDisplayStateEnum.kBrowserNodeNotColoredState ||
+                    connectorDef.DisplayState == BrowserNodeDisplayStateEnum.kBrowserNodeColoredState;
                 connector.WireFrame = enabled;
                 connector.Color = enabled ? System.Drawing.Color.Red : System.Drawing.Color.Green;
                 switch (connector.GraphicsType)

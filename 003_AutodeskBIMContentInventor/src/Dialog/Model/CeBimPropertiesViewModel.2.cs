@@ -28,6 +28,7 @@ using MID.AddIn.Common.Analytics;
 using Application = Inventor.Application;
 using MessageBox = System.Windows.MessageBox;
 using UserControl = System.Windows.Controls.UserControl;
+using Environment = System.Environment;
 
 namespace Autodesk.BIMContent.Inventor.Dialog.Model
 {

@@ -218,9 +218,9 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
             // unit before it is stored. The other three values are stored as returned.
             thermalRParam.RawValue = thermalResistanceValue;
 
-            heatTransferParam.RawValue = RevitBuiltInUtils.ThermalParameters.GetHeatTransferCoefficient(constructionParam.Value.Value, category);
-            visualLightParam.RawValue = RevitBuiltInUtils.ThermalParameters.GetVisualLightTransmittance(constructionParam.Value.Value, category);
-            solarHeatGainParam.RawValue = RevitBuiltInUtils.ThermalParameters.GetAnalyticalSolarHeatGainCoeff(constructionParam.Value.Value, category);
+            heatTransferParam.RawValue = RevitBuiltInUtils.ThermalParameters.GetHeatTransferCoefficient(constructionParam.Value.Value?.ToString(), category);
+            visualLightParam.RawValue = RevitBuiltInUtils.ThermalParameters.GetVisualLightTransmittance(constructionParam.Value.Value?.ToString(), category);
+            solarHeatGainParam.RawValue = RevitBuiltInUtils.ThermalParameters.GetAnalyticalSolarHeatGainCoeff(constructionParam.Value.Value?.ToString(), category);
 
             // Rebuilds the collection so the view picks up the new raw values.
             RefreshParametersCollection();

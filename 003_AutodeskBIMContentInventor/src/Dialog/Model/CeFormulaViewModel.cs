@@ -65,8 +65,8 @@ public class CeFormulaViewModel : INotifyPropertyChanged
     private List<FormulaDialogPropertyItem> displayInventorProperties;
 
     /// <summary>
-    /// Lists the document's parameters and its built-in iProperties. A given parameter list is
-    /// the custom mode, where several rows may be picked.
+    /// Lists the document's parameters and its built-in iProperties. A given list (the custom
+    /// parameters already added) is the custom mode, where several rows may be picked.
     /// </summary>
     public CeFormulaViewModel(object referenceObject, List<object> parameters, Action<object> dialogAction, Action<object> dialogActionOk)
     {
@@ -75,12 +75,15 @@ public class CeFormulaViewModel : INotifyPropertyChanged
         this.dialogActionOk = dialogActionOk;
         isCustom = parameters != null;
         isTypeName = referenceObject != null && referenceObject == CeDocumentManager.Instance.Current?.ParametersManager?.FamilyTypeNameParameter;
+        // In custom mode the parameters already added are not offered again.
+        var added = new HashSet<string>((parameters ?? new List<object>()).OfType<CeRevitParameter>().Select(p => p.CADParameter?.Name).Where(n => n != null));
         Document document = CeAddInGlobals.ActiveDocument;
-        IEnumerable<object> source = parameters ?? ((IEnumerable<object>)((dynamic)document).ComponentDefinition.Parameters).ToList();
-        inventorParameters = source.OfType<Parameter>().Select(p => new FormulaDialogParameterItem(p)).ToList();
+        inventorParameters = ((System.Collections.IEnumerable)((dynamic)document).ComponentDefinition.Parameters).OfType<Parameter>()
+            .Where(p => !added.Contains(p.Name)).Select(p => new FormulaDialogParameterItem(p)).ToList();
         inventorProperties = new List<FormulaDialogPropertyItem>();
         GetBuiltInTextProperties(document.PropertySets);
         GetBuiltInNumericProperties(document.PropertySets);
+        inventorProperties.RemoveAll(p => added.Contains(p.Parameter.Name));
         displayInventorParameters = inventorParameters;
         displayInventorProperties = inventorProperties;
         searchText = string.Empty;

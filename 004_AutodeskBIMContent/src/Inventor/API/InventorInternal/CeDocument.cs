@@ -340,7 +340,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         /// For documents other than parts and assemblies, inventorParameters ends up null rather
         /// than empty, and no properties are collected.
         /// </summary>
-        private void CollectDocumentInformation(out List<Parameter> inventorParameters, out List<Property> inventorProperties)
+        internal void CollectDocumentInformation(out List<Parameter> inventorParameters, out List<Property> inventorProperties)
         {
             inventorParameters = new List<Parameter>();
             inventorProperties = new List<Property>();
