@@ -55,12 +55,7 @@ namespace Autodesk.BIMContent.Inventor
             onStopPreSelectHandler = InputEvents_OnStopPreSelect;
             onDragHandler = InputEvents_OnDrag;
             onDocumentChange = DocumentEvents_OnChange;
-            if (!IsPlacementPlaneEnvCreated())
-            {
-                application.UserInterfaceManager.Environments.Add(Properties.Resources.IDS_RIBBON_PlacementPlane, CeModelerConstants.EnviromentPlacementPlane, CeAddInGlobals.ClientID);
-            }
-            userInterfaceEvents = application.UserInterfaceManager.UserInterfaceEvents;
-            userInterfaceEvents.OnEnvironmentChange += UserInterfaceEvents_OnEnvironmentChange;
+            userInterfaceEvents = CeVoidBodyEnvironment.Register(application, IsPlacementPlaneEnvCreated(), Properties.Resources.IDS_RIBBON_PlacementPlane, CeModelerConstants.EnviromentPlacementPlane, UserInterfaceEvents_OnEnvironmentChange);
         }
 
         public void Dispose()

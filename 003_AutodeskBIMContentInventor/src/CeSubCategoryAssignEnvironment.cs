@@ -48,12 +48,7 @@ namespace Autodesk.BIMContent.Inventor
 			onSelectHandler = InputEvents_OnSelect;
 			onPreSelectHandler = InputEvents_OnPreSelect;
 			onUnselectHandler = InputEvents_OnUnSelect;
-			if (!IsSubCategoryAssignEnvCreated())
-			{
-				application.UserInterfaceManager.Environments.Add(Resources.IDS_CONTEXTUAL_AssignElementsToSubcategory, CeModelerConstants.EnvironmentSubCategory, CeAddInGlobals.ClientID);
-			}
-			userInterfaceEvents = application.UserInterfaceManager.UserInterfaceEvents;
-			userInterfaceEvents.OnEnvironmentChange += UserInterfaceEvents_OnEnvironmentChange;
+			userInterfaceEvents = CeVoidBodyEnvironment.Register(application, IsSubCategoryAssignEnvCreated(), Resources.IDS_CONTEXTUAL_AssignElementsToSubcategory, CeModelerConstants.EnvironmentSubCategory, UserInterfaceEvents_OnEnvironmentChange);
 		}
 
 		public void Dispose()

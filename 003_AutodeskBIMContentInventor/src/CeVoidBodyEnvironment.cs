@@ -25,13 +25,23 @@ namespace Autodesk.BIMContent.Inventor
         public CeVoidBodyEnvironment(Application application)
         {
             this.application = application;
-            var environments = application.UserInterfaceManager.Environments;
-            if (!environments.OfType<Environment>().Any(env => env.InternalName == CeModelerConstants.EnvironmentVoidBody))
+            var created = application.UserInterfaceManager.Environments.OfType<Environment>().Any(env => env.InternalName == CeModelerConstants.EnvironmentVoidBody);
+            userInterfaceEvents = Register(application, created, Resources.IDS_RIBBON_VoidBody, CeModelerConstants.EnvironmentVoidBody, UserInterfaceEvents_OnEnvironmentChange);
+        }
+
+        /// <summary>
+        /// Adds the add-in's environment to the host unless it is there already, and hooks its
+        /// change handler to the returned events.
+        /// </summary>
+        internal static UserInterfaceEvents Register(Application application, bool created, string displayName, string internalName, UserInterfaceEventsSink_OnEnvironmentChangeEventHandler onChange)
+        {
+            if (!created)
             {
-                environments.Add(Resources.IDS_RIBBON_VoidBody, CeModelerConstants.EnvironmentVoidBody, CeAddInGlobals.ClientID);
+                application.UserInterfaceManager.Environments.Add(displayName, internalName, CeAddInGlobals.ClientID);
             }
-            userInterfaceEvents = application.UserInterfaceManager.UserInterfaceEvents;
-            userInterfaceEvents.OnEnvironmentChange += UserInterfaceEvents_OnEnvironmentChange;
+            var events = application.UserInterfaceManager.UserInterfaceEvents;
+            events.OnEnvironmentChange += onChange;
+            return events;
         }
 
         public void Dispose()

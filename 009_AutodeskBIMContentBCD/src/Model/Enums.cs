@@ -68,7 +68,7 @@ namespace Autodesk.BIMContent.BCD.Model
         [EnumMember(Value = "ELEMENTID")]
         ElementId = 5,
         Invalid, Unknown, Null, Number, Integer, Int64, Float, Boolean, Text, Enum, Enumeration, Enumerator, Length, Area, SketchPath,
-        BOOL = Bool, Angle
+        Angle
     }
 
     /// <summary>

@@ -70,7 +70,7 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
             {
                 return;
             }
-            useAnotationScaleParameter.ParamType = ParameterDataType.BOOL;
+            useAnotationScaleParameter.ParamType = ParameterDataType.Bool;
 
             useAnotationScaleParameter.Value.Value = false;
 
