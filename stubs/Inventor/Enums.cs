@@ -28,7 +28,11 @@ namespace Inventor
 
     public enum CommandTypesEnum
     {
+        kEditMaskCmdType,
+        kEnvironmentChangeCmdType,
         kNonShapeEditCmdType,
+        kSchemaChangeCmdType,
+        kUpdateWithReferencesCmdType,
         kShapeEditCmdType,
     }
 
@@ -47,21 +51,25 @@ namespace Inventor
 
     public enum DragStateEnum
     {
+        kDragStateDragHandlerSelection,
     }
 
     public enum EnvironmentStateEnum
     {
-        kActivateEnvironment,
-        kResumeEnvironment,
+        kActivateEnvironmentState,
         kResumeEnvironmentState,
-        kSuspendEnvironment,
+        kSuspendEnvironmentState,
         kTerminateEnvironment,
+        kActivateEnvironment = kActivateEnvironmentState,
+        kResumeEnvironment = kResumeEnvironmentState,
+        kSuspendEnvironment = kSuspendEnvironmentState,
+        kTerminateEnvironmentState = kTerminateEnvironment,
     }
 
     public enum EventTimingEnum
     {
-        kBefore,
         kAfter,
+        kBefore,
     }
 
     public enum FeatureApproximationTypeEnum
@@ -70,6 +78,7 @@ namespace Inventor
 
     public enum HandlingCodeEnum
     {
+        kEventCanceled,
         kEventHandled,
         kEventNotHandled,
     }
@@ -89,14 +98,17 @@ namespace Inventor
 
     public enum MouseButtonEnum
     {
+        kLeftMouseButton,
     }
 
     public enum ObjectTypeEnum
     {
+        kAssemblyComponentDefinitionObject, kModelParameterObject, kParameterObject, kPartComponentDefinitionObject, kSheetMetalComponentDefinitionObject, kUserParameterObject, kWeldmentComponentDefinitionObject,
     }
 
     public enum SelectionDeviceEnum
     {
+        kBrowserSelection, kCollector, kGraphicsWindowSelection, kNative,
     }
 
     public enum ShellDirectionEnum
@@ -106,6 +118,7 @@ namespace Inventor
 
     public enum SolutionNatureEnum
     {
+        kUniqueSolution,
     }
 
     public enum StyleSourceTypeEnum
@@ -125,6 +138,27 @@ namespace Inventor
         kDisplayStateDisabled,
         kTransparent,
         kBrowserNodeNotColoredState,
+        kAEDbiDisableStatus,
+        kAEDbiIgnorePartitionTreeDisplayState,
+        kAEDbiNormalStatus,
+        kAEDbiSickStatus,
+        kBrowserNodeBoldTextOn,
+        kBrowserNodeColoredState,
+        kBrowserNodeDefaultOn,
+        kBrowserNodeDispStateDisabled,
+        kBrowserNodeDispStateInvalid,
+        kBrowserNodeDispStateNormal,
+        kBrowserNodeDisplayStateDefault,
+        kBrowserNodeDisplayStateOutOfSynch,
+        kClientProvidedError,
+        kClientProvidedSuppressed,
+        kDisplayNormal,
+        kDisplaySelected,
+        kErrorGraySymbol,
+        kHiddenBrowserDisplayState,
+        kReadOnlyBrowserDisplayState,
+        kSuppressedGraySymbol,
+        kVisibleGraySymbol,
         kSickNodeBrowserSelected = 255,
     }
 
@@ -196,6 +230,7 @@ namespace Inventor
         kDecimeterLengthUnits,
         kNanometerLengthUnits,
         kDefaultDisplayLengthUnits,
+        kUnitlessUnits,
     }
 
     public enum DocumentTypeEnum
@@ -205,6 +240,7 @@ namespace Inventor
         kAssemblyDocument,
         kPartDocument,
         kDrawingDocumentObject,
+        kUnknownDocumentObject,
     }
 
     public enum MemberEditScopeEnum
@@ -216,6 +252,8 @@ namespace Inventor
     {
         kStringType,
         kByteArrayType,
+        kIntegerType,
+        kDoubleType,
     }
 
     public enum WorkPointDefinitionEnum
@@ -240,12 +278,14 @@ namespace Inventor
         kLineSegmentCurve,
         kBSplineCurve,
         kEllipseFullCurve,
+        kLineCurve, kPolylineCurve, kUnknownCurve,
     }
 
     public enum ModelStateTypeEnum
     {
         kPrimaryModelStateType,
         kUserModelStateType,
+        kMemberModelStateType,
     }
 
     public enum SurfaceTypeEnum
@@ -253,6 +293,9 @@ namespace Inventor
         kSphereSurface,
         kTorusSurface,
         kPlaneSurface,
+        kBSplineSurface, kUnknownSurface,
+        kCylinderSurface,
+        kConeSurface,
     }
 
     public enum IOMechanismEnum
@@ -264,20 +307,44 @@ namespace Inventor
     {
         kDefaultSystemOfMeasure,
     }
+
+    public enum ApplicationFrameColorTypeEnum
+    {
+        kDarkApplicationFrameColor = 1,
+        kDarkApplicationFrameColorType = kDarkApplicationFrameColor,
+        kFrameColorBlack = kDarkApplicationFrameColor,
+    }
+
     public enum ButtonDisplayEnum
     {
         kDisplayTextInLearningMode,
+        kAlwaysDisplayText,
+        kNoTextWithIcon,
     }
 
     public enum CommandBarTypeEnum
     {
         kPopUpCommandBar,
+        kRegularCommandBar,
     }
 
     public enum CommandControlTypeEnum
     {
         kButtonControl,
         kPopupControl,
+    }
+
+    public enum DisplayTransformBehaviorEnum
+    {
+        kPixelScaling,
+    }
+
+    [System.Flags]
+    public enum DockingStateEnum
+    {
+        kFloat = 1,
+        kDockTop = 2,
+        kDockLeft = 4,
     }
 
     public enum DocumentInterestTypeEnum
@@ -297,6 +364,9 @@ namespace Inventor
 
     public enum SelectionFilterEnum
     {
+        kAllLinearEntities, kAllPlanarEntities, kAllPointEntities, kPartEdgeLinearFilter, kPartEdgeMidpointFilter,
+        kPartFaceCylindricalFilter, kPartFacePlanarFilter, kPartFaceSphericalFilter, kPartFaceToroidalFilter,
+        kPartVertexFilter, kSketchPointFilter, kWorkAxisFilter, kWorkPlaneFilter, kWorkPointFilter,
     }
 
     public enum TransactionStateEnum
@@ -309,17 +379,23 @@ namespace Inventor
     public enum UserInterfaceStyleEnum
     {
         kRibbonInterface,
+        kClassicInterface,
     }
 
     public enum ParameterTypeEnum
     {
         kModelParameter,
         kUserParameter,
+        kTextParameterType,
+    }
+
+    public enum ValueUnitsTypeEnum
+    {
+        kAngleUnits,
     }
 
     public enum ViewOrientationTypeEnum
     {
         kIsoTopRightViewOrientation,
     }
-
 }

@@ -12,6 +12,7 @@ using Autodesk.BIMContent.Inventor.UI;
 using Autodesk.BIMContent.Inventor.Utility;
 using Inventor;
 using MID.AddIn.Common.Analytics;
+using Environment = System.Environment;
 
 namespace Autodesk.BIMContent.Inventor.Commands
 {
@@ -24,7 +25,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
         /// Initializes a new instance of the <see cref="CeRemoveMidParametersCommand"/> class.
         /// </summary>
         /// <param name="application">The inventor application instance</param>
-        public CeRemoveMidParametersCommand(Inventor.Application application)
+        public CeRemoveMidParametersCommand(global::Inventor.Application application)
             : base(application, CeModelerConstants.ContextualRemoveMIDParametersCommand)
         {
         }
@@ -48,7 +49,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
             var caption = Properties.Resources.CONTEXT_MENU_REMOVE_MIDPARAMETERS;
             // Nothing is cleared unless the user picks the confirm button; on Cancel the command
             // only starts and stops.
-            if (CeMessageBox.ShowOKCancel(message, caption, UI.Properties.Resources.Confirm, UI.Properties.Resources.Cancel, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.OK)
+            if (CeMessageBox.ShowOKCancel(message, caption, Properties.Resources.Confirm, Properties.Resources.Cancel, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.OK)
             {
                 // remove the UCS
                 var ucss =
@@ -112,20 +113,20 @@ namespace Autodesk.BIMContent.Inventor.Commands
                 // work from the live key collection.
                 var connectorsIds = connectorManager.Connectors.Keys.Cast<string>().ToList();
                 var request = CeAddInGlobals.CeTransactionManager.GetRequest(CeModelerConstants.ConnectorDeleteRequestID);
-                ((ConnectorDeleteRequest)request).RequestContext = connectorsIds;
+                ((CeDeleteConnectorRequest)request).RequestContext = connectorsIds;
                 // Each request runs outside its own transaction and without browser sync; the
                 // browser is refreshed once at the end.
-                request.Execute(jz.ActiveDocument, executeInTransaction:false, syncBrowserState:false);
+                request.Execute(jz.ActiveDocument, false, false);
                 connectorManager.DeleteAttributes(jz.ActiveDocument);
                 
                 request = CeAddInGlobals.CeTransactionManager.GetRequest(CeModelerConstants.PlacementPlaneRemoveRequestID);
-                request.Execute(jz.ActiveDocument, executeInTransaction:false, syncBrowserState:false);
+                request.Execute(jz.ActiveDocument, false, false);
                 // The placement plane is removed by its request first, then its transformation
                 // attributes are cleared.
                 transformationManager.DeleteAttributes(jz.ActiveDocument);
                
                 request = CeAddInGlobals.CeTransactionManager.GetRequest(CeModelerConstants.VoidBodiesRemoveAllRequestID);
-                request.Execute(jz.ActiveDocument,executeInTransaction:false,syncBrowserState:false);
+                request.Execute(jz.ActiveDocument,false, false);
                 var voidGeometryManager = CeDocumentManager.Instance[jz.ActiveDocument].VoidGeometryManager;
                 voidGeometryManager.DeleteAttributes(jz.ActiveDocument);
                 // Per-manager attributes are deleted before the document-level attributes and
@@ -152,7 +153,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
         /// Initializes a new instance of the <see cref="CeRemovePlacementPlaneCommand"/> class.
         /// </summary>
         /// <param name="application">The inventor application instance</param>
-        public CeRemovePlacementPlaneCommand(Inventor.Application application)
+        public CeRemovePlacementPlaneCommand(global::Inventor.Application application)
             : base(application, CeModelerConstants.ContextualRemovePlacementPlaneCommand)
         {
             // Assigned here as well as through the base constructor.
@@ -173,7 +174,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
             { 
                 // Execute Request to remove the Placement Plane .
                 var request = CeAddInGlobals.CeTransactionManager.GetRequest(CeModelerConstants.PlacementPlaneRemoveRequestID);
-                request.Execute(jz.ActiveDocument, executeInTransaction:false, syncBrowserState:false);
+                request.Execute(jz.ActiveDocument, false, false);
 
             }
         }

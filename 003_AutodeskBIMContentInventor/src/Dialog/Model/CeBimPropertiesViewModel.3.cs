@@ -208,7 +208,7 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
             }
             RevitBuiltInUtils.ThermalParameters.ThermalCategory category =
                 revitCategory.TypeId.Equals(doorCategoryId) ? RevitBuiltInUtils.ThermalParameters.ThermalCategory.Door : RevitBuiltInUtils.ThermalParameters.ThermalCategory.Window;
-            var thermalResistanceSIValue = RevitBuiltInUtils.ThermalParameters.GetThermalResistance(constructionParam.Value.Value, category);
+            var thermalResistanceSIValue = RevitBuiltInUtils.ThermalParameters.GetThermalResistance(constructionParam.Value.Value?.ToString(), category);
             var thermalResistanceValue = Utils.GetThermalUnitFromValue(thermalResistanceSIValue, "squareMeterKelvinsPerWatt");
             // Without a refresh request the method stops here, so the thermal fields are only
             // written when the caller asks for it. The resistance is still computed above.
@@ -218,9 +218,9 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
             // unit before it is stored. The other three values are stored as returned.
             thermalRParam.RawValue = thermalResistanceValue;
 
-            heatTransferParam.RawValue = RevitBuiltInUtils.ThermalParameters.GetHeatTransferCoefficient(constructionParam.Value.Value, category);
-            visualLightParam.RawValue = RevitBuiltInUtils.ThermalParameters.GetVisualLightTransmittance(constructionParam.Value.Value, category);
-            solarHeatGainParam.RawValue = RevitBuiltInUtils.ThermalParameters.GetAnalyticalSolarHeatGainCoeff(constructionParam.Value.Value, category);
+            heatTransferParam.RawValue = RevitBuiltInUtils.ThermalParameters.GetHeatTransferCoefficient(constructionParam.Value.Value?.ToString(), category);
+            visualLightParam.RawValue = RevitBuiltInUtils.ThermalParameters.GetVisualLightTransmittance(constructionParam.Value.Value?.ToString(), category);
+            solarHeatGainParam.RawValue = RevitBuiltInUtils.ThermalParameters.GetAnalyticalSolarHeatGainCoeff(constructionParam.Value.Value?.ToString(), category);
 
             // Rebuilds the collection so the view picks up the new raw values.
             RefreshParametersCollection();

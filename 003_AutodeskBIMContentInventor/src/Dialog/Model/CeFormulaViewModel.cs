@@ -64,6 +64,33 @@ public class CeFormulaViewModel : INotifyPropertyChanged
 
     private List<FormulaDialogPropertyItem> displayInventorProperties;
 
+    /// <summary>
+    /// Lists the document's parameters and its built-in iProperties. A given list (the custom
+    /// parameters already added) is the custom mode, where several rows may be picked.
+    /// </summary>
+    public CeFormulaViewModel(object referenceObject, List<object> parameters, Action<object> dialogAction, Action<object> dialogActionOk)
+    {
+        this.referenceObject = referenceObject;
+        this.dialogAction = dialogAction;
+        this.dialogActionOk = dialogActionOk;
+        isCustom = parameters != null;
+        isTypeName = referenceObject != null && referenceObject == CeDocumentManager.Instance.Current?.ParametersManager?.FamilyTypeNameParameter;
+        // In custom mode the parameters already added are not offered again.
+        var added = new HashSet<string>((parameters ?? new List<object>()).OfType<CeRevitParameter>().Select(p => p.CADParameter?.Name).Where(n => n != null));
+        Document document = CeAddInGlobals.ActiveDocument;
+        inventorParameters = ((System.Collections.IEnumerable)((dynamic)document).ComponentDefinition.Parameters).OfType<Parameter>()
+            .Where(p => !added.Contains(p.Name)).Select(p => new FormulaDialogParameterItem(p)).ToList();
+        inventorProperties = new List<FormulaDialogPropertyItem>();
+        GetBuiltInTextProperties(document.PropertySets);
+        GetBuiltInNumericProperties(document.PropertySets);
+        inventorProperties.RemoveAll(p => added.Contains(p.Parameter.Name));
+        displayInventorParameters = inventorParameters;
+        displayInventorProperties = inventorProperties;
+        searchText = string.Empty;
+        SelectAllCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<object>(OnDialogAction);
+        OnOkCommand = new CommunityToolkit.Mvvm.Input.RelayCommand<object>(OnOk, IsOkEnable);
+    }
+
     public ICommand SelectAllCommand { get; private set; }
 
     public ICommand OnOkCommand { get; private set; }
@@ -331,8 +358,8 @@ public class CeFormulaViewModel : INotifyPropertyChanged
             switch (SelectedTab)
             {
                 case 0:
-                    // Filter.Instance means every parameter kind is shown.
-                    if (selectedFilter == Filter.Instance)
+                    // Filter.All means every parameter kind is shown.
+                    if (selectedFilter == Filter.All)
                     {
                         InventorParameters = inventorParameters;
                     }
@@ -353,7 +380,7 @@ public class CeFormulaViewModel : INotifyPropertyChanged
             switch (SelectedTab)
             {
                 case 0:
-                    if (selectedFilter == Filter.Instance)
+                    if (selectedFilter == Filter.All)
                     {
                         // A case-insensitive substring match on Name, so "len" matches "Length".
                         InventorParameters = inventorParameters.Where(par => par.Parameter.Name.IndexOf(searchText, StringComparison.OrdinalIgnoreCase) >= 0)
