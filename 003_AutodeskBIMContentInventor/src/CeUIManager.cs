@@ -373,7 +373,7 @@ namespace Autodesk.BIMContent.Inventor
                 throw new ArgumentNullException($"Failed to get UCS built in command");
             }
             // Use referenced built-in command in ribbons
-            ButtonDefinition btnUCS = this.CreateButtonDefinition(controlDefinitions, "UCS", Autodesk.BIMContent.Inventor.Common.CeModelerConstants.BIMUCSCommand, bltUCS.ToolTipText, (IPictureDisp)bltUCS.StandardIcon, (IPictureDisp)bltUCS.LargeIcon);
+            ButtonDefinition btnUCS = this.CreateButtonDefinition(controlDefinitions, "UCS", Autodesk.BIMContent.Inventor.Common.CeModelerConstants.BIMUCSCommand, bltUCS.ToolTipText, bltUCS.StandardIcon, bltUCS.LargeIcon);
             btnUCS.ProgressiveToolTip.Title = bltUCS.ProgressiveToolTip.Title;
             btnUCS.ProgressiveToolTip.Description = bltUCS.ProgressiveToolTip.Description;
             btnUCS.ProgressiveToolTip.ExpandedDescription = bltUCS.ProgressiveToolTip.ExpandedDescription;

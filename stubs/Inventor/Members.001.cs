@@ -265,8 +265,8 @@ namespace Inventor
     {
         void Delete();
         string InternalName { get; }
-        object LargeIcon { get; set; }
-        object StandardIcon { get; set; }
+        stdole.IPictureDisp LargeIcon { get; set; }
+        stdole.IPictureDisp StandardIcon { get; set; }
     }
 
     public partial interface ButtonDefinition : ControlDefinition
@@ -737,7 +737,7 @@ namespace Inventor
     public partial interface Attribute
     {
         void Delete();
-        object Value { get; }
+        object Value { get; set; }
         ValueTypeEnum ValueType { get; }
     }
 

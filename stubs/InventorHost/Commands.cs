@@ -63,8 +63,8 @@ namespace InventorHost
             var button = new ButtonDefinition(host, DisplayName, InternalName, Convert.ToString(ClientId), DescriptionText, Classification)
             {
                 ToolTipText = ToolTipText,
-                StandardIcon = StandardIcon,
-                LargeIcon = LargeIcon,
+                StandardIcon = StandardIcon as stdole.IPictureDisp,
+                LargeIcon = LargeIcon as stdole.IPictureDisp,
                 ButtonDisplay = ButtonDisplay,
             };
             list.Add(button);
@@ -98,9 +98,9 @@ namespace InventorHost
 
         public string ToolTipText { get; set; }
 
-        public object StandardIcon { get; set; }
+        public stdole.IPictureDisp StandardIcon { get; set; }
 
-        public object LargeIcon { get; set; }
+        public stdole.IPictureDisp LargeIcon { get; set; }
 
         public bool Enabled { get; set; } = true;
 

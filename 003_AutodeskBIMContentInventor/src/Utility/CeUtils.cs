@@ -250,7 +250,7 @@ namespace Autodesk.BIMContent.Inventor.Utility
             if (ceAttr != null)
             {
                 CeAddInGlobals.CeTransactionManager.BeginTransaction(null, null, CeTransactionType.TransactionNormal);
-                ((dynamic)ceAttr).Value = strAttributeValue;
+                ceAttr.Value = strAttributeValue;
                 retFlag = true;
                 CeAddInGlobals.CeTransactionManager.EndTransaction(true);
             }
