@@ -70,7 +70,7 @@ namespace InventorHostRunner
         {
             output.WriteLine("> deactivate");
             Do(() => AddIn.Deactivate());
-            Show("ribbon");
+            Show("ribbons");
         }
 
         /// <summary>Runs one action line; an error is printed and counted, and the session goes on.</summary>

@@ -22,7 +22,11 @@ namespace InventorHostRunner
         {
             switch (what)
             {
-                case "ribbon": return Ribbon();
+                case "ribbon": return Ribbon(host.UserInterfaceManager.ActiveRibbon);
+                case "ribbons":
+                    var all = host.UserInterfaceManager.RibbonList.List.Where(r => r.Tabs.Count > 0).SelectMany(Ribbon).ToList();
+                    return all.Count > 0 ? all : new List<string> { "(no add-in tabs)" };
+                case "model": return Model();
                 case "browser": return Browser();
                 case "attributes": return Attributes();
                 case "parameters": return Definition?.ParameterList.List.Select(p => $"{p.Name} = {p.Expression} [{p.Units}] -> {p.Value}").ToList() ?? NoDocument();
@@ -32,31 +36,41 @@ namespace InventorHostRunner
                 case "selection": return Active == null ? NoDocument() : ((SelectSet)Active.SelectSet).List.Select(o => o.ToString()).ToList();
                 case "windows": return host.UserInterfaceManager.Windows.List.Select(w => $"{w.InternalName} '{w.Title}' {(w.Visible ? "shown" : "hidden")} {w.DockingState}").ToList();
                 case "documents": return host.Documents.List.Select(d => $"{d.DisplayName} {d.DocumentType}{(d == Active ? " (active)" : "")}{(d.Dirty ? " (changed)" : "")}").ToList();
-                default: throw new ArgumentException("show ribbon|browser|attributes|parameters|graphics|events|environment|selection|windows|documents");
+                default: throw new ArgumentException("show ribbon|ribbons|model|browser|attributes|parameters|graphics|events|environment|selection|windows|documents");
             }
+        }
+
+        /// <summary>The active document's entities: bodies, work features, coordinate systems, sketches, occurrences.</summary>
+        private List<string> Model()
+        {
+            if (Definition == null) return NoDocument();
+            var d = Definition;
+            var lines = d.Bodies.List.Select(b => $"body {b.Name}: {b.FaceList.Count} faces ({string.Join(", ", b.FaceList.List.Select(f => f.Data.Name + " " + f.Data.Surface))}), {b.EdgeList.Count} edges").ToList();
+            lines.AddRange(d.Planes.List.Select(p => $"work plane {p.Name} normal {((InventorHost.Plane)p.Plane).Normal}"));
+            lines.AddRange(d.Points.List.Select(p => $"work point {p.Name} at {p.Point}{(p.DefinitionType == Inventor.WorkPointDefinitionEnum.kFixedWorkPointDefinition ? " (fixed)" : "")}"));
+            lines.AddRange(d.Ucs.List.Select(u => $"coordinate system {u.Name}"));
+            lines.AddRange(d.SketchList.List.Select(k => $"sketch {k.Name} on {k.PlaneName}"));
+            lines.AddRange(d.AllOccurrences.Select(o => $"occurrence {o.Path} of {o.Document.DisplayName}"));
+            return lines;
         }
 
         private static List<string> NoDocument() => new List<string> { "(no document)" };
 
-        /// <summary>Each ribbon's tabs, panels and buttons that add-ins added, with button state.</summary>
-        private List<string> Ribbon()
+        /// <summary>A ribbon's tabs, panels and buttons that add-ins added, with the buttons' state.</summary>
+        private List<string> Ribbon(InventorHost.Ribbon ribbon)
         {
-            var lines = new List<string>();
-            foreach (var ribbon in host.UserInterfaceManager.RibbonList.List.Where(r => r.Tabs.Count > 0))
+            var lines = new List<string> { $"ribbon {ribbon.InternalName}{(ribbon == host.UserInterfaceManager.ActiveRibbon ? " (shown)" : "")}" };
+            foreach (var tab in ribbon.Tabs.List)
             {
-                lines.Add($"ribbon {ribbon.InternalName}{(ribbon == host.UserInterfaceManager.ActiveRibbon ? " (shown)" : "")}");
-                foreach (var tab in ribbon.Tabs.List)
+                lines.Add($"  tab {tab.InternalName} '{tab.DisplayName}'{(tab.Visible ? "" : " hidden")}");
+                foreach (var panel in tab.Panels.List)
                 {
-                    lines.Add($"  tab {tab.InternalName} '{tab.DisplayName}'{(tab.Visible ? "" : " hidden")}");
-                    foreach (var panel in tab.Panels.List)
-                    {
-                        lines.Add($"    panel {panel.InternalName}{(panel.Visible ? "" : " hidden")}");
-                        foreach (var control in panel.Controls.List.Concat(panel.Slideout.List))
-                            lines.Add($"      {Control(control)}");
-                    }
+                    lines.Add($"    panel {panel.InternalName}{(panel.Visible ? "" : " hidden")}");
+                    foreach (var control in panel.Controls.List.Concat(panel.Slideout.List))
+                        lines.Add($"      {Control(control)}");
                 }
             }
-            if (lines.Count == 0) lines.Add("(no add-in tabs)");
+            if (ribbon.Tabs.Count == 0) lines.Add("  (no add-in tabs)");
             return lines;
         }
 

@@ -235,7 +235,6 @@ namespace System.Windows.Interop
 }
 namespace System.Windows.Markup
 {
-    public abstract class InternalTypeHelper { protected InternalTypeHelper() { throw new global::System.NotSupportedException("WPF does not run in the stand-in host"); } }
     public abstract class MarkupExtension { }
     public interface IAddChild { void AddChild(global::System.Object @value); void AddText(global::System.String @text); }
     public interface IAddChildInternal { }
