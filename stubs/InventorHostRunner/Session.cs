@@ -96,6 +96,7 @@ namespace InventorHostRunner
                 Failures++;
                 var e = ex is TargetInvocationException t ? t.InnerException : ex;
                 output.WriteLine($"  error: {e.GetType().Name}: {e.Message}");
+                if (System.Environment.GetEnvironmentVariable("HOST_TRACE") == "1") output.WriteLine(e.ToString());
             }
             Flush();
         }

@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Linq;
+using InventorHost;
+using InventorHostRunner;
+using Xunit;
+
+namespace Host.Tests
+{
+    /// <summary>The BIM add-in started in the stand-in host, as `run.sh bim` starts it.</summary>
+    public class BimAddInTests : IDisposable
+    {
+        private const string AddInClass = "Autodesk.BIMContent.Inventor.StandardAddInServer";
+        private readonly string flags = Path.Combine(Path.GetTempPath(), "host-tests-flags-" + Guid.NewGuid().ToString("N") + ".json");
+        private Session session;
+        private readonly StringWriter output = new StringWriter();
+
+        private Session Start(bool withFlags = false)
+        {
+            // As in the host's program: no synchronization context, so the add-in's blocking waits on its web calls return.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            var addIn = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Autodesk.BIMContent.Inventor.Addin.dll");
+            var examples = Directory.GetParent(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(examples.FullName, "examples", "bracket.json"))) examples = examples.Parent;
+            session = new Session(addIn, AddInClass, withFlags ? flags : null, Path.Combine(examples.FullName, "examples"), output);
+            session.Activate();
+            Assert.Equal(0, session.Failures);
+            return session;
+        }
+
+        private static RibbonPanel Panel(Session s, string name) =>
+            s.Host.UserInterfaceManager.RibbonList.List.Single(r => r.InternalName == "Part").Tabs.List.Single(t => t.InternalName == "BimContentTab").Panels.List.Single(p => p.InternalName == name);
+
+        private static ControlDefinition Button(Session s, string name) => (ControlDefinition)s.Host.CommandManager.ControlDefinitions[name];
+
+        [Fact]
+        public void ActivateBuildsTheRibbonAndAPartEnablesTheDocumentCommands()
+        {
+            var s = Start();
+            Assert.Equal("ZeroDoc", s.Host.UserInterfaceManager.ActiveRibbon.InternalName);
+            Assert.Contains(Panel(s, "BimContentMEPPanel").Controls.List, c => c.InternalName == "MIDConnectorPipeCommand");
+
+            s.Run("open bracket.json");
+
+            Assert.Equal("Part", s.Host.UserInterfaceManager.ActiveRibbon.InternalName);
+            Assert.True(Button(s, "MIDConnectorPipeCommand").Enabled);
+            Assert.True(Button(s, "MIDWorkPointCmd").Enabled);
+            var pane = ((BrowserPanes)s.Host.Documents.Active.BrowserPanes).List.Single(p => p.InternalName == "MIDBIMContentManage");
+            Assert.Contains(pane.Top.Subtree, n => n.FullPath.EndsWith("Pipe:Inlet"));
+            s.Deactivate();
+            Assert.Empty(s.Host.UserInterfaceManager.RibbonList.List.SelectMany(r => r.Tabs.List));
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
+        public void DeleteConnectorRemovesItFromTheBrowserAndTheDocumentData()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            s.Run("pick node Inlet");
+            s.Run("click MIDDeleteConnectorCmd");
+
+            var doc = s.Host.Documents.Active;
+            Assert.DoesNotContain(((BrowserPanes)doc.BrowserPanes).AllNodes, n => n.Definition.Label == "Inlet");
+            var data = (string)doc.AttributeSets["MIDBIMDocumentAttributeSet"]["MIDBIMDocumentAttribute"].Value;
+            Assert.DoesNotContain("Inlet", data);
+            Assert.Contains(((TransactionManager)s.Host.TransactionManager).Committed, t => t.DisplayName == "Delete Connector Request Display");
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
+        public void AFlagServedAfterSignInShowsTheBcdExport()
+        {
+            File.WriteAllText(flags, "{\"enable-bcd-file-export\": true}");
+            var s = Start(withFlags: true);
+            s.Run("open bracket.json");
+            Assert.False(Panel(s, "BimContentDevPanel").Visible);
+
+            s.Run("sign in alice");
+            for (int i = 0; i < 100 && !Panel(s, "BimContentDevPanel").Visible; i++) s.Run("wait 100");
+
+            Assert.True(Panel(s, "BimContentDevPanel").Visible, output.ToString());
+            Assert.True(Button(s, "MIDExportBCDCommand").Enabled);
+            Assert.Contains(s.Services.Requests, r => r.StartsWith("GET /meval/"));
+            Assert.Equal(0, s.Failures);
+        }
+
+        public void Dispose()
+        {
+            AddinNETFramework.A360LoginManager.GetInstance().SignOut();
+            if (session?.AddIn != null) session.Deactivate();
+            session?.Dispose();
+            File.Delete(flags);
+        }
+    }
+}
