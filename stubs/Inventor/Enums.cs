@@ -29,6 +29,7 @@ namespace Inventor
     public enum CommandTypesEnum
     {
         kNonShapeEditCmdType,
+        kShapeEditCmdType,
     }
 
     public enum ComparisonTypeEnum
@@ -50,6 +51,11 @@ namespace Inventor
 
     public enum EnvironmentStateEnum
     {
+        kActivateEnvironment,
+        kResumeEnvironment,
+        kResumeEnvironmentState,
+        kSuspendEnvironment,
+        kTerminateEnvironment,
     }
 
     public enum EventTimingEnum
@@ -65,6 +71,7 @@ namespace Inventor
     public enum HandlingCodeEnum
     {
         kEventHandled,
+        kEventNotHandled,
     }
 
     public enum HealthStatusEnum
@@ -257,10 +264,46 @@ namespace Inventor
     {
         kDefaultSystemOfMeasure,
     }
-
     public enum ButtonDisplayEnum
     {
         kDisplayTextInLearningMode,
+    }
+
+    public enum CommandBarTypeEnum
+    {
+        kPopUpCommandBar,
+    }
+
+    public enum CommandControlTypeEnum
+    {
+        kButtonControl,
+        kPopupControl,
+    }
+
+    public enum DocumentInterestTypeEnum
+    {
+        kAppFileOpenDocumentInterest,
+    }
+
+    public enum IconsColorTypeEnum
+    {
+        kBlueIconsColor,
+    }
+
+    public enum LineDefinitionSpaceEnum
+    {
+        kScreenLineDefinitionSpace,
+    }
+
+    public enum SelectionFilterEnum
+    {
+    }
+
+    public enum TransactionStateEnum
+    {
+        kAbortedState,
+        kOpenState,
+        kCommittedState,
     }
 
     public enum UserInterfaceStyleEnum
@@ -278,4 +321,5 @@ namespace Inventor
     {
         kIsoTopRightViewOrientation,
     }
+
 }

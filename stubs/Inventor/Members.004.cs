@@ -4,7 +4,6 @@ namespace Inventor
 {
     public partial interface Application
     {
-        _Document ActiveDocument { get; }
         TransientGeometry TransientGeometry { get; }
     }
 
@@ -21,15 +20,12 @@ namespace Inventor
     {
         Point StartPoint { get; }
         Point EndPoint { get; }
-        Point Center { get; }
-        UnitVector Normal { get; }
     }
 
     public partial interface AssemblyComponentDefinition
     {
         PlanarSketches Sketches { get; }
         OccurrencePatterns OccurrencePatterns { get; }
-        ComponentOccurrences Occurrences { get; }
         WorkPoints WorkPoints { get; }
         ModelStates ModelStates { get; }
         Parameters Parameters { get; }
@@ -39,7 +35,6 @@ namespace Inventor
 
     public partial interface AssemblyDocument
     {
-        AssemblyComponentDefinition ComponentDefinition { get; }
         object Parent { get; }
         string DisplayName { get; }
         PropertySets PropertySets { get; }
@@ -48,7 +43,6 @@ namespace Inventor
 
     public partial interface Attribute
     {
-        object Value { get; set; }
     }
 
     public partial interface AttributeSet
@@ -58,17 +52,15 @@ namespace Inventor
         string Name { get; }
         bool get_NameIsUsed(string arg0);
         Attribute get_Item(string arg0);
-        void Delete();
-        IndexedProperty<string, bool> NameIsUsed { get; }
         [System.Runtime.CompilerServices.IndexerName("_Item")] Attribute this[string Index] { get; }
+        void Delete();
     }
 
     public partial interface AttributeSets : System.Collections.IEnumerable
     {
         AttributeSet get_Item(string arg0);
-        AttributeSet Add(string arg0, bool arg1);
-        AttributeSet Add(string arg0);
         [System.Runtime.CompilerServices.IndexerName("_Item")] AttributeSet this[string Index] { get; }
+        AttributeSet Add(string arg0);
     }
 
     public partial interface BSplineCurve
@@ -78,8 +70,6 @@ namespace Inventor
 
     public partial interface Box
     {
-        Point MaxPoint { get; }
-        Point MinPoint { get; }
     }
 
     public partial interface CentroidWorkPointDef
@@ -90,8 +80,6 @@ namespace Inventor
     public partial interface Circle
     {
         double Radius { get; }
-        Point Center { get; }
-        UnitVector Normal { get; }
     }
 
     public partial interface ComponentDefinition
@@ -109,13 +97,8 @@ namespace Inventor
         DocumentDescriptor ReferencedDocumentDescriptor { get; }
         string _DisplayName { get; }
         DocumentTypeEnum DefinitionDocumentType { get; }
-        ComponentOccurrencesEnumerator SubOccurrences { get; }
-        Matrix Transformation { get; }
-        bool Suppressed { get; }
         bool Visible { get; }
         ComponentOccurrence ParentOccurrence { get; }
-        SurfaceBodies SurfaceBodies { get; }
-        ComponentDefinition Definition { get; }
         bool Transparent { get; set; }
         bool IsPatternElement { get; }
         object Parent { get; }
@@ -124,7 +107,6 @@ namespace Inventor
 
     public partial interface ComponentOccurrences : System.Collections.IEnumerable
     {
-        int Count { get; }
     }
 
     public partial interface ComponentOccurrencesEnumerator : System.Collections.IEnumerable
@@ -139,9 +121,7 @@ namespace Inventor
 
     public partial interface CurveEvaluator
     {
-        void GetParamExtents(out double arg0, out double arg1);
         void GetLengthAtParam(double arg0, double arg1, out double arg2);
-        void GetEndPoints(ref double[] arg0, ref double[] arg1);
     }
 
     public partial interface DataIO
@@ -156,13 +136,9 @@ namespace Inventor
 
     public partial interface Document
     {
-        DocumentTypeEnum DocumentType { get; }
         string DisplayName { get; }
-        UnitsOfMeasure UnitsOfMeasure { get; }
-        string FullDocumentName { get; }
         object Parent { get; }
         AttributeSets AttributeSets { get; }
-        ReferenceKeyManager ReferenceKeyManager { get; }
     }
 
     public partial interface DocumentDescriptor
@@ -173,7 +149,6 @@ namespace Inventor
     public partial interface Documents : System.Collections.IEnumerable
     {
         _Document OpenWithOptions(string FullDocumentName, NameValueMap Options, bool OpenVisible);
-        _Document Add(DocumentTypeEnum DocumentType, string TemplateFileName, bool CreateVisible);
         _Document get_ItemByName(string arg0);
     }
 
@@ -181,7 +156,6 @@ namespace Inventor
     {
         void GetReferenceKey(ref byte[] arg0, int arg1);
         CurveTypeEnum GeometryType { get; }
-        object Geometry { get; }
         SurfaceBody Parent { get; }
         CurveEvaluator Evaluator { get; }
     }
@@ -212,7 +186,6 @@ namespace Inventor
 
     public partial interface EllipseFull
     {
-        Point Center { get; }
         UnitVector Normal { get; }
     }
 
@@ -220,7 +193,6 @@ namespace Inventor
     {
         Point StartPoint { get; }
         Point EndPoint { get; }
-        Point Center { get; }
     }
 
     public partial interface Face
@@ -229,8 +201,6 @@ namespace Inventor
         SurfaceTypeEnum SurfaceType { get; }
         void GetReferenceKey(ref byte[] arg0, int arg1);
         SurfaceBody Parent { get; }
-        dynamic Geometry { get; }
-        SurfaceEvaluator Evaluator { get; }
         EdgeLoops EdgeLoops { get; }
     }
 
@@ -257,7 +227,6 @@ namespace Inventor
 
     public partial interface FileManager
     {
-        string GetTemplateFile(DocumentTypeEnum arg0, SystemOfMeasureEnum arg1, DraftingStandardEnum arg2, object arg3);
     }
 
     public partial interface FixedWorkPointDef
@@ -267,12 +236,9 @@ namespace Inventor
 
     public partial interface InventorServer
     {
-        TransientObjects TransientObjects { get; }
         Documents Documents { get; }
-        TransientGeometry TransientGeometry { get; }
         FileManager FileManager { get; }
         TransientBRep TransientBRep { get; }
-        TransactionManager TransactionManager { get; }
         ApplicationAddIns ApplicationAddIns { get; }
     }
 
@@ -283,7 +249,6 @@ namespace Inventor
 
     public partial interface Line
     {
-        UnitVector Direction { get; }
     }
 
     public partial interface LineAndFaceWorkPointDef
@@ -296,19 +261,14 @@ namespace Inventor
     {
         Point StartPoint { get; }
         Point EndPoint { get; }
-        Point MidPoint { get; }
-        UnitVector Direction { get; }
     }
 
     public partial interface Matrix
     {
         Matrix Copy();
-        void SetToIdentity();
         void SetCoordinateSystem(Point arg0, Vector arg1, Vector arg2, Vector arg3);
         void Invert();
-        void PreMultiplyBy(Matrix arg0);
         void PutMatrixData(ref double[] arg0);
-        void SetToRotation(double arg0, Vector arg1, Point arg2);
         void PostMultiplyBy(Matrix arg0);
         Vector Translation { get; }
         void SetTranslation(Vector arg0, bool arg1);
@@ -344,8 +304,6 @@ namespace Inventor
 
     public partial interface ObjectCollection : System.Collections.IEnumerable
     {
-        int Count { get; }
-        [System.Runtime.CompilerServices.IndexerName("_Item")] object this[int Index] { get; }
     }
 
     public partial interface OccurrencePattern
@@ -386,13 +344,10 @@ namespace Inventor
     public partial interface PartComponentDefinition
     {
         PlanarSketches Sketches { get; }
-        SurfaceBodies SurfaceBodies { get; }
         PartFeatures Features { get; }
         WorkPoints WorkPoints { get; }
-        ComponentOccurrences Occurrences { get; }
         ModelStates ModelStates { get; }
         Parameters Parameters { get; }
-        Sketches3D Sketches3D { get; }
         Document Document { get; }
         WorkPlanes WorkPlanes { get; }
         UserCoordinateSystems UserCoordinateSystems { get; }
@@ -400,7 +355,6 @@ namespace Inventor
 
     public partial interface PartDocument
     {
-        PartComponentDefinition ComponentDefinition { get; }
         void Close(bool arg0);
         string DisplayName { get; }
         object Parent { get; }
@@ -418,7 +372,6 @@ namespace Inventor
 
     public partial interface PlanarSketch
     {
-        string Name { get; }
         bool Consumed { get; }
         DataIO DataIO { get; }
         object PlanarEntity { get; }
@@ -440,12 +393,8 @@ namespace Inventor
 
     public partial interface Point
     {
-        double X { get; set; }
-        double Y { get; set; }
-        double Z { get; set; }
         double DistanceTo(Point arg0);
         Point Copy();
-        void TranslateBy(Vector arg0);
     }
 
     public partial interface PointWorkPointDef
@@ -472,32 +421,24 @@ namespace Inventor
 
     public partial interface ReferenceKeyManager
     {
-        int LoadContextFromArray(ref byte[] arg0);
-        object BindKeyToObject(ref byte[] arg0, int arg1, out object arg2);
-        int CreateKeyContext();
-        void SaveContextToArray(int arg0, ref byte[] arg1);
     }
 
     public partial interface Sketch3D
     {
-        string Name { get; }
         bool Consumed { get; }
         object Parent { get; }
     }
 
     public partial interface SketchLine
     {
-        LineSegment Geometry3d { get; }
     }
 
     public partial interface SketchPoint
     {
-        Point Geometry3d { get; }
     }
 
     public partial interface SketchPoint3D
     {
-        Point Geometry { get; }
     }
 
     public partial interface Sketches3D : System.Collections.IEnumerable
@@ -516,8 +457,6 @@ namespace Inventor
 
     public partial interface SurfaceBodies : System.Collections.IEnumerable
     {
-        int Count { get; }
-        [System.Runtime.CompilerServices.IndexerName("_Item")] SurfaceBody this[int Index] { get; }
     }
 
     public partial interface SurfaceBody
@@ -556,13 +495,10 @@ namespace Inventor
 
     public partial interface Transaction
     {
-        void End();
-        void Abort();
     }
 
     public partial interface TransactionManager
     {
-        Transaction StartTransaction(Document Document, string DisplayName);
     }
 
     public partial interface TransientBRep
@@ -572,10 +508,6 @@ namespace Inventor
 
     public partial interface TransientGeometry
     {
-        Matrix CreateMatrix();
-        UnitVector CreateUnitVector(double arg0, double arg1, double arg2);
-        Point CreatePoint(double arg0, double arg1, double arg2);
-        Vector CreateVector(double arg0, double arg1, double arg2);
     }
 
     public partial interface TransientObjects
@@ -600,7 +532,6 @@ namespace Inventor
 
     public partial interface UnitVector
     {
-        Vector AsVector();
         bool IsParallelTo(UnitVector arg0);
         UnitVector CrossProduct(UnitVector arg0);
         double X { get; set; }
@@ -614,10 +545,8 @@ namespace Inventor
         UnitsTypeEnum GetTypeFromString(string arg0);
         string GetDatabaseUnitsFromExpression(string arg0, string arg1);
         double ConvertUnits(object Value, object InputUnits, object OutputUnits);
-        UnitsTypeEnum AngleUnits { get; }
         UnitsTypeEnum TimeUnits { get; }
         UnitsTypeEnum MassUnits { get; }
-        UnitsTypeEnum LengthUnits { get; }
         string GetStringFromType(UnitsTypeEnum arg0);
         int LengthDisplayPrecision { get; set; }
         int AngleDisplayPrecision { get; set; }
@@ -637,18 +566,12 @@ namespace Inventor
 
     public partial interface Vector
     {
-        double Z { get; set; }
-        double X { get; set; }
-        double Y { get; set; }
         Vector Copy();
-        void ScaleBy(double arg0);
         void ScaleBy(object[] arg0);
-        void Normalize();
     }
 
     public partial interface Vertex
     {
-        Point Point { get; }
         void GetReferenceKey(ref byte[] arg0, int arg1);
     }
 
@@ -664,8 +587,6 @@ namespace Inventor
 
     public partial interface WorkPlane
     {
-        void GetPosition(out Point Origin, out UnitVector XAxis, out UnitVector YAxis);
-        Plane Plane { get; }
         string Name { get; }
         void GetReferenceKey(ref byte[] arg0, int arg1);
         Application Application { get; }
@@ -684,7 +605,6 @@ namespace Inventor
         string Name { get; set; }
         bool Visible { get; set; }
         void GetReferenceKey(ref byte[] arg0, int arg1);
-        Point Point { get; }
         Application Application { get; }
     }
 

@@ -4,17 +4,13 @@ namespace Inventor
 {
     using System.Collections;
 
-    public delegate void ButtonDefinitionSink_OnExecuteEventHandler(NameValueMap Context);
 
     public partial interface Application
     {
         ApplicationAddIns ApplicationAddIns { get; }
-        CommandManager CommandManager { get; }
         DisplayOptions DisplayOptions { get; }
-        Documents Documents { get; }
         ThemeManager ThemeManager { get; }
         TransientObjects TransientObjects { get; }
-        UserInterfaceManager UserInterfaceManager { get; }
     }
 
     public partial interface ApplicationAddIns
@@ -31,28 +27,21 @@ namespace Inventor
     public partial interface CommandManager
     {
         CommandCategories CommandCategories { get; }
-        ControlDefinitions ControlDefinitions { get; }
         void StopActiveCommand();
     }
 
     public partial interface ControlDefinitions : IEnumerable
     {
-        ButtonDefinition AddButtonDefinition(string DisplayName, string InternalName, CommandTypesEnum Classification, object ClientId = null, string DescriptionText = "", string ToolTipText = "", object StandardIcon = null, object LargeIcon = null, ButtonDisplayEnum ButtonDisplay = ButtonDisplayEnum.kDisplayTextInLearningMode);
     }
 
     public partial interface ControlDefinition
     {
         bool Enabled { get; set; }
-        string InternalName { get; }
-        object LargeIcon { get; set; }
         ProgressiveToolTip ProgressiveToolTip { get; }
-        object StandardIcon { get; set; }
-        void Delete();
     }
 
     public partial interface ButtonDefinition : ControlDefinition
     {
-        event ButtonDefinitionSink_OnExecuteEventHandler OnExecute;
     }
 
     public partial interface ProgressiveToolTip
@@ -86,7 +75,6 @@ namespace Inventor
     public partial interface UserInterfaceManager
     {
         UserInterfaceStyleEnum InterfaceStyle { get; }
-        Ribbons Ribbons { get; }
     }
 
     public partial interface Ribbons : IEnumerable
@@ -95,48 +83,36 @@ namespace Inventor
 
     public partial interface Ribbon
     {
-        string InternalName { get; }
-        RibbonTabs RibbonTabs { get; }
     }
 
     public partial interface RibbonTabs : IEnumerable
     {
-        [System.Runtime.CompilerServices.IndexerName("_Item")] RibbonTab this[object Index] { get; }
-        RibbonTab Add(string DisplayName, string InternalName, string ClientId, string TargetTab = "", bool InsertBeforeTargetTab = false, bool Contextual = false);
     }
 
     public partial interface RibbonTab
     {
         string KeyTip { get; set; }
-        RibbonPanels RibbonPanels { get; }
-        void Delete();
     }
 
     public partial interface RibbonPanels : IEnumerable
     {
-        RibbonPanel Add(string DisplayName, string InternalName, string ClientId, string TargetPanel = "", bool InsertBeforeTargetPanel = false);
     }
 
     public partial interface RibbonPanel
     {
-        CommandControls CommandControls { get; }
-        bool Visible { get; set; }
     }
 
     public partial interface CommandControls : IEnumerable
     {
-        CommandControl AddButton(ButtonDefinition ButtonDefinition, bool UseLargeIcon = false, bool ShowText = true, string TargetControlInternalName = "", bool InsertBeforeTargetControl = false);
     }
 
     public partial interface CommandControl
     {
-        string KeyTip { get; set; }
         bool Visible { get; set; }
     }
 
     public partial interface Document
     {
-        bool Dirty { get; set; }
         string FullFileName { get; }
         string InternalName { get; }
         PropertySets PropertySets { get; }
@@ -245,7 +221,6 @@ namespace Inventor
     public partial interface TransientObjects
     {
         Camera CreateCamera();
-        Color CreateColor(byte Red, byte Green, byte Blue, double Opacity = 1);
     }
 
     public partial interface Camera

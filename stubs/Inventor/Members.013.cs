@@ -4,30 +4,21 @@ namespace Inventor
 {
     public partial interface ApplicationAddInServer
     {
-        object Automation { get; }
-        void Activate(ApplicationAddInSite AddInSiteObject, bool FirstTime);
-        void Deactivate();
-        void ExecuteCommand(int CommandID);
     }
 
     public partial interface ApplicationAddInSite
     {
-        Application Application { get; }
     }
 
     public partial interface Application
     {
         WebView ActiveWebView { get; }
-        ApplicationEvents ApplicationEvents { get; }
-        int MainFrameHWND { get; }
         SoftwareVersion SoftwareVersion { get; }
     }
 
     public partial interface ApplicationEvents
     {
-        event ApplicationEventsSink_OnActivateDocumentEventHandler OnActivateDocument;
         event ApplicationEventsSink_OnActivateWebViewEventHandler OnActivateWebView;
-        event ApplicationEventsSink_OnApplicationOptionChangeEventHandler OnApplicationOptionChange;
         event ApplicationEventsSink_OnSaveDocumentEventHandler OnSaveDocument;
     }
 

@@ -13,6 +13,12 @@ namespace InventorHost
         public Inventor.Vector CreateVector(double XCoord, double YCoord, double ZCoord) => throw Server.NotInHost(nameof(CreateVector));
 
         public Inventor.Matrix CreateMatrix() => throw Server.NotInHost(nameof(CreateMatrix));
+
+        public Inventor.Line CreateLine(Inventor.Point RootPoint, Inventor.Vector Direction) => throw Server.NotInHost(nameof(CreateLine));
+
+        public Inventor.Plane CreatePlane(Inventor.Point RootPoint, Inventor.Vector Normal) => throw Server.NotInHost(nameof(CreatePlane));
+
+        public Inventor.Point2d CreatePoint2d(double XCoord, double YCoord) => throw Server.NotInHost(nameof(CreatePoint2d));
     }
 
     public class Point : Inventor.Point
@@ -40,6 +46,8 @@ namespace InventorHost
             Y += Vector.Y;
             Z += Vector.Z;
         }
+
+        public void TransformBy(Inventor.Matrix Matrix) => throw Server.NotInHost(nameof(TransformBy));
     }
 
     /// <summary>A direction of length one: the components given are scaled to unit length.</summary>
@@ -78,5 +86,7 @@ namespace InventorHost
         }
 
         public Inventor.Vector AsVector() => throw Server.NotInHost(nameof(AsVector));
+
+        public void TransformBy(Inventor.Matrix Matrix) => throw Server.NotInHost(nameof(TransformBy));
     }
 }
