@@ -1,6 +1,7 @@
 // Part of the stand-in host (stands in for the host program): the application object that an add-in
 // receives, with its documents (opened from and saved to model files), its event objects, commands,
 // user interface and change manager. Nothing is drawn; what the add-ins do is kept and logged.
+// A member that no add-in reaches throws NotSupportedException plainly.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -193,6 +194,7 @@ namespace InventorHost
             {
                 doc = new PartDocument(path, model) { Host = host };
             }
+            ((BrowserPanes)doc.BrowserPanes).FillModelPane(doc is PartDocument part ? part.Definition : (ComponentDefinition)((AssemblyDocument)doc).Definition);
             Raise("OnOpenDocument", doc, Inventor.EventTimingEnum.kBefore, (e, t, c) => e.OnOpenDocument?.Invoke(doc, path, t, c, out _));
             Place(doc, OpenVisible);
             Raise("OnOpenDocument", doc, Inventor.EventTimingEnum.kAfter, (e, t, c) => e.OnOpenDocument?.Invoke(doc, path, t, c, out _));

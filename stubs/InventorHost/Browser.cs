@@ -22,6 +22,18 @@ namespace InventorHost
 
         internal HostDocument Document => document;
 
+        /// <summary>The model pane's tree: the document's bodies, work features, sketches and occurrences.</summary>
+        internal void FillModelPane(ComponentDefinition definition)
+        {
+            var top = list[0].Top;
+            foreach (var o in definition.OccurrenceList.List) top.AddChild(Native(o));
+            foreach (var b in definition.Bodies.List) top.AddChild(Native(b));
+            foreach (var p in definition.Planes.List) top.AddChild(Native(p));
+            foreach (var p in definition.Points.List) top.AddChild(Native(p));
+            foreach (var u in definition.Ucs.List) top.AddChild(Native(u));
+            foreach (var k in definition.SketchList.List) top.AddChild(Native(k));
+        }
+
         public Inventor.BrowserPane ActivePane { get; internal set; }
 
         [System.Runtime.CompilerServices.IndexerName("_Item")]

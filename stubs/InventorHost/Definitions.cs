@@ -2,6 +2,7 @@
 // and what they hold (bodies, faces, edges, work features, coordinate systems, sketches, parameters,
 // occurrences), built from the model file and written back to it. Every entity has a path in its
 // document ("Solid1/Top", "XY Plane", "Bracket:1"), which is also its reference key.
+// A member that no add-in reaches throws NotSupportedException plainly.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,6 +2,7 @@
 // modeling, user-input, user-interface and transaction events are C# events raised by the host; the
 // interaction events (select and mouse) go through the interop's event providers and sink helpers,
 // with the host side a connection point container, as the host's COM events do.
+// A member that no add-in reaches throws NotSupportedException plainly.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -26,7 +26,18 @@ namespace InventorHost
 
         public static ModelFile Read(string path) => JsonConvert.DeserializeObject<ModelFile>(File.ReadAllText(path)) ?? throw new InvalidDataException(path + " holds no model");
 
-        public void Write(string path) => File.WriteAllText(path, JsonConvert.SerializeObject(this, Formatting.Indented, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore }));
+        public void Write(string path) => File.WriteAllText(path, JsonConvert.SerializeObject(this, Formatting.Indented, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore, Converters = { new CompactNumbers() } }));
+
+        /// <summary>Writes a point, direction or matrix on one line.</summary>
+        private sealed class CompactNumbers : JsonConverter<double[]>
+        {
+            public override bool CanRead => false;
+
+            public override double[] ReadJson(JsonReader reader, System.Type objectType, double[] existingValue, bool hasExistingValue, JsonSerializer serializer) => throw new System.NotSupportedException();
+
+            public override void WriteJson(JsonWriter writer, double[] value, JsonSerializer serializer) =>
+                writer.WriteRawValue("[" + string.Join(", ", System.Linq.Enumerable.Select(value, v => v.ToString("R", System.Globalization.CultureInfo.InvariantCulture))) + "]");
+        }
     }
 
     public class BodyData

@@ -1,6 +1,7 @@
 // Part of the stand-in host (stands in for the host program): its server object (transactions,
 // transient geometry and objects, documents) and the application around it, with the add-in site
 // that the host hands an add-in's Activate.
+// A member that no add-in reaches throws NotSupportedException plainly (NotInHost).
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,6 +1,7 @@
 // Part of the stand-in host (stands in for the host program): transient geometry with real vector and
 // matrix math (database units: cm, radians): points, vectors, unit vectors, 4x4 matrices, lines,
 // planes, boxes and the analytic curves and surfaces that model faces and edges carry.
+// A member that no add-in reaches throws NotSupportedException plainly.
 using System;
 using System.Linq;
 

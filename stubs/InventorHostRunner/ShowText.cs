@@ -31,7 +31,8 @@ namespace InventorHostRunner
                 case "attributes": return Attributes();
                 case "parameters": return Definition?.ParameterList.List.Select(p => $"{p.Name} = {p.Expression} [{p.Units}] -> {p.Value}").ToList() ?? NoDocument();
                 case "graphics": return Graphics();
-                case "events": return host.Log.Where(l => l.StartsWith("event ")).Select(l => l.Substring(6)).ToList();
+                case "events": // each event once, in the order first raised, with how often it was raised
+                    return host.Log.Where(l => l.StartsWith("event ")).GroupBy(l => l.Substring(6)).Select(g => g.Key + (g.Count() > 1 ? $" (x{g.Count()})" : "")).ToList();
                 case "environment": return new List<string> { ((InventorHost.Environment)host.UserInterfaceManager.ActiveEnvironment).InternalName };
                 case "selection": return Active == null ? NoDocument() : ((SelectSet)Active.SelectSet).List.Select(o => o.ToString()).ToList();
                 case "windows": return host.UserInterfaceManager.Windows.List.Select(w => $"{w.InternalName} '{w.Title}' {(w.Visible ? "shown" : "hidden")} {w.DockingState}").ToList();
