@@ -18,7 +18,7 @@ case "${1:-}" in
 esac
 shift
 for arg in "$@"; do [ "$arg" = "--flags" ] && flags=""; done
-dotnet build -nologo -v q -clp:NoSummary "$project" >&2
-dotnet build -nologo -v q -clp:NoSummary stubs/InventorHostRunner/InventorHostRunner.csproj >&2
+dotnet build -nologo -v q -clp:ErrorsOnly "$project" >&2
+dotnet build -nologo -v q -clp:ErrorsOnly stubs/InventorHostRunner/InventorHostRunner.csproj >&2
 export MONO_IOMAP=all
 exec xvfb-run -a mono stubs/InventorHostRunner/bin/Debug/net48/InventorHostRunner.exe "$addin" "$class" "$@" ${flags:+--flags "$flags"}
