@@ -18,7 +18,8 @@ case "${1:-}" in
 esac
 shift
 for arg in "$@"; do [ "$arg" = "--flags" ] && flags=""; done
-dotnet build -nologo -v q -clp:ErrorsOnly "$project" >&2
-dotnet build -nologo -v q -clp:ErrorsOnly stubs/InventorHostRunner/InventorHostRunner.csproj >&2
+for built in "$project" stubs/InventorHostRunner/InventorHostRunner.csproj; do
+  log=$(dotnet build -nologo -v q "$built" 2>&1) || { echo "$log" >&2; exit 1; }
+done
 export MONO_IOMAP=all
 exec xvfb-run -a mono stubs/InventorHostRunner/bin/Debug/net48/InventorHostRunner.exe "$addin" "$class" "$@" ${flags:+--flags "$flags"}

@@ -39,8 +39,15 @@ namespace InventorHostRunner
                 return file != null ? Assembly.LoadFrom(file) : null;
             };
             var config = Path.Combine(dir, "CloudConfiguration.json");
-            if (flagsFile != null && File.Exists(config))
-                Services = new LocalServices(LocalServices.AddressesIn(config), flagsFile);
+            try
+            {
+                if (flagsFile != null && File.Exists(config))
+                    Services = new LocalServices(LocalServices.AddressesIn(config), flagsFile);
+            }
+            catch (System.Net.Sockets.SocketException ex)
+            {
+                output.WriteLine($"  local services not started ({ex.Message}): the add-in's calls to them will fail");
+            }
             // A message box the add-in shows is answered here (with the next answer given, else its
             // default) and printed, as no one can click it.
             dialogs = new System.Windows.Forms.Timer { Interval = 200 };
