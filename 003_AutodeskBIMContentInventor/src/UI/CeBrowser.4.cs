@@ -5,7 +5,6 @@ using Autodesk.BIMContent.Inventor.Utility;
 using System.Linq;
 using Autodesk.BIMContent.Inventor.UI;
 using Autodesk.BIMContent.BCD;
-using Application = Autodesk.BIMContent.BCD.Application;
 using Autodesk.BIMContent.Inventor.Properties;
 using System.Windows.Forms;
 using Autodesk.BIMContent.Inventor.Common;
@@ -482,8 +481,8 @@ namespace Autodesk.BIMContent.Inventor.UI
                 {
                     return;
                 }
-                Autodesk.BIMContent.Inventor.API.InventorInternal.CeDocumentManager.Instance.Current.ParametersManager.SetBehaviourToGeneric(CeAddInGlobals.ActiveDocument);
-                Autodesk.BIMContent.Inventor.API.InventorInternal.CeDocumentManager.Instance.Current.SerializeDocument(CeAddInGlobals.ActiveDocument);
+                CeDocumentManager.Instance.Current.ParametersManager.SetBehaviourToGeneric(CeAddInGlobals.ActiveDocument);
+                CeDocumentManager.Instance.Current.SerializeDocument(CeAddInGlobals.ActiveDocument);
             }
             if (OnUpdatePlacementPlane != null)
             {

@@ -30,6 +30,7 @@ namespace Autodesk.BIMContent.Inventor.UI
         private BrowserPane browserPane;
         
         private bool browserPaneEventsRegistered;
+        private BrowserPane eventsPane;
         private bool documentEventsRegistered;
         
 
@@ -64,6 +65,9 @@ namespace Autodesk.BIMContent.Inventor.UI
         #endregion Private
 
         #region Internal
+        // Tell the placement plane and BIM properties panels to refresh.
+        internal delegate void PlacementPlaneUpdateHandler();
+        internal delegate void BIMPropertiesUpdateHandler();
         internal event PlacementPlaneUpdateHandler OnUpdatePlacementPlane;
         internal event BIMPropertiesUpdateHandler
             OnBIMPropertiesParametersUpdate;
