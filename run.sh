@@ -12,8 +12,13 @@ case "${1:-}" in
     addin=003_AutodeskBIMContentInventor/bin/Debug/net48/Autodesk.BIMContent.Inventor.Addin.dll
     class=Autodesk.BIMContent.Inventor.StandardAddInServer
     flags=examples/bim-flags.json ;;
+  framework)
+    project=examples/FrameworkAddIn/FrameworkAddIn.csproj
+    addin=examples/FrameworkAddIn/bin/Debug/net48/FrameworkAddIn.dll
+    class=FrameworkAddIn.FrameworkAddinServer
+    flags="" ;;
   *)
-    echo "usage: bash run.sh bim [script] [--flags flags.json]" >&2
+    echo "usage: bash run.sh bim|framework [script] [--flags flags.json]" >&2
     exit 2 ;;
 esac
 shift

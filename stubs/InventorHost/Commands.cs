@@ -49,7 +49,7 @@ namespace InventorHost
         {
             this.host = host;
             // The host's own commands that add-ins look up and run.
-            foreach (var name in new[] { "PartUCSCmd", "PartWorkPointCmd", "AssemblySimplifySubstituteCmd", "AppContextual_DoneCmd" })
+            foreach (var name in new[] { "PartUCSCmd", "PartWorkPointCmd", "AssemblySimplifySubstituteCmd", "AppContextual_DoneCmd", "InvCommands:CommandBar-AcceptCmd", "InvCommands:CommandBar-CancelCmd" })
                 list.Add(new ButtonDefinition(host, name, name, "{HOST}", "", Inventor.CommandTypesEnum.kEditMaskCmdType) { BuiltIn = true });
         }
 
