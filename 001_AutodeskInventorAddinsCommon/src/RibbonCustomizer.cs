@@ -920,7 +920,7 @@ namespace Autodesk.InventorAddins.Common
       /// </summary>
       string RemoveInternalNamePrefix(string originalName)
       {
-         return originalName.Replace(InternalNamePrefix, string.Empty);
+         return InternalNamePrefix.Length == 0 ? originalName : originalName.Replace(InternalNamePrefix, string.Empty);
       }
 
       #region Inventor Server Helper Methods
