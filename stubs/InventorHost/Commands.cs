@@ -63,8 +63,8 @@ namespace InventorHost
             var button = new ButtonDefinition(host, DisplayName, InternalName, Convert.ToString(ClientId), DescriptionText, Classification)
             {
                 ToolTipText = ToolTipText,
-                StandardIcon = StandardIcon,
-                LargeIcon = LargeIcon,
+                StandardIcon = StandardIcon as stdole.IPictureDisp,
+                LargeIcon = LargeIcon as stdole.IPictureDisp,
                 ButtonDisplay = ButtonDisplay,
             };
             list.Add(button);
@@ -98,13 +98,15 @@ namespace InventorHost
 
         public string ToolTipText { get; set; }
 
-        public object StandardIcon { get; set; }
+        public stdole.IPictureDisp StandardIcon { get; set; }
 
-        public object LargeIcon { get; set; }
+        public stdole.IPictureDisp LargeIcon { get; set; }
 
         public bool Enabled { get; set; } = true;
 
         public string OverrideShortcut { get; set; }
+
+        public Inventor.ProgressiveToolTip ProgressiveToolTip { get; } = new ProgressiveToolTip();
 
         /// <summary>Deletes the definition and the ribbon controls that show it.</summary>
         public void Delete()
@@ -138,8 +140,6 @@ namespace InventorHost
         public Inventor.ButtonDisplayEnum ButtonDisplay { get; set; }
 
         public bool Pressed { get; set; }
-
-        public Inventor.ProgressiveToolTip ProgressiveToolTip { get; } = new ProgressiveToolTip();
 
         public event Inventor.ButtonDefinitionSink_OnExecuteEventHandler OnExecute;
 
