@@ -33,8 +33,9 @@ namespace Framework.Tests
         [Fact]
         public void ButtonClickTagsTheSelectionInOneTransaction()
         {
-            var tab = (RibbonTab)((Ribbon)host.UserInterfaceManager.Ribbons["Part"]).Tabs["id_TabFrameworkExample"];
-            Assert.Equal(new[] { "TagCommand", "ShowTagCommand" }, tab.Panels["id_PanelFrameworkTags"].Controls.Cast<CommandControl>().Select(c => c.InternalName));
+            var tab = ((Inventor.UserInterfaceManager)host.UserInterfaceManager).Ribbons["Part"].RibbonTabs[(object)"id_TabFrameworkExample"];
+            var panel = tab.RibbonPanels.Cast<Inventor.RibbonPanel>().Single(p => p.InternalName == "id_PanelFrameworkTags");
+            Assert.Equal(new[] { "TagCommand", "ShowTagCommand" }, panel.CommandControls.Cast<Inventor.CommandControl>().Select(c => c.InternalName));
 
             part.SelectSet.Select(top);
             host.CommandManager.ControlDefinitions["TagCommand"].Execute();
