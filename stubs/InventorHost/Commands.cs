@@ -34,6 +34,16 @@ namespace InventorHost
 
         public Inventor.InteractionEvents CreateInteractionEvents() => new InteractionEvents(this);
 
+        /// <summary>The mini toolbars the add-ins show.</summary>
+        public List<MiniToolbar> Toolbars { get; } = new List<MiniToolbar>();
+
+        public Inventor.MiniToolbar CreateMiniToolbar()
+        {
+            var toolbar = new MiniToolbar(this);
+            Toolbars.Add(toolbar);
+            return toolbar;
+        }
+
         public void StopActiveCommand()
         {
             Interaction?.Stop();

@@ -146,6 +146,81 @@ namespace InventorHost
         }
     }
 
+    /// <summary>A view camera looking from Eye at Target, the up direction +Y (or +Z when looking along Y); 100 pixels a cm.</summary>
+    public partial class Camera : Inventor.Camera
+    {
+        public Inventor.Point Eye { get; set; } = new Point(0, 0, 10);
+
+        public Inventor.Point Target { get; set; } = new Point(0, 0, 0);
+
+        public Inventor.Point2d ModelToViewSpace(Inventor.Point ModelPoint)
+        {
+            var z = Target.VectorTo(Eye).AsUnitVector();
+            var up = Math.Abs(z.Y) > 0.99 ? new UnitVector(0, 0, 1) : new UnitVector(0, 1, 0);
+            var x = up.CrossProduct(z);
+            var y = z.CrossProduct(x);
+            var v = Target.VectorTo(ModelPoint);
+            return new Point2d { X = 400 + 100 * (v.X * x.X + v.Y * x.Y + v.Z * x.Z), Y = 300 - 100 * (v.X * y.X + v.Y * y.Y + v.Z * y.Z) };
+        }
+    }
+
+    /// <summary>A command's small floating toolbar: its value editors keep what is typed into them.</summary>
+    public partial class MiniToolbar : Inventor.MiniToolbar
+    {
+        private readonly CommandManager manager;
+
+        public MiniToolbar(CommandManager manager) => this.manager = manager;
+
+        public MiniToolbarControls ControlList { get; } = new MiniToolbarControls();
+
+        public Inventor.MiniToolbarControls Controls => ControlList;
+
+        public Inventor.Point2d Position { get; set; }
+
+        public bool Visible { get; set; }
+
+        public void Delete() => manager.Toolbars.Remove(this);
+    }
+
+    public partial class MiniToolbarControls : Items<MiniToolbarValueEditor>, Inventor.MiniToolbarControls
+    {
+        public Inventor.MiniToolbarValueEditor AddValueEditor(string InternalName, string Text, Inventor.ValueUnitsTypeEnum UnitsType, string Expression = "", string DisplayName = "")
+        {
+            var editor = new MiniToolbarValueEditor(this, InternalName, DisplayName);
+            list.Add(editor);
+            return editor;
+        }
+    }
+
+    public partial class MiniToolbarValueEditor : EventSource, Inventor.MiniToolbarValueEditor
+    {
+        private readonly MiniToolbarControls parent;
+
+        public MiniToolbarValueEditor(MiniToolbarControls parent, string internalName, string displayName)
+        {
+            this.parent = parent;
+            InternalName = internalName;
+            DisplayName = displayName;
+        }
+
+        public string InternalName { get; }
+
+        public string DisplayName { get; }
+
+        public double Value { get; set; }
+
+        public event Inventor.MiniToolbarValueEditorSink_OnChangeEventHandler OnChange;
+
+        /// <summary>The user types a value: it is kept and OnChange raised.</summary>
+        public void Enter(double value)
+        {
+            Value = value;
+            Raise<MiniToolbarValueEditor>("value editor OnChange " + InternalName, null, e => e.OnChange?.Invoke());
+        }
+
+        public void Delete() => parent.List.Remove(this);
+    }
+
     public partial class SelectSet : Items<object>, Inventor.SelectSet
     {
         private readonly HostDocument document;

@@ -21,9 +21,13 @@ namespace InventorHost
         public event Inventor.AssemblyEventsSink_OnOccurrenceChangeEventHandler OnOccurrenceChange;
     }
 
-    public partial class CommandManager
+    public partial class Camera
     {
-        Inventor.MiniToolbar Inventor.CommandManager.CreateMiniToolbar() => throw new System.NotSupportedException("Inventor.CommandManager.CreateMiniToolbar is not in the stand-in host");
+        void Inventor.Camera.ApplyWithoutTransition() => throw new System.NotSupportedException("Inventor.Camera.ApplyWithoutTransition is not in the stand-in host");
+        void Inventor.Camera.Fit() => throw new System.NotSupportedException("Inventor.Camera.Fit is not in the stand-in host");
+        void Inventor.Camera.SaveAsBitmap(string FullFileName, int Width, int Height, object TopColor, object BottomColor) => throw new System.NotSupportedException("Inventor.Camera.SaveAsBitmap is not in the stand-in host");
+        object Inventor.Camera.SceneObject { get => throw new System.NotSupportedException("Inventor.Camera.SceneObject is not in the stand-in host"); set => throw new System.NotSupportedException("Inventor.Camera.SceneObject is not in the stand-in host"); }
+        Inventor.ViewOrientationTypeEnum Inventor.Camera.ViewOrientationType { get => throw new System.NotSupportedException("Inventor.Camera.ViewOrientationType is not in the stand-in host"); set => throw new System.NotSupportedException("Inventor.Camera.ViewOrientationType is not in the stand-in host"); }
     }
 
     public partial class ComponentOccurrence
@@ -93,11 +97,6 @@ namespace InventorHost
     public partial class TransientObjects
     {
         Inventor.Camera Inventor.TransientObjects.CreateCamera() => throw new System.NotSupportedException("Inventor.TransientObjects.CreateCamera is not in the stand-in host");
-    }
-
-    public partial class View
-    {
-        Inventor.Camera Inventor.View.Camera { get => throw new System.NotSupportedException("Inventor.View.Camera is not in the stand-in host"); }
     }
 
     public partial class WorkPoints

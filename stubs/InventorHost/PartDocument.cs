@@ -235,6 +235,8 @@ namespace InventorHost
     {
         public int Updates { get; private set; }
 
+        public Inventor.Camera Camera { get; } = new Camera();
+
         public void Update() => Updates++;
 
         public void Fit(bool EnableTransition = true) { }

@@ -162,6 +162,12 @@ namespace InventorHostRunner
                 case "set":
                     SetParameter(rest);
                     break;
+                case "enter": // a value typed into the shown mini toolbar's first value editor
+                    var editor = Host.CommandManager.Toolbars.Where(t => t.Visible).SelectMany(t => t.ControlList.List).FirstOrDefault()
+                                 ?? throw new InvalidOperationException("No mini toolbar value editor is shown");
+                    editor.Enter(double.Parse(rest, CultureInfo.InvariantCulture));
+                    output.WriteLine($"  {editor.DisplayName} = {editor.Value}");
+                    break;
                 case "answer":
                     answers.Add((System.Windows.Forms.DialogResult)Enum.Parse(typeof(System.Windows.Forms.DialogResult), rest, true));
                     break;

@@ -35,7 +35,8 @@ namespace InventorHostRunner
                     return host.Log.Where(l => l.StartsWith("event ")).GroupBy(l => l.Substring(6)).Select(g => g.Key + (g.Count() > 1 ? $" (x{g.Count()})" : "")).ToList();
                 case "environment": return new List<string> { ((InventorHost.Environment)host.UserInterfaceManager.ActiveEnvironment).InternalName };
                 case "selection": return Active == null ? NoDocument() : ((SelectSet)Active.SelectSet).List.Select(o => o.ToString()).ToList();
-                case "windows": return host.UserInterfaceManager.Windows.List.Select(w => $"{w.InternalName} '{w.Title}' {(w.Visible ? "shown" : "hidden")} {w.DockingState}").ToList();
+                case "windows": return host.UserInterfaceManager.Windows.List.Select(w => $"{w.InternalName} '{w.Title}' {(w.Visible ? "shown" : "hidden")} {w.DockingState}")
+                    .Concat(host.CommandManager.Toolbars.Select(t => $"mini toolbar {(t.Visible ? "shown" : "hidden")}: {string.Join(", ", t.ControlList.List.Select(e => $"{e.DisplayName} = {e.Value}"))}")).ToList();
                 case "documents": return host.Documents.List.Select(d => $"{d.DisplayName} {d.DocumentType}{(d == Active ? " (active)" : "")}{(d.Dirty ? " (changed)" : "")}").ToList();
                 default: throw new ArgumentException("show ribbon|ribbons|model|browser|attributes|parameters|graphics|events|environment|selection|windows|documents");
             }
