@@ -72,6 +72,13 @@ namespace Host.Tests
         public void AFlagServedAfterSignInShowsTheBcdExport()
         {
             File.WriteAllText(flags, "{\"enable-bcd-file-export\": true}");
+            // The add-in's cloud configuration beside it names the local services; here on a free port.
+            var config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CloudConfiguration.json");
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            var port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(config), @"127\.0\.0\.1:\d+", "127.0.0.1:" + port));
             var s = Start(withFlags: true);
             s.Run("open bracket.json");
             Assert.False(Panel(s, "BimContentDevPanel").Visible);
