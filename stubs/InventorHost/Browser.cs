@@ -95,6 +95,8 @@ namespace InventorHost
         }
 
         internal IEnumerable<BrowserNode> AllNodes => list.SelectMany(p => p.Top.Subtree);
+
+        internal IEnumerable<BrowserNodeDefinition> Definitions => definitions;
     }
 
     public partial class BrowserPanesEvents : EventSource, Inventor.BrowserPanesEvents

@@ -77,6 +77,7 @@ namespace InventorHostRunner
         {
             output.WriteLine("> deactivate");
             Do(() => AddIn.Deactivate());
+            AddIn = null;
             Show("ribbons");
         }
 

@@ -119,6 +119,7 @@ namespace InventorHostRunner
             }
             Sets("document", Active.AttributeSets);
             Sets("definition", Definition.AttributeSets);
+            foreach (var d in ((BrowserPanes)Active.BrowserPanes).Definitions) Sets($"node '{d.Label}'", d.AttributeSets);
             if (lines.Count == 0) lines.Add("(no attribute sets)");
             return lines;
         }
