@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts an add-in in the stand-in host with a script of user actions (stdin when none is given):
-#   bash run.sh bim|framework [script] [--flags flags.json]
+#   bash run.sh bim|framework|dynamic [script] [--flags flags.json]
 # It builds the add-in and the host's console program, then runs them under Mono on a virtual display.
 # With the user signed in, the feature flags come from the flags file (default examples/bim-flags.json)
 # through the local replacement of the flag service, at the address the add-in's cloud configuration names.
@@ -17,8 +17,13 @@ case "${1:-}" in
     addin=examples/FrameworkAddIn/bin/Debug/net48/FrameworkAddIn.dll
     class=FrameworkAddIn.FrameworkAddinServer
     flags="" ;;
+  dynamic)
+    project=013_InvAddIn/MIDAddIn.csproj
+    addin=013_InvAddIn/bin/Debug/net48/MIDAddIn.dll
+    class=DynamicContentAddIn.StandardAddInServer
+    flags="" ;;
   *)
-    echo "usage: bash run.sh bim|framework [script] [--flags flags.json]" >&2
+    echo "usage: bash run.sh bim|framework|dynamic [script] [--flags flags.json]" >&2
     exit 2 ;;
 esac
 shift

@@ -1,7 +1,7 @@
 // Stands in for the host program's own part: one session of the stand-in host with one add-in loaded.
 // Each action is a line: open/new/save/close a model, sign in/out, click a button, pick an entity,
-// right-click (context menu), set a parameter, answer the next message box, wait, show a part of the
-// host's state. Tests drive the same session.
+// right-click (context menu), set a parameter, answer the next message box, call the page of an
+// add-in's browser window, wait, show a part of the host's state. Tests drive the same session.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -19,6 +19,8 @@ namespace InventorHostRunner
         private readonly string baseDir;
         private readonly TextWriter output;
         private readonly List<System.Windows.Forms.DialogResult> answers = new List<System.Windows.Forms.DialogResult>();
+        private readonly List<string[]> pageCalls = new List<string[]>();
+        private readonly HashSet<System.Windows.Forms.Form> browserWindows = new HashSet<System.Windows.Forms.Form>();
         private readonly System.Windows.Forms.Timer dialogs;
         private int logShown;
 
@@ -173,6 +175,12 @@ namespace InventorHostRunner
                         System.Threading.Thread.Sleep(50);
                     }
                     break;
+                case "page":
+                    var call = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    if (call.Length < 2) throw new ArgumentException("page <host object> <method> [argument ...]");
+                    pageCalls.Add(call);
+                    AnswerDialogs();
+                    break;
                 case "show":
                     Show(rest);
                     break;
@@ -242,6 +250,8 @@ namespace InventorHostRunner
         {
             foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
             {
+                var browser = form.Controls.Cast<System.Windows.Forms.Control>().FirstOrDefault(c => c.GetType().FullName == "Microsoft.Web.WebView2.WinForms.WebView2");
+                if (browser != null && !DoPageCalls(form, browser)) continue;
                 if (!form.Modal) continue;
                 var answer = answers.Count > 0 ? answers[0] : System.Windows.Forms.DialogResult.OK;
                 if (answers.Count > 0) answers.RemoveAt(0);
@@ -249,6 +259,35 @@ namespace InventorHostRunner
                 form.DialogResult = answer;
                 form.Close();
             }
+        }
+
+        /// <summary>
+        /// The page's part in an add-in's browser window (the WebView2 stand-in): once the page is ready
+        /// (a host object registered), the page calls given are made on it by name, and what each returns is
+        /// printed. False while the page is not ready yet.
+        /// </summary>
+        private bool DoPageCalls(System.Windows.Forms.Form form, System.Windows.Forms.Control browser)
+        {
+            dynamic core = browser.GetType().GetProperty("CoreWebView2").GetValue(browser);
+            if (core == null || core.HostObjects.Count == 0) return false;
+            if (browserWindows.Add(form))
+                Host.Log.Add($"browser window '{form.Text}' at {core.Source}, host objects {string.Join(", ", ((IEnumerable<KeyValuePair<string, object>>)core.HostObjects).Select(o => o.Key))}");
+            foreach (var call in pageCalls)
+            {
+                try
+                {
+                    object result = core.InvokeHostObjectMethod(call[0], call[1], call.Skip(2).ToArray());
+                    Host.Log.Add($"page {call[0]}.{call[1]}({string.Join(", ", call.Skip(2))}) -> {Newtonsoft.Json.JsonConvert.SerializeObject(result)}");
+                }
+                catch (Exception ex)
+                {
+                    Failures++;
+                    var e = ex is TargetInvocationException t ? t.InnerException : ex;
+                    Host.Log.Add($"page {call[0]}.{call[1]}: error: {e.GetType().Name}: {e.Message}");
+                }
+            }
+            pageCalls.Clear();
+            return true;
         }
 
         /// <summary>The message of a box: Mono's message box keeps it in a field, a form in its labels.</summary>

@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Linq;
+using InventorHostRunner;
+using Xunit;
+
+namespace DynamicContent.Tests
+{
+    /// <summary>The second add-in started in the stand-in host, as `run.sh dynamic` starts it.</summary>
+    public class SecondAddInTests : IDisposable
+    {
+        private const string Publish = "Autodesk:MID:Ribbon:ButtonDef:Publish";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "second-addin-" + Guid.NewGuid().ToString("N"));
+        private readonly StringWriter output = new StringWriter();
+        private readonly Session session;
+
+        public SecondAddInTests()
+        {
+            // As in the host's program: no synchronization context, so the add-in's blocking waits return.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "frame.json"), "{ \"type\": \"assembly\" }");
+            var addIn = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MIDAddIn.dll");
+            session = new Session(addIn, "DynamicContentAddIn.StandardAddInServer", null, folder, output);
+            session.Activate();
+        }
+
+        private Inventor.Application Host => session.Host;
+
+        private Inventor.ControlDefinition Button(string name) => Host.CommandManager.ControlDefinitions[name];
+
+        [Fact]
+        public void OpeningAnAssemblyEnablesTheProductDefinitionButton()
+        {
+            var ribbon = Host.UserInterfaceManager.Ribbons.Cast<Inventor.Ribbon>().Single(r => r.InternalName == "Assembly");
+            var panel = ribbon.RibbonTabs["Autodesk:MID:Ribbon"].RibbonPanels.Cast<Inventor.RibbonPanel>().Single();
+            Assert.False(Button(Publish).Enabled);
+
+            session.Run("open frame.json");
+
+            Assert.True(Button(Publish).Enabled);
+            Assert.Equal(new[] { true, false, false }, panel.CommandControls.Cast<Inventor.CommandControl>().Select(c => c.Visible));
+            Assert.Equal(0, session.Failures);
+        }
+
+        [Fact]
+        public void ThePageGetsTheOpenDocumentsNameAndFolder()
+        {
+            session.Run("open frame.json");
+            session.Run("sign in designer");
+            session.Run("page hostApi GetActiveDocumentInfo");
+            session.Run("click " + Publish);
+
+            Assert.Contains($"page hostApi.GetActiveDocumentInfo() -> {{\"Content\":{{\"Location\":\"{folder}\",\"Name\":\"frame.json\"}},\"ErrorMessage\":null}}", output.ToString());
+            Assert.Equal(0, session.Failures);
+        }
+
+        public void Dispose()
+        {
+            session.Deactivate();
+            session.Dispose();
+            Directory.Delete(folder, true);
+        }
+    }
+}
