@@ -2,7 +2,7 @@
 # Starts an add-in in the stand-in host with a script of user actions (stdin when none is given):
 #   bash run.sh bim|framework|dynamic [script] [--flags flags.json]
 # It builds the add-in and the host's console program, then runs them under Mono on a virtual display.
-# With the user signed in, the feature flags come from the flags file (default examples/bim-flags.json)
+# The feature flags come from the flags file (examples/bim-flags.json, examples/dynamic-flags.json)
 # through the local replacement of the flag service, at the address the add-in's cloud configuration names.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -21,7 +21,7 @@ case "${1:-}" in
     project=013_InvAddIn/MIDAddIn.csproj
     addin=013_InvAddIn/bin/Debug/net48/MIDAddIn.dll
     class=DynamicContentAddIn.StandardAddInServer
-    flags="" ;;
+    flags=examples/dynamic-flags.json ;;
   *)
     echo "usage: bash run.sh bim|framework|dynamic [script] [--flags flags.json]" >&2
     exit 2 ;;

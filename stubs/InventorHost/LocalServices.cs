@@ -45,7 +45,7 @@ namespace InventorHost
         {
             var config = JObject.Parse(File.ReadAllText(cloudConfigurationFile));
             return config.Properties().Select(p => p.Value).OfType<JObject>()
-                .SelectMany(env => new[] { (string)env["ldClientStream"], (string)env["identityApi"] })
+                .SelectMany(env => new[] { (string)env["ldClientStream"] ?? (string)env["LdClientStream"], (string)env["identityApi"] ?? (string)env["IdentityApi"] })
                 .Where(a => a != null).Distinct().ToList();
         }
 

@@ -40,7 +40,7 @@ namespace InventorHostRunner
                 var file = new[] { dir, Path.GetDirectoryName(typeof(Session).Assembly.Location) }.Select(d => Path.Combine(d, name + ".dll")).FirstOrDefault(File.Exists);
                 return file != null ? Assembly.LoadFrom(file) : null;
             };
-            var config = Path.Combine(dir, "CloudConfiguration.json");
+            var config = new[] { "CloudConfiguration.json", "WebAppConfiguration.json" }.Select(f => Path.Combine(dir, f)).FirstOrDefault(File.Exists) ?? "";
             try
             {
                 if (flagsFile != null && File.Exists(config))

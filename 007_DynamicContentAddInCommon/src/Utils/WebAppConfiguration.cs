@@ -23,6 +23,8 @@ namespace DynamicContentAddIn.Common.Utils
             public string IndApiUrl { get; set; }
             public string ArtifactsUrl { get; set; }
             public string LdMobileKey { get; set; }
+            public string LdClientStream { get; set; }
+            public string IdentityApi { get; set; }
         }
 
         private class WebAppEnvironments

@@ -30,6 +30,11 @@ namespace MID.AddIn.Common.FeatureFlags
         public event EventHandler<FeatureFlagEventArgs> OnFeatureFlagValueChanged;
 
         /// <summary>
+        /// The flag service's client stream; a host's setting may point it elsewhere.
+        /// </summary>
+        public static string ClientStreamUrl { get; set; } = "https://clientstream.launchdarkly.com";
+
+        /// <summary>
         /// Method to get the singleton instance.
         /// </summary>
         /// <returns>FeatureFlagsService instance</returns>
@@ -140,7 +145,7 @@ namespace MID.AddIn.Common.FeatureFlags
             {
                 using (m_httpClient = new HttpClient())
                 {
-                    m_httpClient.BaseAddress = new Uri("https://clientstream.launchdarkly.com");
+                    m_httpClient.BaseAddress = new Uri(ClientStreamUrl);
                     // The mobile key is sent as the whole Authorization value, with no scheme
                     // prefix.
                     m_httpClient.DefaultRequestHeaders.Add("Authorization", mobileKey);

@@ -21,6 +21,11 @@ namespace MID.AddIn.Common.Identity
         private IdentityService() { }
 
         /// <summary>
+        /// The identity API's address from a host's setting; null keeps the built-in hosts.
+        /// </summary>
+        public static string ApiUrl { get; set; }
+
+        /// <summary>
         /// Method to get the singleton instance.
         /// </summary>
         /// <returns>IdentityService instance</returns>
@@ -103,7 +108,7 @@ namespace MID.AddIn.Common.Identity
         {
             // Staging selects the "developer-stg" host; otherwise "developer" is used.
             string prefix = "developer" + (m_isStaging ? "-stg" : "");
-            string urlEndpoint = $"https://{prefix}.api.autodesk.com/identity/v1/users/{userId}/analytics";
+            string urlEndpoint = $"{ApiUrl?.TrimEnd('/') ?? $"https://{prefix}.api.autodesk.com"}/identity/v1/users/{userId}/analytics";
 
             return urlEndpoint;
         }

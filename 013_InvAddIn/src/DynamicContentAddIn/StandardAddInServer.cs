@@ -431,6 +431,9 @@ public partial class StandardAddInServer : ApplicationAddInServer
 
             var loginManager = LoginManagerService.Instance;
             var ldMobileKey = WebAppConfiguration.GetLdMobileKey();
+            var endpoints = WebAppConfiguration.GetEndpoints();
+            FeatureFlagsService.ClientStreamUrl = endpoints.LdClientStream ?? FeatureFlagsService.ClientStreamUrl;
+            IdentityService.ApiUrl = endpoints.IdentityApi;
             var analyticsId = string.Empty;
 
             if (loginManager != null && loginManager.IsUserLoggedIn())
