@@ -719,8 +719,8 @@ namespace Inventor
         }
         
         /// <summary>
-        /// SuppressFinalize keeps the runtime from finalizing this object again after the explicit
-        /// Finalize call.
+        /// SuppressFinalize keeps the runtime from finalizing this object; no Finalize cleanup is
+        /// declared to run first.
         /// </summary>
         public void Dispose()
         {
@@ -1092,8 +1092,8 @@ namespace Inventor
         }
         
         /// <summary>
-        /// SuppressFinalize keeps the runtime from finalizing this object again after the explicit
-        /// Finalize call.
+        /// SuppressFinalize keeps the runtime from finalizing this object; no Finalize cleanup is
+        /// declared to run first.
         /// </summary>
         public void Dispose()
         {

@@ -173,8 +173,8 @@ namespace Inventor
             this.m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)objToWrap, false);
         }
         /// <summary>
-        /// Runs this class's finalizer directly. SuppressFinalize then keeps the garbage collector
-        /// from running it a second time.
+        /// Suppresses finalization only: this class declares no finalizer, so no handler is
+        /// detached here.
         /// </summary>
         public void Dispose()
         {
@@ -462,7 +462,7 @@ namespace Inventor
             this.m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)objToWrap, false);
         }
         /// <summary>
-        /// Runs the finalizer once, then stops the garbage collector from running it again.
+        /// Suppresses finalization only; this class declares no finalizer to run.
         /// </summary>
         public void Dispose()
         {
@@ -875,8 +875,8 @@ namespace Inventor
             this.m_wkConnectionPointContainer = new System.WeakReference((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)objToWrap, false);
         }
         /// <summary>
-        /// Runs the finalizer directly, then suppresses it so the garbage collector does not run it
-        /// again.
+        /// Suppresses finalization only: this class declares no finalizer, so no handler is
+        /// detached here.
         /// </summary>
         public void Dispose()
         {

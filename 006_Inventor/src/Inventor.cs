@@ -607,8 +607,8 @@ namespace Inventor
         }
 
         /// <summary>
-        /// Runs the Finalize cleanup at once, then tells the garbage collector not to run it again
-        /// for this object.
+        /// Tells the garbage collector not to finalize this object; the provider declares no
+        /// Finalize cleanup, so no handler is detached here.
         /// </summary>
         public void Dispose()
         {
@@ -1251,7 +1251,7 @@ namespace Inventor
         }
 
         /// <summary>
-        /// Runs the Finalize cleanup immediately and suppresses the later finalizer run.
+        /// Suppresses finalization only; the provider declares no Finalize cleanup to run.
         /// </summary>
         public void Dispose()
         {

@@ -281,8 +281,8 @@ namespace Inventor
         // IDisposable's Dispose method to explicitly detach from the event.
         public void  Dispose()
         {
-            // Detaches through Finalize, then suppresses finalization so the same teardown is not
-            // repeated on the finalizer thread.
+            // Suppresses finalization only: no Finalize teardown is declared, so no handler is
+            // detached here.
             // Finalize(); C# cannot call object.Finalize (CS0245); no finalizer is declared, so it did nothing.
             System.GC.SuppressFinalize(this);
         }
