@@ -62,12 +62,7 @@ namespace Autodesk.InventorAddins.Common
             }
 
             // The change was transacted, so the document's graphics are rebuilt.
-            var fwDocument = DocumentManager.GetDocument(document, false);
-            if (fwDocument != null)
-            {
-                fwDocument.Status = FwDocumentStatus.kTransacted;
-                fwDocument.RefreshUI();
-            }
+            TransactionManager.RefreshDocument(document);
         }
 
         public void Detach()

@@ -31,18 +31,21 @@ namespace Autodesk.InventorAddins.Common
         public void Undo(bool before)
         {
             if (!before)
-                RefreshActiveDocument();
+                RefreshDocument(FwDocumentUtils.ActiveDocument);
         }
 
         public void Redo(bool before)
         {
             if (!before)
-                RefreshActiveDocument();
+                RefreshDocument(FwDocumentUtils.ActiveDocument);
         }
 
-        private void RefreshActiveDocument()
+        /// <summary>
+        /// Marks the document transacted and refreshes its UI, which rebuilds its graphics.
+        /// </summary>
+        internal void RefreshDocument(Document document)
         {
-            var fwDocument = DocumentManager.GetDocument(FwDocumentUtils.ActiveDocument, false);
+            var fwDocument = DocumentManager.GetDocument(document, false);
             if (fwDocument != null)
             {
                 fwDocument.Status = FwDocumentStatus.kTransacted;
