@@ -16,35 +16,20 @@ namespace Microsoft.Web.WebView2.Core
     {
         public CoreWebView2EnvironmentOptions(string additionalBrowserArguments = null)
         {
-            AdditionalBrowserArguments = additionalBrowserArguments;
         }
-
-        public string AdditionalBrowserArguments { get; set; }
     }
 
     public class CoreWebView2Environment
     {
-        private CoreWebView2Environment(string userDataFolder, CoreWebView2EnvironmentOptions options)
-        {
-            UserDataFolder = userDataFolder;
-            Options = options;
-        }
-
-        public string UserDataFolder { get; }
-
-        public CoreWebView2EnvironmentOptions Options { get; }
-
         public static Task<CoreWebView2Environment> CreateAsync(string browserExecutableFolder = null, string userDataFolder = null, CoreWebView2EnvironmentOptions options = null)
         {
-            return Task.FromResult(new CoreWebView2Environment(userDataFolder, options));
+            return Task.FromResult(new CoreWebView2Environment());
         }
     }
 
     public class CoreWebView2InitializationCompletedEventArgs : EventArgs
     {
         public bool IsSuccess { get; internal set; }
-
-        public Exception InitializationException { get; internal set; }
     }
 
     public class CoreWebView2ContextMenuRequestedEventArgs : EventArgs
@@ -55,13 +40,6 @@ namespace Microsoft.Web.WebView2.Core
     public class CoreWebView2
     {
         private readonly Dictionary<string, object> hostObjects = new Dictionary<string, object>();
-
-        internal CoreWebView2(CoreWebView2Environment environment)
-        {
-            Environment = environment;
-        }
-
-        public CoreWebView2Environment Environment { get; }
 
         /// <summary>The page address, as the control last navigated to it.</summary>
         public string Source { get; internal set; }
@@ -115,7 +93,6 @@ namespace Microsoft.Web.WebView2.WinForms
 {
     public class WebView2 : Control
     {
-        private CoreWebView2Environment pendingEnvironment;
         private TaskCompletionSource<bool> initialization;
         private Uri source;
 
@@ -148,7 +125,6 @@ namespace Microsoft.Web.WebView2.WinForms
             if (initialization == null)
             {
                 initialization = new TaskCompletionSource<bool>();
-                pendingEnvironment = environment;
                 if (IsHandleCreated)
                 {
                     BeginInvoke(new MethodInvoker(CompleteInitialization));
@@ -179,7 +155,7 @@ namespace Microsoft.Web.WebView2.WinForms
                 return;
             }
 
-            CoreWebView2 = new CoreWebView2(pendingEnvironment) { Source = source?.AbsoluteUri };
+            CoreWebView2 = new CoreWebView2 { Source = source?.AbsoluteUri };
             CoreWebView2InitializationCompleted?.Invoke(this, new CoreWebView2InitializationCompletedEventArgs { IsSuccess = true });
             initialization.TrySetResult(true);
         }
