@@ -379,7 +379,7 @@ namespace DynamicContentAddIn.Common.WebView
                         // the working directory.
                         string currentFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                         // Only Lower picks the older-version page. Any other result that is not
-                        // Same shows the higher-version page.
+                        // Equal shows the higher-version page.
                         string url = compareResult == VersionCompareResult.Lower
                             ? $@"{currentFolder}\Html\incompatible.html"
                             : $@"{currentFolder}\Html\incompatible_higherVersion.html";
