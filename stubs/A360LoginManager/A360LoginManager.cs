@@ -27,7 +27,6 @@ namespace AddinNETFramework
         {
             public const int PRODUCTION = 0;
             public const int STAGING = 1;
-            public const int DEVELOPMENT = 2;
         }
 
         static readonly A360LoginManager instance = new A360LoginManager();
