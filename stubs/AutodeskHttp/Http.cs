@@ -186,13 +186,11 @@ namespace Autodesk.Http.Fluent
 
     public class StringResponse
     {
-        public HttpStatusCode StatusCode { get; set; }
         public string Body { get; set; }
     }
 
     public class JsonResponse<T>
     {
-        public HttpStatusCode StatusCode { get; set; }
         public T Body { get; set; }
     }
 
@@ -284,17 +282,16 @@ namespace Autodesk.Http.Fluent
 
         public async Task<JsonResponse<T>> GetResponseAsync<T>(CancellationToken ct = default)
         {
-            var (status, body) = await SendAsync(ct).ConfigureAwait(false);
-            return new JsonResponse<T> { StatusCode = status, Body = JsonConvert.DeserializeObject<T>(body) };
+            string body = await SendAsync(ct).ConfigureAwait(false);
+            return new JsonResponse<T> { Body = JsonConvert.DeserializeObject<T>(body) };
         }
 
         public async Task<StringResponse> GetResponseAsStringAsync(CancellationToken ct = default)
         {
-            var (status, body) = await SendAsync(ct).ConfigureAwait(false);
-            return new StringResponse { StatusCode = status, Body = body };
+            return new StringResponse { Body = await SendAsync(ct).ConfigureAwait(false) };
         }
 
-        async Task<(HttpStatusCode, string)> SendAsync(CancellationToken ct)
+        async Task<string> SendAsync(CancellationToken ct)
         {
             string url = string.Join("/", new[] { baseUrl }.Concat(path)) + (query.Count > 0 ? "?" + string.Join("&", query) : "");
             using (var request = new HttpRequestMessage(method, url) { Content = content })
@@ -306,7 +303,7 @@ namespace Autodesk.Http.Fluent
                         ? await marshaller.GetException(response).ConfigureAwait(false)
                         : new FluentRestException(response, $"{name} failed: {(int)response.StatusCode} {response.ReasonPhrase}");
                 }
-                return (response.StatusCode, await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+                return await response.Content.ReadAsStringAsync().ConfigureAwait(false);
             }
         }
     }
@@ -328,28 +325,14 @@ namespace Autodesk.Http.Fluent.Implementation
 
         public FluentRestException(HttpResponseMessage input, string message, Exception innerException) : base(message, innerException)
         {
-            StatusCode = input?.StatusCode;
         }
 
         public FluentRestException(HttpResponseMessage input, string message, string errorSummary) : this(input, message)
         {
-            ErrorSummary = errorSummary;
         }
 
         protected FluentRestException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
-            StatusCode = (HttpStatusCode?)info.GetValue(nameof(StatusCode), typeof(HttpStatusCode?));
-            ErrorSummary = info.GetString(nameof(ErrorSummary));
-        }
-
-        public HttpStatusCode? StatusCode { get; }
-        public string ErrorSummary { get; }
-
-        public override void GetObjectData(SerializationInfo info, StreamingContext context)
-        {
-            info.AddValue(nameof(StatusCode), StatusCode);
-            info.AddValue(nameof(ErrorSummary), ErrorSummary);
-            base.GetObjectData(info, context);
         }
     }
 }
