@@ -1,6 +1,6 @@
 // Stands in for the Segment analytics library (Segment.Analytics, Segment.Serialization,
-// Segment.Concurrent) that 011's Analytics calls. Called members only. Nothing is sent or kept:
-// identify and track calls are written to the SDK logger.
+// Segment.Concurrent) that 011's Analytics calls. Called members only. Nothing is sent: the
+// identified user and the tracked events are kept in memory and logged to the SDK logger.
 using System;
 using System.Collections.Generic;
 using Segment.Analytics.Utilities;
@@ -54,8 +54,10 @@ namespace Segment.Analytics
     {
         public Configuration(string writeKey)
         {
+            WriteKey = writeKey;
         }
 
+        public string WriteKey { get; }
         public IAnalyticsErrorHandler AnalyticsErrorHandler { get; set; }
     }
 
@@ -65,21 +67,29 @@ namespace Segment.Analytics
 
         public Analytics(Configuration configuration)
         {
-            if (configuration == null) throw new ArgumentNullException(nameof(configuration));
+            Configuration = configuration ?? throw new ArgumentNullException(nameof(configuration));
         }
+
+        public Configuration Configuration { get; }
+        public string UserId { get; private set; }
+        public List<KeyValuePair<string, JsonObject>> Events { get; } = new List<KeyValuePair<string, JsonObject>>();
 
         public void Identify(string userId)
         {
+            UserId = userId;
             Logger?.Log(LogLevel.DEBUG, null, "identify " + userId);
         }
 
         public void Track(string name, JsonObject properties = null)
         {
+            lock (Events) Events.Add(new KeyValuePair<string, JsonObject>(name, properties ?? new JsonObject()));
             Logger?.Log(LogLevel.DEBUG, null, "track " + name);
         }
 
         public void Reset()
         {
+            UserId = null;
+            lock (Events) Events.Clear();
         }
     }
 }
