@@ -1,6 +1,6 @@
 // Stands in for the Segment analytics library (Segment.Analytics, Segment.Serialization,
 // Segment.Concurrent) that 011's Analytics calls. Called members only. Nothing is sent: the
-// identified user and the tracked events are kept in memory and logged to the SDK logger.
+// identified user and the tracked events are kept in memory, where a test can read them.
 using System;
 using System.Collections.Generic;
 using Segment.Analytics.Utilities;
