@@ -234,8 +234,8 @@ namespace Autodesk.BIMContent.API.Common
             onBeforeReadData?.Invoke();
 
             // A fresh CeDocument is built from the active document on every call, after the
-            // callback has run, so refreshed values are read; updatePartParameters is false so
-            // reading the classification does not change part parameters.
+            // callback has run, so refreshed values are read; setDefaultData is false so
+            // reading the classification does not fill in default parameter data.
             var localCeDoc = new CeDocument(APIGlobals.ActiveDocument, setDefaultData: false);
 
             var oRevitClassification = new RevitClassification

@@ -191,7 +191,7 @@ namespace Autodesk.BIMContent.API.Common
             if (string.IsNullOrWhiteSpace(categoryTypeId))
                 throw new InvalidOperationException("Cannot register built-in subcategory: document category is not set. Use SetCategory() first.");
 
-            // The same registry check with useDefaultIfMissing false: an unregistered type id is
+            // The same registry check with isCustomSubcategory false: an unregistered type id is
             // rejected.
             if (!Autodesk.BIMContent.Inventor.API.InventorInternal.CeSubCategoryCompatibilityManager.Instance.IsSubcategoryCompatibleWithCategory(typeId, categoryTypeId, false))
                 throw new InvalidOperationException($"Subcategory type '{typeId}' is not compatible with category '{categoryTypeId}'.");
@@ -606,8 +606,8 @@ namespace Autodesk.BIMContent.API.Common
                     continue;
                 }
 
-                // useDefaultIfMissing false means a type id missing from the registry is reported
-                // as incompatible rather than falling back to a default.
+                // isCustomSubcategory false means a type id missing from the registry is reported
+                // as incompatible rather than allowed as a custom one.
                 if (!Autodesk.BIMContent.Inventor.API.InventorInternal.CeSubCategoryCompatibilityManager.Instance.IsSubcategoryCompatibleWithCategory(subcat.TypeId, newCategoryTypeId, false))
                 {
                     incompatible.Add(subcat);

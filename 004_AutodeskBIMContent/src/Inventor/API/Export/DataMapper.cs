@@ -318,7 +318,6 @@ namespace Autodesk.BIMContent.Inventor.API.Export
                     return MEPConnectorType.Pipe;
 
                 default:
-                    // Pipe maps to Piping, the one name that differs between the two enums.
                     throw new NotSupportedException($"Unsupported connector type: {revitConnectorType}");
             }
         }
