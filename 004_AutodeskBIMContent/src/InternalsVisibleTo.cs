@@ -1,2 +1,3 @@
-// The BIM add-in (003) uses the library's internal classes (RevitDataManager, UpdateUtils).
+// The BIM add-in (003) uses the library's internal classes (RevitDataManager, UpdateUtils); so do its tests.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Autodesk.BIMContent.Inventor.Addin")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BIMLibrary.Tests")]
