@@ -363,8 +363,8 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             {
                 Doors = 0,
                 Windows = 1,
-        Door = Doors, Window = Windows
-    }
+                Door = Doors, Window = Windows
+            }
 
             internal static List<string> GetAnalyticConstructionValues(ThermalCategory cat)
             {
