@@ -161,17 +161,7 @@ namespace ForgeUnitsCLR
         {
             if (typeId != null && units.TryGetValue(typeId, out var unit))
                 return unit;
-            // Another version of the same unit id serves as well (ids end in "-major.minor.patch").
-            var baseId = StripVersion(typeId);
-            unit = units.Values.Where(u => StripVersion(u.getTypeId()) == baseId)
-                .OrderByDescending(u => u.getTypeId(), StringComparer.Ordinal).FirstOrDefault();
-            return unit ?? throw new UnrecognizedIdentifierException($"Unknown unit '{typeId}'");
-        }
-
-        private static string StripVersion(string typeId)
-        {
-            var dash = typeId?.LastIndexOf('-') ?? -1;
-            return dash > 0 ? typeId.Substring(0, dash) : typeId;
+            throw new UnrecognizedIdentifierException($"Unknown unit '{typeId}'");
         }
 
         private Resolved Resolve(string typeId, HashSet<string> visiting)
