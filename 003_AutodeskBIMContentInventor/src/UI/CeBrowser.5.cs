@@ -435,7 +435,7 @@ public partial class CeBrowser : IDisposable
 				var connector = CeDocumentManager.Instance.Current.ConnectorManager.Connectors[selectStatus.SelectedConnectors[0]];
 				// Edit is offered only for connectors that are not hidden, and the suppress
 				// button's pressed state mirrors whether the connector is hidden.
-				if (connector.DisplayState != BrowserNodeDisplayStateEnum.kHiddenBrowserDisplayState)
+				if (connector.DisplayState != ConnectorDisplayState.Suppressed)
 				{
 					// release pressed state if not hidden
 					suppressBtnDef.Pressed = false;
