@@ -8,5 +8,5 @@ public enum ServerEnvironment
 	Production = 0,
 	Staging = 1,
 	Development = 2,
-        PROD = Production
-    }
+	PROD = Production
+}
