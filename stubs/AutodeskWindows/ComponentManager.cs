@@ -8,8 +8,6 @@ namespace Autodesk.Windows
 {
     public class RibbonItemEventArgs : EventArgs
     {
-        public RibbonItemEventArgs(RibbonItem item) { Item = item; }
-        public RibbonItem Item { get; }
     }
 
     public class RibbonItem
@@ -37,9 +35,6 @@ namespace Autodesk.Windows
         public string Id { get; set; }
         public Collection<RibbonPanel> Panels { get; } = new Collection<RibbonPanel>();
         public event EventHandler Activated;
-
-        /// <summary>The host activates a tab when the user picks it.</summary>
-        public void Activate() => Activated?.Invoke(this, EventArgs.Empty);
     }
 
     public class RibbonControl
@@ -51,8 +46,5 @@ namespace Autodesk.Windows
     {
         public static RibbonControl Ribbon { get; } = new RibbonControl();
         public static event EventHandler<RibbonItemEventArgs> ItemInitialized;
-
-        /// <summary>The host raises this once a ribbon item has been built.</summary>
-        public static void RaiseItemInitialized(RibbonItem item) => ItemInitialized?.Invoke(null, new RibbonItemEventArgs(item));
     }
 }
