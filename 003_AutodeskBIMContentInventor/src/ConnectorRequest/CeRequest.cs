@@ -23,8 +23,8 @@ namespace Autodesk.BIMContent.Inventor.ConnectorRequest
         public abstract string GetCommandName();
 
         /// <summary>
-        /// These delegate fields are readonly and never assigned here, so the += and -= below pass
-        /// whatever value they hold.
+        /// These delegate fields are readonly and set once by the constructor, so the += and -= below
+        /// pass the same delegates.
         /// </summary>
         private readonly ChangeDefinitionSink_OnReplayEventHandler onReplayDelegate;
         private readonly ChangeProcessorSink_OnExecuteEventHandler onExecuteDelegate;
