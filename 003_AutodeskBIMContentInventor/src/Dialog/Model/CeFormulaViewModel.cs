@@ -78,8 +78,8 @@ public class CeFormulaViewModel : INotifyPropertyChanged
         // In custom mode the parameters already added are not offered again.
         var added = new HashSet<string>((parameters ?? new List<object>()).OfType<CeRevitParameter>().Select(p => p.CADParameter?.Name).Where(n => n != null));
         Document document = CeAddInGlobals.ActiveDocument;
-        inventorParameters = ((System.Collections.IEnumerable)((dynamic)document).ComponentDefinition.Parameters).OfType<Parameter>()
-            .Where(p => !added.Contains(p.Name)).Select(p => new FormulaDialogParameterItem(p)).ToList();
+        CeDocumentManager.Instance[document].CollectDocumentInformation(out List<Parameter> documentParameters, out _);
+        inventorParameters = documentParameters.Where(p => !added.Contains(p.Name)).Select(p => new FormulaDialogParameterItem(p)).ToList();
         inventorProperties = new List<FormulaDialogPropertyItem>();
         GetBuiltInTextProperties(document.PropertySets);
         GetBuiltInNumericProperties(document.PropertySets);
