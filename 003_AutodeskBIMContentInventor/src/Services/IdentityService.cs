@@ -70,12 +70,14 @@ namespace Autodesk.BIMContent.Inventor.Services
         /// <returns></returns>
         private string GetAnalyticsUrl(LoginInfo loginInfo)
         {
-            // Both Staging and Development use the staging host; only Production uses the
-            // production host.
+            // The address from the cloud configuration (its section already follows the
+            // environment) comes first.
             if (_baseUrl != null)
             {
                 return $"{_baseUrl.TrimEnd('/')}/identity/v1/users/{loginInfo.UserId}/analytics";
             }
+            // Both Staging and Development use the staging host; only Production uses the
+            // production host.
             if (loginInfo.Environment != ServerEnvironment.Production)
             {
                 return $"https://developer-stg.api.autodesk.com/identity/v1/users/{loginInfo.UserId}/analytics";
