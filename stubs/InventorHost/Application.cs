@@ -83,8 +83,6 @@ namespace InventorHost
 
         public bool Visible { get; set; } = true;
 
-        public bool Ready => true;
-
         private string statusBarText = "";
 
         public string StatusBarText

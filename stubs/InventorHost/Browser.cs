@@ -264,8 +264,6 @@ namespace InventorHost
 
         public Inventor.AttributeSets AttributeSets { get; } = new AttributeSets();
 
-        public Inventor.BrowserNodesEnumerator ReferencedNodes => new BrowserNodesEnumerator(panes.AllNodes.Where(n => n.Definition == this));
-
         public void Delete() => panes.Remove(this);
 
         public override string ToString() => Label;
@@ -287,8 +285,6 @@ namespace InventorHost
 
         public Inventor.ClientNodeResource ExpandedIcon { get; set; }
 
-        public Inventor.ClientNodeResource StateIcon { get; set; }
-
         public void SetLabel(string Label)
         {
             ((BrowserPanesEvents)panes.BrowserPanesEvents).RaiseLabelEdit(this, Label, Inventor.EventTimingEnum.kBefore);
@@ -308,8 +304,6 @@ namespace InventorHost
         public object NativeObject { get; }
 
         public Inventor.ClientNodeResource OverrideExpandedIcon { get; set; }
-
-        public Inventor.ClientNodeResource OverrideIcon { get; set; }
 
         public Inventor.ClientNodeResource OverrideStateIcon { get; set; }
 

@@ -114,8 +114,6 @@ namespace InventorHost
 
         public bool Enabled { get; set; } = true;
 
-        public string OverrideShortcut { get; set; }
-
         public Inventor.ProgressiveToolTip ProgressiveToolTip { get; } = new ProgressiveToolTip();
 
         /// <summary>Deletes the definition and the ribbon controls that show it.</summary>
@@ -254,8 +252,6 @@ namespace InventorHost
         public Inventor.CommandBarControl AddButton(Inventor.ButtonDefinition ButtonDefinition, int Before = 0) => Insert(new CommandBarControl(ButtonDefinition.InternalName, ButtonDefinition, null), Before);
 
         public Inventor.CommandBarControl AddPopup(Inventor.CommandBar CommandBar, int Before = 0) => Insert(new CommandBarControl(CommandBar.InternalName, null, (CommandBar)CommandBar), Before);
-
-        public Inventor.CommandBarControl AddSeparator(int Before = 0) => Insert(new CommandBarControl("separator", null, null), Before);
 
         private CommandBarControl Insert(CommandBarControl control, int before)
         {

@@ -314,10 +314,6 @@ namespace InventorHost
 
         public Inventor.CurveEvaluator Evaluator => new CurveEvaluator(Curve);
 
-        public Inventor.Vertex StartVertex => new Vertex(this, EndPoints.First());
-
-        public Inventor.Vertex StopVertex => new Vertex(this, EndPoints.Last());
-
         public void GetReferenceKey(ref byte[] ReferenceKey, int KeyContext = 0) => ReferenceKey = ReferenceKeyManager.Key(Body.Owner.PathOf(this));
 
         public override string ToString() => "edge " + Path;
@@ -684,7 +680,5 @@ namespace InventorHost
         public DocumentDescriptor(HostDocument document) => this.document = document;
 
         public string FullDocumentName => document.FullDocumentName;
-
-        public Inventor.Document ReferencedDocument => document;
     }
 }

@@ -124,9 +124,6 @@ namespace InventorHost
         internal void RaiseActivateCommand(string command) =>
             Raise<UserInputEvents>("OnActivateCommand " + command, null, e => e.OnActivateCommand?.Invoke(command, new NameValueMap()));
 
-        internal void RaiseTerminateCommand(string command) =>
-            Raise<UserInputEvents>("OnTerminateCommand " + command, null, e => e.OnTerminateCommand?.Invoke(command, new NameValueMap()));
-
         internal void RaiseSelect(ObjectCollection selected, Inventor.SelectionDeviceEnum device, Inventor.Point at)
         {
             Raise<UserInputEvents>("OnSelect", null, e =>

@@ -131,8 +131,6 @@ namespace InventorHost
 
         public Inventor.GraphicsNormalSet NormalSet { get; set; }
 
-        public Inventor.GraphicsIndexSet CoordinateIndexSet { get; set; }
-
         public Inventor.Color Color { get; set; }
 
         public bool BurnThrough { get; set; }
@@ -144,8 +142,6 @@ namespace InventorHost
         public string Text { get; set; }
 
         public Inventor.Point Anchor { get; set; }
-
-        public double PointSize { get; set; } = 1;
 
         public bool Visible { get; set; } = true;
 
@@ -244,8 +240,6 @@ namespace InventorHost
 
         public void PutNormals(ref double[] Normals) => Values = (double[])Normals.Clone();
 
-        public void PutIndices(ref int[] Indices) => Values = Indices.Select(i => (double)i).ToArray();
-
         public void Add(int Index, byte Red, byte Green, byte Blue) => set_Color(Index, new InventorHost.Color { Red = Red, Green = Green, Blue = Blue, Opacity = 1 });
 
         public void set_Color(int Index, Inventor.Color Color)
@@ -263,12 +257,6 @@ namespace InventorHost
 
         public Inventor.ClientGraphics PreviewClientGraphics => Preview;
 
-        public ClientGraphics Overlay { get; } = new ClientGraphics("Overlay", null);
-
-        public Inventor.ClientGraphics OverlayClientGraphics => Overlay;
-
         public Inventor.GraphicsDataSets GraphicsDataSets { get; } = new GraphicsDataSets("Interaction", null);
-
-        public void UpdateOverlayGraphics(Inventor.View View) { }
     }
 }

@@ -111,12 +111,6 @@ namespace InventorHost
             return true;
         }
 
-        public void Unpick(object entity, Inventor.Point at)
-        {
-            Selected.RemoveByObject(entity);
-            Fire("OnUnSelect", (Inventor.ObjectsEnumerator)new ObjectCollection(new[] { entity }), Inventor.SelectionDeviceEnum.kGraphicsWindowSelection, at, new Point2d(), new View());
-        }
-
         /// <summary>Whether any filter lets the entity through (no filter lets everything through).</summary>
         public bool Accepts(object entity) => Filters.Count == 0 || Filters.Any(f => SelectSet.Matches(f, entity));
     }

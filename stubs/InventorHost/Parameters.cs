@@ -141,25 +141,6 @@ namespace InventorHost
 
         public object GetValueFromExpression(string Expression, object UnitsSpecifier) => GetValueFromExpression(Expression, UnitsSpecifier, n => throw new FormatException("No parameter " + n));
 
-        public bool IsExpressionValid(string Expression, object UnitsSpecifier)
-        {
-            try
-            {
-                GetValueFromExpression(Expression, UnitsSpecifier);
-                return true;
-            }
-            catch (FormatException)
-            {
-                return false;
-            }
-        }
-
-        public string GetStringFromValue(double Value, object DisplayUnits)
-        {
-            var unit = Name(DisplayUnits);
-            return (Value / table[unit].Factor).ToString("0.###", CultureInfo.InvariantCulture) + (unit == "ul" ? "" : " " + unit);
-        }
-
         /// <summary>
         /// Evaluates + - * / ( ) over numbers that may carry a unit and over parameter names; a bare
         /// number is a factor, and an expression of bare numbers only is in the given units. The result

@@ -189,14 +189,6 @@ namespace InventorHost
 
         public Inventor.ChangeProcessor CreateChangeProcessor() => new ChangeProcessor(this);
 
-        /// <summary>A replay (redo) asks the add-in for a processor and runs it.</summary>
-        public Inventor.ChangeProcessor Replay()
-        {
-            Inventor.ChangeProcessor processor = null;
-            OnReplay?.Invoke(new NameValueMap(), out processor);
-            return processor;
-        }
-
         public void Delete() => parent.Remove(this);
     }
 

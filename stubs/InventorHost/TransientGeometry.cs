@@ -305,14 +305,6 @@ namespace InventorHost
             m[2, 3] = Origin.Z;
         }
 
-        public void GetCoordinateSystem(out Inventor.Point Origin, out Inventor.Vector XAxis, out Inventor.Vector YAxis, out Inventor.Vector ZAxis)
-        {
-            Origin = new Point(m[0, 3], m[1, 3], m[2, 3]);
-            XAxis = new Vector(m[0, 0], m[1, 0], m[2, 0]);
-            YAxis = new Vector(m[0, 1], m[1, 1], m[2, 1]);
-            ZAxis = new Vector(m[0, 2], m[1, 2], m[2, 2]);
-        }
-
         /// <summary>Rotation by Angle (radians, right hand) about the axis through Center (Rodrigues).</summary>
         public void SetToRotation(double Angle, Inventor.Vector Axis, Inventor.Point Center)
         {

@@ -320,8 +320,6 @@ namespace InventorHost
 
         public object LargeIcon { get; set; }
 
-        public string DefaultRibbonTab { get; set; }
-
         public Inventor.ObjectCollection DisabledCommandList { get; } = new ObjectCollection();
 
         public void Delete() => parent.Remove(this);
