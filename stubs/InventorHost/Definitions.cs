@@ -209,10 +209,10 @@ namespace InventorHost
             (object, Inventor.SurfaceTypeEnum) geometry = data.Surface switch
             {
                 "plane" => ((object)new Plane(origin, Dir(data.Normal)), Inventor.SurfaceTypeEnum.kPlaneSurface),
-                "cylinder" => (new Cylinder { BasePoint = origin, AxisVector = Dir(data.Axis), Radius = data.Radius }, Inventor.SurfaceTypeEnum.kCylinderSurface),
-                "cone" => (new Cone { BasePoint = origin, AxisVector = Dir(data.Axis), Radius = data.Radius, HalfAngle = data.HalfAngle }, Inventor.SurfaceTypeEnum.kConeSurface),
-                "sphere" => (new Sphere { CenterPoint = origin, Radius = data.Radius }, Inventor.SurfaceTypeEnum.kSphereSurface),
-                "torus" => (new Torus { CenterPoint = origin, AxisVector = Dir(data.Axis), MajorRadius = data.Radius, MinorRadius = data.MinorRadius }, Inventor.SurfaceTypeEnum.kTorusSurface),
+                "cylinder" => (new Cylinder { BasePoint = origin, AxisVector = Dir(data.Axis) }, Inventor.SurfaceTypeEnum.kCylinderSurface),
+                "cone" => (new Cone { BasePoint = origin, AxisVector = Dir(data.Axis) }, Inventor.SurfaceTypeEnum.kConeSurface),
+                "sphere" => (new Sphere { CenterPoint = origin }, Inventor.SurfaceTypeEnum.kSphereSurface),
+                "torus" => (new Torus { CenterPoint = origin, AxisVector = Dir(data.Axis) }, Inventor.SurfaceTypeEnum.kTorusSurface),
                 _ => throw new ArgumentException($"Face {data.Name}: no surface kind '{data.Surface}'"),
             };
             (Surface, SurfaceType) = geometry;

@@ -47,7 +47,7 @@ namespace InventorHost
         [JsonProperty("edges")] public List<EdgeData> Edges { get; set; } = new List<EdgeData>();
     }
 
-    /// <summary>surface: plane (origin, normal), cylinder/cone (origin, axis, radius, halfAngle), sphere (origin, radius), torus (origin, axis, radius, minorRadius).</summary>
+    /// <summary>surface: plane (origin, normal), cylinder/cone/torus (origin, axis), sphere (origin).</summary>
     public class FaceData
     {
         [JsonProperty("name")] public string Name { get; set; }
@@ -55,9 +55,6 @@ namespace InventorHost
         [JsonProperty("origin")] public double[] Origin { get; set; }
         [JsonProperty("normal")] public double[] Normal { get; set; }
         [JsonProperty("axis")] public double[] Axis { get; set; }
-        [JsonProperty("radius")] public double Radius { get; set; }
-        [JsonProperty("minorRadius")] public double MinorRadius { get; set; }
-        [JsonProperty("halfAngle")] public double HalfAngle { get; set; }
         [JsonProperty("edges")] public List<string> Edges { get; set; } = new List<string>();
     }
 

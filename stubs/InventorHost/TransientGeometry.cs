@@ -504,8 +504,6 @@ namespace InventorHost
         public Inventor.Point BasePoint { get; set; }
 
         public Inventor.UnitVector AxisVector { get; set; }
-
-        public double Radius { get; set; }
     }
 
     public partial class Cone : Inventor.Cone
@@ -513,17 +511,11 @@ namespace InventorHost
         public Inventor.Point BasePoint { get; set; }
 
         public Inventor.UnitVector AxisVector { get; set; }
-
-        public double Radius { get; set; }
-
-        public double HalfAngle { get; set; }
     }
 
     public partial class Sphere : Inventor.Sphere
     {
         public Inventor.Point CenterPoint { get; set; }
-
-        public double Radius { get; set; }
     }
 
     public partial class Torus : Inventor.Torus
@@ -531,10 +523,6 @@ namespace InventorHost
         public Inventor.Point CenterPoint { get; set; }
 
         public Inventor.UnitVector AxisVector { get; set; }
-
-        public double MajorRadius { get; set; }
-
-        public double MinorRadius { get; set; }
     }
 
     /// <summary>Normals and range of a face's surface.</summary>
