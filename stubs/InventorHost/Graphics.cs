@@ -12,14 +12,14 @@ namespace InventorHost
         [System.Runtime.CompilerServices.IndexerName("_Item")]
         public ClientGraphics this[object Index] => Index is int i ? list[i - 1] : list.FirstOrDefault(g => g.ClientId == (string)Index) ?? throw new ArgumentException("No client graphics " + Index);
 
-        public Inventor.ClientGraphics Add(string ClientId) => New(ClientId, true);
+        public Inventor.ClientGraphics Add(string ClientId) => New(ClientId);
 
-        public Inventor.ClientGraphics AddNonTransacting(string ClientId) => New(ClientId, false);
+        public Inventor.ClientGraphics AddNonTransacting(string ClientId) => New(ClientId);
 
-        private ClientGraphics New(string clientId, bool transacting)
+        private ClientGraphics New(string clientId)
         {
             if (list.Any(g => g.ClientId == clientId)) throw new ArgumentException("Client graphics " + clientId + " exist");
-            var g = new ClientGraphics(clientId, () => list.RemoveAll(x => x.ClientId == clientId)) { Transacting = transacting };
+            var g = new ClientGraphics(clientId, () => list.RemoveAll(x => x.ClientId == clientId));
             list.Add(g);
             return g;
         }
@@ -36,8 +36,6 @@ namespace InventorHost
         }
 
         public string ClientId { get; }
-
-        public bool Transacting { get; set; }
 
         public bool Visible { get; set; } = true;
 
@@ -145,12 +143,9 @@ namespace InventorHost
 
         public bool Visible { get; set; } = true;
 
-        public Inventor.DisplayTransformBehaviorEnum TransformBehavior { get; private set; }
-
         public void SetTransformBehavior(Inventor.Point AnchorPoint, Inventor.DisplayTransformBehaviorEnum Behavior, double PixelScale = 1)
         {
             Anchor = AnchorPoint;
-            TransformBehavior = Behavior;
         }
 
         public void Delete() => delete(this);

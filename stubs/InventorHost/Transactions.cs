@@ -54,8 +54,7 @@ namespace InventorHost
             if (committed)
             {
                 Events.RaiseCommit(t, Inventor.EventTimingEnum.kBefore);
-                if (t.MergeWithPrevious && Committed.Count > 0) Committed[Committed.Count - 1].Merged.Add(t);
-                else Committed.Add(t);
+                if (!t.MergeWithPrevious || Committed.Count == 0) Committed.Add(t);
                 if (t.Document is HostDocument d)
                 {
                     d.Dirty = true;
@@ -103,8 +102,6 @@ namespace InventorHost
         public bool MergeWithPrevious { get; set; }
 
         public bool HasParentTransaction { get; internal set; }
-
-        internal List<Transaction> Merged { get; } = new List<Transaction>();
 
         public Inventor.TransactionStateEnum State { get; private set; } = Inventor.TransactionStateEnum.kOpenState;
 
@@ -204,8 +201,6 @@ namespace InventorHost
 
         public bool GlobalChangeProcess { get; set; }
 
-        public bool Succeeded { get; private set; }
-
         public event Inventor.ChangeProcessorSink_OnExecuteEventHandler OnExecute;
         public event Inventor.ChangeProcessorSink_OnTerminateEventHandler OnTerminate;
 
@@ -223,7 +218,6 @@ namespace InventorHost
             {
                 Log("change " + definition.InternalName);
                 OnExecute?.Invoke(Document as Inventor._Document, new NameValueMap(), ref ok);
-                Succeeded = ok;
             }
             catch (Exception ex)
             {

@@ -116,13 +116,6 @@ namespace InventorHost
 
         public void ScaleBy(object[] Scale) => ScaleBy(Convert.ToDouble(Scale[0]));
 
-        public void AddVector(Inventor.Vector Vector)
-        {
-            X += Vector.X;
-            Y += Vector.Y;
-            Z += Vector.Z;
-        }
-
         public Inventor.UnitVector AsUnitVector() => new UnitVector(X, Y, Z);
 
         public double AngleTo(Inventor.Vector Vector) => Angle(X, Y, Z, Vector.X, Vector.Y, Vector.Z);
