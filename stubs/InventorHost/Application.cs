@@ -192,7 +192,7 @@ namespace InventorHost
             {
                 doc = new PartDocument(path, model) { Host = host };
             }
-            ((BrowserPanes)doc.BrowserPanes).FillModelPane(doc is PartDocument part ? part.Definition : (ComponentDefinition)((AssemblyDocument)doc).Definition);
+            ((BrowserPanes)doc.BrowserPanes).FillModelPane(doc.ModelDefinition);
             Raise("OnOpenDocument", doc, Inventor.EventTimingEnum.kBefore, (e, t, c) => e.OnOpenDocument?.Invoke(doc, path, t, c, out _));
             Place(doc, OpenVisible);
             Raise("OnOpenDocument", doc, Inventor.EventTimingEnum.kAfter, (e, t, c) => e.OnOpenDocument?.Invoke(doc, path, t, c, out _));

@@ -70,10 +70,11 @@ namespace InventorHost
 
         protected virtual IEnumerable<HostDocument> Referenced() => Enumerable.Empty<HostDocument>();
 
-        /// <summary>Every object the add-ins can pick or keep a reference key to, by its path.</summary>
-        public abstract object FindEntity(string kind, string path);
+        /// <summary>The part's or the assembly's component definition.</summary>
+        internal abstract ComponentDefinition ModelDefinition { get; }
 
-        public abstract string PathOf(object entity);
+        /// <summary>Every object the add-ins can pick or keep a reference key to, by its path.</summary>
+        public object FindEntity(string kind, string path) => ModelDefinition.Find(kind, path);
 
         public void Activate() => Host?.Documents.Activate(this);
 
@@ -110,9 +111,14 @@ namespace InventorHost
 
         public void Rebuild2(bool AcceptErrorsAndContinue = false) { }
 
-        protected abstract ModelFile ToModel();
-
-        public void Write(string path) => ToModel().Write(path);
+        public void Write(string path)
+        {
+            var model = new ModelFile { Type = this is PartDocument ? "part" : "assembly", LengthUnits = ((UnitsOfMeasure)UnitsOfMeasure).LengthUnitsName };
+            ModelDefinition.Save(model);
+            model.AttributeSets = SaveSets(AttributeSets);
+            model.PropertySets = ((PropertySets)PropertySets).Save();
+            model.Write(path);
+        }
 
         internal static List<AttributeSetData> SaveSets(Inventor.AttributeSets sets) =>
             ((AttributeSets)sets).Persistent.Select(s => new AttributeSetData
@@ -170,18 +176,7 @@ namespace InventorHost
 
         public Inventor.ComponentDefinitions ComponentDefinitions => new ComponentDefinitions(Definition);
 
-        public override object FindEntity(string kind, string path) => Definition.Find(kind, path);
-
-        public override string PathOf(object entity) => Definition.PathOf(entity);
-
-        protected override ModelFile ToModel()
-        {
-            var model = new ModelFile { Type = "part", LengthUnits = ((UnitsOfMeasure)UnitsOfMeasure).LengthUnitsName };
-            Definition.Save(model);
-            model.AttributeSets = SaveSets(AttributeSets);
-            model.PropertySets = ((PropertySets)PropertySets).Save();
-            return model;
-        }
+        internal override ComponentDefinition ModelDefinition => Definition;
     }
 
     public partial class AssemblyDocument : HostDocument, Inventor.AssemblyDocument
@@ -201,18 +196,7 @@ namespace InventorHost
 
         protected override IEnumerable<HostDocument> Referenced() => Definition.AllOccurrences.Select(o => o.Document).Distinct();
 
-        public override object FindEntity(string kind, string path) => Definition.Find(kind, path);
-
-        public override string PathOf(object entity) => Definition.PathOf(entity);
-
-        protected override ModelFile ToModel()
-        {
-            var model = new ModelFile { Type = "assembly", LengthUnits = ((UnitsOfMeasure)UnitsOfMeasure).LengthUnitsName };
-            Definition.Save(model);
-            model.AttributeSets = SaveSets(AttributeSets);
-            model.PropertySets = ((PropertySets)PropertySets).Save();
-            return model;
-        }
+        internal override ComponentDefinition ModelDefinition => Definition;
     }
 
     public partial class ComponentDefinitions : Items<object>, Inventor.ComponentDefinitions

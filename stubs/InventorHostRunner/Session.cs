@@ -245,8 +245,7 @@ namespace InventorHostRunner
         {
             var words = text.Split(new[] { ' ' }, 3);
             if (words.Length < 3 || words[0] != "parameter") throw new ArgumentException("set parameter <name> <expression>");
-            var definition = Active is PartDocument p ? (ComponentDefinition)p.Definition : ((AssemblyDocument)Active).Definition;
-            var parameter = definition.ParameterList[words[1]];
+            var parameter = Active.ModelDefinition.ParameterList[words[1]];
             var events = (ModelingEvents)Host.ModelingEvents;
             events.RaiseParameterChange(Active, parameter, Inventor.EventTimingEnum.kBefore);
             parameter.Expression = words[2];

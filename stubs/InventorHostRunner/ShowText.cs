@@ -16,7 +16,7 @@ namespace InventorHostRunner
 
         private HostDocument Active => host.Documents.Active;
 
-        private ComponentDefinition Definition => Active is PartDocument p ? p.Definition : (Active as AssemblyDocument)?.Definition;
+        private ComponentDefinition Definition => Active?.ModelDefinition;
 
         public List<string> Render(string what)
         {
