@@ -1,7 +1,8 @@
 // Part of the stand-in host (stands in for the host program): the application object that an add-in
 // receives, with its documents (opened from and saved to model files), its event objects, commands,
 // user interface and change manager. Nothing is drawn; what the add-ins do is kept and logged.
-// A member that no add-in reaches throws NotSupportedException plainly.
+// A member that an add-in reaches but this host does not hold (design projects, help, display
+// options) throws NotSupportedException (NotInHost); those that no add-in reaches are in NotReached.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;

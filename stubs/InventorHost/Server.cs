@@ -1,7 +1,8 @@
 // Part of the stand-in host (stands in for the host program): its server object (transactions,
 // transient geometry and objects, documents) and the application around it, with the add-in site
 // that the host hands an add-in's Activate.
-// A member that no add-in reaches throws NotSupportedException plainly (NotInHost).
+// A member that an add-in reaches but this host does not hold (transient B-rep) throws
+// NotSupportedException (NotInHost); those that no add-in reaches are in NotReached.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,7 +39,7 @@ namespace InventorHost
 
         internal static NotSupportedException NotInHost(string member)
         {
-            return new NotSupportedException(member + " is not in the stand-in host yet");
+            return new NotSupportedException(member + " is not in the stand-in host");
         }
     }
 
