@@ -12,14 +12,14 @@ namespace InventorHost
         [System.Runtime.CompilerServices.IndexerName("_Item")]
         public ClientGraphics this[object Index] => Index is int i ? list[i - 1] : list.FirstOrDefault(g => g.ClientId == (string)Index) ?? throw new ArgumentException("No client graphics " + Index);
 
-        public Inventor.ClientGraphics Add(string ClientId) => New(ClientId, true);
+        public Inventor.ClientGraphics Add(string ClientId) => New(ClientId);
 
-        public Inventor.ClientGraphics AddNonTransacting(string ClientId) => New(ClientId, false);
+        public Inventor.ClientGraphics AddNonTransacting(string ClientId) => New(ClientId);
 
-        private ClientGraphics New(string clientId, bool transacting)
+        private ClientGraphics New(string clientId)
         {
             if (list.Any(g => g.ClientId == clientId)) throw new ArgumentException("Client graphics " + clientId + " exist");
-            var g = new ClientGraphics(clientId, () => list.RemoveAll(x => x.ClientId == clientId)) { Transacting = transacting };
+            var g = new ClientGraphics(clientId, () => list.RemoveAll(x => x.ClientId == clientId));
             list.Add(g);
             return g;
         }
@@ -36,8 +36,6 @@ namespace InventorHost
         }
 
         public string ClientId { get; }
-
-        public bool Transacting { get; set; }
 
         public bool Visible { get; set; } = true;
 
@@ -131,8 +129,6 @@ namespace InventorHost
 
         public Inventor.GraphicsNormalSet NormalSet { get; set; }
 
-        public Inventor.GraphicsIndexSet CoordinateIndexSet { get; set; }
-
         public Inventor.Color Color { get; set; }
 
         public bool BurnThrough { get; set; }
@@ -145,16 +141,11 @@ namespace InventorHost
 
         public Inventor.Point Anchor { get; set; }
 
-        public double PointSize { get; set; } = 1;
-
         public bool Visible { get; set; } = true;
-
-        public Inventor.DisplayTransformBehaviorEnum TransformBehavior { get; private set; }
 
         public void SetTransformBehavior(Inventor.Point AnchorPoint, Inventor.DisplayTransformBehaviorEnum Behavior, double PixelScale = 1)
         {
             Anchor = AnchorPoint;
-            TransformBehavior = Behavior;
         }
 
         public void Delete() => delete(this);
@@ -244,8 +235,6 @@ namespace InventorHost
 
         public void PutNormals(ref double[] Normals) => Values = (double[])Normals.Clone();
 
-        public void PutIndices(ref int[] Indices) => Values = Indices.Select(i => (double)i).ToArray();
-
         public void Add(int Index, byte Red, byte Green, byte Blue) => set_Color(Index, new InventorHost.Color { Red = Red, Green = Green, Blue = Blue, Opacity = 1 });
 
         public void set_Color(int Index, Inventor.Color Color)
@@ -263,12 +252,6 @@ namespace InventorHost
 
         public Inventor.ClientGraphics PreviewClientGraphics => Preview;
 
-        public ClientGraphics Overlay { get; } = new ClientGraphics("Overlay", null);
-
-        public Inventor.ClientGraphics OverlayClientGraphics => Overlay;
-
         public Inventor.GraphicsDataSets GraphicsDataSets { get; } = new GraphicsDataSets("Interaction", null);
-
-        public void UpdateOverlayGraphics(Inventor.View View) { }
     }
 }

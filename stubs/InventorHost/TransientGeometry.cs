@@ -116,13 +116,6 @@ namespace InventorHost
 
         public void ScaleBy(object[] Scale) => ScaleBy(Convert.ToDouble(Scale[0]));
 
-        public void AddVector(Inventor.Vector Vector)
-        {
-            X += Vector.X;
-            Y += Vector.Y;
-            Z += Vector.Z;
-        }
-
         public Inventor.UnitVector AsUnitVector() => new UnitVector(X, Y, Z);
 
         public double AngleTo(Inventor.Vector Vector) => Angle(X, Y, Z, Vector.X, Vector.Y, Vector.Z);
@@ -303,14 +296,6 @@ namespace InventorHost
             m[0, 3] = Origin.X;
             m[1, 3] = Origin.Y;
             m[2, 3] = Origin.Z;
-        }
-
-        public void GetCoordinateSystem(out Inventor.Point Origin, out Inventor.Vector XAxis, out Inventor.Vector YAxis, out Inventor.Vector ZAxis)
-        {
-            Origin = new Point(m[0, 3], m[1, 3], m[2, 3]);
-            XAxis = new Vector(m[0, 0], m[1, 0], m[2, 0]);
-            YAxis = new Vector(m[0, 1], m[1, 1], m[2, 1]);
-            ZAxis = new Vector(m[0, 2], m[1, 2], m[2, 2]);
         }
 
         /// <summary>Rotation by Angle (radians, right hand) about the axis through Center (Rodrigues).</summary>
@@ -512,8 +497,6 @@ namespace InventorHost
         public Inventor.Point BasePoint { get; set; }
 
         public Inventor.UnitVector AxisVector { get; set; }
-
-        public double Radius { get; set; }
     }
 
     public partial class Cone : Inventor.Cone
@@ -521,17 +504,11 @@ namespace InventorHost
         public Inventor.Point BasePoint { get; set; }
 
         public Inventor.UnitVector AxisVector { get; set; }
-
-        public double Radius { get; set; }
-
-        public double HalfAngle { get; set; }
     }
 
     public partial class Sphere : Inventor.Sphere
     {
         public Inventor.Point CenterPoint { get; set; }
-
-        public double Radius { get; set; }
     }
 
     public partial class Torus : Inventor.Torus
@@ -539,10 +516,6 @@ namespace InventorHost
         public Inventor.Point CenterPoint { get; set; }
 
         public Inventor.UnitVector AxisVector { get; set; }
-
-        public double MajorRadius { get; set; }
-
-        public double MinorRadius { get; set; }
     }
 
     /// <summary>Normals and range of a face's surface.</summary>
