@@ -386,7 +386,6 @@ namespace Inventor
     {
         kModelParameter,
         kUserParameter,
-        kTextParameterType,
     }
 
     public enum ValueUnitsTypeEnum

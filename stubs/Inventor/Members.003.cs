@@ -366,7 +366,6 @@ namespace Inventor
     {
         string Title { get; set; }
         stdole.IPictureDisp Image { get; set; }
-        bool IsProgressive { get; set; }
     }
 
     public partial interface ChangeDefinition

@@ -176,8 +176,6 @@ namespace InventorHost
         public string ExpandedDescription { get; set; }
 
         public stdole.IPictureDisp Image { get; set; }
-
-        public bool IsProgressive { get; set; }
     }
 
     public partial class CommandCategories : Items<CommandCategory>, Inventor.CommandCategories
