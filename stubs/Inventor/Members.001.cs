@@ -274,10 +274,8 @@ namespace Inventor
         CommandTypesEnum Classification { get; }
         string DescriptionText { get; }
         string DisplayName { get; }
-        bool Enabled { get; set; }
         event ButtonDefinitionSink_OnExecuteEventHandler OnExecute;
         bool Pressed { get; set; }
-        string ToolTipText { get; }
     }
 
     public partial interface InteractionEvents
@@ -923,7 +921,6 @@ namespace Inventor
 
     public partial interface LineGraphics
     {
-        GraphicsCoordinateSet CoordinateSet { get; set; }
         LineDefinitionSpaceEnum LineDefinitionSpace { get; set; }
         double LineWeight { get; set; }
     }
@@ -945,7 +942,6 @@ namespace Inventor
 
     public partial interface TriangleFanGraphics
     {
-        GraphicsCoordinateSet CoordinateSet { get; set; }
     }
 
     public partial interface TextGraphics

@@ -626,6 +626,5 @@ namespace Inventor
     public partial interface _Document
     {
         void Rebuild2(bool arg0);
-        void Close(bool arg0);
     }
 }
