@@ -260,7 +260,6 @@ namespace Inventor
     public partial interface Application
     {
         object ActiveEditObject { get; }
-        ChangeManager ChangeManager { get; }
         ModelStateEvents ModelStateEvents { get; }
         ModelingEvents ModelingEvents { get; }
         PartEvents PartEvents { get; }

@@ -62,8 +62,6 @@ namespace InventorHost
 
         public ChangeManager ChangeManager { get; } = new ChangeManager();
 
-        Inventor.ChangeManager Inventor.Application.ChangeManager => ChangeManager;
-
         public Inventor.DesignProjectManager DesignProjectManager => throw NotInHost(nameof(DesignProjectManager));
 
         public Inventor.GeneralOptions GeneralOptions { get; } = new GeneralOptions();
