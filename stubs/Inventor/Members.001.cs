@@ -353,10 +353,6 @@ namespace Inventor
         CommandBarControl AddPopup(CommandBar CommandBar, int Before = 0);
     }
 
-    public partial interface CommandBarControl
-    {
-    }
-
     public partial interface CommandControls : IEnumerable
     {
         int Count { get; }
@@ -901,10 +897,6 @@ namespace Inventor
         void PutCoordinates(ref double[] Coordinates);
     }
 
-    public partial interface GraphicsIndexSet
-    {
-    }
-
     public partial interface GraphicsNode
     {
         LineGraphics AddLineGraphics();
@@ -938,10 +930,6 @@ namespace Inventor
     public partial interface TriangleGraphics
     {
         GraphicsCoordinateSet CoordinateSet { get; set; }
-    }
-
-    public partial interface TriangleFanGraphics
-    {
     }
 
     public partial interface TextGraphics

@@ -2,39 +2,7 @@
 // part 003 (the BIM add-in) calls, with the signatures its call sites need.
 namespace Inventor
 {
-    public partial interface BrowserNode
-    {
-    }
-
-    public partial interface BrowserNodeDefinition
-    {
-    }
-
-    public partial interface BrowserPane
-    {
-    }
-
-    public partial interface BrowserPanesEvents
-    {
-    }
-
-    public partial interface ButtonDefinition
-    {
-    }
-
-    public partial interface ChangeDefinition
-    {
-    }
-
-    public partial interface ChangeProcessor
-    {
-    }
-
     public partial interface CheckPoint
-    {
-    }
-
-    public partial interface ClientBrowserNodeDefinition
     {
     }
 
@@ -49,21 +17,9 @@ namespace Inventor
         int Id { get; }
     }
 
-    public partial interface ControlDefinitions
-    {
-    }
-
-    public partial interface DocumentEvents
-    {
-    }
-
     public partial interface GraphicsColorSet
     {
         Color this[int Index] { get; }
-    }
-
-    public partial interface GraphicsCoordinateSet
-    {
     }
 
     public partial interface GraphicsDataSets
@@ -75,111 +31,7 @@ namespace Inventor
     {
     }
 
-    public partial interface GraphicsNode
-    {
-    }
-
-    public partial interface GraphicsNormalSet
-    {
-    }
-
-    public partial interface InteractionEvents
-    {
-    }
-
-    public partial interface InteractionGraphics
-    {
-    }
-
-    public partial interface LineGraphics
-    {
-    }
-
-    public partial interface LineStripGraphics
-    {
-    }
-
-    public partial interface MiniToolbar
-    {
-    }
-
-    public partial interface MiniToolbarValueEditor
-    {
-    }
-
-    public partial interface ModelingEvents
-    {
-    }
-
-    public partial interface MouseEvents
-    {
-    }
-
-    public partial interface NativeBrowserNodeDefinition
-    {
-    }
-
-    public partial interface SelectEvents
-    {
-    }
-
-    public partial interface SelectSet
-    {
-    }
-
     public partial interface SurfaceGraphics
-    {
-    }
-
-    public partial interface TextGraphics
-    {
-    }
-
-    public partial interface TransactionEvents
-    {
-    }
-
-    public partial interface TriadEvents
-    {
-    }
-
-    public partial interface TriangleFanGraphics
-    {
-    }
-
-    public partial interface TriangleGraphics
-    {
-    }
-
-    public partial interface TriangleStripGraphics
-    {
-    }
-
-    public partial interface UserInterfaceEvents
-    {
-    }
-
-    public partial interface UserInputEvents
-    {
-    }
-
-    public partial interface PartEvents
-    {
-    }
-
-    public partial interface AssemblyEvents
-    {
-    }
-
-    public partial interface ApplicationEvents
-    {
-    }
-
-    public partial interface ApplicationAddInSite
-    {
-    }
-
-    public partial interface ApplicationAddInServer
     {
     }
 
@@ -215,26 +67,6 @@ namespace Inventor
     {
     }
 
-    public partial interface ColorSchemes
-    {
-    }
-
-    public partial interface CommandBarControls
-    {
-    }
-
-    public partial interface CommandManager
-    {
-    }
-
-    public partial interface CurveGraphics
-    {
-    }
-
-    public partial interface DisplaySettings
-    {
-    }
-
     public partial interface EnvironmentManager
     {
         void SetCurrentEnvironment(Environment Environment);
@@ -243,18 +75,6 @@ namespace Inventor
     public partial interface GraphicsDataSetsCollection
     {
         GraphicsDataSets this[int Index] { get; }
-    }
-
-    public partial interface ModelStateEvents
-    {
-    }
-
-    public partial interface SoftwareVersion
-    {
-    }
-
-    public partial interface UserInterfaceManager
-    {
     }
 
     public partial interface Application
@@ -269,10 +89,6 @@ namespace Inventor
     public partial interface ApplicationAddInSite
     {
         InventorServer InventorServer { get; }
-    }
-
-    public partial interface ApplicationAddInServer
-    {
     }
 
     public partial interface ApplicationEvents
@@ -294,10 +110,6 @@ namespace Inventor
         DisplaySettings DisplaySettings { get; }
         GraphicsDataSetsCollection GraphicsDataSetsCollection { get; }
         UnitsOfMeasure UnitsOfMeasure { get; }
-    }
-
-    public partial interface AssemblyEvents
-    {
     }
 
     public partial interface AttributeSets
@@ -357,10 +169,6 @@ namespace Inventor
         string ToolTipText { get; set; }
     }
 
-    public partial interface ButtonDefinition : ControlDefinition
-    {
-    }
-
     public partial interface ProgressiveToolTip
     {
         string Title { get; set; }
@@ -408,10 +216,6 @@ namespace Inventor
         stdole.IPictureDisp Icon { get; set; }
     }
 
-    public partial interface CommandBar
-    {
-    }
-
     public partial interface ComponentDefinition
     {
         ObjectTypeEnum Type { get; }
@@ -420,10 +224,6 @@ namespace Inventor
     public partial interface ComponentOccurrence
     {
         bool HasSolidBody();
-    }
-
-    public partial interface ControlDefinitions
-    {
     }
 
     public partial interface DockableWindow
@@ -441,22 +241,6 @@ namespace Inventor
         BrowserPanes BrowserPanes { get; }
         string ModelStateName { get; }
         void Save2(bool SaveDependents = true, object DocumentsToSave = null);
-    }
-
-    public partial interface DocumentEvents
-    {
-    }
-
-    public partial interface Environment
-    {
-    }
-
-    public partial interface GraphicsColorSet
-    {
-    }
-
-    public partial interface GraphicsCoordinateSet
-    {
     }
 
     public partial interface GraphicsDataSets
@@ -534,10 +318,6 @@ namespace Inventor
         void Delete();
         event MiniToolbarValueEditorSink_OnChangeEventHandler OnChange;
         double Value { get; set; }
-    }
-
-    public partial interface ModelState
-    {
     }
 
     public partial interface ModelStates
@@ -635,19 +415,11 @@ namespace Inventor
         void SelectMultiple(ObjectCollection Entities);
     }
 
-    public partial interface SketchEntity
-    {
-    }
-
     public partial interface Transaction
     {
         string DisplayName { get; }
         _Document Document { get; }
         bool HasParentTransaction { get; }
-    }
-
-    public partial interface TransactionEvents
-    {
     }
 
     public partial interface TransactionManager
@@ -737,10 +509,6 @@ namespace Inventor
     {
     }
 
-    public partial interface Attribute
-    {
-    }
-
     public partial interface BrowserNodesEnumerator
     {
         int Count { get; }
@@ -769,10 +537,6 @@ namespace Inventor
     {
         ChangeDefinition Add(string InternalName, string DisplayName);
         string ClientId { get; }
-    }
-
-    public partial interface ClientGraphicsCollection
-    {
     }
 
     public partial interface ColorSchemes
@@ -808,14 +572,6 @@ namespace Inventor
         GroundPlaneSettings GroundPlaneSettings { get; }
     }
 
-    public partial interface DocumentsEnumerator
-    {
-    }
-
-    public partial interface EnvironmentManager
-    {
-    }
-
     public partial interface GraphicsColorSet
     {
         IndexedProperty<int, Color> Color { get; }
@@ -829,10 +585,6 @@ namespace Inventor
     public partial interface ModelStateEvents
     {
         event ModelStateEventsSink_OnActivateModelStateEventHandler OnActivateModelState;
-    }
-
-    public partial interface SoftwareVersion
-    {
     }
 
     public partial interface Transactions
@@ -857,10 +609,6 @@ namespace Inventor
         [System.Runtime.CompilerServices.IndexerName("_Item")] WorkPoint this[int Index] { get; }
     }
 
-    public partial interface DrawingDocument
-    {
-    }
-
     public partial interface Camera
     {
         Point Eye { get; }
@@ -873,10 +621,6 @@ namespace Inventor
         ClientNodeResource this[int Index] { get; }
         ClientNodeResource Add(string ClientId, int ResourceId, stdole.IPictureDisp Icon);
         int Count { get; }
-    }
-
-    public partial interface CommandControl
-    {
     }
 
     public partial interface CommandControls
@@ -907,15 +651,7 @@ namespace Inventor
         UnitVector UpDirection { get; }
     }
 
-    public partial interface Ribbon
-    {
-    }
-
     public partial interface Ribbons : System.Collections.IEnumerable
-    {
-    }
-
-    public partial interface RibbonTab
     {
     }
 
@@ -924,10 +660,6 @@ namespace Inventor
         RibbonTab Add(string DisplayName, string InternalName, string ClientId);
         RibbonTab Add(string DisplayName, string InternalName, string ClientId, object UserArea, bool InsertAfterCurrent, bool DisplayPanelNames);
         RibbonTab this[string Index] { get; }
-    }
-
-    public partial interface RibbonPanel
-    {
     }
 
     public partial interface RibbonPanels : System.Collections.IEnumerable

@@ -41,10 +41,6 @@ namespace Inventor
         ComponentDefinitions ComponentDefinitions { get; }
     }
 
-    public partial interface Attribute
-    {
-    }
-
     public partial interface AttributeSet
     {
         Attribute Add(string arg0, ValueTypeEnum arg1, string arg2);
@@ -66,10 +62,6 @@ namespace Inventor
     public partial interface BSplineCurve
     {
         CurveEvaluator Evaluator { get; }
-    }
-
-    public partial interface Box
-    {
     }
 
     public partial interface CentroidWorkPointDef
@@ -225,10 +217,6 @@ namespace Inventor
         [System.Runtime.CompilerServices.IndexerName("_Item")] Face this[int Index] { get; }
     }
 
-    public partial interface FileManager
-    {
-    }
-
     public partial interface FixedWorkPointDef
     {
         Point Point { get; }
@@ -245,10 +233,6 @@ namespace Inventor
     public partial interface InventorServerObject
     {
         UnitsOfMeasure UnitsOfMeasure { get; }
-    }
-
-    public partial interface Line
-    {
     }
 
     public partial interface LineAndFaceWorkPointDef
@@ -419,26 +403,10 @@ namespace Inventor
         [System.Runtime.CompilerServices.IndexerName("_Item")] PropertySet this[string Index] { get; }
     }
 
-    public partial interface ReferenceKeyManager
-    {
-    }
-
     public partial interface Sketch3D
     {
         bool Consumed { get; }
         object Parent { get; }
-    }
-
-    public partial interface SketchLine
-    {
-    }
-
-    public partial interface SketchPoint
-    {
-    }
-
-    public partial interface SketchPoint3D
-    {
     }
 
     public partial interface Sketches3D : System.Collections.IEnumerable
@@ -493,21 +461,9 @@ namespace Inventor
         Face Face { get; }
     }
 
-    public partial interface Transaction
-    {
-    }
-
-    public partial interface TransactionManager
-    {
-    }
-
     public partial interface TransientBRep
     {
         SurfaceBody Copy(SurfaceBody arg0);
-    }
-
-    public partial interface TransientGeometry
-    {
     }
 
     public partial interface TransientObjects

@@ -4,7 +4,6 @@ namespace Inventor
 {
     using System.Collections;
 
-
     public partial interface Application
     {
         ApplicationAddIns ApplicationAddIns { get; }
@@ -30,18 +29,10 @@ namespace Inventor
         void StopActiveCommand();
     }
 
-    public partial interface ControlDefinitions : IEnumerable
-    {
-    }
-
     public partial interface ControlDefinition
     {
         bool Enabled { get; set; }
         ProgressiveToolTip ProgressiveToolTip { get; }
-    }
-
-    public partial interface ButtonDefinition : ControlDefinition
-    {
     }
 
     public partial interface ProgressiveToolTip
@@ -77,33 +68,9 @@ namespace Inventor
         UserInterfaceStyleEnum InterfaceStyle { get; }
     }
 
-    public partial interface Ribbons : IEnumerable
-    {
-    }
-
-    public partial interface Ribbon
-    {
-    }
-
-    public partial interface RibbonTabs : IEnumerable
-    {
-    }
-
     public partial interface RibbonTab
     {
         string KeyTip { get; set; }
-    }
-
-    public partial interface RibbonPanels : IEnumerable
-    {
-    }
-
-    public partial interface RibbonPanel
-    {
-    }
-
-    public partial interface CommandControls : IEnumerable
-    {
     }
 
     public partial interface CommandControl

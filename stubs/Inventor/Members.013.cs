@@ -1,15 +1,7 @@
 // Stands in for the host program's COM interop API (namespace Inventor): the members that
-// 013_InvAddIn calls, and the add-in interfaces the host calls it through.
+// 013_InvAddIn calls.
 namespace Inventor
 {
-    public partial interface ApplicationAddInServer
-    {
-    }
-
-    public partial interface ApplicationAddInSite
-    {
-    }
-
     public partial interface Application
     {
         WebView ActiveWebView { get; }
