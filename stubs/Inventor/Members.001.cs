@@ -274,10 +274,8 @@ namespace Inventor
         CommandTypesEnum Classification { get; }
         string DescriptionText { get; }
         string DisplayName { get; }
-        bool Enabled { get; set; }
         event ButtonDefinitionSink_OnExecuteEventHandler OnExecute;
         bool Pressed { get; set; }
-        string ToolTipText { get; }
     }
 
     public partial interface InteractionEvents
@@ -353,10 +351,6 @@ namespace Inventor
     {
         CommandBarControl AddButton(ButtonDefinition ButtonDefinition, int Before = 0);
         CommandBarControl AddPopup(CommandBar CommandBar, int Before = 0);
-    }
-
-    public partial interface CommandBarControl
-    {
     }
 
     public partial interface CommandControls : IEnumerable
@@ -903,10 +897,6 @@ namespace Inventor
         void PutCoordinates(ref double[] Coordinates);
     }
 
-    public partial interface GraphicsIndexSet
-    {
-    }
-
     public partial interface GraphicsNode
     {
         LineGraphics AddLineGraphics();
@@ -923,7 +913,6 @@ namespace Inventor
 
     public partial interface LineGraphics
     {
-        GraphicsCoordinateSet CoordinateSet { get; set; }
         LineDefinitionSpaceEnum LineDefinitionSpace { get; set; }
         double LineWeight { get; set; }
     }
@@ -939,11 +928,6 @@ namespace Inventor
     }
 
     public partial interface TriangleGraphics
-    {
-        GraphicsCoordinateSet CoordinateSet { get; set; }
-    }
-
-    public partial interface TriangleFanGraphics
     {
         GraphicsCoordinateSet CoordinateSet { get; set; }
     }
