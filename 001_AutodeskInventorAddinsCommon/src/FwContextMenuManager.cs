@@ -104,6 +104,43 @@ namespace Autodesk.InventorAddins.Common
         /// Add a context menu item
         /// </summary>
         public void AddMenuItem(FwContextMenuItem item) => m_contextMenuItems.Add(item);
+
+        /// <summary>
+        /// The button definition of a popup item, made once under the item's internal name
+        /// </summary>
+        protected static ButtonDefinition GetPopupButtonDefinition(FwContextMenuItem item)
+        {
+            // Check if the button definition is already created.
+            ControlDefinitions controlDefinitions = FwGlobalUtils.InventorCommandManager.ControlDefinitions;
+            ButtonDefinition buttonDefinition = null;
+            // A definition with the item's internal name is reused, since adding a
+            // second definition under the same name is not allowed. A match of another
+            // control type leaves the variable null and leads to a new add.
+            foreach (ControlDefinition def in controlDefinitions)
+            {
+                if (def.InternalName == item.InternalName)
+                {
+                    buttonDefinition = def as ButtonDefinition;
+                    break;
+                }
+            }
+
+            // Create the button definition for the popup if it wasn't already created.
+            if (buttonDefinition == null)
+            {
+                buttonDefinition = controlDefinitions.AddButtonDefinition(
+                    item.DisplayName, 
+                    item.InternalName, 
+                    CommandTypesEnum.kNonShapeEditCmdType, 
+                    System.Type.Missing, 
+                    "", 
+                    "",
+                    System.Type.Missing,
+                    System.Type.Missing,
+                    ButtonDisplayEnum.kDisplayTextInLearningMode);
+            }
+            return buttonDefinition;
+        }
     }
 
     /// <summary>
@@ -150,38 +187,8 @@ namespace Autodesk.InventorAddins.Common
                         // Creating a popup is different than adding a button. The Popup 
                         // has the same attributes as a button, .i.e. ButtonDefinition.
 
-                        // Check if the button definition is already created.
-                        ControlDefinitions controlDefinitions = FwGlobalUtils.InventorCommandManager.ControlDefinitions;
-                        ButtonDefinition buttonDefinition = null;
-                        // A definition with the item's internal name is reused, since adding a
-                        // second definition under the same name is not allowed. A match of another
-                        // control type leaves the variable null and leads to a new add.
-                        foreach (ControlDefinition def in controlDefinitions)
-                        {
-                            if (def.InternalName == item.InternalName)
-                            {
-                                buttonDefinition = def as ButtonDefinition;
-                                break;
-                            }
-                        }
-
-                        // Create the button definition for the popup if it wasn't already created.
-                        if (buttonDefinition == null)
-                        {
-                            buttonDefinition = controlDefinitions.AddButtonDefinition(
-                                item.DisplayName, 
-                                item.InternalName, 
-                                CommandTypesEnum.kNonShapeEditCmdType, 
-                                System.Type.Missing, 
-                                "", 
-                                "",
-                                System.Type.Missing,
-                                System.Type.Missing,
-                                ButtonDisplayEnum.kDisplayTextInLearningMode);
-                        }
-
                         // Add the PopUp commands to the button definition.
-                        AddPopupItems(commandBarControls, item, buttonDefinition);
+                        AddPopupItems(commandBarControls, item, GetPopupButtonDefinition(item));
                     }
 
                     // Add single command button
@@ -391,12 +398,20 @@ namespace Autodesk.InventorAddins.Common
             CommandControls linearMenu = contexts.LinearMenu;
             if (linearMenu == null) { return; }
 
-            // Only items that are non-null and valid get this far; no controls are added to the
-            // linear menu here.
+            // Valid items with children become a popup; items without become their command's button.
             foreach (var item in ContextMenuItems)
             {
                 if (item == null || !item.IsValid) { continue; }
-                item.HasChildren();
+                if (item.HasChildren())
+                {
+                    AddPopupItems(linearMenu, item, GetPopupButtonDefinition(item));
+                }
+                else
+                {
+                    FwButton button = Addin.CommandManager.GetCommandButton(item.CommandId);
+                    if (button != null)
+                        linearMenu.AddButton(button.ButtonDefinition, false, true, "", false);
+                }
             }
         }
 
