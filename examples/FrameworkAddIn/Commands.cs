@@ -56,4 +56,30 @@ namespace FrameworkAddIn
         {
         }
     }
+
+    /// <summary>
+    /// Tags the entities picked while its dialog is open, in one transaction when the dialog's OK is pressed.
+    /// </summary>
+    public class TagPickedCommand : FwTxnInteractiveCommand
+    {
+        public TagPickedCommand()
+        {
+            UseSelectEvents = true;
+        }
+
+        protected override string RequestId => nameof(TagRequest);
+
+        protected override void CreateDialog()
+        {
+            Dialog = new FwCommandDialog(this);
+        }
+
+        // A pick joins the document's selection, which the tag request tags.
+        protected override void OnSelect(ObjectsEnumerator JustSelectedEntities, SelectionDeviceEnum SelectionDevice,
+            Point ModelPosition, Point2d ViewPosition, View View)
+        {
+            foreach (object entity in JustSelectedEntities)
+                FwDocumentUtils.ActiveDocument.SelectSet.Select(entity);
+        }
+    }
 }

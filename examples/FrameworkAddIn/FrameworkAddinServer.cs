@@ -33,11 +33,55 @@ namespace FrameworkAddIn
 
         protected override void OnInitContextMenuManager()
         {
+            ContextMenuManager.AllContextMenuGroups.Add(new TagContextMenu(this));
+            ContextMenuManager.AllContextMenuGroups.Add(new TagMarkingMenu(this));
+        }
+
+        // The host has finished loading: say so in the status bar.
+        protected override void OnDelayedReady()
+        {
+            FwGlobalUtils.InventorApplication.StatusBarText = DisplayName + " ready";
         }
 
         protected override RibbonCustomizer createRibbonCustomizer()
         {
             return new FrameworkRibbonCustomizer(this);
+        }
+    }
+
+    /// <summary>
+    /// The context menu: Tag, offered only while something is selected, and Show Tag.
+    /// </summary>
+    public class TagContextMenu : FwContextMenuGroup
+    {
+        private readonly FwContextMenuItem tag;
+
+        public TagContextMenu(FwAddinServer addin) : base(addin)
+        {
+            tag = new FwContextMenuItem(addin, nameof(TagCommand));
+            AddMenuItem(tag);
+            AddMenuItem(new FwContextMenuItem(addin, nameof(ShowTagCommand)) { IsValid = true });
+        }
+
+        public override bool IsAvailable(ContextMenuContexts contexts)
+        {
+            tag.IsValid = FwDocumentUtils.ActiveDocument?.SelectSet.Count > 0;
+            return base.IsAvailable(contexts);
+        }
+    }
+
+    /// <summary>
+    /// The linear marking menu: a Tags popup of the two tag commands, and Tag Picked.
+    /// </summary>
+    public class TagMarkingMenu : FwLinearMarkingMenuGroup
+    {
+        public TagMarkingMenu(FwAddinServer addin) : base(addin)
+        {
+            var tags = new FwContextMenuItem(addin, "Tags") { IsValid = true, InternalName = "id_FrameworkTagsMenu", DisplayName = "Tags" };
+            tags.AddChild(nameof(TagCommand));
+            tags.AddChild(nameof(ShowTagCommand));
+            AddMenuItem(tags);
+            AddMenuItem(new FwContextMenuItem(addin, nameof(TagPickedCommand)) { IsValid = true });
         }
     }
 

@@ -7,6 +7,7 @@ using System.Linq;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("InventorHostRunner")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Host.Tests")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Framework.Tests")]
 
 namespace InventorHost
 {

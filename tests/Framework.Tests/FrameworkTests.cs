@@ -11,35 +11,71 @@ namespace Framework.Tests
     /// <summary>The example add-in on the framework, activated in the stand-in host.</summary>
     public sealed class FrameworkTests : IDisposable
     {
-        private readonly Application host = new Application();
-        private readonly FrameworkAddinServer addin = new FrameworkAddinServer();
+        // The user's ribbon layout, which the add-in saves at unload and reads back at load.
+        private static readonly string LayoutFile = Path.Combine(
+            System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "FrameworkAddIn", "Ribbon.xml");
+
+        private Application host = new Application();
+        private FrameworkAddinServer addin = new FrameworkAddinServer();
         private readonly PartDocument part;
         private readonly Face top;
+        private readonly Face front;
 
         public FrameworkTests()
         {
             var model = new ModelFile();
             model.Bodies.Add(new BodyData { Name = "Solid1" });
             model.Bodies[0].Faces.Add(new FaceData { Name = "Top", Surface = "plane", Origin = new double[] { 0, 0, 1 }, Normal = new double[] { 0, 0, 1 } });
+            model.Bodies[0].Faces.Add(new FaceData { Name = "Front", Surface = "plane", Origin = new double[] { 0, -1, 0 }, Normal = new double[] { 0, -1, 0 } });
             var path = Path.Combine(Path.GetTempPath(), "framework-" + Guid.NewGuid().ToString("N") + ".json");
             model.Write(path);
+            File.Delete(LayoutFile);
             addin.Activate(new AddInSite(host), true);
             part = (PartDocument)host.Documents.OpenWithOptions(path, null, true);
             top = (Face)part.FindEntity("face", "Solid1/Top");
+            front = (Face)part.FindEntity("face", "Solid1/Front");
         }
 
-        public void Dispose() => addin.Deactivate();
+        public void Dispose()
+        {
+            addin.Deactivate();
+            File.Delete(LayoutFile);
+        }
+
+        private Inventor.RibbonPanel Panel() =>
+            ((Inventor.UserInterfaceManager)host.UserInterfaceManager).Ribbons["Part"].RibbonTabs[(object)"id_TabFrameworkExample"]
+                .RibbonPanels.Cast<Inventor.RibbonPanel>().Single(p => p.InternalName == "id_PanelFrameworkTags");
+
+        private Inventor.ButtonDefinition Button(string name) => (Inventor.ButtonDefinition)host.CommandManager.ControlDefinitions[name];
+
+        /// <summary>Unloads the add-in, lets the layout file be replaced, and loads a new one in a new host.</summary>
+        private void Reload(string layout = null)
+        {
+            addin.Deactivate();
+            if (layout != null) File.WriteAllText(LayoutFile, layout);
+            host = new Application();
+            addin = new FrameworkAddinServer();
+            addin.Activate(new AddInSite(host), false);
+        }
+
+        /// <summary>The user right-clicks: the internal names of the context menu's controls.</summary>
+        private string[] ContextMenu()
+        {
+            var menu = (CommandBar)host.UserInterfaceManager.Bars.Add("Context menu", "TestContextMenu", Inventor.CommandBarTypeEnum.kPopUpCommandBar, "{HOST}");
+            host.CommandManager.InputEvents.RaiseContextMenu(Inventor.SelectionDeviceEnum.kGraphicsWindowSelection, menu);
+            var names = menu.ControlList.List.Select(c => c.InternalName).ToArray();
+            menu.Delete();
+            return names;
+        }
 
         [Fact]
         public void ButtonClickTagsTheSelectionInOneTransaction()
         {
-            var tab = ((Inventor.UserInterfaceManager)host.UserInterfaceManager).Ribbons["Part"].RibbonTabs[(object)"id_TabFrameworkExample"];
-            var panel = tab.RibbonPanels.Cast<Inventor.RibbonPanel>().Single(p => p.InternalName == "id_PanelFrameworkTags");
-            Assert.Equal(new[] { "TagCommand", "ShowTagCommand" }, panel.CommandControls.Cast<Inventor.CommandControl>().Select(c => c.InternalName));
+            Assert.Equal(new[] { "TagCommand", "ShowTagCommand", "TagPickedCommand" }, Panel().CommandControls.Cast<Inventor.CommandControl>().Select(c => c.InternalName));
 
             part.SelectSet.Select(top);
-            host.CommandManager.ControlDefinitions["TagCommand"].Execute();
-            host.CommandManager.ControlDefinitions["TagCommand"].Execute();
+            Button("TagCommand").Execute();
+            Button("TagCommand").Execute();
 
             var transactions = ((TransactionManager)host.TransactionManager).Committed;
             Assert.Equal(new[] { "Tag Selection", "Tag Selection" }, transactions.Select(t => t.DisplayName));
@@ -47,7 +83,7 @@ namespace Framework.Tests
             Assert.Equal("T2", tag);
 
             // The interactive command shows the tag of the face picked while it runs.
-            host.CommandManager.ControlDefinitions["ShowTagCommand"].Execute();
+            Button("ShowTagCommand").Execute();
             Assert.True(host.CommandManager.Interaction.Select.Pick(top, top.PointOnFace));
             Assert.Equal("Tag: T2", host.StatusBarText);
         }
@@ -55,7 +91,7 @@ namespace Framework.Tests
         [Fact]
         public void TagCommandWithNothingSelectedAbortsItsTransaction()
         {
-            host.CommandManager.ControlDefinitions["TagCommand"].Execute();
+            Button("TagCommand").Execute();
 
             var transactions = (TransactionManager)host.TransactionManager;
             Assert.Empty(transactions.Committed);
@@ -74,6 +110,103 @@ namespace Framework.Tests
             Assert.False(FwTagUtils.GetTag(top, "Set", "Count", out string value));
             Assert.Null(value);
             Assert.False(FwTagUtils.AddTag(new object(), "Set", "Name", "x"));
+        }
+
+        [Fact]
+        public void RibbonLayoutIsSavedAtUnloadAndReappliedAtLoad()
+        {
+            Panel().Visible = false;
+            Reload();
+
+            Assert.False(Panel().Visible);
+            Assert.Equal(3, Panel().CommandControls.Count);
+        }
+
+        [Fact]
+        public void StartingACommandStopsTheRunningOne()
+        {
+            Button("ShowTagCommand").Execute();
+            Assert.True(Button("ShowTagCommand").Pressed);
+
+            Button("TagPickedCommand").Execute();
+            Assert.IsType<TagPickedCommand>(addin.CommandManager.ActiveCommand);
+            Assert.False(Button("ShowTagCommand").Pressed);
+            Assert.True(Button("TagPickedCommand").Pressed);
+
+            addin.CommandManager.StopActiveCommand();
+            Assert.Null(addin.CommandManager.ActiveCommand);
+            Assert.False(Button("TagPickedCommand").Pressed);
+            Assert.Null(host.CommandManager.Interaction);
+        }
+
+        [Fact]
+        public void CommandDialogOkTagsThePickedFaceInOneTransaction()
+        {
+            Button("TagPickedCommand").Execute();
+            Assert.True(host.CommandManager.Interaction.Select.Pick(front, front.PointOnFace));
+
+            var dialog = System.Windows.Forms.Application.OpenForms.OfType<FwCommandDialog>().Single();
+            dialog.AcceptButton.PerformClick();
+
+            Assert.Equal("Tag Selection", Assert.Single(((TransactionManager)host.TransactionManager).Committed).DisplayName);
+            Assert.True(FwTagUtils.IsTaggedEntity(front, FrameworkAddinServer.TagSet, FrameworkAddinServer.TagName, "T1"));
+            Assert.True(dialog.IsDisposed);
+            Assert.Null(addin.CommandManager.ActiveCommand);
+        }
+
+        [Fact]
+        public void ContextMenuOffersTheCommandsOfTheSelection()
+        {
+            part.SelectSet.Select(top);
+            Assert.Equal(new[] { "TagCommand", "ShowTagCommand" }, ContextMenu());
+        }
+
+        [Fact]
+        public void TrackedDocumentIsRefreshedByACommandAndDroppedOnClose()
+        {
+            var document = addin.DocumentManager.GetDocument(part);
+            Assert.Same(document, addin.DocumentManager.GetDocument(part));
+
+            document.Status = FwDocumentStatus.kTransacted;
+            part.SelectSet.Select(top);
+            Button("TagCommand").Execute();
+            Assert.Equal(FwDocumentStatus.kNormal, document.Status);
+
+            part.Close(true);
+            Assert.Empty(addin.DocumentManager.Documents);
+        }
+
+        [Fact]
+        public void EnvironmentIsEnteredThroughTheEnvironmentManager()
+        {
+            var environment = new TagsEnvironment(addin);
+            addin.EnvironmentManager.SetCurrentEnvironment(environment);
+
+            Assert.True(environment.Entered);
+            Assert.Same(environment.NativeEnvironment, addin.EnvironmentManager.GetCurrentEnvironment());
+        }
+
+        [Fact]
+        public void BrokenLayoutFallsBackToDefaultsAndInvalidMenuItemIsLeftOut()
+        {
+            // Nothing is selected, so the context menu leaves Tag out.
+            Assert.Equal(new[] { "ShowTagCommand" }, ContextMenu());
+
+            Reload("<ribbonCustomizations version=");
+            Assert.True(Panel().Visible);
+            Assert.Equal(3, Panel().CommandControls.Count);
+        }
+
+        /// <summary>An environment of an add-in, which notes that it was entered.</summary>
+        private sealed class TagsEnvironment : FwEnvironment
+        {
+            public TagsEnvironment(FwAddinServer addin) : base(addin, "Tags", "id_FrameworkTagsEnvironment")
+            {
+            }
+
+            public bool Entered { get; private set; }
+
+            public override void OnEnter() => Entered = true;
         }
     }
 }
