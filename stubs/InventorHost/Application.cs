@@ -94,6 +94,13 @@ namespace InventorHost
             }
         }
 
+        /// <summary>The host is up with its add-ins loaded: OnReady, before and after.</summary>
+        public void RaiseReady()
+        {
+            foreach (var timing in new[] { Inventor.EventTimingEnum.kBefore, Inventor.EventTimingEnum.kAfter })
+                Events.Raise("OnReady", timing, h => h.OnReady?.Invoke(timing, new NameValueMap(), out _));
+        }
+
         internal void RaiseSave(HostDocument document, Inventor.EventTimingEnum timing)
         {
             var context = new NameValueMap();

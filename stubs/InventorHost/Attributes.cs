@@ -47,6 +47,9 @@ namespace InventorHost
 
         internal void Remove(AttributeSet set) => sets.Remove(set);
 
+        /// <summary>Removes the sets that are saved with the document.</summary>
+        internal void Clear() => sets.RemoveAll(s => !s.Transient);
+
         /// <summary>A set that is not saved with the document.</summary>
         public Inventor.AttributeSet AddTransient(string AttributeSetName, bool CopyWithOwner = false)
         {

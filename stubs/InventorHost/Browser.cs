@@ -26,6 +26,7 @@ namespace InventorHost
         internal void FillModelPane(ComponentDefinition definition)
         {
             var top = list[0].Top;
+            foreach (var n in top.Children.ToList()) n.Delete();
             foreach (var o in definition.OccurrenceList.List) top.AddChild(Native(o));
             foreach (var b in definition.Bodies.List) top.AddChild(Native(b));
             foreach (var p in definition.Planes.List) top.AddChild(Native(p));
@@ -95,6 +96,20 @@ namespace InventorHost
         }
 
         internal IEnumerable<BrowserNode> AllNodes => list.SelectMany(p => p.Top.Subtree);
+
+        /// <summary>The panes, node definitions and the add-ins' node trees, which undo and redo put back with the model.</summary>
+        internal Action Tree()
+        {
+            var (panes, kept, trees) = (list.ToList(), definitions.ToList(), list.Skip(1).SelectMany(p => p.Top.Subtree).ToDictionary(n => n, n => n.Children.ToList()));
+            return () =>
+            {
+                list.Clear();
+                list.AddRange(panes);
+                definitions.Clear();
+                definitions.AddRange(kept);
+                foreach (var t in trees) t.Key.SetChildren(t.Value);
+            };
+        }
 
         internal IEnumerable<BrowserNodeDefinition> Definitions => definitions;
     }
@@ -220,6 +235,12 @@ namespace InventorHost
             new BrowserNodesEnumerator(Subtree.Where(n => n.Definition == BrowserNodeDefinition));
 
         public void Delete() => parent?.children.Remove(this);
+
+        internal void SetChildren(IEnumerable<BrowserNode> nodes)
+        {
+            children.Clear();
+            children.AddRange(nodes);
+        }
 
         internal void RemoveReferencing(BrowserNodeDefinition d)
         {

@@ -59,8 +59,8 @@ namespace InventorHost
         {
             this.host = host;
             // The host's own commands that add-ins look up and run.
-            foreach (var name in new[] { "PartUCSCmd", "PartWorkPointCmd", "AssemblySimplifySubstituteCmd", "AppContextual_DoneCmd", "InvCommands:CommandBar-AcceptCmd", "InvCommands:CommandBar-CancelCmd" })
-                list.Add(new ButtonDefinition(host, name, name, "{HOST}", "", Inventor.CommandTypesEnum.kEditMaskCmdType) { BuiltIn = true });
+            foreach (var (name, shown) in new[] { ("PartUCSCmd", "UCS"), ("PartWorkPointCmd", "Point"), ("AssemblySimplifySubstituteCmd", "Simplify"), ("AppContextual_DoneCmd", "Finish"), ("InvCommands:CommandBar-AcceptCmd", "OK"), ("InvCommands:CommandBar-CancelCmd", "Cancel") })
+                list.Add(new ButtonDefinition(host, shown, name, "{HOST}", "", Inventor.CommandTypesEnum.kEditMaskCmdType) { BuiltIn = true });
         }
 
         [System.Runtime.CompilerServices.IndexerName("_Item")]
@@ -243,6 +243,30 @@ namespace InventorHost
         public Inventor.CommandBarControls Controls => ControlList;
 
         public void Delete() => parent?.Remove(this);
+    }
+
+    /// <summary>The radial marking menu a right-click shows while a command runs: a control in each of eight directions.</summary>
+    public partial class RadialMarkingMenu : Inventor.RadialMarkingMenu
+    {
+        public object NorthControl { get; set; }
+
+        public object NortheastControl { get; set; }
+
+        public object EastControl { get; set; }
+
+        public object SoutheastControl { get; set; }
+
+        public object SouthControl { get; set; }
+
+        public object SouthwestControl { get; set; }
+
+        public object WestControl { get; set; }
+
+        public object NorthwestControl { get; set; }
+
+        /// <summary>The directions that hold a control, with it.</summary>
+        public IEnumerable<(string Direction, ControlDefinition Control)> Placed =>
+            GetType().GetProperties().Where(p => p.Name.EndsWith("Control") && p.GetValue(this) != null).Select(p => (p.Name.Replace("Control", "").ToLowerInvariant(), (ControlDefinition)p.GetValue(this)));
     }
 
     public partial class CommandBarControls : Items<CommandBarControl>, Inventor.CommandBarControls

@@ -75,6 +75,18 @@ namespace InventorHost
             HostDocument.LoadSets(AttributeSets, model.DefinitionAttributeSets);
         }
 
+        /// <summary>Empties what Load fills, before a snapshot is loaded again.</summary>
+        internal void Clear()
+        {
+            Bodies.List.Clear();
+            Planes.List.Clear();
+            Points.List.Clear();
+            Ucs.List.Clear();
+            SketchList.List.Clear();
+            ParameterList.List.Clear();
+            ((AttributeSets)AttributeSets).Clear();
+        }
+
         internal void Save(ModelFile model)
         {
             model.Bodies = Bodies.List.Select(b => b.Data).ToList();

@@ -133,6 +133,12 @@ namespace InventorHost
             });
         }
 
+        internal void RaiseMarkingMenus(ObjectCollection selected, RadialMarkingMenu radial, CommandControls linear)
+        {
+            Raise<UserInputEvents>("OnRadialMarkingMenu", null, e => e.OnRadialMarkingMenu?.Invoke(selected, Inventor.SelectionDeviceEnum.kGraphicsWindowSelection, radial, new NameValueMap()));
+            Raise<UserInputEvents>("OnLinearMarkingMenu", null, e => e.OnLinearMarkingMenu?.Invoke(selected, Inventor.SelectionDeviceEnum.kGraphicsWindowSelection, linear, new NameValueMap()));
+        }
+
         internal void RaiseContextMenu(Inventor.SelectionDeviceEnum device, CommandBar menu) =>
             Raise<UserInputEvents>("OnContextMenu", null, e => e.OnContextMenu?.Invoke(device, new NameValueMap(), menu));
     }
@@ -158,6 +164,12 @@ namespace InventorHost
 
         internal void RaiseCommit(Inventor.Transaction transaction, Inventor.EventTimingEnum timing) =>
             Raise<TransactionEvents>("OnCommit " + transaction.DisplayName, timing, e => e.OnCommit?.Invoke(transaction, new NameValueMap(), timing, out _));
+
+        internal void RaiseUndo(Inventor.Transaction transaction, Inventor.EventTimingEnum timing) =>
+            Raise<TransactionEvents>("OnUndo " + transaction.DisplayName, timing, e => e.OnUndo?.Invoke(transaction, new NameValueMap(), timing, out _));
+
+        internal void RaiseRedo(Inventor.Transaction transaction, Inventor.EventTimingEnum timing) =>
+            Raise<TransactionEvents>("OnRedo " + transaction.DisplayName, timing, e => e.OnRedo?.Invoke(transaction, new NameValueMap(), timing, out _));
 
         internal void RaiseAbort(Inventor.Transaction transaction, Inventor.EventTimingEnum timing) =>
             Raise<TransactionEvents>("OnAbort " + transaction.DisplayName, timing, e => e.OnAbort?.Invoke(transaction, new NameValueMap(), timing));

@@ -111,13 +111,32 @@ namespace InventorHost
 
         public void Rebuild2(bool AcceptErrorsAndContinue = false) { }
 
-        public void Write(string path)
+        public void Write(string path) => Model().Write(path);
+
+        /// <summary>The document as its model file holds it.</summary>
+        internal ModelFile Model()
         {
             var model = new ModelFile { Type = this is PartDocument ? "part" : "assembly", LengthUnits = ((UnitsOfMeasure)UnitsOfMeasure).LengthUnitsName };
             ModelDefinition.Save(model);
             model.AttributeSets = SaveSets(AttributeSets);
             model.PropertySets = ((PropertySets)PropertySets).Save();
-            model.Write(path);
+            return model;
+        }
+
+        /// <summary>The document's state, which undo and redo put back: its model file as text and its browser panes.</summary>
+        internal (string Model, Action Tree) Snapshot() => (Newtonsoft.Json.JsonConvert.SerializeObject(Model()), ((BrowserPanes)BrowserPanes).Tree());
+
+        /// <summary>Puts back what a snapshot holds: attribute sets, properties, the definition's entities, the browser panes.</summary>
+        internal void Restore((string Model, Action Tree) snapshot)
+        {
+            var model = Newtonsoft.Json.JsonConvert.DeserializeObject<ModelFile>(snapshot.Model);
+            snapshot.Tree();
+            ((AttributeSets)AttributeSets).Clear();
+            LoadSets(AttributeSets, model.AttributeSets);
+            ((PropertySets)PropertySets).Load(model.PropertySets);
+            ModelDefinition.Clear();
+            ModelDefinition.Load(model);
+            ((BrowserPanes)BrowserPanes).FillModelPane(ModelDefinition);
         }
 
         internal static List<AttributeSetData> SaveSets(Inventor.AttributeSets sets) =>

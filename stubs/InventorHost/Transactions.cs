@@ -14,6 +14,9 @@ namespace InventorHost
 
         public List<Transaction> Aborted { get; } = new List<Transaction>();
 
+        /// <summary>The transactions undone, the last one first to redo; a new commit empties it.</summary>
+        public List<Transaction> Undone { get; } = new List<Transaction>();
+
         internal Application Host { get; set; }
 
         internal Stack<Transaction> Open { get; } = new Stack<Transaction>();
@@ -24,7 +27,7 @@ namespace InventorHost
 
         public Inventor.Transaction StartTransaction(Inventor.Document Document, string DisplayName)
         {
-            var t = new Transaction(this, Document, DisplayName) { HasParentTransaction = Open.Count > 0 };
+            var t = new Transaction(this, Document, DisplayName) { HasParentTransaction = Open.Count > 0, Before = (Document as HostDocument)?.Snapshot() };
             Open.Push(t);
             return t;
         }
@@ -39,12 +42,29 @@ namespace InventorHost
 
         public Inventor.CheckPoint SetCheckPoint() => new CheckPoint(Committed.Count);
 
-        /// <summary>Undoes, in memory, the transactions committed after the check point.</summary>
+        /// <summary>Undoes the transactions committed after the check point: the document goes back to its state before them.</summary>
         public void GoToCheckPoint(Inventor.CheckPoint CheckPoint)
         {
             var at = ((CheckPoint)CheckPoint).Count;
             if (at > Committed.Count) throw new ArgumentException("The check point is past the last transaction");
+            if (at < Committed.Count && Committed[at].Before.HasValue) (Committed[at].Document as HostDocument)?.Restore(Committed[at].Before.Value);
             Committed.RemoveRange(at, Committed.Count - at);
+        }
+
+        /// <summary>The user's Undo: the last committed transaction's document goes back to its state before it.</summary>
+        public void Undo() => Step(Committed, Undone, t => t.Before, Events.RaiseUndo);
+
+        /// <summary>The user's Redo: the last undone transaction's changes are made again.</summary>
+        public void Redo() => Step(Undone, Committed, t => t.After, Events.RaiseRedo);
+
+        private void Step(List<Transaction> from, List<Transaction> to, Func<Transaction, (string, Action)?> state, Action<Transaction, Inventor.EventTimingEnum> raise)
+        {
+            var t = from.LastOrDefault() ?? throw new InvalidOperationException("Nothing to " + (from == Committed ? "undo" : "redo"));
+            raise(t, Inventor.EventTimingEnum.kBefore);
+            from.Remove(t);
+            to.Add(t);
+            if (state(t).HasValue) (t.Document as HostDocument)?.Restore(state(t).Value);
+            raise(t, Inventor.EventTimingEnum.kAfter);
         }
 
         internal void Ended(Transaction t, bool committed)
@@ -54,7 +74,10 @@ namespace InventorHost
             if (committed)
             {
                 Events.RaiseCommit(t, Inventor.EventTimingEnum.kBefore);
+                t.After = (t.Document as HostDocument)?.Snapshot();
                 if (!t.MergeWithPrevious || Committed.Count == 0) Committed.Add(t);
+                else Committed[Committed.Count - 1].After = t.After;
+                Undone.Clear();
                 if (t.Document is HostDocument d)
                 {
                     d.Dirty = true;
@@ -102,6 +125,11 @@ namespace InventorHost
         public bool MergeWithPrevious { get; set; }
 
         public bool HasParentTransaction { get; internal set; }
+
+        /// <summary>The document's state (a snapshot) before the transaction and after it ended.</summary>
+        internal (string Model, Action Tree)? Before { get; set; }
+
+        internal (string Model, Action Tree)? After { get; set; }
 
         public Inventor.TransactionStateEnum State { get; private set; } = Inventor.TransactionStateEnum.kOpenState;
 

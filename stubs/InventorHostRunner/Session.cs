@@ -23,6 +23,7 @@ namespace InventorHostRunner
         private readonly HashSet<System.Windows.Forms.Form> browserWindows = new HashSet<System.Windows.Forms.Form>();
         private readonly System.Windows.Forms.Timer dialogs;
         private int logShown;
+        private List<ControlDefinition> menuButtons = new List<ControlDefinition>();
 
         public Session(string addInPath, string className, string flagsFile, string baseDir, TextWriter output)
         {
@@ -73,6 +74,7 @@ namespace InventorHostRunner
             var type = Assembly.LoadFrom(addInPath).GetType(className, true);
             AddIn = (Inventor.ApplicationAddInServer)Activator.CreateInstance(type);
             Do(() => AddIn.Activate(new AddInSite(Host), true));
+            Do(Host.RaiseReady);
         }
 
         public void Deactivate()
@@ -141,6 +143,12 @@ namespace InventorHostRunner
                     else Active.Save2(true);
                     output.WriteLine("  saved " + Active.FullDocumentName);
                     break;
+                case "undo":
+                    ((TransactionManager)Host.TransactionManager).Undo();
+                    break;
+                case "redo":
+                    ((TransactionManager)Host.TransactionManager).Redo();
+                    break;
                 case "close":
                     Active.Close(true);
                     break;
@@ -196,9 +204,11 @@ namespace InventorHostRunner
             }
         }
 
+        /// <summary>A button by its internal name, else by its display name (the last menu shown first: runtime buttons have GUID names).</summary>
         private void Click(string name)
         {
-            var definition = (ControlDefinition)Host.CommandManager.ControlDefinitions[name];
+            var definition = Host.CommandManager.Definitions.List.FirstOrDefault(d => d.InternalName == name) ?? menuButtons.FirstOrDefault(d => d.DisplayName == name)
+                             ?? Host.CommandManager.Definitions.List.LastOrDefault(d => d.DisplayName == name) ?? throw new ArgumentException("No control definition " + name);
             if (!definition.Enabled) throw new InvalidOperationException(name + " is disabled");
             definition.Execute();
         }
@@ -233,11 +243,22 @@ namespace InventorHostRunner
             output.WriteLine("  selected " + entity);
         }
 
+        /// <summary>While a command runs, the marking menus (radial and linear); else the context menu.</summary>
         private void ContextMenu()
         {
+            if (Host.CommandManager.Interaction != null)
+            {
+                var radial = new RadialMarkingMenu();
+                var linear = new CommandControls();
+                Host.CommandManager.InputEvents.RaiseMarkingMenus(new ObjectCollection(((SelectSet)Active.SelectSet).List), radial, linear);
+                menuButtons = radial.Placed.Select(p => p.Control).Concat(linear.List.Select(c => (ControlDefinition)c.Definition)).ToList();
+                output.WriteLine("  marking menu: " + string.Join(", ", radial.Placed.Select(p => $"{p.Direction} '{p.Control.DisplayName}'").Concat(linear.List.Select(c => $"'{c.Definition.DisplayName}'")).DefaultIfEmpty("(empty)")));
+                return;
+            }
             var menu = (CommandBar)Host.UserInterfaceManager.Bars.Add("Context menu", "HostContextMenu" + Host.Log.Count, Inventor.CommandBarTypeEnum.kPopUpCommandBar, "{HOST}");
             Host.CommandManager.InputEvents.RaiseContextMenu(Inventor.SelectionDeviceEnum.kBrowserSelection, menu);
             output.WriteLine("  context menu: " + (menu.ControlList.Count == 0 ? "(empty)" : string.Join(", ", menu.ControlList.List.Select(c => c.InternalName))));
+            menuButtons = menu.ControlList.List.Where(c => c.Button != null).Select(c => (ControlDefinition)c.Button).ToList();
             menu.Delete();
         }
 

@@ -61,10 +61,25 @@ namespace Host.Tests
             s.Run("click MIDDeleteConnectorCmd");
 
             var doc = s.Host.Documents.Active;
-            Assert.DoesNotContain(((BrowserPanes)doc.BrowserPanes).AllNodes, n => n.Definition.Label == "Inlet");
+            Assert.True(!((BrowserPanes)doc.BrowserPanes).AllNodes.Any(n => n.Definition.Label == "Inlet"), output.ToString());
             var data = (string)doc.AttributeSets["MIDBIMDocumentAttributeSet"]["MIDBIMDocumentAttribute"].Value;
             Assert.DoesNotContain("Inlet", data);
             Assert.Contains(((TransactionManager)s.Host.TransactionManager).Committed, t => t.DisplayName == "Delete Connector Request Display");
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
+        public void UndoOfAConnectorDeleteBringsTheConnectorBack()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            s.Run("pick node Inlet");
+            s.Run("click MIDDeleteConnectorCmd");
+            s.Run("undo");
+
+            var doc = s.Host.Documents.Active;
+            Assert.Contains(((BrowserPanes)doc.BrowserPanes).AllNodes, n => n.FullPath.EndsWith("Pipe:Inlet"));
+            Assert.False(doc.AttributeSets.NameIsUsed["MIDBIMDocumentAttributeSet"]);
             Assert.Equal(0, s.Failures);
         }
 
