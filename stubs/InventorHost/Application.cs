@@ -75,8 +75,8 @@ namespace InventorHost
 
         public bool IsIn3dPrintMode => false;
 
-        /// <summary>No main window: add-in windows get no owner.</summary>
-        public int MainFrameHWND => 0;
+        /// <summary>The handle of the host program's main window, which owns the add-ins' windows (0 until the program sets it).</summary>
+        public int MainFrameHWND { get; set; }
 
         public bool SilentOperation { get; set; }
 

@@ -29,7 +29,7 @@ namespace InventorHostRunner
             using (var session = new Session(Path.GetFullPath(positional[0]), positional[1], flags, baseDir, Console.Out))
             {
                 session.Activate();
-                foreach (var line in script) session.Run(line);
+                session.RunAll(script);
                 session.Deactivate();
                 return session.Failures == 0 ? 0 : 1;
             }

@@ -22,8 +22,11 @@ namespace InventorHostRunner
         private readonly List<string[]> pageCalls = new List<string[]>();
         private readonly HashSet<System.Windows.Forms.Form> browserWindows = new HashSet<System.Windows.Forms.Form>();
         private readonly System.Windows.Forms.Timer dialogs;
+        private readonly System.Windows.Forms.Form mainWindow;
         private int logShown;
         private List<ControlDefinition> menuButtons = new List<ControlDefinition>();
+        private readonly Queue<string> pending = new Queue<string>();
+        private bool feeding;
 
         public Session(string addInPath, string className, string flagsFile, string baseDir, TextWriter output)
         {
@@ -53,6 +56,9 @@ namespace InventorHostRunner
             }
             // A message box the add-in shows is answered here (with the next answer given, else its
             // default) and printed, as no one can click it.
+            // The host's main window: hidden; the add-ins' windows take it as their owner.
+            mainWindow = new System.Windows.Forms.Form { Text = "Host", ShowInTaskbar = false };
+            Host.MainFrameHWND = (int)mainWindow.Handle;
             dialogs = new System.Windows.Forms.Timer { Interval = 200 };
             dialogs.Tick += (s, e) => AnswerDialogs();
             dialogs.Start();
@@ -83,6 +89,13 @@ namespace InventorHostRunner
             Do(() => AddIn.Deactivate());
             AddIn = null;
             Show("ribbons");
+        }
+
+        /// <summary>Runs a script's lines in order; while a modal browser window holds one, the next ones run in it (AnswerDialogs).</summary>
+        public void RunAll(IEnumerable<string> lines)
+        {
+            foreach (var line in lines) pending.Enqueue(line);
+            while (pending.Count > 0) Run(pending.Dequeue());
         }
 
         /// <summary>Runs one action line; an error is printed and counted, and the session goes on.</summary>
@@ -149,7 +162,7 @@ namespace InventorHostRunner
                 case "redo":
                     ((TransactionManager)Host.TransactionManager).Redo();
                     break;
-                case "close":
+                case "close" when rest.Length == 0:
                     Active.Close(true);
                     break;
                 case "sign":
@@ -179,8 +192,20 @@ namespace InventorHostRunner
                     editor.Enter(double.Parse(rest, CultureInfo.InvariantCulture));
                     output.WriteLine($"  {editor.DisplayName} = {editor.Value}");
                     break;
-                case "answer":
-                    answers.Add((System.Windows.Forms.DialogResult)Enum.Parse(typeof(System.Windows.Forms.DialogResult), rest, true));
+                case "answer": // a button of the topmost shown dialog that does not wait (modal ones take the next answer given)
+                    var button = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Visible && !f.Modal).Reverse()
+                        .SelectMany(f => Controls(f).OfType<System.Windows.Forms.Button>()).FirstOrDefault(b => b.Enabled && string.Equals(b.Text, rest, StringComparison.OrdinalIgnoreCase));
+                    if (button != null)
+                    {
+                        output.WriteLine($"  pressed {button.Text} in '{button.FindForm().Text}'");
+                        button.PerformClick();
+                    }
+                    else answers.Add((System.Windows.Forms.DialogResult)Enum.Parse(typeof(System.Windows.Forms.DialogResult), rest, true));
+                    break;
+                case "close": // close window <title>: the user closes an add-in's window
+                    if (!rest.StartsWith("window ")) throw new ArgumentException("close | close window <title>");
+                    var window = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Text == rest.Substring(7)) ?? throw new ArgumentException("No window " + rest.Substring(7));
+                    window.Close();
                     break;
                 case "wait":
                     var until = DateTime.Now.AddMilliseconds(int.Parse(rest));
@@ -275,18 +300,37 @@ namespace InventorHostRunner
 
         private void AnswerDialogs()
         {
-            foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+            var forms = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList();
+            foreach (var form in forms)
             {
-                var browser = form.Controls.Cast<System.Windows.Forms.Control>().FirstOrDefault(c => c.GetType().FullName == "Microsoft.Web.WebView2.WinForms.WebView2");
-                if (browser != null && !DoPageCalls(form, browser)) continue;
-                if (!form.Modal) continue;
+                var browser = Browser(form);
+                if (browser != null) DoPageCalls(form, browser);
+                if (browser != null || !form.Modal) continue;
                 var answer = answers.Count > 0 ? answers[0] : System.Windows.Forms.DialogResult.OK;
                 if (answers.Count > 0) answers.RemoveAt(0);
                 Host.Log.Add($"message box '{form.Text}': {Describe(form)} -> {answer}");
                 form.DialogResult = answer;
                 form.Close();
             }
+            // A modal browser window holds the script: its next line runs now; with none left, the window is closed.
+            var held = forms.LastOrDefault(f => f.Modal && f.Visible && Browser(f) != null);
+            if (held == null || feeding || pageCalls.Count > 0) return;
+            if (pending.Count == 0)
+            {
+                Host.Log.Add($"browser window '{held.Text}' still open at the end of the script: closed");
+                held.Close();
+                return;
+            }
+            feeding = true;
+            Run(pending.Dequeue());
+            feeding = false;
         }
+
+        internal static System.Windows.Forms.Control Browser(System.Windows.Forms.Form form) =>
+            form.Controls.Cast<System.Windows.Forms.Control>().FirstOrDefault(c => c.GetType().FullName == "Microsoft.Web.WebView2.WinForms.WebView2");
+
+        private static IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control control) =>
+            control.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
 
         /// <summary>
         /// The page's part in an add-in's browser window (the WebView2 stand-in): once the page is ready
@@ -331,6 +375,7 @@ namespace InventorHostRunner
         public void Dispose()
         {
             dialogs.Dispose();
+            mainWindow.Dispose();
             Services?.Dispose();
         }
     }
