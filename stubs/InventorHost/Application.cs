@@ -75,8 +75,8 @@ namespace InventorHost
 
         public bool IsIn3dPrintMode => false;
 
-        /// <summary>No main window: add-in windows get no owner.</summary>
-        public int MainFrameHWND => 0;
+        /// <summary>The handle of the host program's main window, which owns the add-ins' windows (0 until the program sets it).</summary>
+        public int MainFrameHWND { get; set; }
 
         public bool SilentOperation { get; set; }
 
@@ -92,6 +92,13 @@ namespace InventorHost
                 statusBarText = value;
                 if (!string.IsNullOrEmpty(value)) Note("status bar: " + value);
             }
+        }
+
+        /// <summary>The host is up with its add-ins loaded: OnReady, before and after.</summary>
+        public void RaiseReady()
+        {
+            foreach (var timing in new[] { Inventor.EventTimingEnum.kBefore, Inventor.EventTimingEnum.kAfter })
+                Events.Raise("OnReady", timing, h => h.OnReady?.Invoke(timing, new NameValueMap(), out _));
         }
 
         internal void RaiseSave(HostDocument document, Inventor.EventTimingEnum timing)
