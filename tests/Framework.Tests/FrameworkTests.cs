@@ -68,6 +68,14 @@ namespace Framework.Tests
             return names;
         }
 
+        /// <summary>The user right-clicks while a command runs: the radial and linear marking menus.</summary>
+        private (RadialMarkingMenu Radial, CommandControls Linear) MarkingMenus()
+        {
+            var menus = (Radial: new RadialMarkingMenu(), Linear: new CommandControls());
+            host.CommandManager.InputEvents.RaiseMarkingMenus(new ObjectCollection(), menus.Radial, menus.Linear);
+            return menus;
+        }
+
         [Fact]
         public void ButtonClickTagsTheSelectionInOneTransaction()
         {
@@ -81,11 +89,27 @@ namespace Framework.Tests
             Assert.Equal(new[] { "Tag Selection", "Tag Selection" }, transactions.Select(t => t.DisplayName));
             Assert.True(FwTagUtils.GetTag(top, FrameworkAddinServer.TagSet, FrameworkAddinServer.TagName, out string tag));
             Assert.Equal("T2", tag);
+        }
 
-            // The interactive command shows the tag of the face picked while it runs.
+        [Fact]
+        public void InteractiveCommandShowsThePickedTagAndEndsThroughItsMarkingMenu()
+        {
+            FwTagUtils.AddTag(top, FrameworkAddinServer.TagSet, FrameworkAddinServer.TagName, "T7");
             Button("ShowTagCommand").Execute();
             Assert.True(host.CommandManager.Interaction.Select.Pick(top, top.PointOnFace));
-            Assert.Equal("Tag: T2", host.StatusBarText);
+            Assert.Equal("Tag: T7", host.StatusBarText);
+
+            ((Inventor.ButtonDefinition)MarkingMenus().Radial.EastControl).Execute(); // OK
+            Assert.Null(addin.CommandManager.ActiveCommand);
+            Assert.Null(host.CommandManager.Interaction);
+            Assert.False(Button("ShowTagCommand").Pressed);
+
+            // Cancel ends Tag Picked without its request.
+            Button("TagPickedCommand").Execute();
+            Assert.True(host.CommandManager.Interaction.Select.Pick(front, front.PointOnFace));
+            ((Inventor.ButtonDefinition)MarkingMenus().Radial.WestControl).Execute();
+            Assert.Null(addin.CommandManager.ActiveCommand);
+            Assert.Empty(((TransactionManager)host.TransactionManager).Committed);
         }
 
         [Fact]
@@ -155,10 +179,23 @@ namespace Framework.Tests
         }
 
         [Fact]
-        public void ContextMenuOffersTheCommandsOfTheSelection()
+        public void ContextMenuAndLinearMarkingMenuOfferTheAddinsItems()
         {
             part.SelectSet.Select(top);
             Assert.Equal(new[] { "TagCommand", "ShowTagCommand" }, ContextMenu());
+
+            Button("ShowTagCommand").Execute();
+            var linear = MarkingMenus().Linear.List;
+            Assert.Equal(new[] { "id_FrameworkTagsMenu", "TagPickedCommand" }, linear.Select(c => c.InternalName));
+            Assert.Equal(Inventor.CommandControlTypeEnum.kPopupControl, linear[0].ControlType);
+            Assert.Equal(new[] { "TagCommand", "ShowTagCommand" }, linear[0].Children.List.Select(c => c.InternalName));
+        }
+
+        [Fact]
+        public void HostReadyRunsTheDelayedReady()
+        {
+            host.RaiseReady();
+            Assert.Equal("Framework Example ready", host.StatusBarText);
         }
 
         [Fact]
