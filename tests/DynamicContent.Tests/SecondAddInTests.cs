@@ -55,6 +55,61 @@ namespace DynamicContent.Tests
             Assert.Equal(0, session.Failures);
         }
 
+        /// <summary>An assembly with a user iProperty, under a name of its own (the add-in copies a model's folder to the temp folder by name).</summary>
+        private string Assembly()
+        {
+            var name = "gate" + Guid.NewGuid().ToString("N") + ".json";
+            File.WriteAllText(Path.Combine(folder, name), "{ \"type\": \"assembly\", \"propertySets\": { \"Design Tracking Properties\": { \"Creation Time\": \"2026-12-01\" }, \"Inventor User Defined Properties\": { \"Customer\": \"ACME\" } } }");
+            return name;
+        }
+
+        private string[] PageCalls(string model, params string[] calls)
+        {
+            session.Run("open " + model);
+            session.Run("sign in designer");
+            foreach (var call in calls) session.Run("page hostApi " + call);
+            session.Run("click " + Publish);
+            return output.ToString().Split('\n').Where(l => l.Contains("page hostApi.")).ToArray();
+        }
+
+        [Fact]
+        public void ThePageReadsTheOpenAssemblyAndLeavesItOpen()
+        {
+            var model = Assembly();
+            var path = Path.Combine(folder, model);
+
+            var answers = PageCalls(model, "IsDocumentOpenInTheEditor " + path, "GetModelStates " + path, "GetPartOrAssemblyProperties " + path, "GetActiveDocumentInfo");
+
+            Assert.Contains("-> {\"Content\":true,", answers[0]);
+            Assert.Contains("-> {\"Content\":[\"[Primary]\"],", answers[1]);
+            Assert.Contains("ACME", answers[2]);
+            Assert.Contains($"\"Name\":\"{model}\"", answers[3]);
+            Assert.Equal(0, session.Failures);
+        }
+
+        [Fact]
+        public void OutputsAreGeneratedAgainAfterAWrongInputName()
+        {
+            var model = Assembly();
+            var path = Path.Combine(folder, model);
+            var generate = $"GenerateOutputs {folder} {path} ";
+
+            var answers = PageCalls(model, generate + "[{\"Name\":\"Nope\",\"Value\":\"1\"}] [{\"Type\":\"BOM\"}]", generate + "[] [{\"Type\":\"BOM\"}]");
+
+            Assert.EndsWith("\"Report\":\"Parameter Nope does not exist.\"}", answers[0].TrimEnd());
+            Assert.Contains("-> {\"Success\":true,", answers[1]);
+            Assert.False(Directory.Exists(Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(model))));
+        }
+
+        [Fact]
+        public void PublishChecksAnswerOnAModelWithoutBimData()
+        {
+            var answers = PageCalls(Assembly(), "RunPublishChecks", "UpdateRevitParameters");
+
+            Assert.Contains("-> {\"Content\":{\"IsDocumentDirty\":false,\"AreRevitParametersDirty\":false},\"ErrorMessage\":null}", answers[0]);
+            Assert.Equal(0, session.Failures);
+        }
+
         public void Dispose()
         {
             session.Deactivate();

@@ -106,7 +106,17 @@ namespace DynamicContentAddIn.Common.Services
             var newDocumentPath = documentFilePath.Replace(topFolderPath, newFolderPath);
             FileUtils.CopyDirectory(topFolderPath, newFolderPath);
 
-            var documentLoadResult = LoadDocument(newDocumentPath);
+            Result documentLoadResult;
+            try
+            {
+                documentLoadResult = LoadDocument(newDocumentPath);
+            }
+            catch
+            {
+                // A copy that does not open is not left for the next copy of the folder to collide with.
+                FileUtils.DeleteDirectory(newFolderPath);
+                throw;
+            }
 
             if (documentLoadResult != null)
             {
@@ -141,13 +151,13 @@ namespace DynamicContentAddIn.Common.Services
         }
 
         /// <summary>
-        /// Forward slashes become backslashes so paths match Inventor's full file names; comparison
+        /// Forward slashes become the platform's separator so paths match Inventor's full file names; comparison
         /// ignores case. Visible documents are searched first, then every loaded document, so an
         /// already loaded hidden document is also found.
         /// </summary>
         private Inventor.Document GetInMemoryDocument(string documentFilePath)
         {
-            var normalizedPath = documentFilePath.Replace("/", "\\");
+            var normalizedPath = documentFilePath.Replace('/', Path.DirectorySeparatorChar);
 
             var visibleDocs = _inventorApp.Documents.VisibleDocuments;
             if (visibleDocs != null)

@@ -105,12 +105,9 @@ namespace DynamicContentAddIn.Common.Services
             var document = documentLoadResult.Document;
             var outputFiles = new List<OutputFile>();
 
-            // Configuration runs before the try block, so if it throws, the loaded copy is not
-            // closed and its folder is not deleted here.
-            ConfigureDesign(document, inputs);
-
             try
             {
+                ConfigureDesign(document, inputs);
                 foreach (var output in outputs)
                 {
                     // Type matching ignores case and uses the invariant culture, so "rfa" and

@@ -52,7 +52,7 @@ namespace DynamicContentAddIn.Common.Services
                         if (!string.IsNullOrEmpty(token) && !Path.IsPathRooted(token))
                         {
                             // Build a fully qualified path name.
-                            string fullFilePath = new Uri(Path.Combine(inventorProject, token)).AbsolutePath.Replace("/", "\\");
+                            string fullFilePath = new Uri(Path.Combine(inventorProject, token)).AbsolutePath.Replace('/', Path.DirectorySeparatorChar);
 
                             // Replace the old name with the new name.
                             productDefinition.topLevelFolder = Uri.UnescapeDataString(fullFilePath);
@@ -179,12 +179,12 @@ namespace DynamicContentAddIn.Common.Services
                     // active document's, so the comparison below matches the path being saved
                     // from.
                     var fullFilePath = new Uri(Path.Combine(sourceDocumentPrimayProject, productDefinitionPath)).AbsolutePath.Replace(
-                        "/",
-                        "\\");
+                        '/',
+                        Path.DirectorySeparatorChar);
                     productDefinitionPath = Uri.UnescapeDataString(fullFilePath);
 
 
-                    var destinationPath = $"{productDefinitionPath}{productDefinition.assembly}";
+                    var destinationPath = $"{productDefinitionPath}{productDefinition.assembly}".Replace('\\', Path.DirectorySeparatorChar);
                     // Only definitions whose resolved folder plus assembly equals the source model
                     // path are copied, and archived ones are skipped; a null isArchived counts as
                     // not archived.

@@ -380,11 +380,11 @@ namespace DynamicContentAddIn.Common.WebView
                         string currentFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                         // Only Lower picks the older-version page. Any other result that is not
                         // Equal shows the higher-version page.
-                        string url = compareResult == VersionCompareResult.Lower
-                            ? $@"{currentFolder}\Html\incompatible.html"
-                            : $@"{currentFolder}\Html\incompatible_higherVersion.html";
+                        string url = Path.Combine(currentFolder, "Html", compareResult == VersionCompareResult.Lower
+                            ? "incompatible.html"
+                            : "incompatible_higherVersion.html");
 
-                        embeddedBrowser.NavigateTo(string.Format("file:///{0}", url));
+                        embeddedBrowser.NavigateTo(string.Format("file:///{0}", url.TrimStart('/')));
 
                     }
                 }

@@ -313,8 +313,9 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 
             ParametersManager.FamilyTypeNameParameter = UpdateUtils.UpdateParameters(new List<CeRevitParameter> { ParametersManager.FamilyTypeNameParameter }, inventorParameters, inventorProperties, out bool typeNameUpdated).First();
             // An empty or invalid type name falls back to "Standard", the same default the export
-            // uses.
-            ParametersManager.FamilyTypeNameParameter.RawValue = UpdateUtils.GetValidatedStringOrDefaultValue(ParametersManager.FamilyTypeNameParameter.AsString(), "Standard");
+            // uses; a model with no BIM data has no type name to set.
+            if (ParametersManager.FamilyTypeNameParameter != null)
+                ParametersManager.FamilyTypeNameParameter.RawValue = UpdateUtils.GetValidatedStringOrDefaultValue(ParametersManager.FamilyTypeNameParameter.AsString(), "Standard");
 
             ParametersManager.RevitParameters = UpdateUtils.UpdateParameters(ParametersManager.RevitParameters, inventorParameters, inventorProperties, out bool parametersUpdated);
             ParametersManager.RevitTypeParameters = UpdateUtils.UpdateParameters(ParametersManager.RevitTypeParameters, inventorParameters, inventorProperties, out bool typeParametersUpdated);

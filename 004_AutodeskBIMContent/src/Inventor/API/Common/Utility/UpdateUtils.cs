@@ -194,9 +194,9 @@ namespace Autodesk.BIMContent.Inventor.API.Common.Utility
         internal static bool RevitParameterRequiresUpdate(IRevitParameter revitParameter, List<Parameter> inventorParameters, List<Property> inventorProperties, out bool wasDeleted)
         {
             bool result = false;
-            // Parameters with no CAD mapping, or a mapping with no name, are never reported as
-            // changed or deleted.
-            if (revitParameter.CADParameter == null || String.IsNullOrEmpty(revitParameter.CADParameter.Name))
+            // Missing parameters, those with no CAD mapping, or a mapping with no name, are never
+            // reported as changed or deleted.
+            if (revitParameter?.CADParameter == null || String.IsNullOrEmpty(revitParameter.CADParameter.Name))
             {
                 wasDeleted = false;
                 return result;
