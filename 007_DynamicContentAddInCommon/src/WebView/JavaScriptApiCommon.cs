@@ -6,6 +6,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Net.Http;
 using System.Reflection;
+using System.Threading.Tasks;
 using Autodesk.BIMContent.API.Common;
 using DynamicContentAddIn.Common.DTO;
 using DynamicContentAddIn.Common.DTO.Common;
@@ -438,7 +439,7 @@ namespace DynamicContentAddIn.Common.WebView
 
         public MID.AddIn.Common.WebView2.Result UploadFile(string accessType, string accessId, string productId, string filePath, string contentType)
         {
-            return Run(nameof(UploadFile), () => UploadFileUtils.UploadFileAsync(accessType, accessId, productId, filePath, contentType).GetAwaiter().GetResult()).ToResult();
+            return Run(nameof(UploadFile), () => Task.Run(() => UploadFileUtils.UploadFileAsync(accessType, accessId, productId, filePath, contentType)).GetAwaiter().GetResult()).ToResult();
         }
 
         public Result<BIMAnalyticalEventDataDto> GetBIMAnalyticalEventData()

@@ -53,14 +53,14 @@ namespace MID.AddIn.Common.InformedDesignService
                 // fields at that point.
                 services.Configure<InformedDesignThreeLeggedOptions>(options =>
                 {
-                    // Only scheme, host and path are copied; a port such as 8443 or any query
-                    // string in serviceUri is dropped.
+                    // Only scheme, host (with a port other than the scheme's) and path are copied;
+                    // any query string in serviceUri is dropped.
                     options.RestClientOptions = new RestClientOptions
                     {
                         Host = new UriFragment
                         {
                             Scheme = m_serviceUri.Scheme,
-                            Host = m_serviceUri.Host,
+                            Host = m_serviceUri.Authority,
                             Path = m_serviceUri.AbsolutePath
                         }
                     };
