@@ -54,6 +54,7 @@ namespace InventorHostRunner
             // default) and printed, as no one can click it.
             dialogs = new System.Windows.Forms.Timer { Interval = 200 };
             dialogs.Tick += (s, e) => AnswerDialogs();
+            dialogs.Tick += (s, e) => DispatcherQueue.Run();
             dialogs.Start();
             if (System.Environment.GetEnvironmentVariable("HOST_TRACE") == "1")
                 AppDomain.CurrentDomain.FirstChanceException += (s, e) => output.WriteLine("  [trace] " + e.Exception.GetType().Name + ": " + e.Exception.Message + "\n" + System.Environment.StackTrace);

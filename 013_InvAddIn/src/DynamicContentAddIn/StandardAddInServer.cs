@@ -307,7 +307,7 @@ public partial class StandardAddInServer : ApplicationAddInServer
             }
             // The continuation runs on a pool thread, so the ribbon update is marshalled back
             // through the stored dispatcher.
-            CurrentDispatcher.Invoke(() => UpdateInvRibbon.SetSendReportButtonEnabled(true));
+            CurrentDispatcher.Invoke(DispatcherPriority.Send, (Action)(() => UpdateInvRibbon.SetSendReportButtonEnabled(true)));
         });
     }
 
