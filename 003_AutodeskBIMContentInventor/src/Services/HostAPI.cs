@@ -505,40 +505,7 @@ public class HostAPI : IHostAPI
         
         var ceDocument = new CeDocument(activeDoc, false);
 
-        var parametersManager = ceDocument?.ParametersManager;
-        var connectorsManager = ceDocument?.ConnectorManager;
-        var transformationManager = ceDocument?.TransformationManager;
-        var builtInSubcategoriesCount = parametersManager?.GetBuiltInSubCategoriesWithActiveElementsCount() ?? 0;
-        var customSubcategoriesCount = parametersManager?.GetCustomSubCategoriesWithActiveElementsCount() ?? 0;
-        var subcategoryElementsUsed = parametersManager?.GetSubcategoryElementTypesUsed();
-        var subcategoryElementsUsedJson = subcategoryElementsUsed != null ? JsonConvert.SerializeObject(subcategoryElementsUsed) : null;
-        var planarSketchElementCount = parametersManager?.GetPlanarSketchElementCount() ?? 0;
-        var patternElementCount = parametersManager?.GetPatternElementCount() ?? 0;
-        var subassemblyElementCount = parametersManager?.GetSubassemblyElementCount() ?? 0;
-        var partElementCount = parametersManager?.GetPartElementCount() ?? 0;
-
-        result.Content = new BIMAnalyticalEventData
-        {
-            hasCustomProperty = parametersManager.RevitParameters.Any(p => p.GroupName.Equals("General") && p.UserDefined),
-            hasTypeNameFormula = !string.IsNullOrWhiteSpace(parametersManager.FamilyTypeNameParameter?.CADParameter?.Name),
-            hasPropertyFormula = parametersManager.RevitParameters.Any(p => !string.IsNullOrWhiteSpace(p.CADParameter?.Name)),
-            behaviorType = RevitBuiltInUtils.GetRevitBehaviorType(parametersManager?.BehaviorType?.TemplateName),
-            category = parametersManager?.RevitCategory?.Name,
-            geometryDefined = connectorsManager.Connectors.Any() || transformationManager.Elements.Count != 0,
-            metadataDefined = !(string.IsNullOrWhiteSpace(parametersManager.RevitFamilyName) && 
-            string.IsNullOrWhiteSpace(parametersManager.FamilyTypeNameParameter?.AsString()) &&
-            parametersManager.RevitParameters.All(p => p?.CADParameter == null) &&
-            parametersManager.RevitParameters.All(p => p?.UserDefined != true) &&
-            parametersManager.RevitParameters.All(p => p?.RawValue == null)),
-            hasSubcategory = builtInSubcategoriesCount + customSubcategoriesCount > 0,
-            builtInSubcategoriesUsed = builtInSubcategoriesCount,
-            customSubcategoriesUsed = customSubcategoriesCount,
-            subcategoryElementsUsedJson = subcategoryElementsUsedJson,
-            planarSketchElementCount = planarSketchElementCount,
-            patternElementCount = patternElementCount,
-            subassemblyElementCount = subassemblyElementCount,
-            partElementCount = partElementCount
-        };
+        result.Content = BIMAnalyticalEventData.From(ceDocument);
         return result;
     }
 

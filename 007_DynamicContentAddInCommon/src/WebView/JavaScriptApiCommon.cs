@@ -8,6 +8,8 @@ using System.Net.Http;
 using System.Reflection;
 using System.Threading.Tasks;
 using Autodesk.BIMContent.API.Common;
+using Autodesk.BIMContent.Inventor.API.InventorInternal;
+using Autodesk.BIMContent.Inventor.Services.DTO;
 using DynamicContentAddIn.Common.DTO;
 using DynamicContentAddIn.Common.DTO.Common;
 using DynamicContentAddIn.Common.LoginManager;
@@ -20,6 +22,7 @@ using MID.AddIn.Common.Logger;
 using MID.AddIn.Common.WebView2;
 using MIDAddins.CacheDBUtils;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace DynamicContentAddIn.Common.WebView
 {
@@ -444,21 +447,9 @@ namespace DynamicContentAddIn.Common.WebView
 
         public Result<BIMAnalyticalEventDataDto> GetBIMAnalyticalEventData()
         {
-            return Run(nameof(GetBIMAnalyticalEventData), () => ReadBIMDocument((bimContentApi, bimDocument) =>
-            {
-                var classification = bimDocument.GetClassification();
-                var subcategories = bimDocument.GetSubcategoriesWithGeometry();
-                return new BIMAnalyticalEventDataDto
-                {
-                    behaviorType = bimContentApi.GetRevitBehaviorType(classification.Behavior?.TemplateName),
-                    category = classification.Category?.Name,
-                    metadataDefined = !string.IsNullOrWhiteSpace(classification.FamilyName) || !string.IsNullOrWhiteSpace(classification.FamilyTypeName),
-                    hasSubcategory = subcategories.Count > 0,
-                    builtInSubcategoriesUsed = subcategories.Count(s => !s.IsCustom),
-                    customSubcategoriesUsed = subcategories.Count(s => s.IsCustom),
-                    subcategoryElementsUsedJson = JsonConvert.SerializeObject(subcategories.Select(s => s.Name))
-                };
-            }));
+            // The same flags and counts as the BIM add-in's page gets, under the same names.
+            return Run(nameof(GetBIMAnalyticalEventData), () => ReadBIMDocument((_, bimDocument) =>
+                JObject.FromObject(BIMAnalyticalEventData.From(new CeDocument(bimDocument.InventorDocument, false))).ToObject<BIMAnalyticalEventDataDto>()));
         }
 
         public Result<bool> FileExists(string filePath)

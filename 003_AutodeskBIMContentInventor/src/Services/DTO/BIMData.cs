@@ -4,35 +4,6 @@ using System.Runtime.InteropServices;
 namespace Autodesk.BIMContent.Inventor.Services.DTO;
 
 /// <summary>
-/// Flat record of flags and counts describing the current BIM definition, shaped to feed analytics
-/// event properties such as those of the BIM properties launch event.
-/// </summary>
-public class BIMAnalyticalEventData
-{
-    public bool hasCustomProperty { get; set; }
-    public bool hasTypeNameFormula { get; set; }
-    public bool hasPropertyFormula { get; set; }
-    public string behaviorType { get; set; }
-    public string category { get; set; }
-
-    public bool geometryDefined { get; set; }
-    public bool metadataDefined { get; set; }
-
-    public bool hasSubcategory { get; set; }
-    public int builtInSubcategoriesUsed { get; set; }
-    public int customSubcategoriesUsed { get; set; }
-    /// <summary>
-    /// Kept as a JSON string rather than a collection, so the per-subcategory breakdown travels as
-    /// a single property value.
-    /// </summary>
-    public string subcategoryElementsUsedJson { get; set; }
-    public int planarSketchElementCount { get; set; }
-    public int patternElementCount { get; set; }
-    public int subassemblyElementCount { get; set; }
-    public int partElementCount { get; set; }
-}
-
-/// <summary>
 /// One environment block of the cloud configuration; the JsonProperty names must match the keys of
 /// the configuration JSON, not the C# property names.
 /// </summary>
