@@ -2,7 +2,7 @@
 // runs the user's actions (one a line, from a script or stdin) against the stand-in host, prints what
 // the add-in did, and deactivates it at the end.
 //
-//   InventorHostRunner <add-in assembly> <add-in class> [script] [--flags <flags.json>]
+//   InventorHostRunner <add-in assembly> <add-in class> [script] [--flags <flags.json>] [--installers <installers.json>]
 using System;
 using System.IO;
 using System.Linq;
@@ -16,17 +16,30 @@ namespace InventorHostRunner
         [STAThread]
         public static int Main(string[] args)
         {
-            var positional = args.Where((a, i) => !a.StartsWith("--") && (i == 0 || args[i - 1] != "--flags")).ToList();
+            var positional = args.Where((a, i) => !a.StartsWith("--") && (i == 0 || !args[i - 1].StartsWith("--"))).ToList();
             if (positional.Count < 2)
             {
-                Console.Error.WriteLine("usage: InventorHostRunner <add-in assembly> <add-in class> [script] [--flags <flags.json>]");
+                Console.Error.WriteLine("usage: InventorHostRunner <add-in assembly> <add-in class> [script] [--flags <flags.json>] [--installers <installers.json>]");
                 return 2;
             }
-            int f = Array.IndexOf(args, "--flags");
-            var flags = f >= 0 && f + 1 < args.Length ? Path.GetFullPath(args[f + 1]) : null;
+            string Option(string name)
+            {
+                int f = Array.IndexOf(args, name);
+                return f >= 0 && f + 1 < args.Length ? Path.GetFullPath(args[f + 1]) : null;
+            }
             var script = positional.Count > 2 ? File.ReadAllLines(positional[2]) : ReadStdin();
             var baseDir = positional.Count > 2 ? Path.GetDirectoryName(Path.GetFullPath(positional[2])) : Directory.GetCurrentDirectory();
-            using (var session = new Session(Path.GetFullPath(positional[0]), positional[1], flags, baseDir, Console.Out))
+            Session session;
+            try
+            {
+                session = new Session(Path.GetFullPath(positional[0]), positional[1], Option("--flags"), baseDir, Console.Out, Option("--installers"));
+            }
+            catch (InvalidOperationException ex)
+            {
+                Console.Error.WriteLine(ex.Message);
+                return 3;
+            }
+            using (session)
             {
                 session.Activate();
                 foreach (var line in script) session.Run(line);

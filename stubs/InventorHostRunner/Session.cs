@@ -24,7 +24,7 @@ namespace InventorHostRunner
         private readonly System.Windows.Forms.Timer dialogs;
         private int logShown;
 
-        public Session(string addInPath, string className, string flagsFile, string baseDir, TextWriter output)
+        public Session(string addInPath, string className, string flagsFile, string baseDir, TextWriter output, string installersFile = null)
         {
             this.addInPath = addInPath;
             this.className = className;
@@ -41,14 +41,16 @@ namespace InventorHostRunner
                 return file != null ? Assembly.LoadFrom(file) : null;
             };
             var config = new[] { "CloudConfiguration.json", "WebAppConfiguration.json" }.Select(f => Path.Combine(dir, f)).FirstOrDefault(File.Exists) ?? "";
+            // Every run of an add-in with a configuration gets its own services: the add-in would
+            // otherwise read those of another run. The run stops when they can't start.
             try
             {
-                if (flagsFile != null && File.Exists(config))
-                    Services = new LocalServices(LocalServices.AddressesIn(config), flagsFile);
+                if (File.Exists(config))
+                    Services = new LocalServices(LocalServices.AddressesIn(config), flagsFile, installersFile, m => output.WriteLine($"  local services: {m}; waiting for the run that holds the address to end"));
             }
-            catch (System.Net.Sockets.SocketException ex)
+            catch (Exception ex) when (ex is System.Net.Sockets.SocketException || ex is System.Net.HttpListenerException)
             {
-                output.WriteLine($"  local services not started ({ex.Message}): the add-in's calls to them will fail");
+                throw new InvalidOperationException($"local services not started ({ex.Message}): the address stayed in use for {LocalServices.Wait.TotalSeconds:0} s, and the add-in would reach whatever holds it", ex);
             }
             // A message box the add-in shows is answered here (with the next answer given, else its
             // default) and printed, as no one can click it.

@@ -10,6 +10,7 @@ namespace DynamicContent.Tests
     public class SecondAddInTests : IDisposable
     {
         private const string Publish = "Autodesk:MID:Ribbon:ButtonDef:Publish";
+        private const string SendReport = "Autodesk:MID:Ribbon:ButtonDef:SendReport";
         private readonly string folder = Path.Combine(Path.GetTempPath(), "second-addin-" + Guid.NewGuid().ToString("N"));
         private readonly StringWriter output = new StringWriter();
         private readonly Session session;
@@ -21,7 +22,7 @@ namespace DynamicContent.Tests
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "frame.json"), "{ \"type\": \"assembly\" }");
             var addIn = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MIDAddIn.dll");
-            session = new Session(addIn, "DynamicContentAddIn.StandardAddInServer", null, folder, output);
+            session = new Session(addIn, "DynamicContentAddIn.StandardAddInServer", Path.Combine(folder, "flags.json"), folder, output, Path.Combine(folder, "installers.json"));
             session.Activate();
         }
 
@@ -108,6 +109,44 @@ namespace DynamicContent.Tests
 
             Assert.Contains("-> {\"Content\":{\"IsDocumentDirty\":false,\"AreRevitParametersDirty\":false},\"ErrorMessage\":null}", answers[0]);
             Assert.Equal(0, session.Failures);
+        }
+
+        [Fact]
+        public void ErrorReportCanBeSentAgain()
+        {
+            File.WriteAllText(Path.Combine(folder, "flags.json"), "{ \"enableCER\": true }");
+            session.Run("sign in designer");
+
+            foreach (var _ in new[] { 1, 2 })
+            {
+                session.Run("click " + SendReport);
+                session.Run("wait 1500");
+            }
+
+            Assert.True(Button(SendReport).Enabled);
+            Assert.Equal(0, session.Failures);
+        }
+
+        [Fact]
+        public void AnOlderAddInGetsTheIncompatiblePage()
+        {
+            File.WriteAllText(Path.Combine(folder, "installers.json"), "[{\"Name\":\"a-1.1.0.exe\",\"Version\":\"1.1.0\",\"AddinType\":\"Inventor\",\"HostApplicationVersion\":\"2027\"},{\"Name\":\"a-0.9.0.exe\",\"Version\":\"0.9.0\",\"AddinType\":\"Inventor\",\"HostApplicationVersion\":\"2027\"}]");
+
+            var answers = PageCalls(Assembly(), "GetLatestInstallerUrl");
+
+            Assert.EndsWith("/artifacts/a-1.1.0.exe\",\"ErrorMessage\":null}", answers[0].TrimEnd());
+            Assert.Contains("/Html/incompatible.html, host objects hostApi", output.ToString());
+        }
+
+        [Fact]
+        public void TheUploadOfAModelEndsWithItsObjectKey()
+        {
+            var model = Assembly();
+
+            var answers = PageCalls(model, $"UploadFile ACC hub1 product1 {Path.Combine(folder, model)} application/json");
+
+            var key = System.Text.RegularExpressions.Regex.Match(answers[0], "\"Content\":\"([^\"]+)\"").Groups[1].Value;
+            Assert.Equal(File.ReadAllBytes(Path.Combine(folder, model)), File.ReadAllBytes(Path.Combine(session.Services.UploadFolder, key)));
         }
 
         public void Dispose()
