@@ -37,7 +37,7 @@ namespace InventorHost
         public string UploadFolder { get; } = Path.Combine(Path.GetTempPath(), "local-services-uploads");
 
         /// <summary>How long a run waits for its addresses while another run of the host holds them.</summary>
-        public static TimeSpan Wait { get; set; } = TimeSpan.FromMinutes(2);
+        public static TimeSpan Wait { get; } = TimeSpan.FromMinutes(2);
 
         /// <summary>
         /// Listens on the host and port of each address (http, loopback only). While another run holds

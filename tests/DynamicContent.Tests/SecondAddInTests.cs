@@ -145,8 +145,9 @@ namespace DynamicContent.Tests
 
             var answers = PageCalls(model, $"UploadFile ACC hub1 product1 {Path.Combine(folder, model)} application/json");
 
-            var key = System.Text.RegularExpressions.Regex.Match(answers[0], "\"Content\":\"([^\"]+)\"").Groups[1].Value;
-            Assert.Equal(File.ReadAllBytes(Path.Combine(folder, model)), File.ReadAllBytes(Path.Combine(session.Services.UploadFolder, key)));
+            var uploaded = Path.Combine(session.Services.UploadFolder, System.Text.RegularExpressions.Regex.Match(answers[0], "\"Content\":\"([^\"]+)\"").Groups[1].Value);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(folder, model)), File.ReadAllBytes(uploaded));
+            File.Delete(uploaded);
         }
 
         public void Dispose()
