@@ -28,7 +28,7 @@ namespace InventorHostRunner
         private readonly Queue<string> pending = new Queue<string>();
         private bool feeding;
 
-        public Session(string addInPath, string className, string flagsFile, string baseDir, TextWriter output)
+        public Session(string addInPath, string className, string flagsFile, string baseDir, TextWriter output, string installersFile = null)
         {
             this.addInPath = addInPath;
             this.className = className;
@@ -45,14 +45,16 @@ namespace InventorHostRunner
                 return file != null ? Assembly.LoadFrom(file) : null;
             };
             var config = new[] { "CloudConfiguration.json", "WebAppConfiguration.json" }.Select(f => Path.Combine(dir, f)).FirstOrDefault(File.Exists) ?? "";
+            // Every run of an add-in with a configuration gets its own services: the add-in would
+            // otherwise read those of another run. The run stops when they can't start.
             try
             {
-                if (flagsFile != null && File.Exists(config))
-                    Services = new LocalServices(LocalServices.AddressesIn(config), flagsFile);
+                if (File.Exists(config))
+                    Services = new LocalServices(LocalServices.AddressesIn(config), flagsFile, installersFile, m => output.WriteLine($"  local services: {m}; waiting for the run that holds the address to end"));
             }
-            catch (System.Net.Sockets.SocketException ex)
+            catch (Exception ex) when (ex is System.Net.Sockets.SocketException || ex is System.Net.HttpListenerException)
             {
-                output.WriteLine($"  local services not started ({ex.Message}): the add-in's calls to them will fail");
+                throw new InvalidOperationException($"local services not started ({ex.Message}): the address stayed in use for {LocalServices.Wait.TotalSeconds:0} s, and the add-in would reach whatever holds it", ex);
             }
             // A message box the add-in shows is answered here (with the next answer given, else its
             // default) and printed, as no one can click it.
@@ -61,6 +63,7 @@ namespace InventorHostRunner
             Host.MainFrameHWND = (int)mainWindow.Handle;
             dialogs = new System.Windows.Forms.Timer { Interval = 200 };
             dialogs.Tick += (s, e) => AnswerDialogs();
+            dialogs.Tick += (s, e) => DispatcherQueue.Run();
             dialogs.Start();
             if (System.Environment.GetEnvironmentVariable("HOST_TRACE") == "1")
                 AppDomain.CurrentDomain.FirstChanceException += (s, e) => output.WriteLine("  [trace] " + e.Exception.GetType().Name + ": " + e.Exception.Message + "\n" + System.Environment.StackTrace);

@@ -10,6 +10,7 @@ namespace DynamicContent.Tests
     public class SecondAddInTests : IDisposable
     {
         private const string Publish = "Autodesk:MID:Ribbon:ButtonDef:Publish";
+        private const string SendReport = "Autodesk:MID:Ribbon:ButtonDef:SendReport";
         private readonly string folder = Path.Combine(Path.GetTempPath(), "second-addin-" + Guid.NewGuid().ToString("N"));
         private readonly StringWriter output = new StringWriter();
         private readonly Session session;
@@ -21,7 +22,7 @@ namespace DynamicContent.Tests
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "frame.json"), "{ \"type\": \"assembly\" }");
             var addIn = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MIDAddIn.dll");
-            session = new Session(addIn, "DynamicContentAddIn.StandardAddInServer", null, folder, output);
+            session = new Session(addIn, "DynamicContentAddIn.StandardAddInServer", Path.Combine(folder, "flags.json"), folder, output, Path.Combine(folder, "installers.json"));
             session.Activate();
         }
 
@@ -53,6 +54,100 @@ namespace DynamicContent.Tests
 
             Assert.Contains($"page hostApi.GetActiveDocumentInfo() -> {{\"Content\":{{\"Location\":\"{folder}\",\"Name\":\"frame.json\"}},\"ErrorMessage\":null}}", output.ToString());
             Assert.Equal(0, session.Failures);
+        }
+
+        /// <summary>An assembly with a user iProperty, under a name of its own (the add-in copies a model's folder to the temp folder by name).</summary>
+        private string Assembly()
+        {
+            var name = "gate" + Guid.NewGuid().ToString("N") + ".json";
+            File.WriteAllText(Path.Combine(folder, name), "{ \"type\": \"assembly\", \"propertySets\": { \"Design Tracking Properties\": { \"Creation Time\": \"2026-12-01\" }, \"Inventor User Defined Properties\": { \"Customer\": \"ACME\" } } }");
+            return name;
+        }
+
+        private string[] PageCalls(string model, params string[] calls)
+        {
+            session.Run("open " + model);
+            session.Run("sign in designer");
+            foreach (var call in calls) session.Run("page hostApi " + call);
+            session.Run("click " + Publish);
+            return output.ToString().Split('\n').Where(l => l.Contains("page hostApi.")).ToArray();
+        }
+
+        [Fact]
+        public void ThePageReadsTheOpenAssemblyAndLeavesItOpen()
+        {
+            var model = Assembly();
+            var path = Path.Combine(folder, model);
+
+            var answers = PageCalls(model, "IsDocumentOpenInTheEditor " + path, "GetModelStates " + path, "GetPartOrAssemblyProperties " + path, "GetActiveDocumentInfo");
+
+            Assert.Contains("-> {\"Content\":true,", answers[0]);
+            Assert.Contains("-> {\"Content\":[\"[Primary]\"],", answers[1]);
+            Assert.Contains("ACME", answers[2]);
+            Assert.Contains($"\"Name\":\"{model}\"", answers[3]);
+            Assert.Equal(0, session.Failures);
+        }
+
+        [Fact]
+        public void OutputsAreGeneratedAgainAfterAWrongInputName()
+        {
+            var model = Assembly();
+            var path = Path.Combine(folder, model);
+            var generate = $"GenerateOutputs {folder} {path} ";
+
+            var answers = PageCalls(model, generate + "[{\"Name\":\"Nope\",\"Value\":\"1\"}] [{\"Type\":\"BOM\"}]", generate + "[] [{\"Type\":\"BOM\"}]");
+
+            Assert.EndsWith("\"Report\":\"Parameter Nope does not exist.\"}", answers[0].TrimEnd());
+            Assert.Contains("-> {\"Success\":true,", answers[1]);
+            Assert.False(Directory.Exists(Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(model))));
+        }
+
+        [Fact]
+        public void PublishChecksAnswerOnAModelWithoutBimData()
+        {
+            var answers = PageCalls(Assembly(), "RunPublishChecks", "UpdateRevitParameters");
+
+            Assert.Contains("-> {\"Content\":{\"IsDocumentDirty\":false,\"AreRevitParametersDirty\":false},\"ErrorMessage\":null}", answers[0]);
+            Assert.Equal(0, session.Failures);
+        }
+
+        [Fact]
+        public void ErrorReportCanBeSentAgain()
+        {
+            File.WriteAllText(Path.Combine(folder, "flags.json"), "{ \"enableCER\": true }");
+            session.Run("sign in designer");
+
+            foreach (var _ in new[] { 1, 2 })
+            {
+                session.Run("click " + SendReport);
+                session.Run("wait 1500");
+            }
+
+            Assert.True(Button(SendReport).Enabled);
+            Assert.Equal(0, session.Failures);
+        }
+
+        [Fact]
+        public void AnOlderAddInGetsTheIncompatiblePage()
+        {
+            File.WriteAllText(Path.Combine(folder, "installers.json"), "[{\"Name\":\"a-1.1.0.exe\",\"Version\":\"1.1.0\",\"AddinType\":\"Inventor\",\"HostApplicationVersion\":\"2027\"},{\"Name\":\"a-0.9.0.exe\",\"Version\":\"0.9.0\",\"AddinType\":\"Inventor\",\"HostApplicationVersion\":\"2027\"}]");
+
+            var answers = PageCalls(Assembly(), "GetLatestInstallerUrl");
+
+            Assert.EndsWith("/artifacts/a-1.1.0.exe\",\"ErrorMessage\":null}", answers[0].TrimEnd());
+            Assert.Contains("/Html/incompatible.html, host objects hostApi", output.ToString());
+        }
+
+        [Fact]
+        public void TheUploadOfAModelEndsWithItsObjectKey()
+        {
+            var model = Assembly();
+
+            var answers = PageCalls(model, $"UploadFile ACC hub1 product1 {Path.Combine(folder, model)} application/json");
+
+            var uploaded = Path.Combine(session.Services.UploadFolder, System.Text.RegularExpressions.Regex.Match(answers[0], "\"Content\":\"([^\"]+)\"").Groups[1].Value);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(folder, model)), File.ReadAllBytes(uploaded));
+            File.Delete(uploaded);
         }
 
         public void Dispose()
