@@ -101,6 +101,14 @@ namespace InventorHost
                 Events.Raise("OnReady", timing, h => h.OnReady?.Invoke(timing, new NameValueMap(), out _));
         }
 
+        /// <summary>The user picks a theme (Dark or Light): OnApplicationOptionChange before and after the switch.</summary>
+        public void SetTheme(string name)
+        {
+            Events.Raise("OnApplicationOptionChange", Inventor.EventTimingEnum.kBefore, h => h.OnApplicationOptionChange?.Invoke(Inventor.EventTimingEnum.kBefore, new NameValueMap(), out _));
+            ((Theme)ThemeManager.ActiveTheme).Name = name + "Theme";
+            Events.Raise("OnApplicationOptionChange", Inventor.EventTimingEnum.kAfter, h => h.OnApplicationOptionChange?.Invoke(Inventor.EventTimingEnum.kAfter, new NameValueMap(), out _));
+        }
+
         internal void RaiseSave(HostDocument document, Inventor.EventTimingEnum timing)
         {
             var context = new NameValueMap();
@@ -131,7 +139,7 @@ namespace InventorHost
 
     public partial class Theme : Inventor.Theme
     {
-        public string Name => "LightTheme";
+        public string Name { get; internal set; } = "LightTheme";
     }
 
     /// <summary>The open documents; one of them is active.</summary>
@@ -164,6 +172,7 @@ namespace InventorHost
             Place(doc, CreateVisible);
             Raise("OnNewDocument", doc, Inventor.EventTimingEnum.kAfter, (e, t, c) => e.OnNewDocument?.Invoke(doc, t, c, out _));
             if (CreateVisible) Activate(doc);
+            doc.Opened = host?.Log.Count ?? 0;
             return doc;
         }
 
@@ -203,6 +212,7 @@ namespace InventorHost
             Place(doc, OpenVisible);
             Raise("OnOpenDocument", doc, Inventor.EventTimingEnum.kAfter, (e, t, c) => e.OnOpenDocument?.Invoke(doc, path, t, c, out _));
             if (OpenVisible) Activate(doc);
+            doc.Opened = host?.Log.Count ?? 0;
             return doc;
         }
 

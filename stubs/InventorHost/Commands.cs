@@ -108,9 +108,14 @@ namespace InventorHost
 
         public string ToolTipText { get; set; }
 
-        public stdole.IPictureDisp StandardIcon { get; set; }
+        public stdole.IPictureDisp StandardIcon { get => standardIcon; set => (standardIcon, IconsSet) = (value, host.Log.Count); }
+        private stdole.IPictureDisp standardIcon;
 
-        public stdole.IPictureDisp LargeIcon { get; set; }
+        public stdole.IPictureDisp LargeIcon { get => largeIcon; set => (largeIcon, IconsSet) = (value, host.Log.Count); }
+        private stdole.IPictureDisp largeIcon;
+
+        /// <summary>The length of the host's log when an icon was last set.</summary>
+        public int IconsSet { get; private set; } = -1;
 
         public bool Enabled { get; set; } = true;
 

@@ -66,6 +66,7 @@ namespace InventorHost
             public Inventor.ApplicationEventsSink_OnSaveDocumentEventHandler OnSaveDocument => e.OnSaveDocument;
             public Inventor.ApplicationEventsSink_OnDocumentChangeEventHandler OnDocumentChange => e.OnDocumentChange;
             public Inventor.ApplicationEventsSink_OnReadyEventHandler OnReady => e.OnReady;
+            public Inventor.ApplicationEventsSink_OnApplicationOptionChangeEventHandler OnApplicationOptionChange => e.OnApplicationOptionChange;
         }
     }
 

@@ -38,6 +38,9 @@ namespace InventorHost
 
         public bool Dirty { get; set; }
 
+        /// <summary>The length of the host's log when the document was opened (or made).</summary>
+        internal int Opened { get; set; }
+
         public abstract Inventor.DocumentTypeEnum DocumentType { get; }
 
         public Inventor.AttributeSets AttributeSets { get; } = new AttributeSets();

@@ -183,6 +183,9 @@ namespace InventorHostRunner
                 case "context":
                     ContextMenu();
                     break;
+                case "set" when rest.StartsWith("theme "):
+                    Host.SetTheme(rest.Substring(6).Trim());
+                    break;
                 case "set":
                     SetParameter(rest);
                     break;

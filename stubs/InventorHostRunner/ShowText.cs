@@ -78,10 +78,10 @@ namespace InventorHostRunner
             return lines;
         }
 
-        private static string Control(CommandControl control)
+        private string Control(CommandControl control)
         {
             var button = control.Definition as ControlDefinition;
-            var state = button == null ? "" : button.Enabled ? " enabled" : " disabled";
+            var state = button == null ? "" : (button.Enabled ? " enabled" : " disabled") + (Active != null && button.IconsSet >= Active.Opened ? " (icons replaced)" : "");
             return $"{control.InternalName}{state}{(control.Visible ? "" : " hidden")}" +
                    (control.Children.Count > 0 ? " [" + string.Join(", ", control.Children.List.Select(Control)) + "]" : "");
         }

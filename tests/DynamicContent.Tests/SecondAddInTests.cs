@@ -55,6 +55,22 @@ namespace DynamicContent.Tests
             Assert.Equal(0, session.Failures);
         }
 
+        [Fact]
+        public void SwitchingTheThemeReplacesTheIconsOnlyWhenItChanges()
+        {
+            session.Run("open frame.json");
+            // Under Mono the icons convert to null pictures: the host's count of when they were last set tells.
+            var publish = (InventorHost.ControlDefinition)Button(Publish);
+            var light = publish.IconsSet;
+
+            session.Run("set theme Dark");
+            var dark = publish.IconsSet;
+            Assert.True(dark > light);
+            session.Run("set theme Dark");
+            Assert.Equal(dark, publish.IconsSet);
+            Assert.Equal(0, session.Failures);
+        }
+
         public void Dispose()
         {
             session.Deactivate();
