@@ -32,9 +32,23 @@ namespace Autodesk.Windows
 
     public class RibbonTab
     {
+        private bool isActive;
+
         public string Id { get; set; }
         public Collection<RibbonPanel> Panels { get; } = new Collection<RibbonPanel>();
         public event EventHandler Activated;
+
+        /// <summary>Selecting the tab (true) raises Activated.</summary>
+        public bool IsActive
+        {
+            get => isActive;
+            set
+            {
+                var activated = value && !isActive;
+                isActive = value;
+                if (activated) Activated?.Invoke(this, EventArgs.Empty);
+            }
+        }
     }
 
     public class RibbonControl
@@ -46,5 +60,12 @@ namespace Autodesk.Windows
     {
         public static RibbonControl Ribbon { get; } = new RibbonControl();
         public static event EventHandler<RibbonItemEventArgs> ItemInitialized;
+
+        /// <summary>The host puts a new tab on the ribbon: ItemInitialized is raised for it.</summary>
+        public static void AddTab(RibbonTab tab)
+        {
+            Ribbon.Tabs.Add(tab);
+            ItemInitialized?.Invoke(Ribbon, new RibbonItemEventArgs());
+        }
     }
 }

@@ -159,6 +159,7 @@ namespace InventorHost
         {
             if (parent.ActivePane is BrowserPane old && old != this) old.Raise<BrowserPane>("pane OnDeactivate " + old.InternalName, null, p => p.OnDeactivate?.Invoke());
             parent.ActivePane = this;
+            Visible = true;
             Raise<BrowserPane>("pane OnActivate " + InternalName, null, p => p.OnActivate?.Invoke());
         }
 

@@ -27,6 +27,7 @@ namespace InventorHostRunner
         private List<ControlDefinition> menuButtons = new List<ControlDefinition>();
         private readonly Queue<string> pending = new Queue<string>();
         private bool feeding;
+        private readonly Dictionary<string, Autodesk.Windows.RibbonTab> ribbonTabs = new Dictionary<string, Autodesk.Windows.RibbonTab>();
 
         public Session(string addInPath, string className, string flagsFile, string baseDir, TextWriter output)
         {
@@ -114,6 +115,7 @@ namespace InventorHostRunner
             try
             {
                 action();
+                FollowRibbon();
                 System.Windows.Forms.Application.DoEvents();
             }
             catch (Exception ex)
@@ -124,6 +126,29 @@ namespace InventorHostRunner
                 if (System.Environment.GetEnvironmentVariable("HOST_TRACE") == "1") output.WriteLine(e.ToString());
             }
             Flush();
+        }
+
+        /// <summary>
+        /// The ribbon library's tabs follow the host's ribbon: the active ribbon's tabs and the host's Environments tab,
+        /// whose Begin panel holds an item for each environment. A tab new to the ribbon raises ItemInitialized.
+        /// </summary>
+        private void FollowRibbon()
+        {
+            var ribbon = Autodesk.Windows.ComponentManager.Ribbon;
+            var ids = Host.UserInterfaceManager.ActiveRibbon.Tabs.List.Select(t => t.InternalName).Concat(new[] { "id_TabEnvironments" }).ToList();
+            foreach (var gone in ribbon.Tabs.Where(t => !ids.Contains(t.Id)).ToList()) ribbon.Tabs.Remove(gone);
+            foreach (var id in ids.Where(id => ribbon.Tabs.All(t => t.Id != id)))
+            {
+                if (!ribbonTabs.TryGetValue(id, out var tab))
+                {
+                    ribbonTabs[id] = tab = new Autodesk.Windows.RibbonTab { Id = id };
+                    if (id == "id_TabEnvironments") tab.Panels.Add(new Autodesk.Windows.RibbonPanel { Source = { AutomationName = "Begin" } });
+                }
+                Autodesk.Windows.ComponentManager.AddTab(tab);
+            }
+            var begin = ribbon.Tabs.Single(t => t.Id == "id_TabEnvironments").Panels[0].Source;
+            foreach (var e in Host.UserInterfaceManager.EnvironmentList.List.Where(e => begin.FindItem(e.InternalName) == null))
+                begin.Items.Add(new Autodesk.Windows.RibbonItem { Id = e.InternalName });
         }
 
         private void Flush()
@@ -182,6 +207,11 @@ namespace InventorHostRunner
                 case "right-click":
                 case "context":
                     ContextMenu();
+                    break;
+                case "select" when rest.StartsWith("tab "): // the user selects a ribbon tab by its id
+                    var selected = Autodesk.Windows.ComponentManager.Ribbon.Tabs.FirstOrDefault(t => t.Id == rest.Substring(4).Trim()) ?? throw new ArgumentException("No ribbon tab " + rest.Substring(4));
+                    foreach (var t in Autodesk.Windows.ComponentManager.Ribbon.Tabs) t.IsActive = t == selected;
+                    output.WriteLine("  selected tab " + selected.Id);
                     break;
                 case "set" when rest.StartsWith("theme "):
                     Host.SetTheme(rest.Substring(6).Trim());

@@ -84,6 +84,19 @@ namespace Host.Tests
         }
 
         [Fact]
+        public void SelectingTheBimContentTabShowsTheBimDefinitionPane()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            s.Run("select tab BimContentTab");
+
+            var pane = (BrowserPane)s.Host.Documents.Active.BrowserPanes.ActivePane;
+            Assert.Equal("MIDBIMContentManage", pane.InternalName);
+            Assert.True(pane.Visible);
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
         public void AFlagServedAfterSignInShowsTheBcdExport()
         {
             File.WriteAllText(flags, "{\"enable-bcd-file-export\": true}");
