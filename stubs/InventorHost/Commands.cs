@@ -165,6 +165,7 @@ namespace InventorHost
             {
                 host.CommandManager.ActiveCommand = InternalName;
                 host.CommandManager.InputEvents.RaiseActivateCommand(InternalName);
+                if (InternalName == "AppContextual_DoneCmd") ((EnvironmentManager)host.Documents.Active?.EnvironmentManager)?.Leave(Inventor.EnvironmentStateEnum.kSuspendEnvironmentState);
             }
             OnExecute?.Invoke(new NameValueMap());
         }

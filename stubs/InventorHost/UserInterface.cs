@@ -332,7 +332,7 @@ namespace InventorHost
         public void Remove(object Index) => list.Remove((Inventor.Environment)Index);
     }
 
-    /// <summary>A document's current environment; entering one suspends the previous (as the host does).</summary>
+    /// <summary>A document's current environment; entering one terminates the one left, Finish (Leave) suspends it.</summary>
     public partial class EnvironmentManager : Inventor.EnvironmentManager
     {
         private readonly Application host;
@@ -354,19 +354,23 @@ namespace InventorHost
         public void SetCurrentEnvironment(Inventor.Environment Environment, string EditObjectId)
         {
             var events = host?.UserInterfaceManager.Events;
-            var previous = Current;
-            if (previous == Environment) return;
-            if (previous != null)
-            {
-                events?.RaiseEnvironmentChange(previous, Inventor.EnvironmentStateEnum.kTerminateEnvironmentState, Inventor.EventTimingEnum.kBefore);
-                Current = null;
-                events?.RaiseEnvironmentChange(previous, Inventor.EnvironmentStateEnum.kTerminateEnvironmentState, Inventor.EventTimingEnum.kAfter);
-            }
+            if (Current == Environment) return;
+            Leave(Inventor.EnvironmentStateEnum.kTerminateEnvironmentState);
             var isBase = Environment == null || new[] { "PMxPartEnvironment", "AMxAssemblyEnvironment", "ZeroDocEnvironment" }.Contains(Environment.InternalName);
             if (Environment == null || isBase) return;
             events?.RaiseEnvironmentChange(Environment, Inventor.EnvironmentStateEnum.kActivateEnvironmentState, Inventor.EventTimingEnum.kBefore);
             Current = Environment;
             events?.RaiseEnvironmentChange(Environment, Inventor.EnvironmentStateEnum.kActivateEnvironmentState, Inventor.EventTimingEnum.kAfter);
+        }
+
+        /// <summary>Returns to the document's own environment: Finish suspends the current one (it keeps its result), Escape terminates it.</summary>
+        internal void Leave(Inventor.EnvironmentStateEnum state)
+        {
+            var previous = Current;
+            if (previous == null) return;
+            host?.UserInterfaceManager.Events.RaiseEnvironmentChange(previous, state, Inventor.EventTimingEnum.kBefore);
+            Current = null;
+            host?.UserInterfaceManager.Events.RaiseEnvironmentChange(previous, state, Inventor.EventTimingEnum.kAfter);
         }
     }
 

@@ -181,6 +181,10 @@ namespace InventorHostRunner
                     else Active.Save2(true);
                     output.WriteLine("  saved " + Active.FullDocumentName);
                     break;
+                case "escape": // the user's Esc: the running command stops and an add-in's environment ends without its result
+                    Host.CommandManager.StopActiveCommand();
+                    ((EnvironmentManager)Active.EnvironmentManager).Leave(Inventor.EnvironmentStateEnum.kTerminateEnvironmentState);
+                    break;
                 case "undo":
                     ((TransactionManager)Host.TransactionManager).Undo();
                     break;

@@ -97,6 +97,22 @@ namespace Host.Tests
         }
 
         [Fact]
+        public void FinishKeepsThePickedPlacementPlane()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            s.Run("click MIDPlacementPlaneCmd");
+            s.Run("pick workplane XY Plane");
+            s.Run("click AppContextual_DoneCmd");
+
+            var doc = s.Host.Documents.Active;
+            Assert.Equal("PMxPartEnvironment", s.Host.UserInterfaceManager.ActiveEnvironment.InternalName);
+            Assert.Contains(((BrowserPanes)doc.BrowserPanes).AllNodes, n => n.FullPath.EndsWith(":BIM Placement Plane"));
+            Assert.Contains("XY Plane", (string)doc.AttributeSets["MIDBIMDocumentAttributeSet"]["MIDBIMDocumentAttribute"].Value);
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
         public void AFlagServedAfterSignInShowsTheBcdExport()
         {
             File.WriteAllText(flags, "{\"enable-bcd-file-export\": true}");
