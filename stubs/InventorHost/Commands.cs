@@ -161,13 +161,15 @@ namespace InventorHost
         {
             if (!Enabled) throw new InvalidOperationException(InternalName + " is disabled");
             host.Note("run " + InternalName);
+            host.CommandManager.ActiveCommand = InternalName;
             if (BuiltIn)
             {
-                host.CommandManager.ActiveCommand = InternalName;
                 host.CommandManager.InputEvents.RaiseActivateCommand(InternalName);
                 if (InternalName == "AppContextual_DoneCmd") ((EnvironmentManager)host.Documents.Active?.EnvironmentManager)?.Leave(Inventor.EnvironmentStateEnum.kSuspendEnvironmentState);
             }
             OnExecute?.Invoke(new NameValueMap());
+            // An add-in's command that waits for no pick has ended.
+            if (!BuiltIn && host.CommandManager.Interaction == null && host.CommandManager.ActiveCommand == InternalName) host.CommandManager.ActiveCommand = "";
         }
     }
 

@@ -87,6 +87,11 @@ namespace InventorHost
             ((AttributeSets)AttributeSets).Clear();
         }
 
+        internal void Remove(object entity)
+        {
+            foreach (System.Collections.IList items in new System.Collections.IList[] { Bodies.List, Planes.List, Points.List, Ucs.List, SketchList.List, ParameterList.List }) items.Remove(entity);
+        }
+
         internal void Save(ModelFile model)
         {
             model.Bodies = Bodies.List.Select(b => b.Data).ToList();
@@ -455,7 +460,7 @@ namespace InventorHost
         private WorkPoint New(Inventor.Point point, Inventor.WorkPointDefinitionEnum type, object definition, bool construction)
         {
             var p = new WorkPoint(owner, "Work Point" + (list.Count + 1), point) { DefinitionType = type, Definition = definition, Construction = construction };
-            list.Add(p);
+            owner.Doc.Change("Work Point", () => list.Add(p));
             return p;
         }
 

@@ -81,6 +81,9 @@ namespace InventorHost
 
         internal void RaiseParameterChange(Inventor._Document document, Inventor.Parameter parameter, Inventor.EventTimingEnum timing) =>
             Raise<ModelingEvents>("OnParameterChange " + parameter.Name, timing, e => e.OnParameterChange?.Invoke(document, parameter, timing, new NameValueMap(), out _));
+
+        internal void RaiseDelete(Inventor._Document document, object entity, Inventor.EventTimingEnum timing) =>
+            Raise<ModelingEvents>("OnDelete " + entity, timing, e => e.OnDelete?.Invoke(document, entity, timing, new NameValueMap(), out _));
     }
 
     public partial class ModelStateEvents : EventSource, Inventor.ModelStateEvents
@@ -96,8 +99,16 @@ namespace InventorHost
         public event Inventor.DocumentEventsSink_OnCloseEventHandler OnClose;
         public event Inventor.DocumentEventsSink_OnDeleteEventHandler OnDelete;
 
-        internal void RaiseChange(Inventor.CommandTypesEnum reason, Inventor.EventTimingEnum timing) =>
-            Raise<DocumentEvents>("document OnChange", timing, e => e.OnChange?.Invoke(reason, timing, new NameValueMap(), out _));
+        /// <summary>The context names the commands that made the change (InternalNamesList).</summary>
+        internal void RaiseChange(Inventor.CommandTypesEnum reason, Inventor.EventTimingEnum timing, string[] commands)
+        {
+            var context = new NameValueMap();
+            context.Add("InternalNamesList", commands);
+            Raise<DocumentEvents>("document OnChange" + string.Concat(commands.Select(c => " " + c)), timing, e => e.OnChange?.Invoke(reason, timing, context, out _));
+        }
+
+        internal void RaiseDelete(object entity, Inventor.EventTimingEnum timing) =>
+            Raise<DocumentEvents>("document OnDelete " + entity, timing, e => e.OnDelete?.Invoke(entity, timing, new NameValueMap(), out _));
 
         internal void RaiseChangeSelectSet(Inventor.EventTimingEnum timing) =>
             Raise<DocumentEvents>("document OnChangeSelectSet", timing, e => e.OnChangeSelectSet?.Invoke(timing, new NameValueMap(), out _));

@@ -48,7 +48,7 @@ namespace InventorHost
         {
             if (!Running) return;
             Running = false;
-            if (manager.Interaction == this) manager.Interaction = null;
+            if (manager.Interaction == this) (manager.Interaction, manager.ActiveCommand) = (null, "");
             Raise<InteractionEvents>("interaction OnTerminate", null, e => e.OnTerminate?.Invoke());
         }
     }

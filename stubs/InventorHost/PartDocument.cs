@@ -172,6 +172,33 @@ namespace InventorHost
             }
         }
 
+        /// <summary>A change the host makes to the model (an entity made or deleted), in its own transaction, whose OnChange names the running command.</summary>
+        internal void Change(string name, Action change)
+        {
+            var t = (Transaction)Host?.TransactionManager.StartTransaction(this, name);
+            if (t != null) t.Commands = new[] { Host.CommandManager.ActiveCommand }.Where(c => c.Length > 0).ToArray();
+            change();
+            t?.End();
+        }
+
+        /// <summary>The user deletes an entity: it goes with its browser nodes, OnDelete raised (document and modeling events) before and after.</summary>
+        public void Delete(string kind, string path)
+        {
+            var entity = FindEntity(kind, path);
+            void Raise(Inventor.EventTimingEnum timing)
+            {
+                ((DocumentEvents)DocumentEvents).RaiseDelete(entity, timing);
+                ((ModelingEvents)Host?.ModelingEvents)?.RaiseDelete(this, entity, timing);
+            }
+            Change("Delete", () =>
+            {
+                Raise(Inventor.EventTimingEnum.kBefore);
+                ModelDefinition.Remove(entity);
+                ((BrowserPanes)BrowserPanes).Remove(((BrowserPanes)BrowserPanes).Native(entity));
+                Raise(Inventor.EventTimingEnum.kAfter);
+            });
+        }
+
         public override string ToString() => DisplayName;
     }
 

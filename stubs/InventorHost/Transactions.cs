@@ -81,7 +81,7 @@ namespace InventorHost
                 if (t.Document is HostDocument d)
                 {
                     d.Dirty = true;
-                    ((DocumentEvents)d.DocumentEvents).RaiseChange(Inventor.CommandTypesEnum.kNonShapeEditCmdType, Inventor.EventTimingEnum.kAfter);
+                    ((DocumentEvents)d.DocumentEvents).RaiseChange(Inventor.CommandTypesEnum.kNonShapeEditCmdType, Inventor.EventTimingEnum.kAfter, t.Commands);
                 }
                 Events.RaiseCommit(t, Inventor.EventTimingEnum.kAfter);
             }
@@ -130,6 +130,9 @@ namespace InventorHost
         internal (string Model, Action Tree)? Before { get; set; }
 
         internal (string Model, Action Tree)? After { get; set; }
+
+        /// <summary>The commands whose change this is (a change the host makes for the running command), else none.</summary>
+        internal string[] Commands { get; set; } = new string[0];
 
         public Inventor.TransactionStateEnum State { get; private set; } = Inventor.TransactionStateEnum.kOpenState;
 

@@ -185,6 +185,10 @@ namespace InventorHostRunner
                     Host.CommandManager.StopActiveCommand();
                     ((EnvironmentManager)Active.EnvironmentManager).Leave(Inventor.EnvironmentStateEnum.kTerminateEnvironmentState);
                     break;
+                case "delete": // delete <kind> <path>
+                    var what = rest.Split(new[] { ' ' }, 2);
+                    Active.Delete(what[0], what.Length > 1 ? what[1] : throw new ArgumentException("delete <point|ucs|workplane|sketch|body|parameter> <path>"));
+                    break;
                 case "undo":
                     ((TransactionManager)Host.TransactionManager).Undo();
                     break;

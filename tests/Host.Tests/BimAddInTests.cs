@@ -113,6 +113,26 @@ namespace Host.Tests
         }
 
         [Fact]
+        public void ANewInsertionPointIsRecordedAndItsDeleteLeavesTheBimData()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            s.Run("click MIDWorkPointCmd");
+            s.Run("pick point Center Point");
+
+            var doc = s.Host.Documents.Active;
+            string Data() => (string)doc.AttributeSets["MIDBIMDocumentAttributeSet"]["MIDBIMDocumentAttribute"].Value;
+            var name = ((BrowserPanes)doc.BrowserPanes).List.Single(p => p.InternalName == "MIDBIMContentManage").Top.Children.Last().Definition.Label;
+            Assert.Contains(doc.ModelDefinition.Points.List, p => p.Name == name);
+            Assert.Contains(name, Data());
+
+            s.Run("delete point " + name);
+            Assert.DoesNotContain(((BrowserPanes)doc.BrowserPanes).AllNodes, n => n.Definition.Label == name);
+            Assert.DoesNotContain(name, Data());
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
         public void AFlagServedAfterSignInShowsTheBcdExport()
         {
             File.WriteAllText(flags, "{\"enable-bcd-file-export\": true}");
