@@ -25,14 +25,16 @@ namespace Inventor
     {
     }
 
+    /// <summary>Flags: a change's reasons are or-ed, and 003 masks them with 4088 (bits 8 to 2048).</summary>
+    [System.Flags]
     public enum CommandTypesEnum
     {
-        kEditMaskCmdType,
-        kEnvironmentChangeCmdType,
-        kNonShapeEditCmdType,
-        kSchemaChangeCmdType,
-        kUpdateWithReferencesCmdType,
-        kShapeEditCmdType,
+        kShapeEditCmdType = 1,
+        kNonShapeEditCmdType = 2,
+        kEditMaskCmdType = kShapeEditCmdType | kNonShapeEditCmdType,
+        kUpdateWithReferencesCmdType = 8,
+        kEnvironmentChangeCmdType = 16,
+        kSchemaChangeCmdType = 32,
     }
 
     public enum ComparisonTypeEnum

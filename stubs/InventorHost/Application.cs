@@ -109,10 +109,23 @@ namespace InventorHost
             Events.Raise("OnApplicationOptionChange", Inventor.EventTimingEnum.kAfter, h => h.OnApplicationOptionChange?.Invoke(Inventor.EventTimingEnum.kAfter, new NameValueMap(), out _));
         }
 
-        internal void RaiseSave(HostDocument document, Inventor.EventTimingEnum timing)
+        /// <summary>The user edits an iProperty: the document changes with its references (OnDocumentChange before and after).</summary>
+        public void SetProperty(HostDocument document, string set, string name, string value)
+        {
+            void Raise(Inventor.EventTimingEnum timing) =>
+                Events.Raise("OnDocumentChange " + document.DisplayName, timing, h => h.OnDocumentChange?.Invoke(document, timing, Inventor.CommandTypesEnum.kUpdateWithReferencesCmdType, new NameValueMap(), out _));
+            Raise(Inventor.EventTimingEnum.kBefore);
+            ((PropertySet)document.PropertySets[set]).Set(name, value);
+            document.Dirty = true;
+            Raise(Inventor.EventTimingEnum.kAfter);
+        }
+
+        /// <summary>A save names the file written (SaveFileName, or SaveCopyAsFileName for a copy) and the top-level document's file.</summary>
+        internal void RaiseSave(HostDocument document, Inventor.EventTimingEnum timing, string file = null, bool copy = false)
         {
             var context = new NameValueMap();
-            context.Add("SaveFileName", document.FullDocumentName);
+            context.Add(copy ? "SaveCopyAsFileName" : "SaveFileName", file ?? document.FullDocumentName);
+            context.Add("TopLevelSaveFileName", copy ? document.FullDocumentName : file ?? document.FullDocumentName);
             Events.Raise("OnSaveDocument", timing, h => h.OnSaveDocument?.Invoke(document, timing, context, out _));
             ((DocumentEvents)document.DocumentEvents).RaiseSave(timing, context);
         }

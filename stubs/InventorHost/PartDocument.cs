@@ -98,12 +98,14 @@ namespace InventorHost
 
         public void SaveAs(string FileName, bool SaveCopyAs)
         {
+            Host?.RaiseSave(this, Inventor.EventTimingEnum.kBefore, FileName, SaveCopyAs);
             Write(FileName);
             if (!SaveCopyAs)
             {
                 FullDocumentName = FileName;
                 Dirty = false;
             }
+            Host?.RaiseSave(this, Inventor.EventTimingEnum.kAfter, FileName, SaveCopyAs);
         }
 
         public void Update() { }

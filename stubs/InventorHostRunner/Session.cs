@@ -176,6 +176,10 @@ namespace InventorHostRunner
                 case "new":
                     Host.Documents.Add(rest == "assembly" ? Inventor.DocumentTypeEnum.kAssemblyDocumentObject : Inventor.DocumentTypeEnum.kPartDocumentObject, "", true);
                     break;
+                case "save" when rest.StartsWith("copy as "):
+                    Active.SaveAs(Path.Combine(baseDir, rest.Substring(8).Trim()), true);
+                    output.WriteLine("  saved a copy as " + Path.Combine(baseDir, rest.Substring(8).Trim()));
+                    break;
                 case "save":
                     if (rest.Length > 0) Active.SaveAs(Path.Combine(baseDir, rest), false);
                     else Active.Save2(true);
@@ -220,6 +224,14 @@ namespace InventorHostRunner
                     var selected = Autodesk.Windows.ComponentManager.Ribbon.Tabs.FirstOrDefault(t => t.Id == rest.Substring(4).Trim()) ?? throw new ArgumentException("No ribbon tab " + rest.Substring(4));
                     foreach (var t in Autodesk.Windows.ComponentManager.Ribbon.Tabs) t.IsActive = t == selected;
                     output.WriteLine("  selected tab " + selected.Id);
+                    break;
+                case "set" when rest.StartsWith("property "): // set property <set> <name> <value>, the set and the property found by their names
+                    var text = rest.Substring(9);
+                    var set = ((PropertySets)Active.PropertySets).List.Where(p => text.StartsWith(p.Name + " ")).OrderBy(p => -p.Name.Length).FirstOrDefault() ?? throw new ArgumentException("set property <set> <name> <value>: no property set in " + text);
+                    text = text.Substring(set.Name.Length + 1);
+                    var property = set.List.Select(p => p.Name).Where(n => text.StartsWith(n + " ", StringComparison.OrdinalIgnoreCase)).OrderBy(n => -n.Length).FirstOrDefault() ?? text.Split(' ')[0];
+                    Host.SetProperty(Active, set.Name, property, text.Substring(property.Length).Trim());
+                    output.WriteLine($"  {set.Name}: {property} = {set[property].Value}");
                     break;
                 case "set" when rest.StartsWith("theme "):
                     Host.SetTheme(rest.Substring(6).Trim());
