@@ -68,6 +68,8 @@ namespace InventorHost
 
         public string DisplayName { get; set; }
 
+        public override string ToString() => "graphics " + DisplayName;
+
         public bool Selectable { get; set; } = true;
 
         public bool Visible { get; set; } = true;

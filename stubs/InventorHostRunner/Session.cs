@@ -288,6 +288,8 @@ namespace InventorHostRunner
             var definition = Host.CommandManager.Definitions.List.FirstOrDefault(d => d.InternalName == name) ?? menuButtons.FirstOrDefault(d => d.DisplayName == name)
                              ?? Host.CommandManager.Definitions.List.LastOrDefault(d => d.DisplayName == name) ?? throw new ArgumentException("No control definition " + name);
             if (!definition.Enabled) throw new InvalidOperationException(name + " is disabled");
+            var shown = Host.UserInterfaceManager.ActiveRibbon.Tabs.List.SelectMany(t => t.Panels.List.SelectMany(p => p.Controls.List.Concat(p.Slideout.List).Where(c => c.Definition == definition).Select(c => t.Visible && p.Visible && c.Visible))).ToList();
+            if (shown.Count > 0 && !shown.Contains(true)) throw new InvalidOperationException(name + " is hidden");
             definition.Execute();
         }
 
@@ -295,17 +297,23 @@ namespace InventorHostRunner
         private void Pick(string what)
         {
             var words = what.Split(new[] { ' ' }, 2);
-            if (words.Length < 2) throw new ArgumentException("pick <face|edge|workplane|point|ucs|occurrence|body|sketch|node> <path>");
-            if (words[0] == "node")
+            if (words.Length < 2) throw new ArgumentException("pick [+]<face|edge|workplane|point|ucs|occurrence|body|sketch|graphics|node> <path>");
+            var add = words[0].StartsWith("+"); // a Ctrl pick adds to the selection
+            var kind = words[0].TrimStart('+');
+            if (kind == "node") // node [<pane>:]<path>
             {
-                var node = ((BrowserPanes)Active.BrowserPanes).AllNodes.FirstOrDefault(n => n.FullPath == words[1])
-                           ?? ((BrowserPanes)Active.BrowserPanes).AllNodes.FirstOrDefault(n => n.FullPath.EndsWith(":" + words[1]))
-                           ?? throw new ArgumentException("No browser node " + words[1]);
-                node.DoSelect();
+                var panes = ((BrowserPanes)Active.BrowserPanes).List;
+                var pane = panes.FirstOrDefault(p => words[1].StartsWith(p.Name + ":"));
+                var path = pane == null ? words[1] : words[1].Substring(pane.Name.Length + 1);
+                var nodes = (pane == null ? panes : new List<BrowserPane> { pane }).SelectMany(p => p.Top.Subtree).ToList();
+                var node = nodes.FirstOrDefault(n => n.FullPath == path) ?? nodes.FirstOrDefault(n => n.FullPath.EndsWith(":" + path)) ?? throw new ArgumentException("No browser node " + words[1]);
+                if (add) Active.SelectSet.Select(node.NativeObject ?? node.Definition);
+                else node.DoSelect();
                 output.WriteLine("  selected node " + node.FullPath);
                 return;
             }
-            var entity = Active.FindEntity(words[0], words[1]);
+            var entity = kind != "graphics" ? Active.FindEntity(kind, words[1])
+                : ((ClientGraphicsCollection)Active.ModelDefinition.ClientGraphicsCollection).List.SelectMany(g => g.List).FirstOrDefault(n => n.DisplayName == words[1]) ?? throw new ArgumentException("No client graphics " + words[1]);
             var at = entity is Face face ? face.PointOnFace : entity is WorkPoint wp ? wp.Point : new InventorHost.Point(0, 0, 0);
             var interaction = Host.CommandManager.Interaction;
             if (interaction != null)
@@ -315,7 +323,7 @@ namespace InventorHostRunner
                 output.WriteLine(interaction.Select.Pick(entity, at) ? "  picked " + entity : "  not picked: " + entity);
                 return;
             }
-            ((SelectSet)Active.SelectSet).Clear();
+            if (!add) ((SelectSet)Active.SelectSet).Clear();
             Active.SelectSet.Select(entity);
             Host.CommandManager.InputEvents.RaiseSelect(new ObjectCollection(new[] { entity }), Inventor.SelectionDeviceEnum.kGraphicsWindowSelection, at);
             output.WriteLine("  selected " + entity);

@@ -142,7 +142,7 @@ namespace InventorHostRunner
                 {
                     lines.Add($"{owner} graphics {g.ClientId}");
                     foreach (var node in g.List)
-                        lines.Add($"  node {node.Id}{(node.Visible ? "" : " hidden")}: {string.Join(", ", node.List.Select(p => p.ToString()))}");
+                        lines.Add($"  node {node.Id}{(string.IsNullOrEmpty(node.DisplayName) ? "" : $" '{node.DisplayName}'")}{(node.Visible ? "" : " hidden")}: {string.Join(", ", node.List.Select(p => p.ToString()))}");
                 }
             }
             if (Definition != null) Collection("document", ((ClientGraphicsCollection)Definition.ClientGraphicsCollection).List);
