@@ -67,8 +67,8 @@ namespace InventorHost
         internal void Load(ModelFile model)
         {
             foreach (var b in model.Bodies) Bodies.List.Add(new SurfaceBody(this, b));
-            foreach (var p in model.WorkPlanes) Planes.List.Add(new WorkPlane(this, p.Name, V(p.Origin), V(p.XAxis), V(p.YAxis)));
-            foreach (var p in model.WorkPoints) Points.List.Add(new WorkPoint(this, p.Name, V(p.Point)));
+            foreach (var p in model.WorkPlanes) Planes.List.Add(Sets(new WorkPlane(this, p.Name, V(p.Origin), V(p.XAxis), V(p.YAxis)), p.AttributeSets));
+            foreach (var p in model.WorkPoints) Points.List.Add(Sets(new WorkPoint(this, p.Name, V(p.Point)), p.AttributeSets));
             foreach (var u in model.UserCoordinateSystems) Ucs.List.Add(new UserCoordinateSystem(this, u.Name, V(u.Origin), V(u.XAxis), V(u.YAxis)));
             foreach (var s in model.Sketches) SketchList.List.Add(new PlanarSketch(this, s.Name, Planes.List.FirstOrDefault(p => p.Name == s.Plane)));
             foreach (var p in model.Parameters) ParameterList.Add(new Parameter(this, p, (UnitsOfMeasure)Doc.UnitsOfMeasure));
@@ -94,15 +94,29 @@ namespace InventorHost
 
         internal void Save(ModelFile model)
         {
+            foreach (var b in Bodies.List)
+            {
+                foreach (var f in b.FaceList.List) f.Data.AttributeSets = Saved(f.AttributeSets);
+                foreach (var e in b.EdgeList.List) e.Data.AttributeSets = Saved(e.AttributeSets);
+            }
             model.Bodies = Bodies.List.Select(b => b.Data).ToList();
-            model.WorkPlanes = Planes.List.Select(p => new WorkPlaneData { Name = p.Name, Origin = A(p.Origin), XAxis = A(p.XAxis), YAxis = A(p.YAxis) }).ToList();
-            model.WorkPoints = Points.List.Select(p => new WorkPointData { Name = p.Name, Point = A(p.Point) }).ToList();
+            model.WorkPlanes = Planes.List.Select(p => new WorkPlaneData { Name = p.Name, Origin = A(p.Origin), XAxis = A(p.XAxis), YAxis = A(p.YAxis), AttributeSets = Saved(p.AttributeSets) }).ToList();
+            model.WorkPoints = Points.List.Select(p => new WorkPointData { Name = p.Name, Point = A(p.Point), AttributeSets = Saved(p.AttributeSets) }).ToList();
             model.UserCoordinateSystems = Ucs.List.Select(u => new UcsData { Name = u.Name, Origin = A(u.OriginPoint), XAxis = A(u.XAxis), YAxis = A(u.YAxis) }).ToList();
             model.Sketches = SketchList.List.Select(s => new SketchData { Name = s.Name, Plane = s.PlaneName }).ToList();
             model.Parameters = ParameterList.List.Select(p => p.Data).ToList();
             model.DefinitionAttributeSets = HostDocument.SaveSets(AttributeSets);
             model.Occurrences = OccurrenceList.List.Select(o => o.Data).ToList();
         }
+
+        /// <summary>An entity with the attribute sets its model file holds.</summary>
+        internal static T Sets<T>(T entity, List<AttributeSetData> sets)
+        {
+            HostDocument.LoadSets(((dynamic)entity).AttributeSets, sets);
+            return entity;
+        }
+
+        private static List<AttributeSetData> Saved(Inventor.AttributeSets sets) => HostDocument.SaveSets(sets) is var saved && saved.Count > 0 ? saved : null;
 
         internal static Point V(double[] a) => a == null ? null : new Point(a[0], a[1], a[2]);
 
@@ -176,8 +190,8 @@ namespace InventorHost
         {
             Owner = owner;
             Data = data;
-            foreach (var e in data.Edges) EdgeList.List.Add(new Edge(this, e));
-            foreach (var f in data.Faces) FaceList.List.Add(new Face(this, f));
+            foreach (var e in data.Edges) EdgeList.List.Add(ComponentDefinition.Sets(new Edge(this, e), e.AttributeSets));
+            foreach (var f in data.Faces) FaceList.List.Add(ComponentDefinition.Sets(new Face(this, f), f.AttributeSets));
         }
 
         internal ComponentDefinition Owner { get; }

@@ -56,6 +56,7 @@ namespace InventorHost
         [JsonProperty("normal")] public double[] Normal { get; set; }
         [JsonProperty("axis")] public double[] Axis { get; set; }
         [JsonProperty("edges")] public List<string> Edges { get; set; } = new List<string>();
+        [JsonProperty("attributeSets")] public List<AttributeSetData> AttributeSets { get; set; }
     }
 
     /// <summary>curve: line (start, end) or circle (center, normal, radius).</summary>
@@ -68,6 +69,7 @@ namespace InventorHost
         [JsonProperty("center")] public double[] Center { get; set; }
         [JsonProperty("normal")] public double[] Normal { get; set; }
         [JsonProperty("radius")] public double Radius { get; set; }
+        [JsonProperty("attributeSets")] public List<AttributeSetData> AttributeSets { get; set; }
     }
 
     public class WorkPlaneData
@@ -76,12 +78,14 @@ namespace InventorHost
         [JsonProperty("origin")] public double[] Origin { get; set; }
         [JsonProperty("xAxis")] public double[] XAxis { get; set; }
         [JsonProperty("yAxis")] public double[] YAxis { get; set; }
+        [JsonProperty("attributeSets")] public List<AttributeSetData> AttributeSets { get; set; }
     }
 
     public class WorkPointData
     {
         [JsonProperty("name")] public string Name { get; set; }
         [JsonProperty("point")] public double[] Point { get; set; }
+        [JsonProperty("attributeSets")] public List<AttributeSetData> AttributeSets { get; set; }
     }
 
     public class UcsData

@@ -21,6 +21,7 @@ namespace Framework.Tests
             var model = new ModelFile();
             model.Bodies.Add(new BodyData { Name = "Solid1" });
             model.Bodies[0].Faces.Add(new FaceData { Name = "Top", Surface = "plane", Origin = new double[] { 0, 0, 1 }, Normal = new double[] { 0, 0, 1 } });
+            model.WorkPoints.Add(new WorkPointData { Name = "Center", Point = new double[] { 0, 0, 0 } });
             var path = Path.Combine(Path.GetTempPath(), "framework-" + Guid.NewGuid().ToString("N") + ".json");
             model.Write(path);
             addin.Activate(new AddInSite(host), true);
@@ -61,6 +62,22 @@ namespace Framework.Tests
             Assert.Empty(transactions.Committed);
             Assert.Equal("Tag Selection", Assert.Single(transactions.Aborted).DisplayName);
             Assert.False(FwTagUtils.GetTag(part, FrameworkAddinServer.TagSet, "LastTag", out _));
+        }
+
+        [Fact]
+        public void TagsOnAFaceAndAWorkPointSurviveSaveAndReopen()
+        {
+            part.SelectSet.Select(top);
+            part.SelectSet.Select(part.FindEntity("point", "Center"));
+            host.CommandManager.ControlDefinitions["TagCommand"].Execute();
+            var saved = Path.Combine(Path.GetTempPath(), "framework-" + Guid.NewGuid().ToString("N") + ".json");
+            part.SaveAs(saved, false);
+            part.Close(true);
+
+            var reopened = (PartDocument)host.Documents.OpenWithOptions(saved, null, true);
+            Assert.True(FwTagUtils.GetTag(reopened.FindEntity("face", "Solid1/Top"), FrameworkAddinServer.TagSet, FrameworkAddinServer.TagName, out string faceTag));
+            Assert.True(FwTagUtils.GetTag(reopened.FindEntity("point", "Center"), FrameworkAddinServer.TagSet, FrameworkAddinServer.TagName, out string pointTag));
+            Assert.Equal(new[] { "T1", "T2" }, new[] { faceTag, pointTag });
         }
 
         [Fact]
