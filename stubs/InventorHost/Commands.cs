@@ -108,9 +108,14 @@ namespace InventorHost
 
         public string ToolTipText { get; set; }
 
-        public stdole.IPictureDisp StandardIcon { get; set; }
+        public stdole.IPictureDisp StandardIcon { get => standardIcon; set => (standardIcon, IconsSet) = (value, host.Log.Count); }
+        private stdole.IPictureDisp standardIcon;
 
-        public stdole.IPictureDisp LargeIcon { get; set; }
+        public stdole.IPictureDisp LargeIcon { get => largeIcon; set => (largeIcon, IconsSet) = (value, host.Log.Count); }
+        private stdole.IPictureDisp largeIcon;
+
+        /// <summary>The length of the host's log when an icon was last set.</summary>
+        public int IconsSet { get; private set; } = -1;
 
         public bool Enabled { get; set; } = true;
 
@@ -156,12 +161,15 @@ namespace InventorHost
         {
             if (!Enabled) throw new InvalidOperationException(InternalName + " is disabled");
             host.Note("run " + InternalName);
+            host.CommandManager.ActiveCommand = InternalName;
             if (BuiltIn)
             {
-                host.CommandManager.ActiveCommand = InternalName;
                 host.CommandManager.InputEvents.RaiseActivateCommand(InternalName);
+                if (InternalName == "AppContextual_DoneCmd") ((EnvironmentManager)host.Documents.Active?.EnvironmentManager)?.Leave(Inventor.EnvironmentStateEnum.kSuspendEnvironmentState);
             }
             OnExecute?.Invoke(new NameValueMap());
+            // An add-in's command that waits for no pick has ended.
+            if (!BuiltIn && host.CommandManager.Interaction == null && host.CommandManager.ActiveCommand == InternalName) host.CommandManager.ActiveCommand = "";
         }
     }
 

@@ -84,6 +84,55 @@ namespace Host.Tests
         }
 
         [Fact]
+        public void SelectingTheBimContentTabShowsTheBimDefinitionPane()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            s.Run("select tab BimContentTab");
+
+            var pane = (BrowserPane)s.Host.Documents.Active.BrowserPanes.ActivePane;
+            Assert.Equal("MIDBIMContentManage", pane.InternalName);
+            Assert.True(pane.Visible);
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
+        public void FinishKeepsThePickedPlacementPlane()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            s.Run("click MIDPlacementPlaneCmd");
+            s.Run("pick workplane XY Plane");
+            s.Run("click AppContextual_DoneCmd");
+
+            var doc = s.Host.Documents.Active;
+            Assert.Equal("PMxPartEnvironment", s.Host.UserInterfaceManager.ActiveEnvironment.InternalName);
+            Assert.Contains(((BrowserPanes)doc.BrowserPanes).AllNodes, n => n.FullPath.EndsWith(":BIM Placement Plane"));
+            Assert.Contains("XY Plane", (string)doc.AttributeSets["MIDBIMDocumentAttributeSet"]["MIDBIMDocumentAttribute"].Value);
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
+        public void ANewInsertionPointIsRecordedAndItsDeleteLeavesTheBimData()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            s.Run("click MIDWorkPointCmd");
+            s.Run("pick point Center Point");
+
+            var doc = s.Host.Documents.Active;
+            string Data() => (string)doc.AttributeSets["MIDBIMDocumentAttributeSet"]["MIDBIMDocumentAttribute"].Value;
+            var name = ((BrowserPanes)doc.BrowserPanes).List.Single(p => p.InternalName == "MIDBIMContentManage").Top.Children.Last().Definition.Label;
+            Assert.Contains(doc.ModelDefinition.Points.List, p => p.Name == name);
+            Assert.Contains(name, Data());
+
+            s.Run("delete point " + name);
+            Assert.DoesNotContain(((BrowserPanes)doc.BrowserPanes).AllNodes, n => n.Definition.Label == name);
+            Assert.DoesNotContain(name, Data());
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
         public void AFlagServedAfterSignInShowsTheBcdExport()
         {
             File.WriteAllText(flags, "{\"enable-bcd-file-export\": true}");
