@@ -130,35 +130,22 @@ namespace Inventor
 
     public enum BrowserNodeDisplayStateEnum
     {
-        // 004 CeConnector reads a saved state back by walking kGlyphNormal..kSickNodeBrowserSelected:
-        // add members between these two.
-        kGlyphNormal = 0,
-        kSickNodeBrowser,
-        kDisplayStateDisabled,
-        kTransparent,
-        kBrowserNodeNotColoredState,
-        kAEDbiDisableStatus,
-        kAEDbiIgnorePartitionTreeDisplayState,
-        kAEDbiNormalStatus,
-        kAEDbiSickStatus,
-        kBrowserNodeBoldTextOn,
-        kBrowserNodeColoredState,
-        kBrowserNodeDefaultOn,
-        kBrowserNodeDispStateDisabled,
-        kBrowserNodeDispStateInvalid,
-        kBrowserNodeDispStateNormal,
-        kBrowserNodeDisplayStateDefault,
-        kBrowserNodeDisplayStateOutOfSynch,
-        kClientProvidedError,
-        kClientProvidedSuppressed,
-        kDisplayNormal,
-        kDisplaySelected,
-        kErrorGraySymbol,
-        kHiddenBrowserDisplayState,
-        kReadOnlyBrowserDisplayState,
-        kSuppressedGraySymbol,
-        kVisibleGraySymbol,
-        kSickNodeBrowserSelected = 255,
+        // The names the parts use, grouped by the state they stand for, one value each. The code compares
+        // with two raw values: 46853, a node out of sync (kBrowserNodeDisplayStateDefault | ...OutOfSynch),
+        // and 46854, a suppressed node. 004 CeConnector reads a saved state back by walking
+        // kGlyphNormal..kSickNodeBrowserSelected: keep the values between these two.
+        kGlyphNormal = 46849, kBrowserNodeDisplayStateDefault = kGlyphNormal, kBrowserNodeColoredState = kGlyphNormal,
+        kBrowserNodeDefaultOn = kGlyphNormal, kBrowserNodeDispStateNormal = kGlyphNormal, kDisplayNormal = kGlyphNormal,
+        kAEDbiNormalStatus = kGlyphNormal, kTransparent = kGlyphNormal, kVisibleGraySymbol = kGlyphNormal,
+        kHiddenBrowserDisplayState = kGlyphNormal,
+        kDisplayStateDisabled = 46850, kBrowserNodeDispStateDisabled = kDisplayStateDisabled, kAEDbiDisableStatus = kDisplayStateDisabled,
+        kReadOnlyBrowserDisplayState = kDisplayStateDisabled,
+        kSickNodeBrowser = 46851, kAEDbiSickStatus = kSickNodeBrowser, kBrowserNodeDispStateInvalid = kSickNodeBrowser,
+        kClientProvidedError = kSickNodeBrowser, kErrorGraySymbol = kSickNodeBrowser,
+        kBrowserNodeDisplayStateOutOfSynch = 46852,
+        kBrowserNodeNotColoredState = 46854, kClientProvidedSuppressed = kBrowserNodeNotColoredState, kSuppressedGraySymbol = kBrowserNodeNotColoredState,
+        kDisplaySelected = 46855, kBrowserNodeBoldTextOn = kDisplaySelected, kAEDbiIgnorePartitionTreeDisplayState = kDisplaySelected,
+        kSickNodeBrowserSelected = 46856,
     }
 
     public enum UnitsTypeEnum
@@ -236,8 +223,8 @@ namespace Inventor
     {
         kPartDocumentObject,
         kAssemblyDocumentObject,
-        kAssemblyDocument,
-        kPartDocument,
+        kAssemblyDocument = kAssemblyDocumentObject,
+        kPartDocument = kPartDocumentObject,
         kDrawingDocumentObject,
         kUnknownDocumentObject,
     }

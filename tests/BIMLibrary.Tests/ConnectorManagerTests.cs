@@ -6,6 +6,7 @@ using ConnectorType = Autodesk.BIMContent.Inventor.API.Revit.ConnectorType;
 
 namespace BIMLibrary.Tests
 {
+    [Collection("APIGlobals")]
     public class ConnectorManagerTests
     {
         [Fact]

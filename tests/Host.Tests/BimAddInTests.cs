@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using Autodesk.BIMContent.Inventor;
+using Autodesk.BIMContent.Inventor.API.InventorInternal;
 using InventorHost;
 using InventorHostRunner;
 using Xunit;
@@ -65,6 +67,49 @@ namespace Host.Tests
             var data = (string)doc.AttributeSets["MIDBIMDocumentAttributeSet"]["MIDBIMDocumentAttribute"].Value;
             Assert.DoesNotContain("Inlet", data);
             Assert.Contains(((TransactionManager)s.Host.TransactionManager).Committed, t => t.DisplayName == "Delete Connector Request Display");
+            Assert.Equal(0, s.Failures);
+        }
+
+        private static CeDocument Data(Session s) => CeDocumentManager.Instance[s.Host.Documents.Active];
+
+        [Fact]
+        public void SuppressSuppressesAConnectorAndASecondSuppressRestoresIt()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            s.Run("pick node Inlet");
+
+            s.Run("click MIDSuppressConnectorCmd");
+            Assert.Equal(ConnectorDisplayState.Suppressed, Data(s).ConnectorManager["ConnectionPoint1"].DisplayState);
+            s.Run("click MIDSuppressConnectorCmd");
+            Assert.Equal(Inventor.BrowserNodeDisplayStateEnum.kBrowserNodeColoredState, Data(s).ConnectorManager["ConnectionPoint1"].DisplayState);
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
+        public void TheFamilyTypeNameFollowsTheParameterItIsMappedTo()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            var typeName = Data(s).ParametersManager.FamilyTypeNameParameter;
+            typeName.CADParameter = new CeInventorParameter { ParameterType = Autodesk.BIMContent.Inventor.API.ParameterType.Parameter, Name = "Length" };
+
+            s.Run("set parameter Length 55 mm");
+
+            Assert.Equal("55", typeName.Value.Value);
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
+        public void ThePlacementPlaneNodeShowsItsPlane()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            var doc = s.Host.Documents.Active;
+
+            CeDocumentManager.Instance.GetDocumentUIManager(doc).Browser.AddPlacementPlaneNodes((Inventor.WorkPlane)doc.FindEntity("workplane", "XY Plane"), false, 0);
+
+            Assert.Contains(((BrowserPanes)doc.BrowserPanes).AllNodes, n => n.FullPath.StartsWith("bracket:BIM Placement Plane:") && n.FullPath.EndsWith(":XY Plane"));
             Assert.Equal(0, s.Failures);
         }
 

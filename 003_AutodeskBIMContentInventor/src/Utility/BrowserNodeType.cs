@@ -32,7 +32,8 @@ namespace Autodesk.BIMContent.Inventor.Utility
 		eBuiltInSubCategoryGroupNode,
 		eCustomSubCategoryGroupNode,
 		eUnassignableSubCategoryElement,
-		eInvalidNodeType, eInvalid = eInvalidNodeType, eOccurrence, eSolid, eSubCategoryObjectNode, eSubCategoryParameterNode,
-		ePlacementPlaneParentAssemblyNode, ePlacementPlaneParentPartNode
+		eInvalidNodeType = eUnknownDefinitionNode, eInvalid = eInvalidNodeType, eOccurrence = eAssemblyGroupNode, eSolid = ePartGroupNode,
+		eSubCategoryObjectNode = eCustomSubCategoryGroupNode, eSubCategoryParameterNode = eBuiltInSubCategoryGroupNode,
+		ePlacementPlaneParentAssemblyNode = eAssemblyGroupNode, ePlacementPlaneParentPartNode = ePartGroupNode
 	};
 }

@@ -16,6 +16,6 @@ namespace Autodesk.BIMContent.Inventor.API
     {
         Parameter,
         Property,
-        CADParameter = Parameter, CAD_PARAMETER = Parameter, CAD_PROPERTY = Property, UserDefinedParameter, USER_DEFINED_PARAMETER = UserDefinedParameter, String, Type
+        CADParameter = Parameter, CAD_PARAMETER = Parameter, CAD_PROPERTY = Property, UserDefinedParameter = Property, USER_DEFINED_PARAMETER = Parameter, String = Parameter, Type = Property
     }
 }

@@ -2,6 +2,7 @@ namespace Autodesk.BIMContent.Inventor.API.Export
 {
     /// <summary>
     /// Declaration order sets each value, so SAT is 0 and is the default format.
+    /// BCD names the format a BCD's geometry is written in: SAT (its void bodies are SAT files).
     /// </summary>
     public enum CADFileFormat
     {
@@ -10,6 +11,6 @@ namespace Autodesk.BIMContent.Inventor.API.Export
         SMT,
         SMB,
         DWG,
-        BCD, CADFileBCD = BCD
+        BCD = SAT, CADFileBCD = BCD
     }
 }

@@ -226,8 +226,9 @@ namespace Autodesk.BIMContent.Inventor.API.Export
 
         internal static ParameterValue MapParameterValue(IParameterValue revitParameterValue, string parameterName = null)
         {
-            // The type is matched on its lowercased enum name. A renamed enum member would fall
-            // through to the NotSupportedException.
+            // The type is matched on its lowercased enum name: the names other files give the types
+            // (Number, Float, Text, Enumerator, ...) take the JSON form they stand for. Any other name
+            // falls through to the NotSupportedException.
             var type = revitParameterValue.Type.ToString().ToLower();
 
             // Some parameter values have null value but a valid type.
@@ -244,6 +245,7 @@ namespace Autodesk.BIMContent.Inventor.API.Export
             switch (type)
             {
                 case "bool":
+                case "boolean":
 
                     return new ParameterValue
                     {
@@ -253,6 +255,7 @@ namespace Autodesk.BIMContent.Inventor.API.Export
 
                 case "int":
                 case "integer":
+                case "int64":
                     return new ParameterValue
                     {
                         Value = Convert.ToInt64(revitParameterValue.Value),
@@ -261,6 +264,9 @@ namespace Autodesk.BIMContent.Inventor.API.Export
                     };
 
                 case "int32":
+                case "enum":
+                case "enumeration":
+                case "enumerator":
                     return new ParameterValue
                     {
                         Value = Convert.ToInt32(revitParameterValue.Value),
@@ -268,6 +274,11 @@ namespace Autodesk.BIMContent.Inventor.API.Export
                     };
 
                 case "double":
+                case "number":
+                case "float":
+                case "length":
+                case "area":
+                case "angle":
 
                     double valueAsDouble;
                     // Parsing goes through the invariant culture both ways, so "1.5" keeps its
@@ -287,6 +298,7 @@ namespace Autodesk.BIMContent.Inventor.API.Export
                     };
 
                 case "string":
+                case "text":
                     return new ParameterValue
                     {
                         Value = Convert.ToString(revitParameterValue.Value),
@@ -332,17 +344,28 @@ namespace Autodesk.BIMContent.Inventor.API.Export
             switch (type)
             {
                 case "bool":
+                case "boolean":
                     return false;
 
                 case "int":
                 case "integer":
+                case "int64":
                 case "int32":
+                case "enum":
+                case "enumeration":
+                case "enumerator":
                     return 0;
 
                 case "double":
+                case "number":
+                case "float":
+                case "length":
+                case "area":
+                case "angle":
                     return 0.0;
 
                 case "string":
+                case "text":
                     return string.Empty;
 
                 default:

@@ -34,7 +34,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         Unknown = ConnectorGraphics_Unknown, Circular = ConnectorGraphics_Circle, Oval = ConnectorGraphics_Oval, Rectangular = ConnectorGraphics_Rectangle,
         ConnectorRound = ConnectorGraphics_Circle, ConnectorOval = ConnectorGraphics_Oval, ConnectorRectangular = ConnectorGraphics_Rectangle,
         GraphicsCircle = ConnectorGraphics_Circle, GraphicsEllipse = ConnectorGraphics_Oval, GraphicsRectangle = ConnectorGraphics_Rectangle,
-        PreviewSizeObject, OriginalSizeObject, CableTrayFittingConnectorLineRectangular
+        PreviewSizeObject = ConnectorGraphics_Rectangle, OriginalSizeObject = ConnectorGraphics_Rectangle, CableTrayFittingConnectorLineRectangular = ConnectorGraphics_Rectangle
     }
 
     /// <summary>

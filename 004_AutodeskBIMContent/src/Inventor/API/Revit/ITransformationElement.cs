@@ -20,6 +20,6 @@ namespace Autodesk.BIMContent.Inventor.API.Revit
         UCS,
         InsertionPoint,
         PlacementPlane,
-        PlacementPlaneTransform = PlacementPlane, WorkPlane = PlacementPlane, PlaneBased, StandardParameters, Origin_RevitProject
+        PlacementPlaneTransform = PlacementPlane, WorkPlane = PlacementPlane, PlaneBased = PlacementPlane, Origin_RevitProject = PlacementPlane, StandardParameters
     }    
 }

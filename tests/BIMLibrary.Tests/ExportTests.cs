@@ -1,0 +1,26 @@
+using System;
+using System.IO;
+using Autodesk.BIMContent.Inventor.API;
+using Autodesk.BIMContent.Inventor.API.Export;
+using Xunit;
+
+namespace BIMLibrary.Tests
+{
+    [Collection("APIGlobals")]
+    public class ExportTests
+    {
+        [Fact]
+        public void ABcdExportOfAPartGetsPastTheFormatAndDocumentTypeChecks()
+        {
+            var server = new InventorHost.Server();
+            APIGlobals.Server = server;
+            var part = new InventorHost.PartDocument("/models/valve.ipt");
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bcd");
+
+            var error = Record.Exception(() => new ExchangeDataExporter(server, CADFileFormat.BCD).ExportExchangePackage(part, new BIMDocument(part), path));
+
+            // The empty part stops at the check that follows them.
+            Assert.Equal("Inventor document must contain at least one solid body.", error?.Message);
+        }
+    }
+}
