@@ -225,10 +225,10 @@ namespace Inventor
     {
         kPartDocumentObject,
         kAssemblyDocumentObject,
-        kAssemblyDocument = kAssemblyDocumentObject,
-        kPartDocument = kPartDocumentObject,
         kDrawingDocumentObject,
         kUnknownDocumentObject,
+        kAssemblyDocument = kAssemblyDocumentObject,
+        kPartDocument = kPartDocumentObject,
     }
 
     public enum MemberEditScopeEnum

@@ -54,7 +54,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         PipeConnector = 0x4,
         ElectricalConnector = 0x5,
         Undefined = UnknownConnector, Cable = CableTrayConnector, Conduit = ConduitConnector, Duct = DuctConnector, Pipe = PipeConnector, Electrical = ElectricalConnector,
-        CeConnectorType_Pipe = PipeConnector, ElectricalCableTrayConnector = CableTrayConnector, ElectricalConduitConnector = ConduitConnector, NutPlate = CableTrayConnector, Flow
+        CeConnectorType_Pipe = PipeConnector, ElectricalCableTrayConnector = CableTrayConnector, ElectricalConduitConnector = ConduitConnector, NutPlate = CableTrayConnector, Flow = 0x6
     }
 
     /// <summary>Specifies reference type.</summary>
