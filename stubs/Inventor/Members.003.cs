@@ -221,11 +221,6 @@ namespace Inventor
         ObjectTypeEnum Type { get; }
     }
 
-    public partial interface ComponentOccurrence
-    {
-        bool HasSolidBody();
-    }
-
     public partial interface DockableWindow
     {
         void AddChild(System.IntPtr hWnd);

@@ -202,6 +202,7 @@ namespace InventorHost
 
         public Inventor.BrowserNode AddChild(Inventor.BrowserNodeDefinition BrowserNodeDefinition)
         {
+            if (BrowserNodeDefinition == null) throw new ArgumentNullException(nameof(BrowserNodeDefinition));
             var node = new BrowserNode(pane, this, (BrowserNodeDefinition)BrowserNodeDefinition);
             children.Add(node);
             return node;

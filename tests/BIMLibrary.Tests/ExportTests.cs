@@ -22,5 +22,11 @@ namespace BIMLibrary.Tests
             // The empty part stops at the check that follows them.
             Assert.Equal("Inventor document must contain at least one solid body.", error?.Message);
         }
+
+        [Fact]
+        public void ACustomParameterTakesTheGeneralParameterGroup()
+        {
+            Assert.Equal("General", new Autodesk.BIMContent.Inventor.API.InventorInternal.CeRevitParameter("autodesk.parameter.group:general-1.0.0").Group.Name);
+        }
     }
 }

@@ -114,6 +114,32 @@ namespace Host.Tests
         }
 
         [Fact]
+        public void SavedBimDataReadsBackOnReopen()
+        {
+            var s = Start();
+            var saved = Path.Combine(Path.GetTempPath(), "host-tests-" + Guid.NewGuid().ToString("N") + ".json");
+            s.Run("open bracket.json");
+            s.Run("pick node Inlet");
+            s.Run("click MIDSuppressConnectorCmd");
+            Data(s).SerializeDocument(s.Host.Documents.Active);
+            s.Run("save " + saved);
+            s.Run("close");
+
+            s.Run("open " + saved);
+
+            Assert.Contains(((BrowserPanes)s.Host.Documents.Active.BrowserPanes).AllNodes, n => n.FullPath.EndsWith("Pipe:Inlet"));
+            Assert.Equal(ConnectorDisplayState.Suppressed, Data(s).ConnectorManager["ConnectionPoint1"].DisplayState);
+            Assert.Equal(0, s.Failures);
+            File.Delete(saved);
+        }
+
+        [Fact]
+        public void DataOfATypeTheBinderDoesNotKnowIsRefused()
+        {
+            Assert.Throws<Newtonsoft.Json.JsonSerializationException>(() => new CeConnectorManagerSerializationBinder().BindToType("mscorlib", "System.IO.FileInfo"));
+        }
+
+        [Fact]
         public void AFlagServedAfterSignInShowsTheBcdExport()
         {
             File.WriteAllText(flags, "{\"enable-bcd-file-export\": true}");

@@ -116,17 +116,17 @@ namespace Autodesk.BIMContent.Inventor.Commands
                 ((CeDeleteConnectorRequest)request).RequestContext = connectorsIds;
                 // Each request runs outside its own transaction and without browser sync; the
                 // browser is refreshed once at the end.
-                request.Execute(jz.ActiveDocument, false, false);
+                request.Execute(jz.ActiveDocument, executeInTransaction:false, syncBrowserState:false);
                 connectorManager.DeleteAttributes(jz.ActiveDocument);
                 
                 request = CeAddInGlobals.CeTransactionManager.GetRequest(CeModelerConstants.PlacementPlaneRemoveRequestID);
-                request.Execute(jz.ActiveDocument, false, false);
+                request.Execute(jz.ActiveDocument, executeInTransaction:false, syncBrowserState:false);
                 // The placement plane is removed by its request first, then its transformation
                 // attributes are cleared.
                 transformationManager.DeleteAttributes(jz.ActiveDocument);
                
                 request = CeAddInGlobals.CeTransactionManager.GetRequest(CeModelerConstants.VoidBodiesRemoveAllRequestID);
-                request.Execute(jz.ActiveDocument,false, false);
+                request.Execute(jz.ActiveDocument,executeInTransaction:false,syncBrowserState:false);
                 var voidGeometryManager = CeDocumentManager.Instance[jz.ActiveDocument].VoidGeometryManager;
                 voidGeometryManager.DeleteAttributes(jz.ActiveDocument);
                 // Per-manager attributes are deleted before the document-level attributes and
@@ -174,7 +174,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
             { 
                 // Execute Request to remove the Placement Plane .
                 var request = CeAddInGlobals.CeTransactionManager.GetRequest(CeModelerConstants.PlacementPlaneRemoveRequestID);
-                request.Execute(jz.ActiveDocument, false, false);
+                request.Execute(jz.ActiveDocument, executeInTransaction:false, syncBrowserState:false);
 
             }
         }

@@ -124,6 +124,23 @@ namespace Autodesk.BIMContent.Inventor.ConnectorRequest
         }
 
         /// <summary>
+        /// Runs the request in a transaction of its own only when executeInTransaction is set (else in
+        /// the caller's), and holds the browser's change events while it runs unless syncBrowserState
+        /// is set, for a caller that refreshes the browser once at the end.
+        /// </summary>
+        public bool Execute(Document document, bool executeInTransaction, bool syncBrowserState, bool bGlobalChangeProc = false)
+        {
+            var transact = isTransact;
+            isTransact = executeInTransaction;
+            using (syncBrowserState ? null : new CeBrowserOnChangeSuspender(document))
+            {
+                var res = Execute(document, bGlobalChangeProc);
+                isTransact = transact;
+                return res;
+            }
+        }
+
+        /// <summary>
         /// On replay the framework asks for a fresh processor, and the flag tells OnTerminate to
         /// clear the stored context afterwards.
         /// </summary>

@@ -36,7 +36,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             var manager = DeserializeElements(Document);
             // With no stored data, or data that cannot be read, the manager starts with an empty
             // dictionary, so Elements is never null after this constructor.
-            Elements = manager != null ? manager.Elements : new Dictionary<string, CeTransformationElement>();
+            Elements = manager != null ? manager.Elements : new Common.CeSerializableDictionary<string, CeTransformationElement>();
         }
 
 
@@ -62,7 +62,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         public Inventor.Document Document { get; set; }
 
         [JsonProperty]
-        public Dictionary<string, CeTransformationElement> Elements { get; set; }
+        public Common.CeSerializableDictionary<string, CeTransformationElement> Elements { get; set; }
 
         // Use for backward compatibility
         [JsonProperty]

@@ -1235,7 +1235,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         /// </summary>
         /// <param name="occurrence">current component occurrence</param>
         /// <returns>true - if it has body, otherwise - false</returns>
-        public static bool HasSolidBody(ComponentOccurrence occurrence)
+        public static bool HasSolidBody(this ComponentOccurrence occurrence)
         {
             if (occurrence.SurfaceBodies is null)
             {
