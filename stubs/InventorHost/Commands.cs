@@ -139,7 +139,7 @@ namespace InventorHost
         public override string ToString() => InternalName;
     }
 
-    public partial class ButtonDefinition : ControlDefinition, Inventor.ButtonDefinition
+    public partial class ButtonDefinition : ControlDefinition, Inventor.ButtonDefinition, Inventor.ButtonDefinitionObject
     {
         public ButtonDefinition(Application host, string displayName, string internalName, string clientId, string description, Inventor.CommandTypesEnum classification)
             : base(host, displayName, internalName, clientId)

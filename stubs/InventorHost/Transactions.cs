@@ -87,6 +87,8 @@ namespace InventorHost
             }
             else
             {
+                // An aborted transaction's changes are rolled back.
+                if (t.Before.HasValue) (t.Document as HostDocument)?.Restore(t.Before.Value);
                 Aborted.Add(t);
                 Events.RaiseAbort(t, Inventor.EventTimingEnum.kAfter);
             }

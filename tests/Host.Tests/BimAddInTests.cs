@@ -97,7 +97,7 @@ namespace Host.Tests
         }
 
         [Fact]
-        public void FinishKeepsThePickedPlacementPlane()
+        public void FinishKeepsThePickedPlacementPlaneAndRemoveDropsIt()
         {
             var s = Start();
             s.Run("open bracket.json");
@@ -109,6 +109,12 @@ namespace Host.Tests
             Assert.Equal("PMxPartEnvironment", s.Host.UserInterfaceManager.ActiveEnvironment.InternalName);
             Assert.Contains(((BrowserPanes)doc.BrowserPanes).AllNodes, n => n.FullPath.EndsWith(":BIM Placement Plane"));
             Assert.Contains("XY Plane", (string)doc.AttributeSets["MIDBIMDocumentAttributeSet"]["MIDBIMDocumentAttribute"].Value);
+
+            // Removed from the node's context menu: the node and the document's data no longer hold it.
+            s.Run("pick node BIM Placement Plane");
+            s.Run("click MIDRemovePlacementPlaneConnectorCmd");
+            Assert.DoesNotContain(((BrowserPanes)doc.BrowserPanes).AllNodes, n => n.FullPath.EndsWith(":BIM Placement Plane"));
+            Assert.DoesNotContain("XY Plane", (string)doc.AttributeSets["MIDBIMDocumentAttributeSet"]["MIDBIMDocumentAttribute"].Value);
             Assert.Equal(0, s.Failures);
         }
 
