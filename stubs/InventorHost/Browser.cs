@@ -249,14 +249,11 @@ namespace InventorHost
             foreach (var c in children) c.RemoveReferencing(d);
         }
 
-        /// <summary>Selects the node as a click in the browser does: its object goes into the select set.</summary>
+        /// <summary>The node becomes the one selected in its pane; the document's select set holds what the user picks (the runner's pick node).</summary>
         public void DoSelect()
         {
-            var selectSet = (SelectSet)pane.Document.SelectSet;
             foreach (var n in pane.Top.Subtree) n.Selected = false;
             Selected = true;
-            selectSet.Clear();
-            selectSet.Select(NativeObject ?? Definition);
         }
 
         public override string ToString() => FullPath;

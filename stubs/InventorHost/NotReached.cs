@@ -30,11 +30,6 @@ namespace InventorHost
         Inventor.ViewOrientationTypeEnum Inventor.Camera.ViewOrientationType { get => throw new System.NotSupportedException("Inventor.Camera.ViewOrientationType is not in the stand-in host"); set => throw new System.NotSupportedException("Inventor.Camera.ViewOrientationType is not in the stand-in host"); }
     }
 
-    public partial class ComponentOccurrence
-    {
-        bool Inventor.ComponentOccurrence.HasSolidBody() => throw new System.NotSupportedException("Inventor.ComponentOccurrence.HasSolidBody is not in the stand-in host");
-    }
-
     public partial class Face
     {
         Inventor.FaceShell Inventor.Face.FaceShell { get => throw new System.NotSupportedException("Inventor.Face.FaceShell is not in the stand-in host"); }

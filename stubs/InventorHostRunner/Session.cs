@@ -307,8 +307,12 @@ namespace InventorHostRunner
                 var path = pane == null ? words[1] : words[1].Substring(pane.Name.Length + 1);
                 var nodes = (pane == null ? panes : new List<BrowserPane> { pane }).SelectMany(p => p.Top.Subtree).ToList();
                 var node = nodes.FirstOrDefault(n => n.FullPath == path) ?? nodes.FirstOrDefault(n => n.FullPath.EndsWith(":" + path)) ?? throw new ArgumentException("No browser node " + words[1]);
-                if (add) Active.SelectSet.Select(node.NativeObject ?? node.Definition);
-                else node.DoSelect();
+                if (!add)
+                {
+                    node.DoSelect();
+                    ((SelectSet)Active.SelectSet).Clear();
+                }
+                Active.SelectSet.Select(node.NativeObject ?? node.Definition);
                 output.WriteLine("  selected node " + node.FullPath);
                 return;
             }
