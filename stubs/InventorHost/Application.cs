@@ -221,6 +221,7 @@ namespace InventorHost
                 doc = new PartDocument(path, model) { Host = host };
             }
             ((BrowserPanes)doc.BrowserPanes).FillModelPane(doc.ModelDefinition);
+            ((PropertySet)doc.PropertySets["Design Tracking Properties"]).Set("Creation Time", File.GetCreationTime(path));
             Raise("OnOpenDocument", doc, Inventor.EventTimingEnum.kBefore, (e, t, c) => e.OnOpenDocument?.Invoke(doc, path, t, c, out _));
             Place(doc, OpenVisible);
             Raise("OnOpenDocument", doc, Inventor.EventTimingEnum.kAfter, (e, t, c) => e.OnOpenDocument?.Invoke(doc, path, t, c, out _));

@@ -55,8 +55,11 @@ namespace InventorHost
 
         public Inventor.ComponentOccurrences Occurrences => OccurrenceList;
 
-        public Inventor.ModelStates ModelStates => modelStates ??= new ModelStates(Doc);
+        public Inventor.ModelStates ModelStates => modelStates ??= new ModelStates(Doc, StateNames);
         private ModelStates modelStates;
+
+        /// <summary>The model states besides the primary one, as the model file names them.</summary>
+        internal List<string> StateNames { get; private set; }
 
         public Inventor.ClientGraphicsCollection ClientGraphicsCollection { get; } = new ClientGraphicsCollection();
 
@@ -73,6 +76,7 @@ namespace InventorHost
             foreach (var s in model.Sketches) SketchList.List.Add(new PlanarSketch(this, s.Name, Planes.List.FirstOrDefault(p => p.Name == s.Plane)));
             foreach (var p in model.Parameters) ParameterList.Add(new Parameter(this, p, (UnitsOfMeasure)Doc.UnitsOfMeasure));
             HostDocument.LoadSets(AttributeSets, model.DefinitionAttributeSets);
+            StateNames = model.ModelStates;
         }
 
         /// <summary>Empties what Load fills, before a snapshot is loaded again.</summary>
@@ -107,6 +111,7 @@ namespace InventorHost
             model.Parameters = ParameterList.List.Select(p => p.Data).ToList();
             model.DefinitionAttributeSets = HostDocument.SaveSets(AttributeSets);
             model.Occurrences = OccurrenceList.List.Select(o => o.Data).ToList();
+            model.ModelStates = StateNames;
         }
 
         /// <summary>An entity with the attribute sets its model file holds.</summary>

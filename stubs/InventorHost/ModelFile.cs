@@ -1,8 +1,9 @@
 // Part of the stand-in host (stands in for the host program's part and assembly files): the host's own
 // small JSON model file. Lengths in cm, angles in radians (the host's database units). A part holds
 // bodies (faces with plane/cylinder/cone/sphere/torus geometry, edges), work planes, work points,
-// user coordinate systems, sketches, parameters, property sets and attribute sets; an assembly holds
-// occurrences of other model files (paths relative to the file).
+// user coordinate systems, sketches, parameters (with their value lists), property sets, attribute sets
+// (also on faces, edges, work planes and work points) and model states besides the primary one; an
+// assembly holds occurrences of other model files (paths relative to the file).
 using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
@@ -23,6 +24,8 @@ namespace InventorHost
         [JsonProperty("attributeSets")] public List<AttributeSetData> AttributeSets { get; set; } = new List<AttributeSetData>();
         [JsonProperty("definitionAttributeSets")] public List<AttributeSetData> DefinitionAttributeSets { get; set; } = new List<AttributeSetData>();
         [JsonProperty("occurrences")] public List<OccurrenceData> Occurrences { get; set; } = new List<OccurrenceData>();
+        /// <summary>The model states besides the primary one, by name.</summary>
+        [JsonProperty("modelStates")] public List<string> ModelStates { get; set; }
 
         public static ModelFile Read(string path) => JsonConvert.DeserializeObject<ModelFile>(File.ReadAllText(path)) ?? throw new InvalidDataException(path + " holds no model");
 
@@ -110,6 +113,7 @@ namespace InventorHost
         [JsonProperty("units")] public string Units { get; set; }
         [JsonProperty("kind")] public string Kind { get; set; } = "model";
         [JsonProperty("key")] public bool IsKey { get; set; }
+        [JsonProperty("expressionList")] public List<string> ExpressionList { get; set; }
     }
 
     public class AttributeSetData

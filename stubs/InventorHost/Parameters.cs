@@ -39,9 +39,11 @@ namespace InventorHost
 
         public string Units => Data.Units;
 
-        public object Parent => owner;
+        public object Parent => owner.Doc;
 
         public bool IsKey => Data.IsKey;
+
+        public Inventor.ExpressionList ExpressionList => new ExpressionList(Data.ExpressionList);
 
         public Inventor.ParameterTypeEnum ParameterType => Data.Kind == "user" ? Inventor.ParameterTypeEnum.kUserParameter : Inventor.ParameterTypeEnum.kModelParameter;
 
@@ -68,6 +70,18 @@ namespace InventorHost
         public Inventor.ParametersEnumerator DrivenBy => new ParametersEnumerator(owner.ParameterList.List.Where(p => p != this && expression.Contains(p.Name)));
 
         public override string ToString() => $"{Name} = {expression} ({Units})";
+    }
+
+    /// <summary>The values a parameter may take, as its model file lists them (none for a free value).</summary>
+    public partial class ExpressionList : Inventor.ExpressionList
+    {
+        private readonly string[] expressions;
+
+        public ExpressionList(IEnumerable<string> expressions) => this.expressions = expressions?.ToArray() ?? new string[0];
+
+        public int Count => expressions.Length;
+
+        public string[] GetExpressionList() => expressions.ToArray();
     }
 
     public partial class ParametersEnumerator : Items<Parameter>, Inventor.ParametersEnumerator
@@ -136,8 +150,11 @@ namespace InventorHost
             var a = table[Name(InputUnits)];
             var b = table[Name(OutputUnits)];
             if (a.Kind != b.Kind) throw new ArgumentException($"Cannot convert {a.Kind} to {b.Kind}");
-            return Convert.ToDouble(Value, CultureInfo.InvariantCulture) * a.Factor / b.Factor;
+            return Round(Convert.ToDouble(Value, CultureInfo.InvariantCulture) * a.Factor / b.Factor);
         }
+
+        /// <summary>15 significant digits, as the host keeps them: 6 mm reads back as 6, not 6.0000000000000009.</summary>
+        private static double Round(double value) => double.Parse(value.ToString("G15", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
         public object GetValueFromExpression(string Expression, object UnitsSpecifier) => GetValueFromExpression(Expression, UnitsSpecifier, n => throw new FormatException("No parameter " + n));
 
@@ -216,7 +233,7 @@ namespace InventorHost
             double result = Sum();
             Skip();
             if (pos != s.Length) throw new FormatException($"Unexpected '{s.Substring(pos)}' in {s}");
-            return dimensioned ? result : result * defaultUnit.Factor;
+            return Round(dimensioned ? result : result * defaultUnit.Factor);
         }
     }
 

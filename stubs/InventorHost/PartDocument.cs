@@ -34,7 +34,7 @@ namespace InventorHost
 
         public string InternalName { get; }
 
-        public string ModelStateName => "[Primary]";
+        public string ModelStateName => ModelDefinition.ModelStates.ActiveModelState.Name;
 
         public bool Dirty { get; set; }
 
@@ -307,7 +307,7 @@ namespace InventorHost
         {
             ["Inventor Summary Information"] = new[] { "Title", "Subject", "Author", "Keywords", "Comments", "Last Saved By", "Revision Number" },
             ["Inventor Document Summary Information"] = new[] { "Category", "Manager", "Company" },
-            ["Design Tracking Properties"] = new[] { "Part Number", "Description", "Stock Number", "Project", "Designer", "Engineer", "Authority", "Cost Center", "Vendor",
+            ["Design Tracking Properties"] = new[] { "Creation Time", "Part Number", "Description", "Stock Number", "Project", "Designer", "Engineer", "Authority", "Cost Center", "Vendor",
                 "Catalog Web Link", "User Status", "Design Status", "Checked By", "Date Checked", "Engr Approved By", "Engr Date Approved", "Mfg Approved By", "Mfg Date Approved",
                 "Material", "Cost", "Mass", "Density", "SurfaceArea" },
             ["Inventor User Defined Properties"] = new string[0],
@@ -379,12 +379,16 @@ namespace InventorHost
         public object Value { get; set; }
     }
 
-    /// <summary>Model states: the host keeps the one primary state.</summary>
+    /// <summary>Model states: the primary one and those the model file names; one is active.</summary>
     public partial class ModelStates : Items<ModelState>, Inventor.ModelStates
     {
-        public ModelStates(HostDocument document) => list.Add(new ModelState(document));
+        public ModelStates(HostDocument document, IEnumerable<string> others)
+        {
+            list.AddRange(new[] { "[Primary]" }.Concat(others ?? Enumerable.Empty<string>()).Select(n => new ModelState(document, this, n)));
+            ActiveModelState = list[0];
+        }
 
-        public Inventor.ModelState ActiveModelState => list[0];
+        public Inventor.ModelState ActiveModelState { get; internal set; }
 
         public Inventor.MemberEditScopeEnum MemberEditScope { get; set; } = Inventor.MemberEditScopeEnum.kEditAllMembers;
 
@@ -395,17 +399,23 @@ namespace InventorHost
     public partial class ModelState : Inventor.ModelState
     {
         private readonly HostDocument document;
+        private readonly ModelStates states;
 
-        public ModelState(HostDocument document) => this.document = document;
+        public ModelState(HostDocument document, ModelStates states, string name)
+        {
+            this.document = document;
+            this.states = states;
+            Name = name;
+        }
 
-        public string Name => "[Primary]";
+        public string Name { get; }
 
-        public Inventor.ModelStateTypeEnum ModelStateType => Inventor.ModelStateTypeEnum.kPrimaryModelStateType;
+        public Inventor.ModelStateTypeEnum ModelStateType => Name == "[Primary]" ? Inventor.ModelStateTypeEnum.kPrimaryModelStateType : Inventor.ModelStateTypeEnum.kUserModelStateType;
 
         public Inventor.Document FactoryDocument => document;
 
         public Inventor.Document MemberDocument => document;
 
-        public void Activate() { }
+        public void Activate() => states.ActiveModelState = this;
     }
 }

@@ -56,6 +56,25 @@ namespace DynamicContent.Tests
         }
 
         [Fact]
+        public void ThePageGetsTheAssemblysParametersPropertiesAndModelStates()
+        {
+            var path = Path.Combine(folder, "frame.json");
+            File.WriteAllText(path, "{ \"type\": \"assembly\", \"parameters\": [ { \"name\": \"Width\", \"expression\": \"6 mm\", \"units\": \"mm\", \"kind\": \"user\" } ], " +
+                "\"modelStates\": [ \"Large\" ], \"propertySets\": { \"Design Tracking Properties\": { \"Part Number\": \"FR-1\" } } }");
+            session.Run("open frame.json");
+            session.Run("sign in designer");
+            session.Run("page hostApi GetPartOrAssemblyProperties " + path);
+            session.Run("page hostApi GetModelStates " + path);
+            session.Run("click " + Publish);
+
+            var text = output.ToString();
+            Assert.Contains(@"{\""name\"":\""Width\"",\""parameterType\"":\""User\"",\""unitType\"":\""mm\"",\""value\"":\""6\""", text);
+            Assert.Contains(@"\""displayName\"":\""Part Number\"",\""value\"":\""FR-1\""", text);
+            Assert.Contains("-> {\"Content\":[\"[Primary]\",\"Large\"],\"ErrorMessage\":null}", text);
+            Assert.Equal(0, session.Failures);
+        }
+
+        [Fact]
         public void SwitchingTheThemeReplacesTheIconsOnlyWhenItChanges()
         {
             session.Run("open frame.json");
