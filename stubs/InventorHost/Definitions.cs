@@ -706,8 +706,6 @@ namespace InventorHost
 
         public void CreateGeometryProxy(object Geometry, out object Result) => Result = Geometry;
 
-        public bool HasSolidBody() => Document is PartDocument p ? p.Definition.Bodies.List.Any(b => b.IsSolid) : AllSubOccurrences.Any(o => o.HasSolidBody());
-
         public override string ToString() => "occurrence " + Path;
     }
 
