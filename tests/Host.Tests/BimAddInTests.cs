@@ -134,6 +134,19 @@ namespace Host.Tests
         }
 
         [Fact]
+        public void AContextCommandWithNothingSelectedChangesNothing()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+
+            s.Run("click MIDDeleteConnectorCmd");
+
+            Assert.NotNull(Data(s).ConnectorManager["ConnectionPoint1"]);
+            Assert.DoesNotContain(((TransactionManager)s.Host.TransactionManager).Committed, t => t.DisplayName == "Delete Connector Request Display");
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
         public void DataOfATypeTheBinderDoesNotKnowIsRefused()
         {
             Assert.Throws<Newtonsoft.Json.JsonSerializationException>(() => new CeConnectorManagerSerializationBinder().BindToType("mscorlib", "System.IO.FileInfo"));

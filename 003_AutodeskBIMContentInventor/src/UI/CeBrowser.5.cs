@@ -334,10 +334,12 @@ public partial class CeBrowser : IDisposable
 					status.SelectedConnectors.Add(id);
 				else if (CeBrowserHelper.IsPlacementPlaneNode(type))
 					status.PlacementPlaneNodeSelected = true;
-				else if (CeBrowserHelper.IsVoidBodyNode(type))
+				else if (CeBrowserHelper.IsVoidBodyNode(type) || CeBrowserHelper.IsVoidBodyGroupNode(type))
 				{
 					status.VoidBodyNodeSelected = true;
-					status.SelectedVoidsGeometries.Add(id);
+					// The remove request and the node removal key a void body by its name, the node's label.
+					if (CeBrowserHelper.IsVoidBodyNode(type))
+						status.SelectedVoidsGeometries.Add(nodeDefinition.Label);
 				}
 				else if (CeBrowserHelper.IsSubCategoriesTopGroupNode(type))
 					status.SubCategoriesTopNodeSelected = true;
