@@ -335,6 +335,9 @@ namespace Autodesk.BIMContent.Inventor.UI
             if (oIncorrectBrowserNode == null)
             {
                 oOptionalInfo.NodeType = expectedNodeType;
+                // The subcategories group has no fixed label: it takes the one AddSubCategoriesGroup gives it.
+                if (nodeID == CeBrowserConstants.SC_GROUPS_NODE_ID)
+                    oOptionalInfo.DisplayName = $"Subcategories: {CeDocumentManager.Instance[document].ParametersManager?.RevitCategory?.Name}";
                 BrowserNodeDefinition oValuesSubGroup = CeBrowserHelper.CreateNodeDefinition(document, ref oOptionalInfo) as BrowserNodeDefinition;
                 // The variable name notwithstanding, from here on it holds either the matching
                 // node that was found or a freshly created group node. For an invalid type the
