@@ -71,7 +71,7 @@ namespace InventorHost
 
         public Inventor.ThemeManager ThemeManager { get; } = new ThemeManager();
 
-        public Inventor.DisplayOptions DisplayOptions => throw NotInHost(nameof(DisplayOptions));
+        public Inventor.DisplayOptions DisplayOptions { get; } = new DisplayOptions();
 
         public bool IsIn3dPrintMode => false;
 
@@ -136,6 +136,15 @@ namespace InventorHost
         public Inventor.IconsColorTypeEnum IconsColor => Inventor.IconsColorTypeEnum.kBlueIconsColor;
 
         public Inventor.ApplicationFrameColorTypeEnum ApplicationFrameColor => Inventor.ApplicationFrameColorTypeEnum.kDarkApplicationFrameColor;
+    }
+
+    public partial class DisplayOptions : Inventor.DisplayOptions
+    {
+        public bool DisplaySilhouettes { get; set; } = true;
+
+        public bool Show3DIndicator { get; set; } = true;
+
+        public bool SolidLinesForHiddenEdges { get; set; }
     }
 
     public partial class GeneralOptions : Inventor.GeneralOptions

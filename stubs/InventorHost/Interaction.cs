@@ -147,6 +147,25 @@ namespace InventorHost
 
         public Inventor.Point Target { get; set; } = new Point(0, 0, 0);
 
+        public object SceneObject { get; set; }
+
+        public Inventor.ViewOrientationTypeEnum ViewOrientationType { get; set; }
+
+        public void Fit() { }
+
+        public void ApplyWithoutTransition() { }
+
+        /// <summary>Nothing is drawn: the picture is a blank image of the asked size in the top color (white by default).</summary>
+        public void SaveAsBitmap(string FullFileName, int Width, int Height, object TopColor = null, object BottomColor = null)
+        {
+            using (var bitmap = new System.Drawing.Bitmap(Width, Height))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(bitmap))
+                    g.Clear(TopColor is Color c ? System.Drawing.Color.FromArgb(c.Red, c.Green, c.Blue) : System.Drawing.Color.White);
+                bitmap.Save(FullFileName);
+            }
+        }
+
         public Inventor.Point2d ModelToViewSpace(Inventor.Point ModelPoint)
         {
             var z = Target.VectorTo(Eye).AsUnitVector();

@@ -12,22 +12,12 @@ namespace InventorHost
     public partial class AssemblyDocument
     {
         Inventor.DisplaySettings Inventor.AssemblyDocument.DisplaySettings { get => throw new System.NotSupportedException("Inventor.AssemblyDocument.DisplaySettings is not in the stand-in host"); }
-        Inventor.ObjectVisibility Inventor.AssemblyDocument.ObjectVisibility { get => throw new System.NotSupportedException("Inventor.AssemblyDocument.ObjectVisibility is not in the stand-in host"); }
     }
 
     public partial class AssemblyEvents
     {
         public event Inventor.AssemblyEventsSink_OnNewOccurrenceEventHandler OnNewOccurrence;
         public event Inventor.AssemblyEventsSink_OnOccurrenceChangeEventHandler OnOccurrenceChange;
-    }
-
-    public partial class Camera
-    {
-        void Inventor.Camera.ApplyWithoutTransition() => throw new System.NotSupportedException("Inventor.Camera.ApplyWithoutTransition is not in the stand-in host");
-        void Inventor.Camera.Fit() => throw new System.NotSupportedException("Inventor.Camera.Fit is not in the stand-in host");
-        void Inventor.Camera.SaveAsBitmap(string FullFileName, int Width, int Height, object TopColor, object BottomColor) => throw new System.NotSupportedException("Inventor.Camera.SaveAsBitmap is not in the stand-in host");
-        object Inventor.Camera.SceneObject { get => throw new System.NotSupportedException("Inventor.Camera.SceneObject is not in the stand-in host"); set => throw new System.NotSupportedException("Inventor.Camera.SceneObject is not in the stand-in host"); }
-        Inventor.ViewOrientationTypeEnum Inventor.Camera.ViewOrientationType { get => throw new System.NotSupportedException("Inventor.Camera.ViewOrientationType is not in the stand-in host"); set => throw new System.NotSupportedException("Inventor.Camera.ViewOrientationType is not in the stand-in host"); }
     }
 
     public partial class Face
@@ -55,7 +45,6 @@ namespace InventorHost
     public partial class PartDocument
     {
         Inventor.DisplaySettings Inventor.PartDocument.DisplaySettings { get => throw new System.NotSupportedException("Inventor.PartDocument.DisplaySettings is not in the stand-in host"); }
-        Inventor.ObjectVisibility Inventor.PartDocument.ObjectVisibility { get => throw new System.NotSupportedException("Inventor.PartDocument.ObjectVisibility is not in the stand-in host"); }
     }
 
     public partial class PartEvents
@@ -82,11 +71,6 @@ namespace InventorHost
     {
         Inventor.FaceShells Inventor.SurfaceBody.FaceShells { get => throw new System.NotSupportedException("Inventor.SurfaceBody.FaceShells is not in the stand-in host"); }
         Inventor.Vertices Inventor.SurfaceBody.Vertices { get => throw new System.NotSupportedException("Inventor.SurfaceBody.Vertices is not in the stand-in host"); }
-    }
-
-    public partial class TransientObjects
-    {
-        Inventor.Camera Inventor.TransientObjects.CreateCamera() => throw new System.NotSupportedException("Inventor.TransientObjects.CreateCamera is not in the stand-in host");
     }
 
     public partial class WorkPoints

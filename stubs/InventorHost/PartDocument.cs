@@ -69,6 +69,8 @@ namespace InventorHost
 
         public Inventor.Views Views { get; } = new Views();
 
+        public Inventor.ObjectVisibility ObjectVisibility { get; } = new ObjectVisibility();
+
         public Inventor.DocumentsEnumerator ReferencedDocuments => new DocumentsEnumerator(Referenced());
 
         protected virtual IEnumerable<HostDocument> Referenced() => Enumerable.Empty<HostDocument>();
@@ -248,6 +250,16 @@ namespace InventorHost
         protected override IEnumerable<HostDocument> Referenced() => Definition.AllOccurrences.Select(o => o.Document).Distinct();
 
         internal override ComponentDefinition ModelDefinition => Definition;
+    }
+
+    /// <summary>Which kinds of objects the document's views show; nothing is drawn.</summary>
+    public partial class ObjectVisibility : Inventor.ObjectVisibility
+    {
+        public bool AllWorkFeatures { get; set; } = true;
+
+        public bool Sketches { get; set; } = true;
+
+        public bool Sketches3D { get; set; } = true;
     }
 
     public partial class ComponentDefinitions : Items<object>, Inventor.ComponentDefinitions

@@ -93,6 +93,8 @@ namespace InventorHost
         public Inventor.FaceCollection CreateFaceCollection(object Collection = null) =>
             new FaceCollection().With(Collection is System.Collections.IEnumerable e ? e.Cast<object>() : Enumerable.Empty<object>());
 
+        public Inventor.Camera CreateCamera() => new Camera();
+
         public Inventor.Color CreateColor(byte Red, byte Green, byte Blue, double Opacity = 1.0) => new Color { Red = Red, Green = Green, Blue = Blue, Opacity = Opacity };
 
         public Inventor.Color CreateColor(int Red, int Green, int Blue) => CreateColor((byte)Red, (byte)Green, (byte)Blue, 1.0);

@@ -56,7 +56,7 @@ namespace DynamicContent.Tests
         }
 
         [Fact]
-        public void ThePageGetsTheAssemblysParametersPropertiesAndModelStates()
+        public void ThePageGetsTheAssemblysParametersPropertiesModelStatesAndThumbnail()
         {
             var path = Path.Combine(folder, "frame.json");
             File.WriteAllText(path, "{ \"type\": \"assembly\", \"parameters\": [ { \"name\": \"Width\", \"expression\": \"6 mm\", \"units\": \"mm\", \"kind\": \"user\" } ], " +
@@ -65,12 +65,16 @@ namespace DynamicContent.Tests
             session.Run("sign in designer");
             session.Run("page hostApi GetPartOrAssemblyProperties " + path);
             session.Run("page hostApi GetModelStates " + path);
+            session.Run("page hostApi GetThumbnailImage " + path);
             session.Run("click " + Publish);
 
             var text = output.ToString();
             Assert.Contains(@"{\""name\"":\""Width\"",\""parameterType\"":\""User\"",\""unitType\"":\""mm\"",\""value\"":\""6\""", text);
             Assert.Contains(@"\""displayName\"":\""Part Number\"",\""value\"":\""FR-1\""", text);
             Assert.Contains("-> {\"Content\":[\"[Primary]\",\"Large\"],\"ErrorMessage\":null}", text);
+            var thumbnail = Path.Combine(Path.GetTempPath(), "frame.bmp");
+            Assert.Contains($"-> {{\"Content\":\"{thumbnail}\",\"ErrorMessage\":null}}", text);
+            Assert.True(new FileInfo(thumbnail).Length > 0);
             Assert.Equal(0, session.Failures);
         }
 
