@@ -1,8 +1,7 @@
 // Part of the stand-in host (stands in for the host program): the application object that an add-in
 // receives, with its documents (opened from and saved to model files), its event objects, commands,
-// user interface and change manager. Nothing is drawn; what the add-ins do is kept and logged.
-// A member that an add-in reaches but this host does not hold (design projects, help, display
-// options) throws NotSupportedException (NotInHost); those that no add-in reaches are in NotReached.cs.
+// user interface and change manager, design project, display options and theme. Nothing is drawn; what
+// the add-ins do is kept and logged. Members that no add-in reaches are in NotReached.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -63,11 +62,11 @@ namespace InventorHost
 
         public ChangeManager ChangeManager { get; } = new ChangeManager();
 
-        public Inventor.DesignProjectManager DesignProjectManager => throw NotInHost(nameof(DesignProjectManager));
+        public Inventor.DesignProjectManager DesignProjectManager { get; } = new DesignProjectManager();
 
         public Inventor.GeneralOptions GeneralOptions { get; } = new GeneralOptions();
 
-        public Inventor.HelpManager HelpManager => throw NotInHost(nameof(HelpManager));
+        public Inventor.HelpManager HelpManager { get; } = new HelpManager();
 
         public Inventor.ThemeManager ThemeManager { get; } = new ThemeManager();
 
@@ -146,6 +145,36 @@ namespace InventorHost
 
         public bool SolidLinesForHiddenEdges { get; set; }
     }
+
+    /// <summary>The active design project, with its library paths.</summary>
+    public partial class DesignProjectManager : Inventor.DesignProjectManager
+    {
+        public Inventor.DesignProject ActiveDesignProject { get; } = new DesignProject();
+    }
+
+    public partial class DesignProject : Inventor.DesignProject
+    {
+        public Inventor.ProjectPaths LibraryPaths { get; } = new ProjectPaths();
+    }
+
+    public partial class ProjectPaths : Items<ProjectPath, Inventor.ProjectPath>, Inventor.ProjectPaths
+    {
+        public Inventor.ProjectPath Add(string Name, string Path, int Index)
+        {
+            var p = new ProjectPath { Name = Name, Path = Path };
+            list.Insert(Math.Max(0, Math.Min(Index - 1, list.Count)), p);
+            return p;
+        }
+    }
+
+    public partial class ProjectPath : Inventor.ProjectPath
+    {
+        public string Name { get; set; }
+
+        public string Path { get; set; }
+    }
+
+    public partial class HelpManager : Inventor.HelpManager { }
 
     public partial class GeneralOptions : Inventor.GeneralOptions
     {

@@ -187,6 +187,13 @@ namespace InventorHost
 
     public partial class Faces : Items<Face, Inventor.Face>, Inventor.Faces { }
 
+    public partial class FaceShells : Items<FaceShell, Inventor.FaceShell>, Inventor.FaceShells
+    {
+        public FaceShells(IEnumerable<FaceShell> shells) : base(shells) { }
+    }
+
+    public partial class FaceShell : Inventor.FaceShell { }
+
     public partial class Edges : Items<Edge, Inventor.Edge>, Inventor.Edges { }
 
     public partial class SurfaceBody : Inventor.SurfaceBody
@@ -214,6 +221,11 @@ namespace InventorHost
         public bool Visible { get; set; } = true;
 
         public Faces FaceList { get; } = new Faces();
+
+        /// <summary>The model file holds no shells: a body's faces make one shell.</summary>
+        public Inventor.FaceShells FaceShells => new FaceShells(new[] { Shell });
+
+        internal FaceShell Shell { get; } = new FaceShell();
 
         public Edges EdgeList { get; } = new Edges();
 
@@ -265,6 +277,8 @@ namespace InventorHost
         public string InternalName => Path;
 
         public Inventor.SurfaceBody Parent => Body;
+
+        public Inventor.FaceShell FaceShell => Body.Shell;
 
         public Inventor.SurfaceTypeEnum SurfaceType { get; }
 

@@ -20,11 +20,6 @@ namespace InventorHost
         public event Inventor.AssemblyEventsSink_OnOccurrenceChangeEventHandler OnOccurrenceChange;
     }
 
-    public partial class Face
-    {
-        Inventor.FaceShell Inventor.Face.FaceShell { get => throw new System.NotSupportedException("Inventor.Face.FaceShell is not in the stand-in host"); }
-    }
-
     public partial class HostDocument
     {
         stdole.IPictureDisp Inventor.Document.Thumbnail { get => throw new System.NotSupportedException("Inventor.Document.Thumbnail is not in the stand-in host"); }
@@ -69,7 +64,6 @@ namespace InventorHost
 
     public partial class SurfaceBody
     {
-        Inventor.FaceShells Inventor.SurfaceBody.FaceShells { get => throw new System.NotSupportedException("Inventor.SurfaceBody.FaceShells is not in the stand-in host"); }
         Inventor.Vertices Inventor.SurfaceBody.Vertices { get => throw new System.NotSupportedException("Inventor.SurfaceBody.Vertices is not in the stand-in host"); }
     }
 
