@@ -44,6 +44,18 @@ namespace InventorHost
             return toolbar;
         }
 
+        /// <summary>The host's own commands that make an entity from the user's pick: a work point at a point, vertex or edge, a UCS at the picked point.</summary>
+        internal void Picked(HostDocument document, object entity, Inventor.Point at)
+        {
+            var definition = document.ModelDefinition;
+            if (ActiveCommand == "PartWorkPointCmd")
+                _ = entity is Edge e ? definition.Points.AddByMidPoint(e) : definition.Points.AddByPoint(entity is Face f ? f.PointOnFace : entity, false);
+            else if (ActiveCommand == "PartUCSCmd")
+                definition.Ucs.Add(definition, at);
+            else return;
+            ActiveCommand = "";
+        }
+
         public void StopActiveCommand()
         {
             Interaction?.Stop();
@@ -166,6 +178,8 @@ namespace InventorHost
             {
                 host.CommandManager.InputEvents.RaiseActivateCommand(InternalName);
                 if (InternalName == "AppContextual_DoneCmd") ((EnvironmentManager)host.Documents.Active?.EnvironmentManager)?.Leave(Inventor.EnvironmentStateEnum.kSuspendEnvironmentState);
+                // An entity selected before the command runs is its pick.
+                if (host.Documents.Active?.SelectSet is SelectSet selected && selected.Count > 0) host.CommandManager.Picked(host.Documents.Active, selected.List[0], new Point(0, 0, 0));
             }
             OnExecute?.Invoke(new NameValueMap());
             // An add-in's command that waits for no pick has ended.

@@ -558,7 +558,16 @@ namespace InventorHost
         public override string ToString() => "work point " + Name;
     }
 
-    public partial class UserCoordinateSystems : Items<UserCoordinateSystem, Inventor.UserCoordinateSystem>, Inventor.UserCoordinateSystems { }
+    public partial class UserCoordinateSystems : Items<UserCoordinateSystem, Inventor.UserCoordinateSystem>, Inventor.UserCoordinateSystems
+    {
+        /// <summary>A UCS at a point, its axes along the model's.</summary>
+        internal UserCoordinateSystem Add(ComponentDefinition owner, Inventor.Point origin)
+        {
+            var u = new UserCoordinateSystem(owner, "UCS" + (list.Count + 1), origin.Copy(), new Point(1, 0, 0), new Point(0, 1, 0));
+            owner.Doc.Change("UCS", () => list.Add(u));
+            return u;
+        }
+    }
 
     public partial class UserCoordinateSystem : Inventor.UserCoordinateSystem
     {

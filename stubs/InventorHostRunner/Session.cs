@@ -331,6 +331,7 @@ namespace InventorHostRunner
             Active.SelectSet.Select(entity);
             Host.CommandManager.InputEvents.RaiseSelect(new ObjectCollection(new[] { entity }), Inventor.SelectionDeviceEnum.kGraphicsWindowSelection, at);
             output.WriteLine("  selected " + entity);
+            Host.CommandManager.Picked(Active, entity, at);
         }
 
         /// <summary>While a command runs, the marking menus (radial and linear); else the context menu.</summary>

@@ -139,6 +139,21 @@ namespace Host.Tests
         }
 
         [Fact]
+        public void TheUcsCommandMakesAUcsThatTheAddInRecords()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            s.Run("click MIDUCSCmd");
+            s.Run("pick point Center Point");
+
+            var doc = s.Host.Documents.Active;
+            var ucs = Assert.Single(doc.ModelDefinition.Ucs.List);
+            Assert.Contains(((BrowserPanes)doc.BrowserPanes).AllNodes, n => n.FullPath.EndsWith("bracket:" + ucs.Name) && n.NativeObject == ucs);
+            Assert.Contains(ucs.Name, (string)doc.AttributeSets["MIDBIMDocumentAttributeSet"]["MIDBIMDocumentAttribute"].Value);
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
         public void AFlagServedAfterSignInShowsTheBcdExport()
         {
             File.WriteAllText(flags, "{\"enable-bcd-file-export\": true}");
