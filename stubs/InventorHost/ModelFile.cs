@@ -98,7 +98,7 @@ namespace InventorHost
         [JsonProperty("plane")] public string Plane { get; set; }
     }
 
-    /// <summary>kind: model or user. The value follows from the expression.</summary>
+    /// <summary>kind: model or user. The value follows from the expression; a multi-value parameter lists its values.</summary>
     public class ParameterData
     {
         [JsonProperty("name")] public string Name { get; set; }
@@ -106,6 +106,7 @@ namespace InventorHost
         [JsonProperty("units")] public string Units { get; set; }
         [JsonProperty("kind")] public string Kind { get; set; } = "model";
         [JsonProperty("key")] public bool IsKey { get; set; }
+        [JsonProperty("expressionList")] public List<string> ExpressionList { get; set; }
     }
 
     public class AttributeSetData

@@ -50,11 +50,6 @@ namespace InventorHost
         Inventor.TriadEvents Inventor.InteractionEvents.TriadEvents { get => throw new System.NotSupportedException("Inventor.InteractionEvents.TriadEvents is not in the stand-in host"); }
     }
 
-    public partial class Parameter
-    {
-        Inventor.ExpressionList Inventor.Parameter.ExpressionList { get => throw new System.NotSupportedException("Inventor.Parameter.ExpressionList is not in the stand-in host"); }
-    }
-
     public partial class PartComponentDefinition
     {
         Inventor.BIMComponent Inventor.PartComponentDefinition.BIMComponent { get => throw new System.NotSupportedException("Inventor.PartComponentDefinition.BIMComponent is not in the stand-in host"); }

@@ -39,7 +39,7 @@ namespace InventorHost
 
         public string Units => Data.Units;
 
-        public object Parent => owner;
+        public object Parent => owner.Doc;
 
         public bool IsKey => Data.IsKey;
 
@@ -65,6 +65,9 @@ namespace InventorHost
 
         public object ModelValue => Value;
 
+        /// <summary>A multi-value parameter's values, as the model file lists them (none for any other parameter).</summary>
+        public Inventor.ExpressionList ExpressionList => new ExpressionList(Data.ExpressionList);
+
         public Inventor.ParametersEnumerator DrivenBy => new ParametersEnumerator(owner.ParameterList.List.Where(p => p != this && expression.Contains(p.Name)));
 
         public override string ToString() => $"{Name} = {expression} ({Units})";
@@ -73,6 +76,13 @@ namespace InventorHost
     public partial class ParametersEnumerator : Items<Parameter>, Inventor.ParametersEnumerator
     {
         public ParametersEnumerator(IEnumerable<Parameter> parameters) : base(parameters) { }
+    }
+
+    public partial class ExpressionList : Items<string>, Inventor.ExpressionList
+    {
+        public ExpressionList(IEnumerable<string> expressions) : base(expressions ?? Enumerable.Empty<string>()) { }
+
+        public string[] GetExpressionList() => list.ToArray();
     }
 
     public partial class UnitsOfMeasure : Inventor.UnitsOfMeasure
@@ -136,7 +146,8 @@ namespace InventorHost
             var a = table[Name(InputUnits)];
             var b = table[Name(OutputUnits)];
             if (a.Kind != b.Kind) throw new ArgumentException($"Cannot convert {a.Kind} to {b.Kind}");
-            return Convert.ToDouble(Value, CultureInfo.InvariantCulture) * a.Factor / b.Factor;
+            // To 15 digits, as the host's values are: 6 mm in cm and back is 6, not 6.0000000000000009.
+            return double.Parse((Convert.ToDouble(Value, CultureInfo.InvariantCulture) * a.Factor / b.Factor).ToString("G15", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         }
 
         public object GetValueFromExpression(string Expression, object UnitsSpecifier) => GetValueFromExpression(Expression, UnitsSpecifier, n => throw new FormatException("No parameter " + n));

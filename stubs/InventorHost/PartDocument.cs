@@ -275,7 +275,7 @@ namespace InventorHost
         {
             ["Inventor Summary Information"] = new[] { "Title", "Subject", "Author", "Keywords", "Comments", "Last Saved By", "Revision Number" },
             ["Inventor Document Summary Information"] = new[] { "Category", "Manager", "Company" },
-            ["Design Tracking Properties"] = new[] { "Part Number", "Description", "Stock Number", "Project", "Designer", "Engineer", "Authority", "Cost Center", "Vendor",
+            ["Design Tracking Properties"] = new[] { "Creation Time", "Part Number", "Description", "Stock Number", "Project", "Designer", "Engineer", "Authority", "Cost Center", "Vendor",
                 "Catalog Web Link", "User Status", "Design Status", "Checked By", "Date Checked", "Engr Approved By", "Engr Date Approved", "Mfg Approved By", "Mfg Date Approved",
                 "Material", "Cost", "Mass", "Density", "SurfaceArea" },
             ["Inventor User Defined Properties"] = new string[0],

@@ -56,11 +56,11 @@ namespace DynamicContent.Tests
             Assert.Equal(0, session.Failures);
         }
 
-        /// <summary>An assembly with a user iProperty, under a name of its own (the add-in copies a model's folder to the temp folder by name).</summary>
+        /// <summary>An assembly with a multi-value parameter and a user iProperty, under a name of its own (the add-in copies a model's folder to the temp folder by name).</summary>
         private string Assembly()
         {
             var name = "gate" + Guid.NewGuid().ToString("N") + ".json";
-            File.WriteAllText(Path.Combine(folder, name), "{ \"type\": \"assembly\", \"propertySets\": { \"Design Tracking Properties\": { \"Creation Time\": \"2026-12-01\" }, \"Inventor User Defined Properties\": { \"Customer\": \"ACME\" } } }");
+            File.WriteAllText(Path.Combine(folder, name), "{ \"type\": \"assembly\", \"parameters\": [ { \"name\": \"Thickness\", \"expression\": \"6 mm\", \"units\": \"mm\", \"kind\": \"user\", \"expressionList\": [ \"6 mm\", \"1 cm\" ] } ], \"propertySets\": { \"Inventor User Defined Properties\": { \"Customer\": \"ACME\" } } }");
             return name;
         }
 
@@ -83,6 +83,7 @@ namespace DynamicContent.Tests
 
             Assert.Contains("-> {\"Content\":true,", answers[0]);
             Assert.Contains("-> {\"Content\":[\"[Primary]\"],", answers[1]);
+            Assert.Contains("{'name':'Thickness','parameterType':'User','unitType':'mm','value':'6','isKey':false,'options':['6','10']}", answers[2].Replace("\\\"", "'"));
             Assert.Contains("ACME", answers[2]);
             Assert.Contains($"\"Name\":\"{model}\"", answers[3]);
             Assert.Equal(0, session.Failures);
