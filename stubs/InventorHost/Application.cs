@@ -101,10 +101,31 @@ namespace InventorHost
                 Events.Raise("OnReady", timing, h => h.OnReady?.Invoke(timing, new NameValueMap(), out _));
         }
 
-        internal void RaiseSave(HostDocument document, Inventor.EventTimingEnum timing)
+        /// <summary>The user picks a theme (Dark or Light): OnApplicationOptionChange before and after the switch.</summary>
+        public void SetTheme(string name)
+        {
+            Events.Raise("OnApplicationOptionChange", Inventor.EventTimingEnum.kBefore, h => h.OnApplicationOptionChange?.Invoke(Inventor.EventTimingEnum.kBefore, new NameValueMap(), out _));
+            ((Theme)ThemeManager.ActiveTheme).Name = name + "Theme";
+            Events.Raise("OnApplicationOptionChange", Inventor.EventTimingEnum.kAfter, h => h.OnApplicationOptionChange?.Invoke(Inventor.EventTimingEnum.kAfter, new NameValueMap(), out _));
+        }
+
+        /// <summary>The user edits an iProperty: the document changes with its references (OnDocumentChange before and after).</summary>
+        public void SetProperty(HostDocument document, string set, string name, string value)
+        {
+            void Raise(Inventor.EventTimingEnum timing) =>
+                Events.Raise("OnDocumentChange " + document.DisplayName, timing, h => h.OnDocumentChange?.Invoke(document, timing, Inventor.CommandTypesEnum.kUpdateWithReferencesCmdType, new NameValueMap(), out _));
+            Raise(Inventor.EventTimingEnum.kBefore);
+            ((PropertySet)document.PropertySets[set]).Set(name, value);
+            document.Dirty = true;
+            Raise(Inventor.EventTimingEnum.kAfter);
+        }
+
+        /// <summary>A save names the file written (SaveFileName, or SaveCopyAsFileName for a copy) and the top-level document's file.</summary>
+        internal void RaiseSave(HostDocument document, Inventor.EventTimingEnum timing, string file = null, bool copy = false)
         {
             var context = new NameValueMap();
-            context.Add("SaveFileName", document.FullDocumentName);
+            context.Add(copy ? "SaveCopyAsFileName" : "SaveFileName", file ?? document.FullDocumentName);
+            context.Add("TopLevelSaveFileName", copy ? document.FullDocumentName : file ?? document.FullDocumentName);
             Events.Raise("OnSaveDocument", timing, h => h.OnSaveDocument?.Invoke(document, timing, context, out _));
             ((DocumentEvents)document.DocumentEvents).RaiseSave(timing, context);
         }
@@ -131,7 +152,7 @@ namespace InventorHost
 
     public partial class Theme : Inventor.Theme
     {
-        public string Name => "LightTheme";
+        public string Name { get; internal set; } = "LightTheme";
     }
 
     /// <summary>The open documents; one of them is active.</summary>
@@ -164,6 +185,7 @@ namespace InventorHost
             Place(doc, CreateVisible);
             Raise("OnNewDocument", doc, Inventor.EventTimingEnum.kAfter, (e, t, c) => e.OnNewDocument?.Invoke(doc, t, c, out _));
             if (CreateVisible) Activate(doc);
+            doc.Opened = host?.Log.Count ?? 0;
             return doc;
         }
 
@@ -203,6 +225,7 @@ namespace InventorHost
             Place(doc, OpenVisible);
             Raise("OnOpenDocument", doc, Inventor.EventTimingEnum.kAfter, (e, t, c) => e.OnOpenDocument?.Invoke(doc, path, t, c, out _));
             if (OpenVisible) Activate(doc);
+            doc.Opened = host?.Log.Count ?? 0;
             return doc;
         }
 

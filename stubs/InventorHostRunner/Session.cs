@@ -27,6 +27,7 @@ namespace InventorHostRunner
         private List<ControlDefinition> menuButtons = new List<ControlDefinition>();
         private readonly Queue<string> pending = new Queue<string>();
         private bool feeding;
+        private readonly Dictionary<string, Autodesk.Windows.RibbonTab> ribbonTabs = new Dictionary<string, Autodesk.Windows.RibbonTab>();
 
         public Session(string addInPath, string className, string flagsFile, string baseDir, TextWriter output, string installersFile = null)
         {
@@ -117,6 +118,7 @@ namespace InventorHostRunner
             try
             {
                 action();
+                FollowRibbon();
                 System.Windows.Forms.Application.DoEvents();
             }
             catch (Exception ex)
@@ -127,6 +129,29 @@ namespace InventorHostRunner
                 if (System.Environment.GetEnvironmentVariable("HOST_TRACE") == "1") output.WriteLine(e.ToString());
             }
             Flush();
+        }
+
+        /// <summary>
+        /// The ribbon library's tabs follow the host's ribbon: the active ribbon's tabs and the host's Environments tab,
+        /// whose Begin panel holds an item for each environment. A tab new to the ribbon raises ItemInitialized.
+        /// </summary>
+        private void FollowRibbon()
+        {
+            var ribbon = Autodesk.Windows.ComponentManager.Ribbon;
+            var ids = Host.UserInterfaceManager.ActiveRibbon.Tabs.List.Select(t => t.InternalName).Concat(new[] { "id_TabEnvironments" }).ToList();
+            foreach (var gone in ribbon.Tabs.Where(t => !ids.Contains(t.Id)).ToList()) ribbon.Tabs.Remove(gone);
+            foreach (var id in ids.Where(id => ribbon.Tabs.All(t => t.Id != id)))
+            {
+                if (!ribbonTabs.TryGetValue(id, out var tab))
+                {
+                    ribbonTabs[id] = tab = new Autodesk.Windows.RibbonTab { Id = id };
+                    if (id == "id_TabEnvironments") tab.Panels.Add(new Autodesk.Windows.RibbonPanel { Source = { AutomationName = "Begin" } });
+                }
+                Autodesk.Windows.ComponentManager.AddTab(tab);
+            }
+            var begin = ribbon.Tabs.Single(t => t.Id == "id_TabEnvironments").Panels[0].Source;
+            foreach (var e in Host.UserInterfaceManager.EnvironmentList.List.Where(e => begin.FindItem(e.InternalName) == null))
+                begin.Items.Add(new Autodesk.Windows.RibbonItem { Id = e.InternalName });
         }
 
         private void Flush()
@@ -154,10 +179,22 @@ namespace InventorHostRunner
                 case "new":
                     Host.Documents.Add(rest == "assembly" ? Inventor.DocumentTypeEnum.kAssemblyDocumentObject : Inventor.DocumentTypeEnum.kPartDocumentObject, "", true);
                     break;
+                case "save" when rest.StartsWith("copy as "):
+                    Active.SaveAs(Path.Combine(baseDir, rest.Substring(8).Trim()), true);
+                    output.WriteLine("  saved a copy as " + Path.Combine(baseDir, rest.Substring(8).Trim()));
+                    break;
                 case "save":
                     if (rest.Length > 0) Active.SaveAs(Path.Combine(baseDir, rest), false);
                     else Active.Save2(true);
                     output.WriteLine("  saved " + Active.FullDocumentName);
+                    break;
+                case "escape": // the user's Esc: the running command stops and an add-in's environment ends without its result
+                    Host.CommandManager.StopActiveCommand();
+                    ((EnvironmentManager)Active.EnvironmentManager).Leave(Inventor.EnvironmentStateEnum.kTerminateEnvironmentState);
+                    break;
+                case "delete": // delete <kind> <path>
+                    var what = rest.Split(new[] { ' ' }, 2);
+                    Active.Delete(what[0], what.Length > 1 ? what[1] : throw new ArgumentException("delete <point|ucs|workplane|sketch|body|parameter> <path>"));
                     break;
                 case "undo":
                     ((TransactionManager)Host.TransactionManager).Undo();
@@ -185,6 +222,22 @@ namespace InventorHostRunner
                 case "right-click":
                 case "context":
                     ContextMenu();
+                    break;
+                case "select" when rest.StartsWith("tab "): // the user selects a ribbon tab by its id
+                    var selected = Autodesk.Windows.ComponentManager.Ribbon.Tabs.FirstOrDefault(t => t.Id == rest.Substring(4).Trim()) ?? throw new ArgumentException("No ribbon tab " + rest.Substring(4));
+                    foreach (var t in Autodesk.Windows.ComponentManager.Ribbon.Tabs) t.IsActive = t == selected;
+                    output.WriteLine("  selected tab " + selected.Id);
+                    break;
+                case "set" when rest.StartsWith("property "): // set property <set> <name> <value>, the set and the property found by their names
+                    var text = rest.Substring(9);
+                    var set = ((PropertySets)Active.PropertySets).List.Where(p => text.StartsWith(p.Name + " ")).OrderBy(p => -p.Name.Length).FirstOrDefault() ?? throw new ArgumentException("set property <set> <name> <value>: no property set in " + text);
+                    text = text.Substring(set.Name.Length + 1);
+                    var property = set.List.Select(p => p.Name).Where(n => text.StartsWith(n + " ", StringComparison.OrdinalIgnoreCase)).OrderBy(n => -n.Length).FirstOrDefault() ?? text.Split(' ')[0];
+                    Host.SetProperty(Active, set.Name, property, text.Substring(property.Length).Trim());
+                    output.WriteLine($"  {set.Name}: {property} = {set[property].Value}");
+                    break;
+                case "set" when rest.StartsWith("theme "):
+                    Host.SetTheme(rest.Substring(6).Trim());
                     break;
                 case "set":
                     SetParameter(rest);
@@ -238,6 +291,8 @@ namespace InventorHostRunner
             var definition = Host.CommandManager.Definitions.List.FirstOrDefault(d => d.InternalName == name) ?? menuButtons.FirstOrDefault(d => d.DisplayName == name)
                              ?? Host.CommandManager.Definitions.List.LastOrDefault(d => d.DisplayName == name) ?? throw new ArgumentException("No control definition " + name);
             if (!definition.Enabled) throw new InvalidOperationException(name + " is disabled");
+            var shown = Host.UserInterfaceManager.ActiveRibbon.Tabs.List.SelectMany(t => t.Panels.List.SelectMany(p => p.Controls.List.Concat(p.Slideout.List).Where(c => c.Definition == definition).Select(c => t.Visible && p.Visible && c.Visible))).ToList();
+            if (shown.Count > 0 && !shown.Contains(true)) throw new InvalidOperationException(name + " is hidden");
             definition.Execute();
         }
 
@@ -245,17 +300,23 @@ namespace InventorHostRunner
         private void Pick(string what)
         {
             var words = what.Split(new[] { ' ' }, 2);
-            if (words.Length < 2) throw new ArgumentException("pick <face|edge|workplane|point|ucs|occurrence|body|sketch|node> <path>");
-            if (words[0] == "node")
+            if (words.Length < 2) throw new ArgumentException("pick [+]<face|edge|workplane|point|ucs|occurrence|body|sketch|graphics|node> <path>");
+            var add = words[0].StartsWith("+"); // a Ctrl pick adds to the selection
+            var kind = words[0].TrimStart('+');
+            if (kind == "node") // node [<pane>:]<path>
             {
-                var node = ((BrowserPanes)Active.BrowserPanes).AllNodes.FirstOrDefault(n => n.FullPath == words[1])
-                           ?? ((BrowserPanes)Active.BrowserPanes).AllNodes.FirstOrDefault(n => n.FullPath.EndsWith(":" + words[1]))
-                           ?? throw new ArgumentException("No browser node " + words[1]);
-                node.DoSelect();
+                var panes = ((BrowserPanes)Active.BrowserPanes).List;
+                var pane = panes.FirstOrDefault(p => words[1].StartsWith(p.Name + ":"));
+                var path = pane == null ? words[1] : words[1].Substring(pane.Name.Length + 1);
+                var nodes = (pane == null ? panes : new List<BrowserPane> { pane }).SelectMany(p => p.Top.Subtree).ToList();
+                var node = nodes.FirstOrDefault(n => n.FullPath == path) ?? nodes.FirstOrDefault(n => n.FullPath.EndsWith(":" + path)) ?? throw new ArgumentException("No browser node " + words[1]);
+                if (add) Active.SelectSet.Select(node.NativeObject ?? node.Definition);
+                else node.DoSelect();
                 output.WriteLine("  selected node " + node.FullPath);
                 return;
             }
-            var entity = Active.FindEntity(words[0], words[1]);
+            var entity = kind != "graphics" ? Active.FindEntity(kind, words[1])
+                : ((ClientGraphicsCollection)Active.ModelDefinition.ClientGraphicsCollection).List.SelectMany(g => g.List).FirstOrDefault(n => n.DisplayName == words[1]) ?? throw new ArgumentException("No client graphics " + words[1]);
             var at = entity is Face face ? face.PointOnFace : entity is WorkPoint wp ? wp.Point : new InventorHost.Point(0, 0, 0);
             var interaction = Host.CommandManager.Interaction;
             if (interaction != null)
@@ -265,7 +326,7 @@ namespace InventorHostRunner
                 output.WriteLine(interaction.Select.Pick(entity, at) ? "  picked " + entity : "  not picked: " + entity);
                 return;
             }
-            ((SelectSet)Active.SelectSet).Clear();
+            if (!add) ((SelectSet)Active.SelectSet).Clear();
             Active.SelectSet.Select(entity);
             Host.CommandManager.InputEvents.RaiseSelect(new ObjectCollection(new[] { entity }), Inventor.SelectionDeviceEnum.kGraphicsWindowSelection, at);
             output.WriteLine("  selected " + entity);

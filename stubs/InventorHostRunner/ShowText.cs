@@ -78,10 +78,10 @@ namespace InventorHostRunner
             return lines;
         }
 
-        private static string Control(CommandControl control)
+        private string Control(CommandControl control)
         {
             var button = control.Definition as ControlDefinition;
-            var state = button == null ? "" : button.Enabled ? " enabled" : " disabled";
+            var state = button == null ? "" : (button.Enabled ? " enabled" : " disabled") + (Active != null && button.IconsSet >= Active.Opened ? " (icons replaced)" : "");
             return $"{control.InternalName}{state}{(control.Visible ? "" : " hidden")}" +
                    (control.Children.Count > 0 ? " [" + string.Join(", ", control.Children.List.Select(Control)) + "]" : "");
         }
@@ -142,7 +142,7 @@ namespace InventorHostRunner
                 {
                     lines.Add($"{owner} graphics {g.ClientId}");
                     foreach (var node in g.List)
-                        lines.Add($"  node {node.Id}{(node.Visible ? "" : " hidden")}: {string.Join(", ", node.List.Select(p => p.ToString()))}");
+                        lines.Add($"  node {node.Id}{(string.IsNullOrEmpty(node.DisplayName) ? "" : $" '{node.DisplayName}'")}{(node.Visible ? "" : " hidden")}: {string.Join(", ", node.List.Select(p => p.ToString()))}");
                 }
             }
             if (Definition != null) Collection("document", ((ClientGraphicsCollection)Definition.ClientGraphicsCollection).List);
