@@ -71,7 +71,7 @@ namespace InventorHost
 
         public Inventor.ThemeManager ThemeManager { get; } = new ThemeManager();
 
-        public Inventor.DisplayOptions DisplayOptions => throw NotInHost(nameof(DisplayOptions));
+        public Inventor.DisplayOptions DisplayOptions { get; } = new DisplayOptions();
 
         public bool IsIn3dPrintMode => false;
 
@@ -143,6 +143,16 @@ namespace InventorHost
         public string TextAppearance => "Tahoma";
 
         public int TextSize => 8;
+    }
+
+    /// <summary>The display options the add-ins switch off for a thumbnail and back; nothing is drawn.</summary>
+    public partial class DisplayOptions : Inventor.DisplayOptions
+    {
+        public bool DisplaySilhouettes { get; set; }
+
+        public bool Show3DIndicator { get; set; } = true;
+
+        public bool SolidLinesForHiddenEdges { get; set; }
     }
 
     public partial class ThemeManager : Inventor.ThemeManager

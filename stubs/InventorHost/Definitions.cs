@@ -62,6 +62,8 @@ namespace InventorHost
 
         public Inventor.OccurrencePatterns OccurrencePatterns { get; } = new OccurrencePatterns();
 
+        public Inventor.BIMComponent BIMComponent => new BIMComponent(Doc);
+
         internal IEnumerable<ComponentOccurrence> AllOccurrences => OccurrenceList.List.SelectMany(o => new[] { o }.Concat(o.AllSubOccurrences));
 
         internal void Load(ModelFile model)
@@ -177,6 +179,16 @@ namespace InventorHost
     }
 
     public partial class OccurrencePatterns : Items<object>, Inventor.OccurrencePatterns { }
+
+    /// <summary>The building component export: no translator is in this host, so the target gets the component's model file.</summary>
+    public partial class BIMComponent : Inventor.BIMComponent
+    {
+        private readonly HostDocument document;
+
+        public BIMComponent(HostDocument document) => this.document = document;
+
+        public void ExportBuildingComponent(object Target) => document.Write((string)Target);
+    }
 
     public partial class SurfaceBodies : Items<SurfaceBody, Inventor.SurfaceBody>, Inventor.SurfaceBodies { }
 

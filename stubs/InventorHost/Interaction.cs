@@ -147,6 +147,24 @@ namespace InventorHost
 
         public Inventor.Point Target { get; set; } = new Point(0, 0, 0);
 
+        public object SceneObject { get; set; }
+
+        public Inventor.ViewOrientationTypeEnum ViewOrientationType { get; set; }
+
+        public void Fit() { }
+
+        public void ApplyWithoutTransition() { }
+
+        /// <summary>Nothing is drawn: a blank image of the asked size in the top color, as the file's extension names its format (a bitmap else).</summary>
+        public void SaveAsBitmap(string FullFileName, int Width, int Height, object TopColor = null, object BottomColor = null)
+        {
+            using var image = new System.Drawing.Bitmap(Width, Height);
+            using (var graphics = System.Drawing.Graphics.FromImage(image))
+                graphics.Clear(TopColor is Color c ? System.Drawing.Color.FromArgb(c.Red, c.Green, c.Blue) : System.Drawing.Color.White);
+            var extension = System.IO.Path.GetExtension(FullFileName).ToLowerInvariant();
+            image.Save(FullFileName, extension == ".png" ? System.Drawing.Imaging.ImageFormat.Png : extension == ".jpg" || extension == ".jpeg" ? System.Drawing.Imaging.ImageFormat.Jpeg : System.Drawing.Imaging.ImageFormat.Bmp);
+        }
+
         public Inventor.Point2d ModelToViewSpace(Inventor.Point ModelPoint)
         {
             var z = Target.VectorTo(Eye).AsUnitVector();

@@ -4,30 +4,15 @@
 #pragma warning disable CS0067
 namespace InventorHost
 {
-    public partial class AssemblyComponentDefinition
-    {
-        Inventor.BIMComponent Inventor.AssemblyComponentDefinition.BIMComponent { get => throw new System.NotSupportedException("Inventor.AssemblyComponentDefinition.BIMComponent is not in the stand-in host"); }
-    }
-
     public partial class AssemblyDocument
     {
         Inventor.DisplaySettings Inventor.AssemblyDocument.DisplaySettings { get => throw new System.NotSupportedException("Inventor.AssemblyDocument.DisplaySettings is not in the stand-in host"); }
-        Inventor.ObjectVisibility Inventor.AssemblyDocument.ObjectVisibility { get => throw new System.NotSupportedException("Inventor.AssemblyDocument.ObjectVisibility is not in the stand-in host"); }
     }
 
     public partial class AssemblyEvents
     {
         public event Inventor.AssemblyEventsSink_OnNewOccurrenceEventHandler OnNewOccurrence;
         public event Inventor.AssemblyEventsSink_OnOccurrenceChangeEventHandler OnOccurrenceChange;
-    }
-
-    public partial class Camera
-    {
-        void Inventor.Camera.ApplyWithoutTransition() => throw new System.NotSupportedException("Inventor.Camera.ApplyWithoutTransition is not in the stand-in host");
-        void Inventor.Camera.Fit() => throw new System.NotSupportedException("Inventor.Camera.Fit is not in the stand-in host");
-        void Inventor.Camera.SaveAsBitmap(string FullFileName, int Width, int Height, object TopColor, object BottomColor) => throw new System.NotSupportedException("Inventor.Camera.SaveAsBitmap is not in the stand-in host");
-        object Inventor.Camera.SceneObject { get => throw new System.NotSupportedException("Inventor.Camera.SceneObject is not in the stand-in host"); set => throw new System.NotSupportedException("Inventor.Camera.SceneObject is not in the stand-in host"); }
-        Inventor.ViewOrientationTypeEnum Inventor.Camera.ViewOrientationType { get => throw new System.NotSupportedException("Inventor.Camera.ViewOrientationType is not in the stand-in host"); set => throw new System.NotSupportedException("Inventor.Camera.ViewOrientationType is not in the stand-in host"); }
     }
 
     public partial class ComponentOccurrence
@@ -52,7 +37,6 @@ namespace InventorHost
 
     public partial class PartComponentDefinition
     {
-        Inventor.BIMComponent Inventor.PartComponentDefinition.BIMComponent { get => throw new System.NotSupportedException("Inventor.PartComponentDefinition.BIMComponent is not in the stand-in host"); }
         Inventor.Sketches3D Inventor.PartComponentDefinition.Sketches3D { get => throw new System.NotSupportedException("Inventor.PartComponentDefinition.Sketches3D is not in the stand-in host"); }
         Inventor.WorkSurfaces Inventor.PartComponentDefinition.WorkSurfaces { get => throw new System.NotSupportedException("Inventor.PartComponentDefinition.WorkSurfaces is not in the stand-in host"); }
     }
@@ -60,7 +44,6 @@ namespace InventorHost
     public partial class PartDocument
     {
         Inventor.DisplaySettings Inventor.PartDocument.DisplaySettings { get => throw new System.NotSupportedException("Inventor.PartDocument.DisplaySettings is not in the stand-in host"); }
-        Inventor.ObjectVisibility Inventor.PartDocument.ObjectVisibility { get => throw new System.NotSupportedException("Inventor.PartDocument.ObjectVisibility is not in the stand-in host"); }
     }
 
     public partial class PartEvents
@@ -87,11 +70,6 @@ namespace InventorHost
     {
         Inventor.FaceShells Inventor.SurfaceBody.FaceShells { get => throw new System.NotSupportedException("Inventor.SurfaceBody.FaceShells is not in the stand-in host"); }
         Inventor.Vertices Inventor.SurfaceBody.Vertices { get => throw new System.NotSupportedException("Inventor.SurfaceBody.Vertices is not in the stand-in host"); }
-    }
-
-    public partial class TransientObjects
-    {
-        Inventor.Camera Inventor.TransientObjects.CreateCamera() => throw new System.NotSupportedException("Inventor.TransientObjects.CreateCamera is not in the stand-in host");
     }
 
     public partial class WorkPoints

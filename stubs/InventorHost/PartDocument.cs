@@ -69,6 +69,8 @@ namespace InventorHost
 
         public Inventor.Views Views { get; } = new Views();
 
+        public Inventor.ObjectVisibility ObjectVisibility { get; } = new ObjectVisibility();
+
         public Inventor.DocumentsEnumerator ReferencedDocuments => new DocumentsEnumerator(Referenced());
 
         protected virtual IEnumerable<HostDocument> Referenced() => Enumerable.Empty<HostDocument>();
@@ -275,6 +277,16 @@ namespace InventorHost
         public void Update() => Updates++;
 
         public void Fit(bool EnableTransition = true) { }
+    }
+
+    /// <summary>Which kinds of object the views show; nothing is drawn.</summary>
+    public partial class ObjectVisibility : Inventor.ObjectVisibility
+    {
+        public bool AllWorkFeatures { get; set; } = true;
+
+        public bool Sketches { get; set; } = true;
+
+        public bool Sketches3D { get; set; } = true;
     }
 
     public partial class DocumentInterests : Items<DocumentInterest>, Inventor.DocumentInterests

@@ -100,6 +100,8 @@ namespace InventorHost
         public Inventor.DataMedium CreateDataMedium() => new DataMedium();
 
         public Inventor.TranslationContext CreateTranslationContext() => new TranslationContext();
+
+        public Inventor.Camera CreateCamera() => new Camera();
     }
 
     public partial class EdgeCollection : Items<object>, Inventor.EdgeCollection

@@ -104,6 +104,17 @@ namespace DynamicContent.Tests
         }
 
         [Fact]
+        public void ThePageGetsAThumbnailOfTheAssembly()
+        {
+            var model = Assembly();
+
+            var answers = PageCalls(model, $"CheckAndGenerateThumbnailInBase64 {Path.Combine(folder, "thumbnail.png")} {Path.Combine(folder, model)}");
+
+            Assert.Contains("-> {\"Content\":{\"Name\":\"thumbnail.png\",\"Base64\":\"iVBORw0KGgo", answers[0]);
+            Assert.Equal(0, session.Failures);
+        }
+
+        [Fact]
         public void PublishChecksAnswerOnAModelWithoutBimData()
         {
             var answers = PageCalls(Assembly(), "RunPublishChecks", "UpdateRevitParameters");
