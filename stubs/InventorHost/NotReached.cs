@@ -15,11 +15,6 @@ namespace InventorHost
         public event Inventor.AssemblyEventsSink_OnOccurrenceChangeEventHandler OnOccurrenceChange;
     }
 
-    public partial class ComponentOccurrence
-    {
-        bool Inventor.ComponentOccurrence.HasSolidBody() => throw new System.NotSupportedException("Inventor.ComponentOccurrence.HasSolidBody is not in the stand-in host");
-    }
-
     public partial class Face
     {
         Inventor.FaceShell Inventor.Face.FaceShell { get => throw new System.NotSupportedException("Inventor.Face.FaceShell is not in the stand-in host"); }

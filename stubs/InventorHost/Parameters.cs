@@ -43,6 +43,8 @@ namespace InventorHost
 
         public bool IsKey => Data.IsKey;
 
+        public Inventor.ExpressionList ExpressionList => new ExpressionList(Data.ExpressionList);
+
         public Inventor.ParameterTypeEnum ParameterType => Data.Kind == "user" ? Inventor.ParameterTypeEnum.kUserParameter : Inventor.ParameterTypeEnum.kModelParameter;
 
         public Inventor.ObjectTypeEnum Type => Data.Kind == "user" ? Inventor.ObjectTypeEnum.kUserParameterObject : Inventor.ObjectTypeEnum.kModelParameterObject;
@@ -65,24 +67,26 @@ namespace InventorHost
 
         public object ModelValue => Value;
 
-        /// <summary>A multi-value parameter's values, as the model file lists them (none for any other parameter).</summary>
-        public Inventor.ExpressionList ExpressionList => new ExpressionList(Data.ExpressionList);
-
         public Inventor.ParametersEnumerator DrivenBy => new ParametersEnumerator(owner.ParameterList.List.Where(p => p != this && expression.Contains(p.Name)));
 
         public override string ToString() => $"{Name} = {expression} ({Units})";
     }
 
+    /// <summary>The values a parameter may take, as its model file lists them (none for a free value).</summary>
+    public partial class ExpressionList : Inventor.ExpressionList
+    {
+        private readonly string[] expressions;
+
+        public ExpressionList(IEnumerable<string> expressions) => this.expressions = expressions?.ToArray() ?? new string[0];
+
+        public int Count => expressions.Length;
+
+        public string[] GetExpressionList() => expressions.ToArray();
+    }
+
     public partial class ParametersEnumerator : Items<Parameter>, Inventor.ParametersEnumerator
     {
         public ParametersEnumerator(IEnumerable<Parameter> parameters) : base(parameters) { }
-    }
-
-    public partial class ExpressionList : Items<string>, Inventor.ExpressionList
-    {
-        public ExpressionList(IEnumerable<string> expressions) : base(expressions ?? Enumerable.Empty<string>()) { }
-
-        public string[] GetExpressionList() => list.ToArray();
     }
 
     public partial class UnitsOfMeasure : Inventor.UnitsOfMeasure
@@ -146,9 +150,11 @@ namespace InventorHost
             var a = table[Name(InputUnits)];
             var b = table[Name(OutputUnits)];
             if (a.Kind != b.Kind) throw new ArgumentException($"Cannot convert {a.Kind} to {b.Kind}");
-            // To 15 digits, as the host's values are: 6 mm in cm and back is 6, not 6.0000000000000009.
-            return double.Parse((Convert.ToDouble(Value, CultureInfo.InvariantCulture) * a.Factor / b.Factor).ToString("G15", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            return Round(Convert.ToDouble(Value, CultureInfo.InvariantCulture) * a.Factor / b.Factor);
         }
+
+        /// <summary>15 significant digits, as the host keeps them: 6 mm reads back as 6, not 6.0000000000000009.</summary>
+        private static double Round(double value) => double.Parse(value.ToString("G15", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
         public object GetValueFromExpression(string Expression, object UnitsSpecifier) => GetValueFromExpression(Expression, UnitsSpecifier, n => throw new FormatException("No parameter " + n));
 
@@ -227,7 +233,7 @@ namespace InventorHost
             double result = Sum();
             Skip();
             if (pos != s.Length) throw new FormatException($"Unexpected '{s.Substring(pos)}' in {s}");
-            return dimensioned ? result : result * defaultUnit.Factor;
+            return Round(dimensioned ? result : result * defaultUnit.Factor);
         }
     }
 

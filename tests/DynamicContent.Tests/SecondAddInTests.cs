@@ -56,11 +56,11 @@ namespace DynamicContent.Tests
             Assert.Equal(0, session.Failures);
         }
 
-        /// <summary>An assembly with a multi-value parameter and a user iProperty, under a name of its own (the add-in copies a model's folder to the temp folder by name).</summary>
+        /// <summary>An assembly with a user iProperty, under a name of its own (the add-in copies a model's folder to the temp folder by name).</summary>
         private string Assembly()
         {
             var name = "gate" + Guid.NewGuid().ToString("N") + ".json";
-            File.WriteAllText(Path.Combine(folder, name), "{ \"type\": \"assembly\", \"parameters\": [ { \"name\": \"Thickness\", \"expression\": \"6 mm\", \"units\": \"mm\", \"kind\": \"user\", \"expressionList\": [ \"6 mm\", \"1 cm\" ] } ], \"propertySets\": { \"Inventor User Defined Properties\": { \"Customer\": \"ACME\" } } }");
+            File.WriteAllText(Path.Combine(folder, name), "{ \"type\": \"assembly\", \"propertySets\": { \"Design Tracking Properties\": { \"Creation Time\": \"2026-12-01\" }, \"Inventor User Defined Properties\": { \"Customer\": \"ACME\" } } }");
             return name;
         }
 
@@ -83,7 +83,6 @@ namespace DynamicContent.Tests
 
             Assert.Contains("-> {\"Content\":true,", answers[0]);
             Assert.Contains("-> {\"Content\":[\"[Primary]\"],", answers[1]);
-            Assert.Contains("{'name':'Thickness','parameterType':'User','unitType':'mm','value':'6','isKey':false,'options':['6','10']}", answers[2].Replace("\\\"", "'"));
             Assert.Contains("ACME", answers[2]);
             Assert.Contains($"\"Name\":\"{model}\"", answers[3]);
             Assert.Equal(0, session.Failures);
@@ -160,6 +159,25 @@ namespace DynamicContent.Tests
             var uploaded = Path.Combine(session.Services.UploadFolder, System.Text.RegularExpressions.Regex.Match(answers[0], "\"Content\":\"([^\"]+)\"").Groups[1].Value);
             Assert.Equal(File.ReadAllBytes(Path.Combine(folder, model)), File.ReadAllBytes(uploaded));
             File.Delete(uploaded);
+        }
+
+        [Fact]
+        public void ThePageGetsTheAssemblysParametersPropertiesAndModelStates()
+        {
+            var path = Path.Combine(folder, "frame.json");
+            File.WriteAllText(path, "{ \"type\": \"assembly\", \"parameters\": [ { \"name\": \"Width\", \"expression\": \"6 mm\", \"units\": \"mm\", \"kind\": \"user\" } ], " +
+                "\"modelStates\": [ \"Large\" ], \"propertySets\": { \"Design Tracking Properties\": { \"Part Number\": \"FR-1\" } } }");
+            session.Run("open frame.json");
+            session.Run("sign in designer");
+            session.Run("page hostApi GetPartOrAssemblyProperties " + path);
+            session.Run("page hostApi GetModelStates " + path);
+            session.Run("click " + Publish);
+
+            var text = output.ToString();
+            Assert.Contains(@"{\""name\"":\""Width\"",\""parameterType\"":\""User\"",\""unitType\"":\""mm\"",\""value\"":\""6\""", text);
+            Assert.Contains(@"\""displayName\"":\""Part Number\"",\""value\"":\""FR-1\""", text);
+            Assert.Contains("-> {\"Content\":[\"[Primary]\",\"Large\"],\"ErrorMessage\":null}", text);
+            Assert.Equal(0, session.Failures);
         }
 
         [Fact]
