@@ -1,8 +1,7 @@
 // Part of the stand-in host (stands in for the host program): the application object that an add-in
 // receives, with its documents (opened from and saved to model files), its event objects, commands,
 // user interface and change manager. Nothing is drawn; what the add-ins do is kept and logged.
-// A member that an add-in reaches but this host does not hold (design projects, help, display
-// options) throws NotSupportedException (NotInHost); those that no add-in reaches are in NotReached.cs.
+// Members that no add-in reaches are in NotReached.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -63,11 +62,11 @@ namespace InventorHost
 
         public ChangeManager ChangeManager { get; } = new ChangeManager();
 
-        public Inventor.DesignProjectManager DesignProjectManager => throw NotInHost(nameof(DesignProjectManager));
+        public Inventor.DesignProjectManager DesignProjectManager { get; } = new DesignProjectManager();
 
         public Inventor.GeneralOptions GeneralOptions { get; } = new GeneralOptions();
 
-        public Inventor.HelpManager HelpManager => throw NotInHost(nameof(HelpManager));
+        public Inventor.HelpManager HelpManager { get; } = new HelpManager();
 
         public Inventor.ThemeManager ThemeManager { get; } = new ThemeManager();
 
@@ -153,6 +152,38 @@ namespace InventorHost
         public bool Show3DIndicator { get; set; } = true;
 
         public bool SolidLinesForHiddenEdges { get; set; }
+    }
+
+    /// <summary>The host's help: no member of it is called.</summary>
+    public partial class HelpManager : Inventor.HelpManager { }
+
+    /// <summary>The design projects: one is active, its library paths kept in memory.</summary>
+    public partial class DesignProjectManager : Inventor.DesignProjectManager
+    {
+        public Inventor.DesignProject ActiveDesignProject { get; } = new DesignProject();
+    }
+
+    public partial class DesignProject : Inventor.DesignProject
+    {
+        public Inventor.ProjectPaths LibraryPaths { get; } = new ProjectPaths();
+    }
+
+    public partial class ProjectPaths : Items<ProjectPath, Inventor.ProjectPath>, Inventor.ProjectPaths
+    {
+        /// <summary>Inserted at a 1-based index, at the end for any other.</summary>
+        public Inventor.ProjectPath Add(string Name, string Path, int Index)
+        {
+            var path = new ProjectPath { Name = Name, Path = Path };
+            list.Insert(Index >= 1 && Index <= list.Count ? Index - 1 : list.Count, path);
+            return path;
+        }
+    }
+
+    public partial class ProjectPath : Inventor.ProjectPath
+    {
+        public string Name { get; set; }
+
+        public string Path { get; set; }
     }
 
     public partial class ThemeManager : Inventor.ThemeManager

@@ -171,7 +171,7 @@ namespace InventorHost
 
         public override Inventor.ObjectTypeEnum Type => Inventor.ObjectTypeEnum.kPartComponentDefinitionObject;
 
-        public Inventor.PartFeatures Features => throw new NotSupportedException("The stand-in host models no features");
+        public Inventor.PartFeatures Features => new PartFeatures(this);
     }
 
     public partial class AssemblyComponentDefinition : ComponentDefinition, Inventor.AssemblyComponentDefinition
@@ -193,6 +193,27 @@ namespace InventorHost
         public BIMComponent(HostDocument document) => this.document = document;
 
         public void ExportBuildingComponent(object Target) => document.Write((string)Target);
+    }
+
+    /// <summary>The features that the add-ins add: a base body copied into the part (the model file holds bodies, not the features that made them).</summary>
+    public partial class PartFeatures : Inventor.PartFeatures, Inventor.NonParametricBaseFeatures
+    {
+        private readonly PartComponentDefinition definition;
+
+        public PartFeatures(PartComponentDefinition definition) => this.definition = definition;
+
+        public Inventor.NonParametricBaseFeatures NonParametricBaseFeatures => this;
+
+        /// <summary>Reached only for a body of several shells, which a model file does not hold.</summary>
+        public Inventor.DeleteFaceFeatures DeleteFaceFeatures => throw Server.NotInHost(nameof(DeleteFaceFeatures));
+
+        public object Add(Inventor.SurfaceBody BaseSolid, object Definition)
+        {
+            var body = new SurfaceBody(definition, ((SurfaceBody)BaseSolid).CopyData());
+            definition.Bodies.List.Add(body);
+            definition.Doc.Dirty = true;
+            return body;
+        }
     }
 
     public partial class SurfaceBodies : Items<SurfaceBody, Inventor.SurfaceBody>, Inventor.SurfaceBodies { }
@@ -221,7 +242,10 @@ namespace InventorHost
 
         public bool IsSolid => true;
 
-        public bool IsTransient => false;
+        /// <summary>A copy that no part holds (TransientBRep.Copy).</summary>
+        public bool IsTransient => Owner == null;
+
+        internal BodyData CopyData() => Newtonsoft.Json.JsonConvert.DeserializeObject<BodyData>(Newtonsoft.Json.JsonConvert.SerializeObject(Data));
 
         public bool Visible { get; set; } = true;
 

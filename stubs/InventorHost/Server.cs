@@ -1,8 +1,8 @@
 // Part of the stand-in host (stands in for the host program): its server object (transactions,
 // transient geometry and objects, documents) and the application around it, with the add-in site
 // that the host hands an add-in's Activate.
-// A member that an add-in reaches but this host does not hold (transient B-rep) throws
-// NotSupportedException (NotInHost); those that no add-in reaches are in NotReached.cs.
+// A member that an add-in reaches but this host does not hold throws NotSupportedException
+// (NotInHost); those that no add-in reaches are in NotReached.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,7 +29,7 @@ namespace InventorHost
 
         public Inventor.FileManager FileManager { get; } = new FileManager();
 
-        public Inventor.TransientBRep TransientBRep => throw NotInHost(nameof(TransientBRep));
+        public Inventor.TransientBRep TransientBRep { get; } = new TransientBRep();
 
         public Inventor.ApplicationAddIns ApplicationAddIns { get; } = new ApplicationAddIns();
 
@@ -41,6 +41,12 @@ namespace InventorHost
         {
             return new NotSupportedException(member + " is not in the stand-in host");
         }
+    }
+
+    /// <summary>Bodies outside any part: a copy holds the body's faces and edges as its model file does.</summary>
+    public partial class TransientBRep : Inventor.TransientBRep
+    {
+        public Inventor.SurfaceBody Copy(Inventor.SurfaceBody arg0) => new SurfaceBody(null, ((SurfaceBody)arg0).CopyData());
     }
 
     public partial class SoftwareVersion : Inventor.SoftwareVersion
