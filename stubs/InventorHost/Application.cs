@@ -1,7 +1,7 @@
 // Part of the stand-in host (stands in for the host program): the application object that an add-in
 // receives, with its documents (opened from and saved to model files), its event objects, commands,
-// user interface and change manager. Nothing is drawn; what the add-ins do is kept and logged.
-// Members that no add-in reaches are in NotReached.cs.
+// user interface and change manager, design project, display options and theme. Nothing is drawn; what
+// the add-ins do is kept and logged. Members that no add-in reaches are in NotReached.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -137,27 +137,16 @@ namespace InventorHost
         public Inventor.ApplicationFrameColorTypeEnum ApplicationFrameColor => Inventor.ApplicationFrameColorTypeEnum.kDarkApplicationFrameColor;
     }
 
-    public partial class GeneralOptions : Inventor.GeneralOptions
-    {
-        public string TextAppearance => "Tahoma";
-
-        public int TextSize => 8;
-    }
-
-    /// <summary>The display options the add-ins switch off for a thumbnail and back; nothing is drawn.</summary>
     public partial class DisplayOptions : Inventor.DisplayOptions
     {
-        public bool DisplaySilhouettes { get; set; }
+        public bool DisplaySilhouettes { get; set; } = true;
 
         public bool Show3DIndicator { get; set; } = true;
 
         public bool SolidLinesForHiddenEdges { get; set; }
     }
 
-    /// <summary>The host's help: no member of it is called.</summary>
-    public partial class HelpManager : Inventor.HelpManager { }
-
-    /// <summary>The design projects: one is active, its library paths kept in memory.</summary>
+    /// <summary>The active design project, with its library paths.</summary>
     public partial class DesignProjectManager : Inventor.DesignProjectManager
     {
         public Inventor.DesignProject ActiveDesignProject { get; } = new DesignProject();
@@ -170,12 +159,11 @@ namespace InventorHost
 
     public partial class ProjectPaths : Items<ProjectPath, Inventor.ProjectPath>, Inventor.ProjectPaths
     {
-        /// <summary>Inserted at a 1-based index, at the end for any other.</summary>
         public Inventor.ProjectPath Add(string Name, string Path, int Index)
         {
-            var path = new ProjectPath { Name = Name, Path = Path };
-            list.Insert(Index >= 1 && Index <= list.Count ? Index - 1 : list.Count, path);
-            return path;
+            var p = new ProjectPath { Name = Name, Path = Path };
+            list.Insert(Math.Max(0, Math.Min(Index - 1, list.Count)), p);
+            return p;
         }
     }
 
@@ -184,6 +172,15 @@ namespace InventorHost
         public string Name { get; set; }
 
         public string Path { get; set; }
+    }
+
+    public partial class HelpManager : Inventor.HelpManager { }
+
+    public partial class GeneralOptions : Inventor.GeneralOptions
+    {
+        public string TextAppearance => "Tahoma";
+
+        public int TextSize => 8;
     }
 
     public partial class ThemeManager : Inventor.ThemeManager

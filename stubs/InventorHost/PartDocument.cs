@@ -252,6 +252,16 @@ namespace InventorHost
         internal override ComponentDefinition ModelDefinition => Definition;
     }
 
+    /// <summary>Which kinds of objects the document's views show; nothing is drawn.</summary>
+    public partial class ObjectVisibility : Inventor.ObjectVisibility
+    {
+        public bool AllWorkFeatures { get; set; } = true;
+
+        public bool Sketches { get; set; } = true;
+
+        public bool Sketches3D { get; set; } = true;
+    }
+
     public partial class ComponentDefinitions : Items<object>, Inventor.ComponentDefinitions
     {
         public ComponentDefinitions(object definition) : base(new[] { definition }) { }
@@ -277,16 +287,6 @@ namespace InventorHost
         public void Update() => Updates++;
 
         public void Fit(bool EnableTransition = true) { }
-    }
-
-    /// <summary>Which kinds of object the views show; nothing is drawn.</summary>
-    public partial class ObjectVisibility : Inventor.ObjectVisibility
-    {
-        public bool AllWorkFeatures { get; set; } = true;
-
-        public bool Sketches { get; set; } = true;
-
-        public bool Sketches3D { get; set; } = true;
     }
 
     public partial class DocumentInterests : Items<DocumentInterest>, Inventor.DocumentInterests
