@@ -103,13 +103,32 @@ namespace DynamicContent.Tests
         }
 
         [Fact]
-        public void ThePageGetsAThumbnailOfTheAssembly()
+        public void OpeningAProductDefinitionSetsEachOfItsInputs()
         {
-            var model = Assembly();
+            var path = Path.Combine(folder, "gate.json");
+            File.WriteAllText(path, "{ \"type\": \"assembly\", \"parameters\": [ { \"name\": \"Height\", \"expression\": \"300 mm\", \"units\": \"mm\", \"kind\": \"user\" }, { \"name\": \"Span\", \"expression\": \"800 mm\", \"units\": \"mm\", \"kind\": \"user\" } ] }");
 
-            var answers = PageCalls(model, $"CheckAndGenerateThumbnailInBase64 {Path.Combine(folder, "thumbnail.png")} {Path.Combine(folder, model)}");
+            var answers = PageCalls("gate.json", $"OpenProductDefinitionDocument {path} [{{\"Name\":\"Height\",\"Value\":\"35\",\"UnitType\":\"cm\"}},{{\"Name\":\"Span\",\"Value\":\"900\",\"UnitType\":\"mm\"}}]");
 
-            Assert.Contains("-> {\"Content\":{\"Name\":\"thumbnail.png\",\"Base64\":\"iVBORw0KGgo", answers[0]);
+            Assert.Contains("-> {\"Content\":true,\"ErrorMessage\":null}", answers[0]);
+            var parameters = ((Inventor.AssemblyDocument)Host.ActiveDocument).ComponentDefinition.Parameters.Cast<Inventor.Parameter>();
+            Assert.Equal(new[] { "350", "900" }, parameters.Select(p => p.Expression));
+            Assert.Equal(0, session.Failures);
+        }
+
+        [Fact]
+        public void SavingACopyWritesTheModelsDefinitionsBesideIt()
+        {
+            File.WriteAllText(Path.Combine(folder, "gate.iam"), "{ \"type\": \"assembly\" }");
+            File.WriteAllText(Path.Combine(folder, "mid-product-definitions.mpd"), "[{\"id\":\"d1\",\"topLevelFolder\":\"\",\"assembly\":\"\\\\gate.iam\"},{\"id\":\"d2\",\"topLevelFolder\":\"\",\"assembly\":\"\\\\gate.iam\"},{\"id\":\"d3\",\"topLevelFolder\":\"\",\"assembly\":\"\\\\other.iam\"}]");
+            Directory.CreateDirectory(Path.Combine(folder, "copy"));
+
+            session.Run("open gate.iam");
+            session.Run("answer Yes");
+            session.Run("save copy as copy/gate2.iam");
+
+            var copied = Newtonsoft.Json.Linq.JArray.Parse(File.ReadAllText(Path.Combine(folder, "copy", "mid-product-definitions.mpd")));
+            Assert.Equal(new[] { "\\gate2.iam", "\\gate2.iam" }, copied.Select(d => (string)d["assembly"]));
             Assert.Equal(0, session.Failures);
         }
 
