@@ -4,11 +4,6 @@
 #pragma warning disable CS0067
 namespace InventorHost
 {
-    public partial class AssemblyComponentDefinition
-    {
-        Inventor.BIMComponent Inventor.AssemblyComponentDefinition.BIMComponent { get => throw new System.NotSupportedException("Inventor.AssemblyComponentDefinition.BIMComponent is not in the stand-in host"); }
-    }
-
     public partial class AssemblyDocument
     {
         Inventor.DisplaySettings Inventor.AssemblyDocument.DisplaySettings { get => throw new System.NotSupportedException("Inventor.AssemblyDocument.DisplaySettings is not in the stand-in host"); }
@@ -32,7 +27,6 @@ namespace InventorHost
 
     public partial class PartComponentDefinition
     {
-        Inventor.BIMComponent Inventor.PartComponentDefinition.BIMComponent { get => throw new System.NotSupportedException("Inventor.PartComponentDefinition.BIMComponent is not in the stand-in host"); }
         Inventor.Sketches3D Inventor.PartComponentDefinition.Sketches3D { get => throw new System.NotSupportedException("Inventor.PartComponentDefinition.Sketches3D is not in the stand-in host"); }
         Inventor.WorkSurfaces Inventor.PartComponentDefinition.WorkSurfaces { get => throw new System.NotSupportedException("Inventor.PartComponentDefinition.WorkSurfaces is not in the stand-in host"); }
     }
