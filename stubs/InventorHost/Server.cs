@@ -62,6 +62,10 @@ namespace InventorHost
 
     public partial class ApplicationAddIns : Items<ApplicationAddIn>, Inventor.ApplicationAddIns
     {
+        /// <summary>The host's translator add-ins, by the class ids that the BIM add-in's export asks for (.sat, .stp, .smt and .smb).</summary>
+        public ApplicationAddIns() : base(new[] { "{89162634-02B6-11D5-8E80-0010B541CD80}", "{90AF7F40-0C01-11D5-8E83-0010B541CD80}", "{B4ECC5EB-9507-46E5-87FB-EBB9479CE1DF}" }
+            .Select(id => new TranslatorAddIn { ClassIdString = id })) { }
+
         public Inventor.ApplicationAddIn get_ItemById(string ClassIdString) =>
             list.FirstOrDefault(a => string.Equals(a.ClassIdString, ClassIdString, StringComparison.OrdinalIgnoreCase)) ?? throw new ArgumentException("No add-in " + ClassIdString);
 
@@ -77,6 +81,15 @@ namespace InventorHost
         public bool Activated { get; private set; }
 
         public void Activate() => Activated = true;
+    }
+
+    /// <summary>A translator add-in: nothing is translated; the file is a model file of the document's bodies alone, their geometry as the host's model file holds it.</summary>
+    public partial class TranslatorAddIn : ApplicationAddIn, Inventor.TranslatorAddIn
+    {
+        public bool get_HasSaveCopyAsOptions(Inventor.Document arg0, Inventor.TranslationContext arg1, Inventor.NameValueMap arg2) => true;
+
+        public void SaveCopyAs(Inventor.Document arg0, Inventor.TranslationContext arg1, Inventor.NameValueMap arg2, Inventor.DataMedium arg3) =>
+            new ModelFile { Bodies = ((HostDocument)arg0).Model().Bodies }.Write(arg3.FileName);
     }
 
     /// <summary>Template files: the host has none; a new document starts empty.</summary>
