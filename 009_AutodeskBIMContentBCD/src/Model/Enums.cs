@@ -67,8 +67,8 @@ namespace Autodesk.BIMContent.BCD.Model
         String = 4,
         [EnumMember(Value = "ELEMENTID")]
         ElementId = 5,
-        Invalid, Unknown, Null, Number, Integer, Int64, Float, Boolean, Text, Enum, Enumeration, Enumerator, Length, Area, SketchPath,
-        Angle
+        Invalid, Number, Integer, Int64, Float, Boolean, Text, Enum, Enumeration, Enumerator, Length, Area,
+        Angle, Unknown = Invalid, Null = Invalid, SketchPath = None
     }
 
     /// <summary>

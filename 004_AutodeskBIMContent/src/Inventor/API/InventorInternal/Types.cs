@@ -86,7 +86,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         Supressed,
         /// <summary>Bound to its geometry.</summary>
         Valid,
-        Enabled = Default, Disabled = Supressed, Invalid = Sick, eVoidBodyDefault = Default, eVoidBodyActive = Valid, eVoidBodyBroken = Sick, eVoidBodySuppressed = Supressed
+        Enabled = Valid, Disabled = Supressed, Invalid = Sick, eVoidBodyDefault = Default, eVoidBodyActive = Valid, eVoidBodyBroken = Sick, eVoidBodySuppressed = Supressed
     }
 
 }
