@@ -222,10 +222,9 @@ namespace Host.Tests
             Assert.Throws<Newtonsoft.Json.JsonSerializationException>(() => new CeConnectorManagerSerializationBinder().BindToType("mscorlib", "System.IO.FileInfo"));
         }
 
-        [Fact]
-        public void AFlagServedAfterSignInShowsTheBcdExport()
+        private Session StartWithFlags(string served)
         {
-            File.WriteAllText(flags, "{\"enable-bcd-file-export\": true}");
+            File.WriteAllText(flags, served);
             // The add-in's cloud configuration beside it names the local services; here on a free port.
             var config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CloudConfiguration.json");
             var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
@@ -233,7 +232,13 @@ namespace Host.Tests
             var port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
             File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(config), @"127\.0\.0\.1:\d+", "127.0.0.1:" + port));
-            var s = Start(withFlags: true);
+            return Start(withFlags: true);
+        }
+
+        [Fact]
+        public void AFlagServedAfterSignInShowsTheBcdExport()
+        {
+            var s = StartWithFlags("{\"enable-bcd-file-export\": true}");
             s.Run("open bracket.json");
             Assert.False(Panel(s, "BimContentDevPanel").Visible);
 
@@ -244,6 +249,36 @@ namespace Host.Tests
             Assert.True(Button(s, "MIDExportBCDCommand").Enabled);
             Assert.Contains(s.Services.Requests, r => r.StartsWith("GET /meval/"));
             Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
+        public void CuttersMarkedVoidAreRemovedOneThenAll()
+        {
+            var s = StartWithFlags("{\"enableVoidBodies\": true}");
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "host-tests-" + Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(dir, "cutter.json"), "{\"type\": \"part\", \"units\": \"mm\", \"bodies\": [{\"name\": \"Solid1\", \"faces\": [{\"name\": \"Top\", \"surface\": \"plane\", \"origin\": [0, 0, 1], \"normal\": [0, 0, 1]}]}]}");
+            File.WriteAllText(Path.Combine(dir, "box.json"), "{\"type\": \"assembly\", \"units\": \"mm\", \"occurrences\": [" + string.Join(", ", new[] { "Housing:1", "CutterA:1", "CutterB:1" }.Select(n => "{\"name\": \"" + n + "\", \"file\": \"cutter.json\"}")) + "]}");
+            s.Run("open " + Path.Combine(dir, "box.json"));
+            s.Run("sign in alice");
+            for (int i = 0; i < 100 && !Button(s, "MIDVoidBodyCmd").Enabled; i++) s.Run("wait 100");
+            s.Run("click MIDVoidBodyCmd");
+            s.Run("pick occurrence CutterA:1");
+            s.Run("pick +occurrence CutterB:1");
+            s.Run("click AppContextual_DoneCmd");
+            Assert.Equal(2, Data(s).VoidGeometryManager.VoidBodies.Count);
+
+            s.Run("pick node Void Body 1");
+            s.Run("right-click");
+            s.Run("click MIDRemoveOneVoidBodyCmd");
+            Assert.Equal(new[] { "CutterB:1" }, Data(s).VoidGeometryManager.VoidBodies.Values.Select(v => v.GeometryReferenceName));
+            Assert.DoesNotContain(((BrowserPanes)s.Host.Documents.Active.BrowserPanes).AllNodes, n => n.Definition.Label == "Void Body 1");
+
+            s.Run("pick node Void Bodies");
+            s.Run("right-click");
+            s.Run("click MIDRemoveAllVoidBodiesCmd");
+            Assert.Empty(Data(s).VoidGeometryManager.VoidBodies);
+            Assert.Equal(0, s.Failures);
+            Directory.Delete(dir, true);
         }
 
         public void Dispose()
