@@ -61,7 +61,8 @@ namespace InventorHost
         /// <summary>The model states besides the primary one, as the model file names them.</summary>
         internal List<string> StateNames { get; private set; }
 
-        public Inventor.ClientGraphicsCollection ClientGraphicsCollection { get; } = new ClientGraphicsCollection();
+        public Inventor.ClientGraphicsCollection ClientGraphicsCollection => clientGraphics ??= new ClientGraphicsCollection { DataSets = (GraphicsDataSetsCollection)Doc.GraphicsDataSetsCollection };
+        private ClientGraphicsCollection clientGraphics;
 
         public Inventor.OccurrencePatterns OccurrencePatterns { get; } = new OccurrencePatterns();
 
@@ -73,7 +74,7 @@ namespace InventorHost
             foreach (var p in model.WorkPlanes) Planes.List.Add(Sets(new WorkPlane(this, p.Name, V(p.Origin), V(p.XAxis), V(p.YAxis)), p.AttributeSets));
             foreach (var p in model.WorkPoints) Points.List.Add(Sets(new WorkPoint(this, p.Name, V(p.Point)), p.AttributeSets));
             foreach (var u in model.UserCoordinateSystems) Ucs.List.Add(new UserCoordinateSystem(this, u.Name, V(u.Origin), V(u.XAxis), V(u.YAxis)));
-            foreach (var s in model.Sketches) SketchList.List.Add(new PlanarSketch(this, s.Name, Planes.List.FirstOrDefault(p => p.Name == s.Plane)));
+            foreach (var s in model.Sketches) SketchList.List.Add(new PlanarSketch(this, s.Name, Planes.List.FirstOrDefault(p => p.Name == s.Plane), s.Points));
             foreach (var p in model.Parameters) ParameterList.Add(new Parameter(this, p, (UnitsOfMeasure)Doc.UnitsOfMeasure));
             HostDocument.LoadSets(AttributeSets, model.DefinitionAttributeSets);
             StateNames = model.ModelStates;
@@ -107,7 +108,7 @@ namespace InventorHost
             model.WorkPlanes = Planes.List.Select(p => new WorkPlaneData { Name = p.Name, Origin = A(p.Origin), XAxis = A(p.XAxis), YAxis = A(p.YAxis), AttributeSets = Saved(p.AttributeSets) }).ToList();
             model.WorkPoints = Points.List.Select(p => new WorkPointData { Name = p.Name, Point = A(p.Point), AttributeSets = Saved(p.AttributeSets) }).ToList();
             model.UserCoordinateSystems = Ucs.List.Select(u => new UcsData { Name = u.Name, Origin = A(u.OriginPoint), XAxis = A(u.XAxis), YAxis = A(u.YAxis) }).ToList();
-            model.Sketches = SketchList.List.Select(s => new SketchData { Name = s.Name, Plane = s.PlaneName }).ToList();
+            model.Sketches = SketchList.List.Select(s => new SketchData { Name = s.Name, Plane = s.PlaneName, Points = s.PointList.Count == 0 ? null : s.PointList.Select(p => new WorkPointData { Name = p.Name, Point = p.At }).ToList() }).ToList();
             model.Parameters = ParameterList.List.Select(p => p.Data).ToList();
             model.DefinitionAttributeSets = HostDocument.SaveSets(AttributeSets);
             model.Occurrences = OccurrenceList.List.Select(o => o.Data).ToList();
@@ -129,7 +130,7 @@ namespace InventorHost
 
         internal static double[] A(Inventor.UnitVector p) => p == null ? null : new[] { p.X, p.Y, p.Z };
 
-        /// <summary>kind: face, edge, body, workplane, point (work point), ucs, sketch, parameter, occurrence.</summary>
+        /// <summary>kind: face, edge, body, workplane, point (work point), sketchpoint (sketch/point), vertex (edge/start or edge/end), ucs, sketch, parameter, occurrence.</summary>
         public object Find(string kind, string path)
         {
             object found = kind switch
@@ -139,6 +140,8 @@ namespace InventorHost
                 "body" => Bodies.List.FirstOrDefault(b => b.Name == path),
                 "workplane" => Planes.List.FirstOrDefault(p => p.Name == path),
                 "point" => Points.List.FirstOrDefault(p => p.Name == path),
+                "sketchpoint" => SketchList.List.SelectMany(s => s.PointList).FirstOrDefault(p => p.Path == path),
+                "vertex" => Bodies.List.SelectMany(b => b.EdgeList.List).Where(e => path.StartsWith(e.Path + "/")).Select(e => new Vertex(e, path.EndsWith("/end") ? e.EndPoints.Last() : e.EndPoints.First())).FirstOrDefault(),
                 "ucs" => Ucs.List.FirstOrDefault(u => u.Name == path),
                 "sketch" => SketchList.List.FirstOrDefault(s => s.Name == path),
                 "parameter" => ParameterList.List.FirstOrDefault(p => p.Name == path),
@@ -382,6 +385,8 @@ namespace InventorHost
         public Inventor.Point Point { get; }
 
         public void GetReferenceKey(ref byte[] ReferenceKey, int KeyContext = 0) => ReferenceKey = ReferenceKeyManager.Key(edge.Body.Owner.PathOf(edge) + "@" + ComponentDefinition.A(Point)[0]);
+
+        public override string ToString() => "vertex " + edge.Path + " at " + Point;
     }
 
     /// <summary>Length and end points of a line segment or a full circle.</summary>
@@ -627,14 +632,17 @@ namespace InventorHost
         private readonly ComponentDefinition owner;
         private readonly WorkPlane plane;
 
-        public PlanarSketch(ComponentDefinition owner, string name, WorkPlane plane)
+        public PlanarSketch(ComponentDefinition owner, string name, WorkPlane plane, List<WorkPointData> points = null)
         {
             this.owner = owner;
             this.plane = plane;
             Name = name;
+            PointList = points?.Select(p => new SketchPoint(this, p.Name, p.Point)).ToList() ?? new List<SketchPoint>();
         }
 
         public string Name { get; set; }
+
+        internal List<SketchPoint> PointList { get; }
 
         internal string PlaneName => plane?.Name;
 
@@ -665,6 +673,37 @@ namespace InventorHost
                 return m;
             }
         }
+    }
+
+    /// <summary>A point of a sketch, at [x, y] in the sketch's plane.</summary>
+    public partial class SketchPoint : Inventor.SketchPoint
+    {
+        public SketchPoint(PlanarSketch sketch, string name, double[] at)
+        {
+            Sketch = sketch;
+            Name = name;
+            At = at;
+        }
+
+        internal PlanarSketch Sketch { get; }
+
+        public string Name { get; }
+
+        internal double[] At { get; }
+
+        public string Path => Sketch.Name + "/" + Name;
+
+        public Inventor.Point Geometry3d
+        {
+            get
+            {
+                var p = new Point(At[0], At[1], 0);
+                p.TransformBy(Sketch.SketchToModelTransform);
+                return p;
+            }
+        }
+
+        public override string ToString() => "sketch point " + Path;
     }
 
     public partial class ComponentOccurrences : Items<ComponentOccurrence, Inventor.ComponentOccurrence>, Inventor.ComponentOccurrences, Inventor.ComponentOccurrencesEnumerator { }

@@ -16,10 +16,13 @@ namespace InventorHost
 
         public Inventor.ClientGraphics AddNonTransacting(string ClientId) => New(ClientId);
 
+        /// <summary>The owner's data sets: a client's data sets are kept while its graphics hold a node.</summary>
+        internal GraphicsDataSetsCollection DataSets { get; set; }
+
         private ClientGraphics New(string clientId)
         {
             if (list.Any(g => g.ClientId == clientId)) throw new ArgumentException("Client graphics " + clientId + " exist");
-            var g = new ClientGraphics(clientId, () => list.RemoveAll(x => x.ClientId == clientId));
+            var g = new ClientGraphics(clientId, () => list.RemoveAll(x => x.ClientId == clientId), () => DataSets?.List.FirstOrDefault(d => d.ClientId == clientId)?.List.Clear());
             list.Add(g);
             return g;
         }
@@ -27,12 +30,13 @@ namespace InventorHost
 
     public partial class ClientGraphics : Items<GraphicsNode>, Inventor.ClientGraphics
     {
-        private readonly Action delete;
+        private readonly Action delete, emptied;
 
-        public ClientGraphics(string clientId, Action delete)
+        public ClientGraphics(string clientId, Action delete, Action emptied = null)
         {
             ClientId = clientId;
             this.delete = delete;
+            this.emptied = emptied;
         }
 
         public string ClientId { get; }
@@ -42,7 +46,7 @@ namespace InventorHost
         public Inventor.GraphicsNode AddNode(int Id)
         {
             if (list.Any(n => n.Id == Id)) throw new ArgumentException($"Node {Id} exists in {ClientId}");
-            var node = new GraphicsNode(Id, n => list.Remove(n));
+            var node = new GraphicsNode(Id, n => { list.Remove(n); if (list.Count == 0) emptied?.Invoke(); });
             list.Add(node);
             return node;
         }

@@ -272,6 +272,8 @@ namespace InventorHost
                 Edge e => name.Contains("Edge") || name == "kAllLinearEntities" && e.Curve is LineSegment,
                 WorkPlane _ => name == "kWorkPlaneFilter" || name == "kAllPlanarEntities",
                 WorkPoint _ => name == "kWorkPointFilter" || name == "kAllPointEntities",
+                SketchPoint _ => name == "kSketchPointFilter" || name == "kAllPointEntities",
+                Vertex _ => name == "kPartVertexFilter" || name == "kAllPointEntities",
                 ComponentOccurrence _ => name.Contains("Occurrence"),
                 _ => false,
             };

@@ -103,6 +103,8 @@ namespace InventorHost
     {
         [JsonProperty("name")] public string Name { get; set; }
         [JsonProperty("plane")] public string Plane { get; set; }
+        /// <summary>The sketch's points, each at [x, y] in the sketch's plane.</summary>
+        [JsonProperty("points")] public List<WorkPointData> Points { get; set; }
     }
 
     /// <summary>kind: model or user. The value follows from the expression.</summary>

@@ -300,7 +300,7 @@ namespace InventorHostRunner
         private void Pick(string what)
         {
             var words = what.Split(new[] { ' ' }, 2);
-            if (words.Length < 2) throw new ArgumentException("pick [+]<face|edge|workplane|point|ucs|occurrence|body|sketch|graphics|node> <path>");
+            if (words.Length < 2) throw new ArgumentException("pick [+]<face|edge|workplane|point|sketchpoint|vertex|ucs|occurrence|body|sketch|graphics|node> <path>");
             var add = words[0].StartsWith("+"); // a Ctrl pick adds to the selection
             var kind = words[0].TrimStart('+');
             if (kind == "node") // node [<pane>:]<path>
@@ -321,7 +321,7 @@ namespace InventorHostRunner
             }
             var entity = kind != "graphics" ? Active.FindEntity(kind, words[1])
                 : ((ClientGraphicsCollection)Active.ModelDefinition.ClientGraphicsCollection).List.SelectMany(g => g.List).FirstOrDefault(n => n.DisplayName == words[1]) ?? throw new ArgumentException("No client graphics " + words[1]);
-            var at = entity is Face face ? face.PointOnFace : entity is WorkPoint wp ? wp.Point : new InventorHost.Point(0, 0, 0);
+            var at = entity is Face face ? face.PointOnFace : entity is WorkPoint wp ? wp.Point : entity is SketchPoint sp ? sp.Geometry3d : entity is Vertex v ? v.Point : new InventorHost.Point(0, 0, 0);
             var interaction = Host.CommandManager.Interaction;
             if (interaction != null)
             {

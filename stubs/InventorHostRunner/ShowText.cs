@@ -53,7 +53,7 @@ namespace InventorHostRunner
             lines.AddRange(d.Planes.List.Select(p => $"work plane {p.Name} normal {((InventorHost.Plane)p.Plane).Normal}"));
             lines.AddRange(d.Points.List.Select(p => $"work point {p.Name} at {p.Point}{(p.DefinitionType == Inventor.WorkPointDefinitionEnum.kFixedWorkPointDefinition ? " (fixed)" : "")}"));
             lines.AddRange(d.Ucs.List.Select(u => $"coordinate system {u.Name}"));
-            lines.AddRange(d.SketchList.List.Select(k => $"sketch {k.Name} on {k.PlaneName}"));
+            lines.AddRange(d.SketchList.List.Select(k => $"sketch {k.Name} on {k.PlaneName}").Concat(d.SketchList.List.SelectMany(k => k.PointList).Select(p => $"sketch point {p.Path} at {p.Geometry3d}")));
             lines.AddRange(d.AllOccurrences.Select(o => $"occurrence {o.Path} of {o.Document.DisplayName}"));
             return lines;
         }

@@ -184,6 +184,40 @@ namespace Host.Tests
         }
 
         [Fact]
+        public void AnInsertionPointPickedOnAVertexIsMadeByTheHostsWorkPointCommand()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            s.Run("click MIDWorkPointCmd");
+            s.Run("pick vertex Solid1/T2/end");
+
+            var doc = s.Host.Documents.Active;
+            var name = ((BrowserPanes)doc.BrowserPanes).List.Single(p => p.InternalName == "MIDBIMContentManage").Top.Children.Last().Definition.Label;
+            Assert.Equal("(4, 2, 1)", doc.ModelDefinition.Points.List.Single(p => p.Name == name).Point.ToString());
+            Assert.Contains(name, (string)doc.AttributeSets["MIDBIMDocumentAttributeSet"]["MIDBIMDocumentAttribute"].Value);
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
+        public void RedefineReplacesThePlacementPlane()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            s.Run("click MIDPlacementPlaneCmd");
+            s.Run("pick workplane XY Plane");
+            s.Run("click AppContextual_DoneCmd");
+            s.Run("pick node BIM Placement Plane");
+            s.Run("click MIDRedefinePlacementPlaneConnectorCmd");
+            s.Run("pick workplane XZ Plane");
+            s.Run("click AppContextual_DoneCmd");
+
+            var data = (string)s.Host.Documents.Active.AttributeSets["MIDBIMDocumentAttributeSet"]["MIDBIMDocumentAttribute"].Value;
+            Assert.Contains("XZ Plane", data);
+            Assert.DoesNotContain("XY Plane", data);
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
         public void SavedBimDataReadsBackOnReopen()
         {
             var s = Start();
