@@ -202,6 +202,9 @@ namespace InventorHost
 
         public Inventor.Edges Edges => EdgeList;
 
+        /// <summary>A body of the model file is one shell of its faces.</summary>
+        public Inventor.FaceShells FaceShells { get; } = new FaceShells { List = { new FaceShell() } };
+
         public Inventor.Box RangeBox
         {
             get
@@ -214,6 +217,10 @@ namespace InventorHost
             }
         }
     }
+
+    public class FaceShell : Inventor.FaceShell { }
+
+    public class FaceShells : Items<FaceShell, Inventor.FaceShell>, Inventor.FaceShells { }
 
     public partial class Face : Inventor.Face
     {

@@ -90,7 +90,6 @@ namespace InventorHost
 
     public partial class SurfaceBody
     {
-        Inventor.FaceShells Inventor.SurfaceBody.FaceShells { get => throw new System.NotSupportedException("Inventor.SurfaceBody.FaceShells is not in the stand-in host"); }
         Inventor.Vertices Inventor.SurfaceBody.Vertices { get => throw new System.NotSupportedException("Inventor.SurfaceBody.Vertices is not in the stand-in host"); }
     }
 

@@ -26,7 +26,7 @@ namespace InventorHostRunner
         private int logShown;
         private List<ControlDefinition> menuButtons = new List<ControlDefinition>();
         private readonly Queue<string> pending = new Queue<string>();
-        private bool feeding;
+        private System.Windows.Forms.Form feeding;
         private readonly Dictionary<string, Autodesk.Windows.RibbonTab> ribbonTabs = new Dictionary<string, Autodesk.Windows.RibbonTab>();
 
         public Session(string addInPath, string className, string flagsFile, string baseDir, TextWriter output, string installersFile = null)
@@ -230,6 +230,18 @@ namespace InventorHostRunner
                 case "set":
                     SetParameter(rest);
                     break;
+                case "enter" when FileDialog() is System.Windows.Forms.Form dialog: // the name typed into the shown file or folder dialog; names in quotes for more than one
+                    var names = Words(rest).Select(n => Path.Combine(baseDir, n)).ToList();
+                    var common = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                    if (common is System.Windows.Forms.FolderBrowserDialog folder) folder.SelectedPath = names.Single();
+                    else ((System.Windows.Forms.Control)typeof(System.Windows.Forms.FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(common)).Text = string.Join(" ", names.Select(n => $"\"{n}\""));
+                    output.WriteLine($"  '{dialog.Text}': {string.Join(", ", names)}");
+                    break;
+                case "answer" when FileDialog() is System.Windows.Forms.Form dialog: // its OK (Open, Save) or Cancel button
+                    var pressed = rest.Equals("OK", StringComparison.OrdinalIgnoreCase) ? dialog.AcceptButton : rest.Equals("Cancel", StringComparison.OrdinalIgnoreCase) ? dialog.CancelButton : throw new ArgumentException("answer OK|Cancel");
+                    output.WriteLine($"  pressed {((System.Windows.Forms.Control)pressed).Text.Replace("&", "")} in '{dialog.Text}'");
+                    pressed.PerformClick();
+                    break;
                 case "enter": // a value typed into the shown mini toolbar's first value editor
                     var editor = Host.CommandManager.Toolbars.Where(t => t.Visible).SelectMany(t => t.ControlList.List).FirstOrDefault()
                                  ?? throw new InvalidOperationException("No mini toolbar value editor is shown");
@@ -260,7 +272,7 @@ namespace InventorHostRunner
                     }
                     break;
                 case "page":
-                    var call = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    var call = Words(rest);
                     if (call.Length < 2) throw new ArgumentException("page <host object> <method> [argument ...]");
                     pageCalls.Add(call);
                     AnswerDialogs();
@@ -349,7 +361,7 @@ namespace InventorHostRunner
             {
                 var browser = Browser(form);
                 if (browser != null) DoPageCalls(form, browser);
-                if (browser != null || !form.Modal) continue;
+                if (browser != null || !form.Modal || IsFileDialog(form)) continue;
                 var answer = answers.Count > 0 ? answers[0] : System.Windows.Forms.DialogResult.OK;
                 if (answers.Count > 0) answers.RemoveAt(0);
                 Host.Log.Add($"message box '{form.Text}': {Describe(form)} -> {answer}");
@@ -357,18 +369,29 @@ namespace InventorHostRunner
                 form.Close();
             }
             // A modal browser window holds the script: its next line runs now; with none left, the window is closed.
-            var held = forms.LastOrDefault(f => f.Modal && f.Visible && Browser(f) != null);
-            if (held == null || feeding || pageCalls.Count > 0) return;
+            // So does a file dialog, even over a line that a browser window holds.
+            var held = forms.LastOrDefault(f => f.Modal && f.Visible && (Browser(f) != null || IsFileDialog(f)));
+            if (held == null || held == feeding || pageCalls.Count > 0) return;
             if (pending.Count == 0)
             {
-                Host.Log.Add($"browser window '{held.Text}' still open at the end of the script: closed");
+                Host.Log.Add($"window '{held.Text}' still open at the end of the script: closed");
                 held.Close();
                 return;
             }
-            feeding = true;
+            var outer = feeding;
+            feeding = held;
             Run(pending.Dequeue());
-            feeding = false;
+            feeding = outer;
         }
+
+        /// <summary>The topmost file or folder dialog shown: Mono's common dialogs show a form of their own, which reads a close as Cancel.</summary>
+        private static System.Windows.Forms.Form FileDialog() => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Visible && IsFileDialog(f));
+
+        private static bool IsFileDialog(System.Windows.Forms.Form form) => form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm";
+
+        /// <summary>The words of an action, split at spaces; a word in quotes may hold spaces or be empty.</summary>
+        private static string[] Words(string text) =>
+            System.Text.RegularExpressions.Regex.Matches(text, "\"([^\"]*)\"(?=\\s|$)|\\S+").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
 
         internal static System.Windows.Forms.Control Browser(System.Windows.Forms.Form form) =>
             form.Controls.Cast<System.Windows.Forms.Control>().FirstOrDefault(c => c.GetType().FullName == "Microsoft.Web.WebView2.WinForms.WebView2");
@@ -387,7 +410,10 @@ namespace InventorHostRunner
             if (core == null || core.HostObjects.Count == 0) return false;
             if (browserWindows.Add(form))
                 Host.Log.Add($"browser window '{form.Text}' at {core.Source}, host objects {string.Join(", ", ((IEnumerable<KeyValuePair<string, object>>)core.HostObjects).Select(o => o.Key))}");
-            foreach (var call in pageCalls)
+            // Taken off first: a call that opens a dialog lets the timer in again.
+            var calls = pageCalls.ToList();
+            pageCalls.Clear();
+            foreach (var call in calls)
             {
                 try
                 {
@@ -401,7 +427,6 @@ namespace InventorHostRunner
                     Host.Log.Add($"page {call[0]}.{call[1]}: error: {e.GetType().Name}: {e.Message}");
                 }
             }
-            pageCalls.Clear();
             return true;
         }
 

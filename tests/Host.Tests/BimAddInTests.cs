@@ -156,6 +156,29 @@ namespace Host.Tests
             Assert.Equal(0, s.Failures);
         }
 
+        [Fact]
+        public void TheBcdExportWritesThePackageToTheFileNamedInItsDialog()
+        {
+            File.WriteAllText(flags, "{\"enable-bcd-file-export\": true}");
+            var s = Start(withFlags: true);
+            s.Run("open bracket.json");
+            s.Run("sign in alice");
+            for (int i = 0; i < 100 && !Panel(s, "BimContentDevPanel").Visible; i++) s.Run("wait 100");
+            var bcd = Path.ChangeExtension(flags, ".bcd");
+
+            s.RunAll(new[] { "click MIDExportBCDCommand", "enter " + bcd, "answer OK" });
+
+            using (var zip = System.IO.Compression.ZipFile.OpenRead(bcd))
+            using (var reader = new StreamReader(zip.GetEntry("bcd.json").Open()))
+            {
+                var json = Newtonsoft.Json.Linq.JObject.Parse(reader.ReadToEnd());
+                Assert.Equal("Inlet", (string)json["connectors"][0]["connectorName"]);
+                Assert.Equal("Standard", (string)json["family"]["familyTypeName"]);
+            }
+            File.Delete(bcd);
+            Assert.Equal(0, s.Failures);
+        }
+
         public void Dispose()
         {
             AddinNETFramework.A360LoginManager.GetInstance().SignOut();

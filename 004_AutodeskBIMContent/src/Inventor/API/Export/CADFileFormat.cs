@@ -1,7 +1,8 @@
 namespace Autodesk.BIMContent.Inventor.API.Export
 {
     /// <summary>
-    /// Declaration order sets each value, so SAT is 0 and is the default format.
+    /// Declaration order sets each value, so SAT is 0 and is the default format; a BCD package's
+    /// geometry is in it.
     /// </summary>
     public enum CADFileFormat
     {
@@ -10,6 +11,6 @@ namespace Autodesk.BIMContent.Inventor.API.Export
         SMT,
         SMB,
         DWG,
-        BCD, CADFileBCD = BCD
+        BCD = SAT, CADFileBCD = SAT
     }
 }

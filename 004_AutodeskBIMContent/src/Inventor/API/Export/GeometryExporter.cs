@@ -66,8 +66,8 @@ namespace Autodesk.BIMContent.Inventor.API.Export
                 throw new ArgumentNullException(nameof(inventorDoc));
             }
 
-            if (inventorDoc.DocumentType != DocumentTypeEnum.kAssemblyDocument &&
-                inventorDoc.DocumentType != DocumentTypeEnum.kPartDocument)
+            if (inventorDoc.DocumentType != DocumentTypeEnum.kAssemblyDocumentObject &&
+                inventorDoc.DocumentType != DocumentTypeEnum.kPartDocumentObject)
             {
                 throw new ArgumentException("Inventor document must be part or an assembly", nameof(inventorDoc));
             }
