@@ -132,11 +132,14 @@ namespace Autodesk.BIMContent.Inventor.ConnectorRequest
         {
             var transact = isTransact;
             isTransact = executeInTransaction;
-            using (syncBrowserState ? null : new CeBrowserOnChangeSuspender(document))
+            try
             {
-                var res = Execute(document, bGlobalChangeProc);
+                using (syncBrowserState ? null : new CeBrowserOnChangeSuspender(document))
+                    return Execute(document, bGlobalChangeProc);
+            }
+            finally
+            {
                 isTransact = transact;
-                return res;
             }
         }
 
