@@ -15,9 +15,9 @@ namespace Host.Tests
         private const string AddInClass = "Autodesk.BIMContent.Inventor.StandardAddInServer";
         private readonly string flags = Path.Combine(Path.GetTempPath(), "host-tests-flags-" + Guid.NewGuid().ToString("N") + ".json");
         private Session session;
-        private readonly StringWriter output = new StringWriter();
+        internal readonly StringWriter output = new StringWriter();
 
-        private Session Start(bool withFlags = false)
+        internal Session Start(bool withFlags = false)
         {
             // As in the host's program: no synchronization context, so the add-in's blocking waits on its web calls return.
             System.Threading.SynchronizationContext.SetSynchronizationContext(null);
@@ -70,7 +70,7 @@ namespace Host.Tests
             Assert.Equal(0, s.Failures);
         }
 
-        private static CeDocument Data(Session s) => CeDocumentManager.Instance[s.Host.Documents.Active];
+        internal static CeDocument Data(Session s) => CeDocumentManager.Instance[s.Host.Documents.Active];
 
         [Fact]
         public void SuppressSuppressesAConnectorAndASecondSuppressRestoresIt()
