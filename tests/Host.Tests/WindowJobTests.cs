@@ -28,7 +28,7 @@ namespace Host.Tests
             s.Run("click " + button);
             // The click's one failure is the window, which WPF would show.
             Assert.Equal(1, s.Failures);
-            Assert.Matches("error: (NotSupportedException: WPF does not run|MissingMethodException: .* System\\.Windows\\.)", host.output.ToString());
+            Assert.Contains("error: NotSupportedException: WPF does not run in the stand-in host", host.output.ToString());
         }
 
         private string Attribute(string set, string name) => (string)s.Host.Documents.Active.AttributeSets[set][name].Value;
