@@ -323,7 +323,18 @@ namespace InventorHost
 
         public dynamic Geometry => Surface;
 
-        public Inventor.SurfaceEvaluator Evaluator => new SurfaceEvaluator(Surface);
+        /// <summary>A face bounded by edges has the range of their end points.</summary>
+        public Inventor.SurfaceEvaluator Evaluator
+        {
+            get
+            {
+                var ends = ((Edges)Edges).List.SelectMany(e => e.EndPoints).ToList();
+                if (ends.Count == 0) return new SurfaceEvaluator(Surface);
+                var box = new Box(ends[0].Copy(), ends[0].Copy());
+                foreach (var p in ends) box.Extend(p);
+                return new SurfaceEvaluator(Surface, box);
+            }
+        }
 
         public Inventor.Edges Edges => new Edges().With(Data.Edges.Select(n => Body.EdgeList.List.First(e => e.Data.Name == n)));
 

@@ -41,7 +41,7 @@ namespace Host.Tests
             var command = (CeConnectorCommand)CeAddInGlobals.CeCommandsManager.GetCommand("MIDConnectorPipeCommand");
             var connector = command.CreateDefaultConnector();
             // The dialog's pick of the bore's top edge.
-            connector.RefreshGeometry(doc, doc.FindEntity("edge", "Solid1/BoreTop"));
+            connector.RefreshGeometry(doc, doc.FindEntity("face", "Solid1/Top"));
 
             new CePipeDialogViewModel(command, connector, false).OkCommand.Execute(null);
 
