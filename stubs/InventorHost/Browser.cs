@@ -112,6 +112,20 @@ namespace InventorHost
         }
 
         internal IEnumerable<BrowserNodeDefinition> Definitions => definitions;
+
+        /// <summary>The add-in's node whose label is in edit, or null.</summary>
+        public ClientBrowserNodeDefinition Editing { get; private set; }
+
+        /// <summary>The user's F2: the label of the add-in's node selected last goes into edit.</summary>
+        public void EditLabel() => Editing = ((SelectSet)document.SelectSet).List.OfType<ClientBrowserNodeDefinition>().LastOrDefault() ?? Editing;
+
+        /// <summary>The user ends the edit: with a text, the host sets the label, raising the label edit before and after; without, the label stays.</summary>
+        public void EndLabelEdit(string label)
+        {
+            var edited = Editing;
+            Editing = null;
+            if (label != null) edited.SetLabel(label);
+        }
     }
 
     public partial class BrowserPanesEvents : EventSource, Inventor.BrowserPanesEvents

@@ -59,8 +59,11 @@ namespace InventorHostRunner
             }
             // A message box the add-in shows is answered here (with the next answer given, else its
             // default) and printed, as no one can click it.
-            // The host's main window: hidden; the add-ins' windows take it as their owner.
-            mainWindow = new System.Windows.Forms.Form { Text = "Host", ShowInTaskbar = false };
+            // The host's main window: shown (on the virtual display), as a key reaches only a shown window; the add-ins' windows
+            // take it as their owner. The user's F2 in it puts the selected browser node's label in edit.
+            mainWindow = new System.Windows.Forms.Form { Text = "Host", ShowInTaskbar = false, KeyPreview = true };
+            mainWindow.KeyDown += (s, e) => { if (e.KeyCode == System.Windows.Forms.Keys.F2) (Host.Documents.Active?.BrowserPanes as BrowserPanes)?.EditLabel(); };
+            mainWindow.Show();
             Host.MainFrameHWND = (int)mainWindow.Handle;
             dialogs = new System.Windows.Forms.Timer { Interval = 200 };
             dialogs.Tick += (s, e) => AnswerDialogs();
@@ -166,6 +169,8 @@ namespace InventorHostRunner
             logShown = Host.Log.Count;
         }
 
+        private BrowserPanes Editing => Host.Documents.Active?.BrowserPanes is BrowserPanes panes && panes.Editing != null ? panes : null;
+
         private HostDocument Active => Host.Documents.Active ?? throw new InvalidOperationException("No document is open");
 
         private void Act(string verb, string rest)
@@ -187,6 +192,12 @@ namespace InventorHostRunner
                     if (rest.Length > 0) Active.SaveAs(Path.Combine(baseDir, rest), false);
                     else Active.Save2(true);
                     output.WriteLine("  saved " + Active.FullDocumentName);
+                    break;
+                case "press" when rest == "F2": // the user's F2 in the host's main window
+                    ((BrowserPanes)Active.BrowserPanes).EditLabel();
+                    break;
+                case "escape" when Editing != null: // the user's Esc in a label in edit: it stays as it was
+                    Editing.EndLabelEdit(null);
                     break;
                 case "escape": // the user's Esc: the running command stops and an add-in's environment ends without its result
                     Host.CommandManager.StopActiveCommand();
@@ -253,6 +264,9 @@ namespace InventorHostRunner
                     var pressed = rest.Equals("OK", StringComparison.OrdinalIgnoreCase) ? dialog.AcceptButton : rest.Equals("Cancel", StringComparison.OrdinalIgnoreCase) ? dialog.CancelButton : throw new ArgumentException("answer OK|Cancel");
                     output.WriteLine($"  pressed {((System.Windows.Forms.Control)pressed).Text.Replace("&", "")} in '{dialog.Text}'");
                     pressed.PerformClick();
+                    break;
+                case "enter" when Editing != null: // the text typed into the browser node's label in edit, committed
+                    Editing.EndLabelEdit(rest);
                     break;
                 case "enter": // a value typed into the shown mini toolbar's first value editor
                     var editor = Host.CommandManager.Toolbars.Where(t => t.Visible).SelectMany(t => t.ControlList.List).FirstOrDefault()

@@ -93,17 +93,17 @@ namespace InventorHostRunner
             foreach (var pane in ((BrowserPanes)Active.BrowserPanes).List)
             {
                 lines.Add($"pane {pane.InternalName} '{pane.Name}'{(pane.Visible ? "" : " hidden")}{(Active.BrowserPanes.ActivePane == pane ? " (active)" : "")}");
-                Tree(pane.Top, "  ", lines);
+                Tree(pane.Top, "  ", lines, ((BrowserPanes)Active.BrowserPanes).Editing);
             }
             return lines;
         }
 
-        private static void Tree(BrowserNode node, string indent, List<string> lines)
+        private static void Tree(BrowserNode node, string indent, List<string> lines, object editing)
         {
             var d = node.Definition;
             var state = d.DisplayState == Inventor.BrowserNodeDisplayStateEnum.kGlyphNormal ? "" : " " + d.DisplayState;
-            lines.Add($"{indent}{d.Label}{state}{(node.Visible && d.Visible ? "" : " hidden")}{(node.Selected ? " (selected)" : "")}");
-            foreach (var child in node.Children) Tree(child, indent + "  ", lines);
+            lines.Add($"{indent}{d.Label}{state}{(node.Visible && d.Visible ? "" : " hidden")}{(node.Selected ? " (selected)" : "")}{(d == editing ? " (label in edit)" : "")}");
+            foreach (var child in node.Children) Tree(child, indent + "  ", lines, editing);
         }
 
         private List<string> Attributes()
