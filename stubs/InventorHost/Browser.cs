@@ -119,12 +119,21 @@ namespace InventorHost
         /// <summary>The user's F2: the label of the add-in's node selected last goes into edit.</summary>
         public void EditLabel() => Editing = ((SelectSet)document.SelectSet).List.OfType<ClientBrowserNodeDefinition>().LastOrDefault() ?? Editing;
 
-        /// <summary>The user ends the edit: with a text, the host sets the label, raising the label edit before and after; without, the label stays.</summary>
+        /// <summary>
+        /// The user ends the edit: with a text, the host's rename command sets the label in a transaction, whose document
+        /// change names the command, between the label edit before and after; without, the label stays.
+        /// </summary>
         public void EndLabelEdit(string label)
         {
-            var edited = Editing;
+            var (edited, events) = (Editing, (BrowserPanesEvents)BrowserPanesEvents);
             Editing = null;
-            if (label != null) edited.SetLabel(label);
+            if (label == null) return;
+            events.RaiseLabelEdit(edited, label, Inventor.EventTimingEnum.kBefore);
+            var t = (Transaction)document.Host?.TransactionManager.StartTransaction(document, "Rename");
+            if (t != null) t.Commands = new[] { "RenameCmd" };
+            edited.Label = label;
+            t?.End();
+            events.RaiseLabelEdit(edited, label, Inventor.EventTimingEnum.kAfter);
         }
     }
 
@@ -284,7 +293,7 @@ namespace InventorHost
             Label = label;
         }
 
-        public string Label { get; protected set; }
+        public string Label { get; protected internal set; }
 
         public bool BuiltIn { get; protected set; }
 
