@@ -1,10 +1,11 @@
 #!/usr/bin/env bash
 # Starts an add-in in the stand-in host with a script of user actions (stdin when none is given):
-#   bash run.sh bim|framework|dynamic [script] [--flags flags.json] [--installers installers.json]
+#   bash run.sh bim|framework|dynamic [script] [--flags flags.json] [--installers installers.json] [--downloads folder]
 # It builds the add-in and the host's console program, then runs them under Mono on a virtual display.
 # The feature flags come from the flags file (examples/bim-flags.json, examples/dynamic-flags.json)
 # through the local replacement of the flag service, at the address the add-in's cloud configuration names;
-# the second add-in's update check reads the installers listed in examples/dynamic-installers.json.
+# the second add-in's update check reads the installers listed in examples/dynamic-installers.json;
+# the files in the downloads folder are served to a page's downloads.
 set -euo pipefail
 cd "$(dirname "$0")"
 case "${1:-}" in
@@ -27,7 +28,7 @@ case "${1:-}" in
     flags=examples/dynamic-flags.json
     installers=examples/dynamic-installers.json ;;
   *)
-    echo "usage: bash run.sh bim|framework|dynamic [script] [--flags flags.json] [--installers installers.json]" >&2
+    echo "usage: bash run.sh bim|framework|dynamic [script] [--flags flags.json] [--installers installers.json] [--downloads folder]" >&2
     exit 2 ;;
 esac
 shift

@@ -6,7 +6,9 @@
 // 127.0.0.1 at the addresses that the add-in's cloud configuration file names, and serves flag values
 // from a JSON file that the user edits ({"flag-name": value, ...}; a change to the file is streamed as
 // it is saved) and the installers from another ([{"Name", "Version", "AddinType", "Timestamp",
-// "HostApplicationVersion"}, ...]); an upload's parts are kept as one file in UploadFolder.
+// "HostApplicationVersion"}, ...]); an upload's parts are kept as one file in UploadFolder. A file that a
+// page has the add-in download from a signed address (GET .../downloads/{file name}?{signature}) is
+// served from a folder that the user fills.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,6 +37,9 @@ namespace InventorHost
 
         /// <summary>Where a completed upload is kept, under its object key.</summary>
         public string UploadFolder { get; } = Path.Combine(Path.GetTempPath(), "local-services-uploads");
+
+        /// <summary>The folder whose files are served to a page's downloads (none when null).</summary>
+        public string DownloadsFolder { get; set; }
 
         /// <summary>How long a run waits for its addresses while another run of the host holds them.</summary>
         public static TimeSpan Wait { get; } = TimeSpan.FromMinutes(2);
@@ -126,6 +131,14 @@ namespace InventorHost
                     else Reply(context, 200, File.ReadAllText(installersFile));
                     return;
                 }
+                int downloads = Array.IndexOf(parts, "downloads");
+                if (downloads > 0 && parts.Length == downloads + 2 && context.Request.HttpMethod == "GET")
+                {
+                    var file = DownloadsFolder == null ? null : Path.Combine(DownloadsFolder, Uri.UnescapeDataString(parts[downloads + 1]));
+                    if (file == null || !File.Exists(file)) Reply(context, 404, "{\"error\":\"no such file to download\"}");
+                    else ReplyFile(context, file);
+                    return;
+                }
                 int products = Array.IndexOf(parts, "products"), uploadsAt = Array.IndexOf(parts, "uploads");
                 if (products > 0 && parts.Length == products + 3 || uploadsAt > 0 && parts.Length == uploadsAt + 3)
                 {
@@ -206,6 +219,18 @@ namespace InventorHost
         {
             using (var sha = SHA256.Create())
                 return "A" + BitConverter.ToString(sha.ComputeHash(Encoding.UTF8.GetBytes(userId))).Replace("-", "").Substring(0, 15);
+        }
+
+        private void ReplyFile(HttpListenerContext context, string file)
+        {
+            Note(context, 200);
+            context.Response.ContentType = "application/octet-stream";
+            using (var stream = File.OpenRead(file))
+            {
+                context.Response.ContentLength64 = stream.Length;
+                stream.CopyTo(context.Response.OutputStream);
+            }
+            context.Response.Close();
         }
 
         private void Reply(HttpListenerContext context, int status, string json)

@@ -2,7 +2,7 @@
 // runs the user's actions (one a line, from a script or stdin) against the stand-in host, prints what
 // the add-in did, and deactivates it at the end.
 //
-//   InventorHostRunner <add-in assembly> <add-in class> [script] [--flags <flags.json>] [--installers <installers.json>]
+//   InventorHostRunner <add-in assembly> <add-in class> [script] [--flags <flags.json>] [--installers <installers.json>] [--downloads <folder>]
 using System;
 using System.IO;
 using System.Linq;
@@ -19,7 +19,7 @@ namespace InventorHostRunner
             var positional = args.Where((a, i) => !a.StartsWith("--") && (i == 0 || !args[i - 1].StartsWith("--"))).ToList();
             if (positional.Count < 2)
             {
-                Console.Error.WriteLine("usage: InventorHostRunner <add-in assembly> <add-in class> [script] [--flags <flags.json>] [--installers <installers.json>]");
+                Console.Error.WriteLine("usage: InventorHostRunner <add-in assembly> <add-in class> [script] [--flags <flags.json>] [--installers <installers.json>] [--downloads <folder>]");
                 return 2;
             }
             string Option(string name)
@@ -41,6 +41,7 @@ namespace InventorHostRunner
             }
             using (session)
             {
+                if (session.Services != null) session.Services.DownloadsFolder = Option("--downloads");
                 session.Activate();
                 session.RunAll(script);
                 session.Deactivate();

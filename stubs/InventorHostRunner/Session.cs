@@ -419,22 +419,25 @@ namespace InventorHostRunner
             System.Text.RegularExpressions.Regex.Matches(text, "\"([^\"]*)\"(?=\\s|$)|\\S+").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
 
         internal static System.Windows.Forms.Control Browser(System.Windows.Forms.Form form) =>
-            form.Controls.Cast<System.Windows.Forms.Control>().FirstOrDefault(c => c.GetType().FullName == "Microsoft.Web.WebView2.WinForms.WebView2");
+            form.Controls.Cast<System.Windows.Forms.Control>().FirstOrDefault(c => c is System.Windows.Forms.WebBrowser || c.GetType().FullName == "Microsoft.Web.WebView2.WinForms.WebView2");
 
         private static IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control control) =>
             control.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
 
         /// <summary>
-        /// The page's part in an add-in's browser window (the WebView2 stand-in): once the page is ready
-        /// (a host object registered), the page calls given are made on it by name, and what each returns is
-        /// printed. False while the page is not ready yet.
+        /// The page's part in an add-in's browser window (the WebView2 stand-in, or a WinForms browser whose
+        /// page reaches its ObjectForScripting as window.external): once the page is ready (a host object
+        /// registered), the page calls given are made on it by name, and what each returns is printed.
+        /// False while the page is not ready yet.
         /// </summary>
         private bool DoPageCalls(System.Windows.Forms.Form form, System.Windows.Forms.Control browser)
         {
-            dynamic core = browser.GetType().GetProperty("CoreWebView2").GetValue(browser);
-            if (core == null || core.HostObjects.Count == 0) return false;
+            var page = browser as System.Windows.Forms.WebBrowser;
+            dynamic core = page == null ? browser.GetType().GetProperty("CoreWebView2").GetValue(browser) : null;
+            if (page == null ? core == null || core.HostObjects.Count == 0 : page.ObjectForScripting == null) return false;
             if (browserWindows.Add(form))
-                Host.Log.Add($"browser window '{form.Text}' at {core.Source}, host objects {string.Join(", ", ((IEnumerable<KeyValuePair<string, object>>)core.HostObjects).Select(o => o.Key))}");
+                Host.Log.Add(page == null ? $"browser window '{form.Text}' at {core.Source}, host objects {string.Join(", ", ((IEnumerable<KeyValuePair<string, object>>)core.HostObjects).Select(o => o.Key))}"
+                    : $"browser window '{form.Text}' at {page.Url}, script object external ({page.ObjectForScripting.GetType().Name})");
             // Taken off first: a call that opens a dialog lets the timer in again.
             var calls = pageCalls.ToList();
             pageCalls.Clear();
@@ -442,7 +445,8 @@ namespace InventorHostRunner
             {
                 try
                 {
-                    object result = core.InvokeHostObjectMethod(call[0], call[1], call.Skip(2).ToArray());
+                    object result = page == null ? core.InvokeHostObjectMethod(call[0], call[1], call.Skip(2).ToArray())
+                        : call[0] == "external" ? CallScript(page.ObjectForScripting, call) : throw new InvalidOperationException("No script object " + call[0] + "; the page reaches this window's as external");
                     Host.Log.Add($"page {call[0]}.{call[1]}({string.Join(", ", call.Skip(2))}) -> {Newtonsoft.Json.JsonConvert.SerializeObject(result)}");
                 }
                 catch (Exception ex)
@@ -453,6 +457,13 @@ namespace InventorHostRunner
                 }
             }
             return true;
+        }
+
+        /// <summary>A page's call on a script object: its method by name and count of arguments, each word converted to its parameter.</summary>
+        private static object CallScript(object script, string[] call)
+        {
+            var method = script.GetType().GetMethods().FirstOrDefault(m => m.Name == call[1] && m.GetParameters().Length == call.Length - 2) ?? throw new MissingMethodException(script.GetType().Name, call[1]);
+            return method.Invoke(script, method.GetParameters().Select((p, i) => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, call[i + 2], true) : Convert.ChangeType(call[i + 2], p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
         }
 
         /// <summary>The message of a box: Mono's message box keeps it in a field, a form in its labels.</summary>

@@ -10,7 +10,7 @@ using Xunit;
 namespace Host.Tests
 {
     /// <summary>The BIM add-in started in the stand-in host, as `run.sh bim` starts it.</summary>
-    public class BimAddInTests : IDisposable
+    public partial class BimAddInTests : IDisposable
     {
         private const string AddInClass = "Autodesk.BIMContent.Inventor.StandardAddInServer";
         private readonly string flags = Path.Combine(Path.GetTempPath(), "host-tests-flags-" + Guid.NewGuid().ToString("N") + ".json");
