@@ -405,8 +405,14 @@ namespace InventorHostRunner
             }
             var outer = feeding;
             feeding = held;
-            Run(pending.Dequeue());
-            feeding = outer;
+            var line = pending.Dequeue();
+            // Run from the window's message loop, not in this tick: Mono's timer does not tick again until its
+            // handler returns, so a dialog that the line opens would wait for a tick that never comes.
+            mainWindow.BeginInvoke(new Action(() =>
+            {
+                Run(line);
+                feeding = outer;
+            }));
         }
 
         /// <summary>The topmost file or folder dialog shown: Mono's common dialogs show a form of their own, which reads a close as Cancel.</summary>
