@@ -40,7 +40,7 @@ namespace Host.Tests
             var doc = s.Host.Documents.Active;
             var command = (CeConnectorCommand)CeAddInGlobals.CeCommandsManager.GetCommand("MIDConnectorPipeCommand");
             var connector = command.CreateDefaultConnector();
-            // The dialog's pick of the bore's top edge.
+            // The dialog's pick of the part's top face.
             connector.RefreshGeometry(doc, doc.FindEntity("face", "Solid1/Top"));
 
             new CePipeDialogViewModel(command, connector, false).OkCommand.Execute(null);
