@@ -257,7 +257,12 @@ namespace InventorHostRunner
                     var names = Words(rest).Select(n => Path.Combine(baseDir, n)).ToList();
                     var common = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
                     if (common is System.Windows.Forms.FolderBrowserDialog folder) folder.SelectedPath = names.Single();
-                    else ((System.Windows.Forms.Control)typeof(System.Windows.Forms.FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(common)).Text = string.Join(" ", names.Select(n => $"\"{n}\""));
+                    else
+                    {
+                        // Mono's dialog first shows the name's folder, as for a FileName set before it opens: a folder it starts in that is missing refuses any name.
+                        typeof(System.Windows.Forms.FileDialog).GetMethod("SetFileAndDirectory", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(common, new object[] { names[0] });
+                        ((System.Windows.Forms.Control)typeof(System.Windows.Forms.FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(common)).Text = string.Join(" ", names.Select(n => $"\"{n}\""));
+                    }
                     output.WriteLine($"  '{dialog.Text}': {string.Join(", ", names)}");
                     break;
                 case "answer" when FileDialog() is System.Windows.Forms.Form dialog: // its OK (Open, Save) or Cancel button

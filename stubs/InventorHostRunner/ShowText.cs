@@ -38,7 +38,7 @@ namespace InventorHostRunner
                 case "windows": return host.UserInterfaceManager.Windows.List.Select(w => $"{w.InternalName} '{w.Title}' {(w.Visible ? "shown" : "hidden")} {w.DockingState}")
                     .Concat(host.CommandManager.Toolbars.Select(t => $"mini toolbar {(t.Visible ? "shown" : "hidden")}: {string.Join(", ", t.ControlList.List.Select(e => $"{e.DisplayName} = {e.Value}"))}"))
                     .Concat(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => Session.Browser(f) != null)
-                        .Select(f => $"browser window '{f.Text}' at {((dynamic)Session.Browser(f)).Source} {f.Width}x{f.Height} {(f.Visible ? "shown" : "hidden")}")).ToList();
+                        .Select(f => $"browser window '{f.Text}' at {(Session.Browser(f) is System.Windows.Forms.WebBrowser page ? page.Url : ((dynamic)Session.Browser(f)).Source)} {f.Width}x{f.Height} {(f.Visible ? "shown" : "hidden")}")).ToList();
                 case "documents": return host.Documents.List.Select(d => $"{d.DisplayName} {d.DocumentType}{(d == Active ? " (active)" : "")}{(d.Dirty ? " (changed)" : "")}").ToList();
                 default: throw new ArgumentException("show ribbon|ribbons|model|browser|attributes|parameters|graphics|events|environment|selection|windows|documents");
             }
