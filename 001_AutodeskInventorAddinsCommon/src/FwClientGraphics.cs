@@ -128,6 +128,17 @@ namespace Autodesk.InventorAddins.Common
             // native object is left orphaned under the old id.
             DeleteDataSets();
             DeleteNodes();
+            if (m_graphics != null)
+            {
+                try
+                {
+                    m_graphics.Delete();
+                }
+                catch (System.Runtime.InteropServices.COMException)
+                {
+                    // The graphics were already deleted elsewhere.
+                }
+            }
             m_graphics = null;
             m_clientIdSuffix++;
         }

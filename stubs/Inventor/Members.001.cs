@@ -863,6 +863,7 @@ namespace Inventor
     {
         GraphicsNode AddNode(int Id);
         string ClientId { get; }
+        void Delete();
     }
 
     public partial interface GraphicsDataSetsCollection
