@@ -195,9 +195,9 @@ namespace Autodesk.InventorAddins.Common
                     else
                     {
                         FwButton button = Addin.CommandManager.GetCommandButton(item.CommandId);
-                        // A missing button returns from Show entirely, so later items in the group
-                        // are not added either.
-                        if (button == null) { return; }
+                        // A missing button skips only this item; later items in the group are
+                        // still added.
+                        if (button == null) { continue; }
 
                         var buttonDefinition = button.ButtonDefinition;
                         // The item's Position (default 0) is passed as the insert position.
