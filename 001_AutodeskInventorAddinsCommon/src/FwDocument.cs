@@ -357,7 +357,7 @@ namespace Autodesk.InventorAddins.Common
             if (Documents.TryGetValue(invDoc, out var doc))
             {
                 // Detached before removal so that no event sink outlives the dictionary entry.
-                doc.Detach();
+                doc?.Detach();
                 Documents.Remove(invDoc);
             }
         }
