@@ -115,6 +115,7 @@ namespace Autodesk.InventorAddins.Common
 
         public void ActivateDefaultEnvironment()
         {
+            if (DefaultEnvironmentId == null) return;
             var environment = GetEnvironment(DefaultEnvironmentId);
             if (environment != null)
             {
