@@ -392,7 +392,7 @@ namespace Autodesk.InventorAddins.Common
                     // levels have already wrapped their own bodies, which gives a chain of
                     // proxies.
                     System.Collections.Generic.List<SurfaceBody> sbs = new System.Collections.Generic.List<SurfaceBody>();
-                    getBodies(co.SurfaceBodies, ref sbs, bGetInvisibleModel);
+                    getBodies(co.Definition.SurfaceBodies, ref sbs, bGetInvisibleModel);
 
                     ComponentDefinition cd = co.Definition;
                     if(cd is PartComponentDefinition)
@@ -409,7 +409,7 @@ namespace Autodesk.InventorAddins.Common
                                 // branch above picks it up and wraps its bodies in the
                                 // occurrence's context.
                                 co.CreateGeometryProxy(ws, out spWs);
-                                getBodies(spWs, ref sbs, bGetInvisibleModel);
+                                getBodies(spWs, ref bodies, bGetInvisibleModel);
                             }
                         }
                     }

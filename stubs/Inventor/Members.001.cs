@@ -668,6 +668,7 @@ namespace Inventor
     public partial interface ComponentDefinition
     {
         ClientGraphicsCollection ClientGraphicsCollection { get; }
+        SurfaceBodies SurfaceBodies { get; }
     }
 
     public partial interface PartComponentDefinition
