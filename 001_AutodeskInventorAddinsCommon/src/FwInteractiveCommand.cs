@@ -317,7 +317,18 @@ namespace Autodesk.InventorAddins.Common
         {
             // The dialog is parented to the Inventor main window so it stays in front of it; with
             // no dialog nothing is shown.
-            Dialog?.Show(Control.FromHandle(FwGlobalUtils.MainWinHandle));
+            Dialog?.Show(FwGlobalUtils.MainWinHandle == IntPtr.Zero ? null : new MainWindowOwner(FwGlobalUtils.MainWinHandle));
+        }
+
+        // Wraps a native window handle so it can act as the owner of a managed dialog.
+        private sealed class MainWindowOwner : IWin32Window
+        {
+            public MainWindowOwner(IntPtr handle)
+            {
+                Handle = handle;
+            }
+
+            public IntPtr Handle { get; }
         }
 
         private void CloseDialog()
