@@ -277,7 +277,7 @@ namespace Autodesk.InventorAddins.Common
             {
                 entities.Add(entity.Geometry);
             }
-            foreach (Inventor.SketchEquationCurve entity in sketch.SketchEquationCurves3D)
+            foreach (Inventor.SketchEquationCurve3D entity in sketch.SketchEquationCurves3D)
             {
                 entities.Add(entity.Geometry);
             }

@@ -847,6 +847,7 @@ namespace Inventor
     public partial interface SketchControlPointSpline3D { object Geometry { get; } }
     public partial interface SketchFixedSpline3D { object Geometry { get; } }
     public partial interface SketchSpline3D { object Geometry { get; } }
+    public partial interface SketchEquationCurve3D { object Geometry { get; } }
 
     public partial interface ClientFeatureDefinition
     {
