@@ -174,10 +174,12 @@ namespace Autodesk.InventorAddins.Common
                     return Math.PI / 180.0;
                 case AngleUnits_e.radian:
                     return 1.0;
+                case AngleUnits_e.grad:
+                    return Math.PI / 200.0;
             }
 
-            // Grad has no case here, so a grad value shows a message and is returned unscaled as
-            // if it were already radians.
+            // Any other unit shows a message and is returned unscaled as if it were already
+            // radians.
             MessageBox.Show("unsupported units [" + fromUnit.ToString() + "]");
             return 1.0;
 
