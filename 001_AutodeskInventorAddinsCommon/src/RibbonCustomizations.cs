@@ -143,7 +143,7 @@ namespace Autodesk.InventorAddins.Common
             his.UnionWith(other.SlideOutButton.CommandButtons.Select(btn => btn.Command));
          }
 
-         return false;
+         return mine.SetEquals(his);
       }
    }
 
