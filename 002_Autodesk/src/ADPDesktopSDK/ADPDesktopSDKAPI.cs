@@ -35,6 +35,7 @@ namespace Autodesk.ADPDesktopSDK
         #endregion //Common Attributes
 
         private static Dictionary<string, CallbackInterface> mCallbackInterface;
+        private static Dictionary<string, GCHandle> mCallbackHandles;
         private static DProcessMessage_Callback mProcessMessage_Callback;
         private static DFreeMessage_Callback mFreeMessage_Callback;
 
@@ -205,6 +206,7 @@ namespace Autodesk.ADPDesktopSDK
         public static int CallbackRegister(string sessionId, CallbackInterface callbackInterface)
         {
             JsonValue jsonValue = new JsonValue();
+            GCHandle previousHandle = default(GCHandle);
 
             jsonValue["session_id"] = sessionId;
 
@@ -217,14 +219,20 @@ namespace Autodesk.ADPDesktopSDK
                     mCallbackInterface = new Dictionary<string, CallbackInterface>();
                 }
 
-                // Registering again for the same session replaces the dictionary entry, but the
-                // handle made for the previous object stays allocated.
+                // Registering again for the same session replaces the dictionary entry, and the
+                // handle made for the previous object is released once the new one is registered.
                 mCallbackInterface[sessionId] = callbackInterface;
 
                 // create an instance of C# class, pass to c++ and c++ will channel back the instance as context
                 GCHandle gch = GCHandle.Alloc(callbackInterface, GCHandleType.Normal);
                 IntPtr gchPtr = GCHandle.ToIntPtr(gch);
                 jsonValue["callback"] = gchPtr.ToString("X");
+                if (mCallbackHandles == null)
+                {
+                    mCallbackHandles = new Dictionary<string, GCHandle>();
+                }
+                mCallbackHandles.TryGetValue(sessionId, out previousHandle);
+                mCallbackHandles[sessionId] = gch;
 
                 // create delegate
                 if (mProcessMessage_Callback == null)
@@ -245,7 +253,12 @@ namespace Autodesk.ADPDesktopSDK
                 jsonValue["FreeMessage"] = ProcessMessagePtrToManaged.ToString("X");
             }
 
-            return GetUILibraryMessageSender().ProcessMessage("CallbackRegister", jsonValue, out _);
+            int retVal = GetUILibraryMessageSender().ProcessMessage("CallbackRegister", jsonValue, out _);
+            if (retVal == ADP_SDK_ERR_SUCCESS && previousHandle.IsAllocated)
+            {
+                previousHandle.Free();
+            }
+            return retVal;
         }
 
         public enum LiFlowType
