@@ -210,7 +210,8 @@ namespace Autodesk
                 if (m_hModule != IntPtr.Zero)
                 {
                     // Get the function pointers to the entry points（called by dlsym under Mac and Linux）
-                    CallFinalizeMessage callFinalize = System.Runtime.InteropServices.Marshal.GetDelegateForFunctionPointer(NativeMethods.GetProcAddress(m_hModule, GetFuntionName("Finalize")), typeof(CallFinalizeMessage)) as CallFinalizeMessage;
+                    IntPtr pFinalize = NativeMethods.GetProcAddress(m_hModule, GetFuntionName("Finalize"));
+                    CallFinalizeMessage callFinalize = (IntPtr.Zero != pFinalize) ? System.Runtime.InteropServices.Marshal.GetDelegateForFunctionPointer(pFinalize, typeof(CallFinalizeMessage)) as CallFinalizeMessage : null;
                     if (null != callFinalize)
                         callFinalize();
 
@@ -277,7 +278,8 @@ namespace Autodesk
 
 
                             // call the initialize function if exist
-                            CallInitializeMessage callInitialize = System.Runtime.InteropServices.Marshal.GetDelegateForFunctionPointer(NativeMethods.GetProcAddress(m_hModule, GetFuntionName("Initialize")), typeof(CallInitializeMessage)) as CallInitializeMessage;
+                            IntPtr pInitialize = NativeMethods.GetProcAddress(m_hModule, GetFuntionName("Initialize"));
+                            CallInitializeMessage callInitialize = (IntPtr.Zero != pInitialize) ? System.Runtime.InteropServices.Marshal.GetDelegateForFunctionPointer(pInitialize, typeof(CallInitializeMessage)) as CallInitializeMessage : null;
                             // A missing Initialize export counts as success.
                             m_iInitReturnCode = (null != callInitialize) ? callInitialize() : (int)ReturnCode.ReturnCode_Success;
 
@@ -307,39 +309,42 @@ namespace Autodesk
         /// <returns>return status code</returns>
         protected int Load()
         {
-            if (IsLoaded())
-                return (int)ReturnCode.ReturnCode_Success;
-
-            // Once disabled, no further load attempts are made for this instance.
-            if (IsDisabled())
-                return m_iInitReturnCode;
-
-            // try the lib load path specified in the lib load path firstly
-            string libLoadFolder = LibraryPath.sLibraryPath;
-            bool bMightBeARelativePath = (false == Path.IsPathRooted(libLoadFolder));
-
-            // check if the absolute folder path is specified.
-            if (bMightBeARelativePath == false && Directory.Exists(libLoadFolder))
+            lock (mLock)
             {
-                LoadLibraryWithPath(libLoadFolder);
-            }
-            // otherwise check if the library is stored in the predifined folders
-            var currentDllDir = CommonUtil.GetParentDirectory(CommonUtil.GetCurrentDllPath());
-            var currentExeDir = CommonUtil.GetParentDirectory(CommonUtil.GetCurrentExePath());
-            string[] ToCheckList = { currentDllDir, currentExeDir };
-            //Load from the current addin folder and the current execution folder
-            foreach (string path in ToCheckList)
-            {
-                if (IsLoaded()) break;
-                //concatenate with relative path if needed.
-                libLoadFolder = path;
-                if (bMightBeARelativePath)
+                if (IsLoaded())
+                    return (int)ReturnCode.ReturnCode_Success;
+
+                // Once disabled, no further load attempts are made for this instance.
+                if (IsDisabled())
+                    return m_iInitReturnCode;
+
+                // try the lib load path specified in the lib load path firstly
+                string libLoadFolder = LibraryPath.sLibraryPath;
+                bool bMightBeARelativePath = (false == Path.IsPathRooted(libLoadFolder));
+
+                // check if the absolute folder path is specified.
+                if (bMightBeARelativePath == false && Directory.Exists(libLoadFolder))
                 {
-                    libLoadFolder = System.IO.Path.Combine(libLoadFolder, LibraryPath.sLibraryPath);
+                    LoadLibraryWithPath(libLoadFolder);
                 }
-                LoadLibraryWithPath(libLoadFolder);
+                // otherwise check if the library is stored in the predifined folders
+                var currentDllDir = CommonUtil.GetParentDirectory(CommonUtil.GetCurrentDllPath());
+                var currentExeDir = CommonUtil.GetParentDirectory(CommonUtil.GetCurrentExePath());
+                string[] ToCheckList = { currentDllDir, currentExeDir };
+                //Load from the current addin folder and the current execution folder
+                foreach (string path in ToCheckList)
+                {
+                    if (IsLoaded()) break;
+                    //concatenate with relative path if needed.
+                    libLoadFolder = path;
+                    if (bMightBeARelativePath)
+                    {
+                        libLoadFolder = System.IO.Path.Combine(libLoadFolder, LibraryPath.sLibraryPath);
+                    }
+                    LoadLibraryWithPath(libLoadFolder);
+                }
+                return IsLoaded() ? (int)ReturnCode.ReturnCode_Success : (int)ReturnCode.ReturnCode_LibraryNotLoaded;
             }
-            return IsLoaded() ? (int)ReturnCode.ReturnCode_Success : (int)ReturnCode.ReturnCode_LibraryNotLoaded;
         }
 
         virtual protected void OnLoadSuccess(IntPtr hLibraryHandle)
@@ -504,13 +509,17 @@ namespace Autodesk.ADPDesktopSDK
 
 
         /// <summary>
-        /// Telemetry entry points are optional and resolved once; any missing one stays null and
+        /// Telemetry entry points are optional and resolved on each load; any missing one stays null and
         /// its method reports TelemetryNotAvaliable after a failed load.
         /// </summary>
         override protected void OnLoadSuccess(IntPtr hLibraryHandle)
         {
             if (IntPtr.Zero != hLibraryHandle)
             {
+                mTrackAPI = null;
+                mTrackMicroEvent = null;
+                mTrackEventDuration = null;
+                mAddMetricValue = null;
                 if (null == mTrackAPI)
                 {
                     try
@@ -562,7 +571,7 @@ namespace Autodesk.ADPDesktopSDK
             // returned unchanged.
             int errorcode = this.Load();
 
-            if (null != mTrackAPI)
+            if (null != mTrackAPI && IsLoaded())
             {
                 errorcode = mTrackAPI(session_id, callType, nCalls, duration, api_name, module_name, pMoreDataJsonStr);
             }
@@ -585,7 +594,7 @@ namespace Autodesk.ADPDesktopSDK
         {
             int errorcode = this.Load();
 
-            if (null != mTrackMicroEvent)
+            if (null != mTrackMicroEvent && IsLoaded())
             {
                 errorcode = mTrackMicroEvent(session_id, event_name, module_name, nCalls, pMoreDataJsonStr);
             }
@@ -608,7 +617,7 @@ namespace Autodesk.ADPDesktopSDK
         {
             int errorcode = this.Load();
 
-            if (null != mTrackEventDuration)
+            if (null != mTrackEventDuration && IsLoaded())
             {
                 errorcode = mTrackEventDuration(session_id, event_name, duration, module_name, pMoreDataJsonStr);
             }
@@ -629,7 +638,7 @@ namespace Autodesk.ADPDesktopSDK
         {
             int errorcode = this.Load();
 
-            if (null != mAddMetricValue)
+            if (null != mAddMetricValue && IsLoaded())
             {
                 errorcode = mAddMetricValue(session_id, event_name, module_name, metric_name, metric_value, aggregation_type, pMoreDataJsonStr);
             }
