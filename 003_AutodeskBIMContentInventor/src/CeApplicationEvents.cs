@@ -280,9 +280,9 @@ namespace Autodesk.BIMContent.Inventor
             contextualRemoveMIDParametersButtonDefinition.LargeIcon = contextualRemoveMIDParametersLargeIconDisp;
 
             // Update tree context menu resources
-            var currentDocument = CeDocumentManager.Instance[document];
             var uiManager = CeDocumentManager.Instance.GetDocumentUIManager(document);
-            uiManager.UpdateResources(currentDocument.ConnectorManager, currentDocument.VoidGeometryManager);
+            if (uiManager != null)
+                uiManager.UpdateResources(CeDocumentManager.Instance[document].ConnectorManager, CeDocumentManager.Instance[document].VoidGeometryManager);
         }
 
         #region Events
@@ -482,6 +482,7 @@ namespace Autodesk.BIMContent.Inventor
                     if (matchingSubCategory != null)
                     {
                         matchingSubCategory.AddGeometryElementReference(Occurrence);
+                        subCategoryToReplaceElement = null;
                         HandlingCode = HandlingCodeEnum.kEventHandled;
                         return;
                     }
@@ -531,7 +532,7 @@ namespace Autodesk.BIMContent.Inventor
                     CeDocumentManager.Instance.Current.SerializeDocument(document);
                     // Deleting a tracked work plane also removes the placement-plane nodes from
                     // the browser tree.
-                    CeDocumentManager.Instance.GetDocumentUIManager(document).Browser.RemovePlacementPlaneNodes(PlacementPlaneRequest.Remove);
+                    CeDocumentManager.Instance.GetDocumentUIManager(document)?.Browser.RemovePlacementPlaneNodes(PlacementPlaneRequest.Remove);
                 }
             }
             else if (Entity is global::Inventor.WorkPoint workPoint)
@@ -612,7 +613,7 @@ namespace Autodesk.BIMContent.Inventor
             foreach (var connector in allConnectors.Values)
             {
                 connector.RefreshGeometry(CeAddInGlobals.Application.ActiveDocument);
-                CeDocumentManager.Instance.GetDocumentUIManager(document).OnEditingConnector(connector);
+                CeDocumentManager.Instance.GetDocumentUIManager(document)?.OnEditingConnector(connector);
             }
 
             handlingCode = HandlingCodeEnum.kEventHandled;
