@@ -564,9 +564,9 @@ namespace Autodesk.BIMContent.Inventor
                 documents[document].ConnectorManager.SetData(mgr);
             }
 
-            // The indexer throws KeyNotFoundException when no UI manager is registered for the
-            // document, for example after DeInitializeUIManagers.
-            docUIMgrs[document]?.Refresh();
+            // No refresh happens when no UI manager is registered for the document, for example
+            // after DeInitializeUIManagers.
+            GetDocumentUIManager(document)?.Refresh();
         }
 
         public void Redo(Document document)
@@ -604,7 +604,7 @@ namespace Autodesk.BIMContent.Inventor
                 documents[document].ConnectorManager.SetData(mgr);
             }
 
-            docUIMgrs[document]?.Refresh();
+            GetDocumentUIManager(document)?.Refresh();
         }
 
         public void SetBIMPropertiesDisableHandler(object handler)
