@@ -160,9 +160,13 @@ namespace Autodesk.BIMContent.Inventor {
                         //delete the mapping
                         foreach (CeRevitParameter mappedParameter in mappedParameters)
                         {
-                            // Only RevitParameters is pruned here; type, family type name and
-                            // connector lists keep their entries.
+                            // RevitParameters, type and connector lists are pruned here; the
+                            // family type name parameter keeps its entry.
                             parametersManager.RevitParameters.Remove(mappedParameter);
+                            parametersManager.RevitTypeParameters.Remove(mappedParameter);
+                            foreach (var connector in connectorManager.Connectors.Values) {
+                                (connector.Parameters as System.Collections.IList)?.Remove(mappedParameter);
+                            }
                         }
                     }
                     // Marked handled only after a mapped parameter was affected; all other paths
