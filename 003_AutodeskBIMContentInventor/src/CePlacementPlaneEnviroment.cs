@@ -143,14 +143,15 @@ namespace Autodesk.BIMContent.Inventor
                 AddCustomBrowser();
                 ContextMenuInitialize();
             }
-            else if (EnvironmentState == EnvironmentStateEnum.kSuspendEnvironmentState)
+            else if (EnvironmentState == EnvironmentStateEnum.kSuspendEnvironmentState ||
+                     EnvironmentState == EnvironmentStateEnum.kTerminateEnvironmentState)
             {
                 RemoveGraphics();
                 RemoveCustomBrowser();
 
                 // The chosen plane, flip and angle are written to the browser and saved with the
-                // document only when a plane was picked.
-                if (selectedPlane != null)
+                // document only on suspend (Finish) and when a plane was picked.
+                if (selectedPlane != null && EnvironmentState == EnvironmentStateEnum.kSuspendEnvironmentState)
                 {
                     browser.AddPlacementPlaneNodes(selectedPlane, flipPlaneNormal, planeOrientationAngle);
                     CeDocumentManager.Instance[application.ActiveDocument].SerializeDocument((Document)application.ActiveDocument);
@@ -161,7 +162,7 @@ namespace Autodesk.BIMContent.Inventor
                 AnalyticsManager.Instance()?
                     .BuildEvent(AnalyticsEvents.PlacementPlaneClose)
                     .WithProperty("placementPlaneDefined", selectedPlane != null);
-                // The input handlers are unhooked here on suspend. Activate and resume hook them
+                // The input handlers are unhooked here on suspend and terminate. Activate and resume hook them
                 // again, so each handler stays attached only once.
                 ContextMenuDispose();
             }
