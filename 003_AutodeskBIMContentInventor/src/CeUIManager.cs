@@ -648,9 +648,9 @@ namespace Autodesk.BIMContent.Inventor
                 string.Format(Autodesk.BIMContent.Inventor.Properties.Resources.RES_Template, Autodesk.BIMContent.Inventor.Properties.Resources.RES_RemoveItemFromSubCategory),
                 new System.Drawing.Size(smallIconSize, smallIconSize));
 
-            // The tooltip reuses the Remove MID Parameters tooltip resource.
+            // The tooltip reuses the display name resource, as the other sub category commands do.
             ButtonDefinition btnRemoveItemFromSubCategory = this.CreateButtonDefinition(controlDefinitions, Autodesk.BIMContent.Inventor.Properties.Resources.IDS_CONTEXTUAL_Remove_Item_From_SubCategory,
-                Autodesk.BIMContent.Inventor.Common.CeModelerConstants.ContextualRemoveItemFromSubCategoryCommand, Autodesk.BIMContent.Inventor.Properties.Resources.IDS_CONTEXTUAL_Remove_MID_Parameters_TOOLTIP,
+                Autodesk.BIMContent.Inventor.Common.CeModelerConstants.ContextualRemoveItemFromSubCategoryCommand, Autodesk.BIMContent.Inventor.Properties.Resources.IDS_CONTEXTUAL_Remove_Item_From_SubCategory,
                 IconVoidBodySmall, null);
         }
         /// <summary>
