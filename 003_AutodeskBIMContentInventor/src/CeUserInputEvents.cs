@@ -113,7 +113,7 @@ namespace Autodesk.BIMContent.Inventor
                 // Each selected UCS or work plane that defines the placement plane gets its own
                 // prompt. A selection that is neither type stops the scan, and any failed check
                 // returns from the handler for the whole selection.
-                foreach (var selectedObj in selectSet)
+                foreach (var selectedObj in selectSet.Cast<object>().ToList())
                 {
                     if (selectedObj is global::Inventor.UserCoordinateSystem uCS)
                     {
