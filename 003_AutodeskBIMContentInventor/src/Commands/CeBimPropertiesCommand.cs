@@ -105,8 +105,10 @@ namespace Autodesk.BIMContent.Inventor.Commands
                 // the panel enabled for that activation.
                 if (Context.Count != 0)
                 {
-                    object value = Context.Value["EnterSubstitute"];
-                    if (value != null) return;
+                    for (int i = 1; i <= Context.Count; i++)
+                    {
+                        if (Context.Name[i] == "EnterSubstitute" && Context.Value["EnterSubstitute"] != null) return;
+                    }
                 }
                 propertiesWindow.IsEnabled = false;
             }
