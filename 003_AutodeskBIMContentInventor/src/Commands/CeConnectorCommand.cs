@@ -63,6 +63,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
                 connector = CreateDefaultConnector();
             }
 
+            backupConnector = null;
             if (isEditing)
             {
                 // The copy taken before any change is what OnCancel writes back to undo the edits.
@@ -220,6 +221,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
                             {
                                 selectEvents.RemoveFromSelectedEntities(obj);
                             }
+                            m_multiSelect = null;
                         }
                         else
                         {
