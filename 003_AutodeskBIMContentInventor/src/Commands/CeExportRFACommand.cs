@@ -64,13 +64,14 @@ namespace Autodesk.BIMContent.Inventor.Commands
             {
                 try
                 {
-                    // If creation throws, the error is shown and the field stays null, so later
-                    // uses of the window would fail.
+                    // If creation throws, the error is shown and the command is stopped.
                     _exportRFAWindow = new CeExportRFAWindow(CeAddInGlobals.Application);
                 }
                 catch (Exception e)
                 {
                     MessageBox.Show(e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    base.StopCommand();
+                    return;
                 }
             }
             else
