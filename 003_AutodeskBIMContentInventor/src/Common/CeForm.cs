@@ -101,6 +101,7 @@ namespace Autodesk.BIMContent.Inventor.Common
             {
                 autoHide = !autoHide;
                 CheckMenuItem(menu, autoHideMenu, autoHide ? fChecked : fUnchecked);
+                if (!autoHide) RollDown();
             }
             else
                 base.WndProc(ref msg);
