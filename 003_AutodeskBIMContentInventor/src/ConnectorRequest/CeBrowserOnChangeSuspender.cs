@@ -23,7 +23,7 @@ namespace Autodesk.BIMContent.Inventor.ConnectorRequest
         /// </summary>
         public CeBrowserOnChangeSuspender(Document document)
         {
-            browser = CeDocumentManager.Instance.GetDocumentUIManager(document).Browser;
+            browser = CeDocumentManager.Instance.GetDocumentUIManager(document)?.Browser;
             if (browser != null)
             {
                 browser.SuspendOnChangeEvents(true);
