@@ -64,12 +64,11 @@ namespace Autodesk.BIMContent.Inventor.ConnectorRequest
             // The behaviour type file is read from the current document's parameters, not from the
             // document argument.
             string behBuiltInTypesFilename = CeDocumentManager.Instance.Current.ParametersManager.BehaviorTypeFileName;
-            // Returning Yes here only reports success; the removal block below is skipped, so the
-            // plane itself stays in place.
+            // Yes here leads to the removal block below without warning the user.
             if (RevitBuiltInUtils.GetRevitBehavior(behBuiltInTypesFilename) is null)
             {
                 // The behavior type is Placement Agnostic, no need to warn the user
-                return MessageBoxResult.Yes;
+                result = MessageBoxResult.Yes;
             }
             else if ( RevitBuiltInUtils.GetRevitBehavior(behBuiltInTypesFilename) is null ||
                   RevitBuiltInUtils.GetRevitBehaviorType(behBuiltInTypesFilename).Equals("Generic")||
