@@ -213,6 +213,7 @@ namespace Autodesk.BIMContent.Inventor.Dialog
             {
                 // Set the PlacementTarget for proper positioning
                 contextMenu.PlacementTarget = sender as System.Windows.Controls.Button;
+                contextMenu.IsOpen = true;
             }
         }
         #endregion
