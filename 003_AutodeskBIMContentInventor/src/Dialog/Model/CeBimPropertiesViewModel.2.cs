@@ -98,7 +98,7 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
             object[] btnParams = (object[])sender;
             CeRevitParameter selectedCellContent = btnParams[0] as CeRevitParameter;
             // A row with no formula name opens the formula editor instead of the formula menu.
-            if (string.IsNullOrEmpty(selectedCellContent.CADParameter.Name))
+            if (string.IsNullOrEmpty(selectedCellContent.CADParameter?.Name))
             {
                 ButtonEditClick(btnParams[0]);
                 return;
@@ -393,6 +393,7 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
                                        "Proceed ?";
             string conversionTitle = "Changing Revit Family Category";
             bool subcategoryConversionShown = false;
+            List<CeSubCategoryInfo> originalSubCategories = paramMgr.RevitSubCategories.ToList();
             List<CeSubCategoryInfo> builtInSubCategories = paramMgr.RevitSubCategories
                 .Where(sc => !sc.IsCustom)
                 .ToList();
@@ -437,11 +438,12 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
                     else if (hasGeometryReferences)
                     {
                         // The confirmation is shown at most once per call, for the first
-                        // subcategory that needs converting. Cancel returns false before later
-                        // subcategories are handled, so removals already made to
-                        // RevitSubCategories in this loop stay in place.
+                        // subcategory that needs converting. Cancel restores RevitSubCategories
+                        // to its state before this loop and returns false.
                         if (!subcategoryConversionShown && CeMessageBox.ShowOKCancel(conversionMessage, conversionTitle, "Ok", "Cancel", MessageBoxImage.Information, false) == MessageBoxResult.Cancel)
                         {
+                            paramMgr.RevitSubCategories.Clear();
+                            paramMgr.RevitSubCategories.AddRange(originalSubCategories);
                             return false;
                         }
                         subcategoryConversionShown = true;
