@@ -87,9 +87,11 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
         /// </summary>
         private void GetParameterFromMemory(CeRevitParameter parameter)
         {
-            // The restore always matches by id, so a user-defined parameter whose id has changed
-            // is not restored here.
-            var parameterMemory = memoryDB.FirstOrDefault((item) => item.Id == parameter.Id);
+            // User-defined parameters are matched by name, as when saving. Built-in ones are
+            // matched by id.
+            var parameterMemory = parameter.UserDefined == true
+                ? memoryDB.FirstOrDefault((item) => item.Name == parameter.Name)
+                : memoryDB.FirstOrDefault((item) => item.Id == parameter.Id);
             if (parameterMemory != null)
             {
                 parameter.Value = parameterMemory.Value;
