@@ -52,7 +52,7 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
                 existingInstanceParam = revitTypeParameters.FirstOrDefault((CeRevitParameter p) => p.UserDefined && p.CADParameter.Name == param.Name);
                 if (existingInstanceParam != null)
                 {
-                    return;
+                    continue;
                 }
 
                 cadParameter.CADParameter = new CeInventorParameter();
@@ -92,11 +92,14 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
                 // make sure the name is unique among custom parameters
                 var duplicateParam = revitParameters.FirstOrDefault(p => p.Name == cadParameter.Name);
                 // The name is checked against every parameter already added, including earlier
-                // ones from this loop. Only one "_1" suffix is tried, so "Length" becomes
-                // "Length_1".
+                // ones from this loop. The suffix counts up from "_1" until unused, so "Length"
+                // becomes "Length_1".
                 if (duplicateParam != null)
                 {
-                    cadParameter.Name += "_1";
+                    int suffix = 1;
+                    while (revitParameters.Any(p => p.Name == cadParameter.Name + "_" + suffix))
+                        suffix++;
+                    cadParameter.Name += "_" + suffix;
                     cadParameter.IsCustomDuplicate = true;
                 }
                 // This runs after the name, unit and type are final, because the spec and type IDs
