@@ -70,6 +70,8 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
 
         private string pendingStatusBarMessage;
 
+        private DispatcherTimer hideErrorTimer;
+
         private bool categoriesDropped;
 
         private bool menuOpen;
@@ -306,10 +308,12 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
                         {
                             BehaviorToolTipContent = behaviorType.TemplateName.GetRevitBasedBehaviorType();
                             HasError = true;
-                            // The error flag is cleared 5 seconds later on a separate thread, so
+                            // The error flag is cleared 5 seconds later by a dispatcher timer, so
                             // the UI thread is not blocked while the notice shows.
-                            Thread startThread = new Thread(hide);
-                            startThread.Start();
+                            hideErrorTimer?.Stop();
+                            hideErrorTimer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(5) };
+                            hideErrorTimer.Tick += (s, e) => hide();
+                            hideErrorTimer.Start();
                         }
                     }
 
@@ -402,7 +406,7 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
 
         private void hide()
         {
-            Thread.Sleep(5000);
+            hideErrorTimer?.Stop();
             HasError = false;
         }
 
