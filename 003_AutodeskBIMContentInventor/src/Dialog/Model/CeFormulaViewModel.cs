@@ -178,12 +178,12 @@ public class CeFormulaViewModel : INotifyPropertyChanged
         set
         {
             selectedGridPar = value;
-            // Outside custom mode only one row may be checked. The checks shown in both tabs are
-            // cleared before the picked row is checked.
+            // Outside custom mode only one row may be checked. The checks in both tabs, hidden
+            // rows included, are cleared before the picked row is checked.
             if (!isCustom && value >= 0)
             {
-                InventorParameters.ForEach(x => x.Checked = false);
-                InventorProperties.ForEach(x => x.Checked = false);
+                inventorParameters.ForEach(x => x.Checked = false);
+                inventorProperties.ForEach(x => x.Checked = false);
                 InventorParameters[value].Checked = true;
             }
 
@@ -204,8 +204,8 @@ public class CeFormulaViewModel : INotifyPropertyChanged
             selectedGridProp = value;
             if (!isCustom && value >= 0)
             {
-                InventorParameters.ForEach(x => x.Checked = false);
-                InventorProperties.ForEach(x => x.Checked = false);
+                inventorParameters.ForEach(x => x.Checked = false);
+                inventorProperties.ForEach(x => x.Checked = false);
                 // Indexes the displayed property list.
                 InventorProperties[value].Checked = true;
             }
