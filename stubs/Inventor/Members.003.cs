@@ -25,6 +25,7 @@ namespace Inventor
     public partial interface GraphicsDataSets
     {
         string ClientId { get; }
+        GraphicsDataSet get_ItemById(int Id);
     }
 
     public partial interface GraphicsIndexSet

@@ -215,7 +215,24 @@ public class CeGraphicsContext
 
     private int GetNextDataSetId()
     {
-        return ++nextDataSetId;
+        int id = ++nextDataSetId;
+        while (DataSetIdInUse(id))
+        {
+            id = ++nextDataSetId;
+        }
+        return id;
+    }
+
+    private bool DataSetIdInUse(int id)
+    {
+        try
+        {
+            return this.graphicsDataSets.get_ItemById(id) != null;
+        }
+        catch (System.Exception)
+        {
+            return false;
+        }
     }
 
     public global::Inventor.GraphicsDataSets graphicsDataSets
