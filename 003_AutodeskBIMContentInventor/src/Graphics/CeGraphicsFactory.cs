@@ -130,7 +130,7 @@ namespace Autodesk.BIMContent.Inventor.Graphics
         public static CeGraphicsConnector RefreshConnectorGraphics(CeConnector connectorDef, CeGraphicsConnector originalConnector)
         {
 
-            if (object.ReferenceEquals(connectorDef, null))
+            if (object.ReferenceEquals(connectorDef, null) || object.ReferenceEquals(connectorDef.CenterPoint, null))
             {
                 return originalConnector;
             }
@@ -164,8 +164,8 @@ namespace Autodesk.BIMContent.Inventor.Graphics
                         connector.Color = connectorDef.IsSick ? System.Drawing.Color.Red : System.Drawing.Color.Green;
                         break;
                 }
-                // Only circles are supported on this path, and the radius is always set to 1.0
-                // whatever the definition. Any other shape throws, after the transform and colour
+                // Only circles are supported on this path. A circular definition supplies its own
+                // radius; any other definition gets 1.0. Any other shape throws, after the transform and colour
                 // have already been changed.
                 switch (connector.GraphicsType)
                 {
@@ -174,7 +174,7 @@ namespace Autodesk.BIMContent.Inventor.Graphics
                             CeGraphicsConnectorCircular connCircular = connector as CeGraphicsConnectorCircular;
                             if (connectorDef is CeCircularConnector)
                             {
-                                connCircular.Radius = 1.0;
+                                connCircular.Radius = (connectorDef as CeCircularConnector).Radius;
                             }
                             else
                             {
