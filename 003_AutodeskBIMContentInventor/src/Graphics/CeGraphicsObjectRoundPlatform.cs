@@ -75,12 +75,14 @@ namespace Autodesk.BIMContent.Inventor.Graphics
             // orientation on top of that.
             m.SetTranslation(p);
 
+            topDisc.Orientation = m;
+            topDisc.AddOrientation(this);
+            bottomDisc.SetOrientation(this);
+
             if (!HideTop)
             {
                 topDisc.Radius = TopRadius;
                 topDisc.Segments = Segments;
-                topDisc.Orientation = m;
-                topDisc.AddOrientation(this);
                 topDisc.CreateGraphics();
             }
 
@@ -88,7 +90,6 @@ namespace Autodesk.BIMContent.Inventor.Graphics
             {
                 bottomDisc.Radius = BottomRadius;
                 bottomDisc.Segments = Segments;
-                bottomDisc.SetOrientation(this);
                 bottomDisc.CreateGraphics();
             }
 
@@ -103,9 +104,9 @@ namespace Autodesk.BIMContent.Inventor.Graphics
             ptsTop *= topDisc.Orientation;
 
             int vertexCount = ptsTop.Count;
-            // Normal count is based on vertexCount - 2 strip triangles per rim pair; the closing
+            // Normal count is based on vertexCount - 1 strip triangles per rim pair; the closing
             // pair below overwrites the last slot rather than adding one.
-            int triangleCount = vertexCount - 2;
+            int triangleCount = vertexCount - 1;
             int found = 0;
             
             int index = -1;
@@ -146,9 +147,9 @@ namespace Autodesk.BIMContent.Inventor.Graphics
                 normalData[++index] = v.Z;
             }
 
-            found = vertexCount - 1;
-            // Points at the last six doubles, so the wrap from the last rim point back to index 0
-            // replaces the final pair of normals.
+            found = vertexCount - 2;
+            // Points at the last six doubles, so the wrap from the last distinct rim point back to
+            // index 0 replaces the final pair of normals.
             index = (triangleCount * 4) + (triangleCount * 2) - 6;
 
             Autodesk.BIMContent.Inventor.Utility.CaVector h = GetFaceNormal(ptsTop[found], ptsBottom[found], ptsTop[0]);
