@@ -88,6 +88,7 @@ namespace Autodesk.BIMContent.Inventor.Graphics
                 bottomDisc.LineWeight = 1;
                 bottomDisc.Segments = Segments;
                 // The bottom disc gets no extra translation, so it stays at the local origin.
+                bottomDisc.Orientation = new Autodesk.BIMContent.Inventor.Utility.CaMatrix();
                 bottomDisc.AddOrientation(this);
                 bottomDisc.CreateGraphics();
             }
