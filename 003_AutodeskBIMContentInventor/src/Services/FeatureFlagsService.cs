@@ -2,6 +2,7 @@ using Autodesk.BIMContent.Inventor.API.Utility;
 using Autodesk.BIMContent.Inventor.DynamicManager.Features;
 using Autodesk.BIMContent.Inventor.Utility;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -94,7 +95,7 @@ namespace Autodesk.BIMContent.Inventor.Services
             var serviceInitializationTime = DateTime.Now - startTime;
             // This check runs after the loop exits, whether the flags arrived or the budget ran
             // out.
-            if (serviceInitializationTime >= s_timeOutInSeconds)
+            if (m_featureFlags == null)
             {
                 var exceptionMessage = $"Service initialization timed out after {serviceInitializationTime.TotalSeconds} seconds.";
                 Logger.Error(exceptionMessage);
@@ -209,9 +210,9 @@ namespace Autodesk.BIMContent.Inventor.Services
                                 {
                                     var content = line.TrimStart("data:".ToCharArray());
 
-                                    // A payload containing "key" is treated as a single flag
+                                    // A payload with a top-level string "key" is treated as a single flag
                                     // update; anything else is treated as the full flag set.
-                                    if (content.Contains("key"))
+                                    if (JObject.Parse(content)["key"]?.Type == JTokenType.String)
                                     {
                                         Logger.Info("Successfully received single feature flag from server.");
                                         HandleSingleFeatureFlagData(content);
