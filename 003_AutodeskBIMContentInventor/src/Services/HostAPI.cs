@@ -73,7 +73,7 @@ public class HostAPI : IHostAPI
         IRFAExportHistoryRepo rfaExportHistory,
         Autodesk.BIMContent.Inventor.API.Utility.IDocumentChecker documentChecker)
     {
-        _inventorApp = inventorApp ?? throw new AccessViolationException("inventorApp");
+        _inventorApp = inventorApp ?? throw new ArgumentNullException(nameof(inventorApp));
         _hostWindow = hostWindow ?? throw new ArgumentNullException(nameof(hostWindow));
         _loginService = loginService ?? throw new ArgumentNullException(nameof(loginService));
         _cloudConfigService = cloudConfigService ?? throw new ArgumentNullException(nameof(cloudConfigService));
@@ -392,6 +392,12 @@ public class HostAPI : IHostAPI
     {
         Logger.Info($"START OpenFileLocation, path: " + path);
         string dir;
+        if (!File.Exists(path) && !Directory.Exists(path))
+        {
+            Logger.Info($"END OpenFileLocation, result=false");
+            return false;
+        }
+
         var attr = File.GetAttributes(path);
         if (attr.HasFlag(FileAttributes.Directory))
         {
@@ -649,8 +655,14 @@ public class HostAPI : IHostAPI
 
         var originalSilentOperationValue = _inventorApp.SilentOperation;
         _inventorApp.SilentOperation = true;
-        ((global::Inventor.Document)_inventorApp.ActiveDocument).Save2(true);
-        _inventorApp.SilentOperation = originalSilentOperationValue;
+        try
+        {
+            ((global::Inventor.Document)_inventorApp.ActiveDocument).Save2(true);
+        }
+        finally
+        {
+            _inventorApp.SilentOperation = originalSilentOperationValue;
+        }
         return true;
     }
 
