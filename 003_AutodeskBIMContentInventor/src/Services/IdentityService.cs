@@ -49,17 +49,20 @@ namespace Autodesk.BIMContent.Inventor.Services
                     { System.Net.HttpRequestHeader.Authorization.ToString(), $"Bearer {loginInfo.OAuth2AccessToken}" }
                 }
             };
-            var response = await _httpClient.SendAsync(request).ConfigureAwait(false);
-            if (response.IsSuccessStatusCode)
+            using (request)
+            using (var response = await _httpClient.SendAsync(request).ConfigureAwait(false))
             {
-                String responseBody = await response.Content.ReadAsStringAsync();
-                IdentityService.GetAnalyticsIdResponse responseObject = JsonConvert.DeserializeObject<IdentityService.GetAnalyticsIdResponse>(responseBody);
-                return responseObject.AnalyticsId;
-            }
-            else
-            {
-                String errorString = await response.Content.ReadAsStringAsync();
-                throw new System.Net.Http.HttpRequestException(errorString);
+                if (response.IsSuccessStatusCode)
+                {
+                    String responseBody = await response.Content.ReadAsStringAsync();
+                    IdentityService.GetAnalyticsIdResponse responseObject = JsonConvert.DeserializeObject<IdentityService.GetAnalyticsIdResponse>(responseBody);
+                    return responseObject.AnalyticsId;
+                }
+                else
+                {
+                    String errorString = await response.Content.ReadAsStringAsync();
+                    throw new System.Net.Http.HttpRequestException(errorString);
+                }
             }
         }
 
