@@ -185,9 +185,10 @@ namespace Autodesk.BIMContent.Inventor.Services
         public void Save()
         {
             RFAExportHistoryItem[] items = new RFAExportHistoryItem[_items.Count];
-            // Records are taken in dictionary order, not sorted, before SaveToDisk applies its
-            // limit.
+            // Records are sorted newest first before SaveToDisk applies its limit, so the oldest
+            // are dropped.
             _items.Values.CopyTo(items, 0);
+            Array.Sort(items, _itemComparer);
 
             SaveToDisk(HistoryFilePath, items);
         }
