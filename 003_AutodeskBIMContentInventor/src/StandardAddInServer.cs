@@ -148,10 +148,10 @@ namespace Autodesk.BIMContent.Inventor
             if (Marshal.IsComObject(application)) Marshal.ReleaseComObject(application);
             application = null;
 
-            // Waiting for finalizers and then collecting lets remaining COM wrappers release their
+            // Collecting and then waiting for finalizers lets remaining COM wrappers release their
             // references before the host unloads the add-in.
-            GC.WaitForPendingFinalizers();
             GC.Collect();
+            GC.WaitForPendingFinalizers();
             Instance = null;
 
             Logger.Info("Add-in deactivated.");
@@ -284,8 +284,9 @@ namespace Autodesk.BIMContent.Inventor
         {
             Logger.Info("User signed out.");
 
-            // Sign-out reconnects so the flags fall back to defaults; the existing service stays
-            // because the signed-in branch is skipped.
+            // Sign-out drops the existing service and reconnects so the flags fall back to
+            // defaults.
+            DisconnectFeatureFlagsService();
             ConnectFeatureFlagsService();
         }
 
@@ -341,9 +342,8 @@ namespace Autodesk.BIMContent.Inventor
 
             LoginInfo loginInfo = this.loginService.GetLoginInfo();
             // featureFlagsService is null when connecting failed even though the user is signed
-            // in, so this call throws in that case; from Activate that exception reaches the
-            // message box.
-            bool isEnabled = this.featureFlagsService.GetFeatureFlagValue<bool>("enableAdpAnalytics", false);
+            // in; in that case analytics is treated as disabled.
+            bool isEnabled = this.featureFlagsService?.GetFeatureFlagValue<bool>("enableAdpAnalytics", false) ?? false;
 
             // The Inventor version to send to the analytics service is the major version, ex: "2026"
             // This doesn't match other API calls which require 4-digit format, ex: "2026.0"
@@ -390,9 +390,8 @@ namespace Autodesk.BIMContent.Inventor
                 // using the default value as a fallback.
                 object defaultValue = pair.Value;
                 // When no feature flags service exists (nobody signed in, or connecting failed),
-                // newValue is null, so every boolean flag below becomes false and the segment key
-                // keeps its previous value, not the default.
-                object newValue = this.featureFlagsService?.GetFeatureFlagValue<object>(pair.Key, defaultValue);
+                // the default value from the table is applied.
+                object newValue = this.featureFlagsService?.GetFeatureFlagValue<object>(pair.Key, defaultValue) ?? defaultValue;
 
                 // Sets the value
                 OnFeatureFlagChanged(pair.Key, newValue);
