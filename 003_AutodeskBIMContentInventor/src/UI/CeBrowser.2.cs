@@ -162,6 +162,9 @@ namespace Autodesk.BIMContent.Inventor.UI
                             break;
                         }
 
+                    if (thisNode == null)
+                        continue;
+
                     var clientNodeDef = thisNode.BrowserNodeDefinition as global::Inventor.ClientBrowserNodeDefinition;
 
                     switch (voidBody.DisplayState)
