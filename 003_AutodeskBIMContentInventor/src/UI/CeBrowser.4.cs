@@ -104,7 +104,7 @@ namespace Autodesk.BIMContent.Inventor.UI
                 // document the list stays empty after the Clear. The native definition comes from
                 // the add-in's own document field, not from doc, so the two must refer to the same
                 // document for this lookup to match.
-                if (browserNodeDef != null)
+                if (browserNodeDef != null && folderOriginGroupNode != null)
                 {
                     folderOriginGroupNode.AddChild(browserNodeDef);
                 }
