@@ -11,6 +11,7 @@ using MID.Inventor.Common;
 using MID.Inventor.Common.Utils;
 using stdole;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows;
@@ -68,12 +69,8 @@ public partial class CeBrowser : System.IDisposable
             // from an earlier open is replaced.
             if (selectStatus.SelectedSubCategories.Contains(subCategoryInfo.Name))
             {
-                Icon selectedItemIcon = new Icon(ResourceUtils.GetResPath(string.Format(CeAddInGlobals.ResourceRootPath,
-                    subCategoryInfo.IsCustom ? Resources.IDS_CONTEXTUAL_SubCategoryCustomSelectedItem : Resources.IDS_CONTEXTUAL_SubCategoryBuiltInSelectedItem)), new Size(16, 16));
-                Bitmap bitmap = selectedItemIcon.ToBitmap();
-                dynamicIconReferences.Add(selectedItemIcon);
-                dynamicBitmapReferences.Add(bitmap);
-                IPictureDisp standardIcon = AxHostPictureConverter.ImageToPictureDisp(bitmap);
+                IPictureDisp standardIcon = GetSubCategoryPicture(
+                    subCategoryInfo.IsCustom ? Resources.IDS_CONTEXTUAL_SubCategoryCustomSelectedItem : Resources.IDS_CONTEXTUAL_SubCategoryBuiltInSelectedItem);
                 if (standardIcon != null)
                 {
                     buttonDef.StandardIcon = standardIcon;
@@ -81,12 +78,8 @@ public partial class CeBrowser : System.IDisposable
             }
             else
             {
-                Icon buttonIcon = new Icon(ResourceUtils.GetResPath(string.Format(CeAddInGlobals.ResourceRootPath,
-                    subCategoryInfo.IsCustom ? Resources.RES_Custom_SubCategory : Resources.RES_BuiltIn_SubCategory)), new Size(16, 16));
-                Bitmap bitmap = buttonIcon.ToBitmap();
-                dynamicIconReferences.Add(buttonIcon);
-                dynamicBitmapReferences.Add(bitmap);
-                var standardIcon = AxHostPictureConverter.ImageToPictureDisp(bitmap);
+                var standardIcon = GetSubCategoryPicture(
+                    subCategoryInfo.IsCustom ? Resources.RES_Custom_SubCategory : Resources.RES_BuiltIn_SubCategory);
                 if (standardIcon != null)
                 {
                     buttonDef.StandardIcon = standardIcon;
@@ -103,6 +96,22 @@ public partial class CeBrowser : System.IDisposable
             CommandBar.Controls.AddPopup(ContextualAddInspectRasterImageCmb, 1);
         }
 
+    }
+
+    private readonly Dictionary<string, IPictureDisp> subCategoryPictureCache = new Dictionary<string, IPictureDisp>();
+
+    private IPictureDisp GetSubCategoryPicture(string resourceName)
+    {
+        if (!subCategoryPictureCache.TryGetValue(resourceName, out IPictureDisp picture))
+        {
+            Icon icon = new Icon(ResourceUtils.GetResPath(string.Format(CeAddInGlobals.ResourceRootPath, resourceName)), new Size(16, 16));
+            Bitmap bitmap = icon.ToBitmap();
+            dynamicIconReferences.Add(icon);
+            dynamicBitmapReferences.Add(bitmap);
+            picture = AxHostPictureConverter.ImageToPictureDisp(bitmap);
+            subCategoryPictureCache[resourceName] = picture;
+        }
+        return picture;
     }
 
     private bool SelectedCategoryHasParent()
