@@ -96,14 +96,18 @@ namespace Autodesk.BIMContent.Inventor.UI
             // file takes effect without a new resource id.
             if (nodeResource != null)
             {
-                nodeResource.Icon = AxHostPictureConverter.ImageToPictureDisp(new System.Drawing.Bitmap(ResourceUtils.GetResPath(res)));
+                using (var bmp = new System.Drawing.Bitmap(ResourceUtils.GetResPath(res)))
+                    nodeResource.Icon = AxHostPictureConverter.ImageToPictureDisp(bmp);
             }
             else
             {
-                var icon = AxHostPictureConverter.ImageToPictureDisp(new System.Drawing.Bitmap(ResourceUtils.GetResPath(res)));
-                // A missing resource is registered under the add-in's client id with ClientResID.
-                // A later call for the same id then finds and reuses it.
-                nodeResource = clientNodeResources.Add(CeAddInGlobals.ClientID, nodeResInfo.ClientResID, icon);
+                using (var bmp = new System.Drawing.Bitmap(ResourceUtils.GetResPath(res)))
+                {
+                    var icon = AxHostPictureConverter.ImageToPictureDisp(bmp);
+                    // A missing resource is registered under the add-in's client id with ClientResID.
+                    // A later call for the same id then finds and reuses it.
+                    nodeResource = clientNodeResources.Add(CeAddInGlobals.ClientID, nodeResInfo.ClientResID, icon);
+                }
             }
 
             // An expand icon is only produced when a bitmap name is given and the expand id is not
@@ -113,13 +117,16 @@ namespace Autodesk.BIMContent.Inventor.UI
                 var expandRes = string.Format(CeAddInGlobals.ResourceTemplatePath, nodeResInfo.ExpandResBmpID);
                 if (expandNodeResource != null)
                 {
-                    expandNodeResource.Icon = AxHostPictureConverter.ImageToPictureDisp(new System.Drawing.Bitmap(ResourceUtils.GetResPath(expandRes)));
+                    using (var expandBmp = new System.Drawing.Bitmap(ResourceUtils.GetResPath(expandRes)))
+                        expandNodeResource.Icon = AxHostPictureConverter.ImageToPictureDisp(expandBmp);
                 }
                 else
                 {
-                    var expandIcon = AxHostPictureConverter.ImageToPictureDisp(
-                    new System.Drawing.Bitmap(ResourceUtils.GetResPath(expandRes)));
-                    expandNodeResource = clientNodeResources.Add(CeAddInGlobals.ClientID, nodeResInfo.ExpandClientResID, expandIcon);
+                    using (var expandBmp = new System.Drawing.Bitmap(ResourceUtils.GetResPath(expandRes)))
+                    {
+                        var expandIcon = AxHostPictureConverter.ImageToPictureDisp(expandBmp);
+                        expandNodeResource = clientNodeResources.Add(CeAddInGlobals.ClientID, nodeResInfo.ExpandClientResID, expandIcon);
+                    }
                 }
             }
             // This returns true even when no expand resource was made. Callers check nodeResource
@@ -889,6 +896,8 @@ namespace Autodesk.BIMContent.Inventor.UI
             if (browserPane == null)
                 return;
 
+            browserPane.Visible = true;
+
             // The refresh is only needed when the given document is not the active one.
             Document doc = CeAddInGlobals.Application.ActiveDocument;
             if (doc == null)
@@ -978,8 +987,8 @@ namespace Autodesk.BIMContent.Inventor.UI
         }
 
         /// <summary>
-        /// The status attribute is read as integer text. A missing or non-numeric value gives
-        /// eUnknownStatus.
+        /// The status attribute is read as the enum member's name or integer text. A missing or
+        /// unparsable value gives eUnknownStatus.
         /// </summary>
         public static BrowserNodeStatus GetNodeStatus(BrowserNode browserNode)
         {
@@ -988,9 +997,9 @@ namespace Autodesk.BIMContent.Inventor.UI
             if (CeUtils.LoadAttribute(browserNode, CeBrowserConstants.ATTRIBUTE_NAME_BROWSERNODE_STATUS, true,
                 ref nodeStatusAttr))
             {
-                int nStatus;
-                if (Int32.TryParse(nodeStatusAttr, out nStatus))
-                    nodeStatus = (BrowserNodeStatus)nStatus;
+                BrowserNodeStatus nStatus;
+                if (Enum.TryParse<BrowserNodeStatus>(nodeStatusAttr, out nStatus))
+                    nodeStatus = nStatus;
             }
 
             return nodeStatus;
