@@ -101,7 +101,7 @@ namespace Autodesk.BIMContent.Inventor.UI
             RebuildCache();
 
             // 1. look for the deleted entity (connector or void body) and remove the corresponding connector from browser. 
-            foreach (var item in conIdToBrowserNodeDic)
+            foreach (var item in conIdToBrowserNodeDic.ToList())
             {
                 var idFromBrowser = item.Key;
                 var newConnector = connectorMgr[idFromBrowser];
@@ -322,9 +322,8 @@ namespace Autodesk.BIMContent.Inventor.UI
         }
 
         /// <summary>
-        /// Only the connector map is cleared here; void body entries are rebuilt through the
-        /// callbacks fired by RefreshBIMNodes, so Add there would throw on an id that was never
-        /// removed.
+        /// Both maps are cleared here; their entries are rebuilt through the callbacks fired by
+        /// RefreshBIMNodes.
         /// </summary>
         private void RebuildCache()
         {
@@ -339,6 +338,7 @@ namespace Autodesk.BIMContent.Inventor.UI
             // The worst case we can potentially have a more efficient way is to check all the existing connectors and all Dos/Dohs to decide whether we 
             // need to rebuild, which is extreme a waste of time in many scenarios.
             conIdToBrowserNodeDic.Clear();
+            vbIdToBrowserNodeDic.Clear();
             ceBrowser.RefreshBIMNodes();
             // The flag is lowered only after the refresh, so a failing refresh leaves the cache
             // marked out of date.
