@@ -351,8 +351,9 @@ internal class CeSubCategoryAssignmentBrowserPaneOperator : CeBrowserSpecialPane
     private void AddNode(object occurrence, BrowserNode? parent, dynamic specialNodes)
     {
         BrowserNodeDefinition nodeDef = document!.BrowserPanes.GetNativeBrowserNodeDefinition(occurrence) as BrowserNodeDefinition;
-        // nodeDef is used without a null check, so an object with no native definition throws
-        // here; callers depend on the surrounding try blocks.
+        // An object without a native definition is skipped rather than treated as a failure.
+        if (nodeDef == null)
+            return;
         nodeDef.Visible = true;
         // Nodes are only ever added at the top level; when a parent is given, nothing is added.
         if (parent == null)
