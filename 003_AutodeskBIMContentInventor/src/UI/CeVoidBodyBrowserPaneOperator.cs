@@ -243,7 +243,7 @@ namespace Autodesk.BIMContent.Inventor.UI
 					}
 
 					// Recursively process any pattern occurrences.
-					ProcessPatternOccurrence(assemblyDocument, occCollection, nestedParent);
+					ProcessPatternOccurrence(occ.Definition.Document as AssemblyDocument, occCollection, nestedParent);
                 }
                 catch { }
 			}
@@ -291,6 +291,8 @@ namespace Autodesk.BIMContent.Inventor.UI
         {
 			// Get the native BrowserNodeDefinition for the component occurrence
 			BrowserNodeDefinition nodeDefinition = document.BrowserPanes.GetNativeBrowserNodeDefinition(occurrence) as BrowserNodeDefinition;
+			if (nodeDefinition == null)
+				return;
 			// Create BrowserNode and add it to the void body pane
 			nodeDefinition.Visible = true;
             if(parent == null)
