@@ -443,17 +443,27 @@ namespace Autodesk.BIMContent.Inventor.Utility
         public static System.Windows.Media.ImageSource LoadImage(string path)
         {
             // The icon is loaded at 16x16, the size used for ribbon and browser images.
-            System.Drawing.Icon icon = new System.Drawing.Icon(ResourceUtils.GetResPath(path), new System.Drawing.Size(16, 16));
-
-            System.Drawing.Bitmap bitmap = icon.ToBitmap();
-            IntPtr hBitmap = bitmap.GetHbitmap();
-
-            return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-                                hBitmap,
-                                IntPtr.Zero,
-                                System.Windows.Int32Rect.Empty,
-                                System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            using (System.Drawing.Icon icon = new System.Drawing.Icon(ResourceUtils.GetResPath(path), new System.Drawing.Size(16, 16)))
+            using (System.Drawing.Bitmap bitmap = icon.ToBitmap())
+            {
+                IntPtr hBitmap = bitmap.GetHbitmap();
+                try
+                {
+                    return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
+                                        hBitmap,
+                                        IntPtr.Zero,
+                                        System.Windows.Int32Rect.Empty,
+                                        System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+                }
+                finally
+                {
+                    DeleteObject(hBitmap);
+                }
+            }
         }
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         public static object GetParameterValue(InventorAPI.Parameter parameter, CeRevitParameter revitParam)
         {
@@ -1108,7 +1118,8 @@ namespace Autodesk.BIMContent.Inventor.Utility
                         if (conversionSuccess)
                         {
                             // Use precision comparison for physical properties
-                            isDifferent = Math.Abs(propValue - convertedRawValue) > PropertyComparisonTolerance;
+                            double comparedPropValue = IsMassProperty(propToChange) ? GetMassPropertyValueInDocumentUnits(propToChange, propValue) : propValue;
+                            isDifferent = Math.Abs(comparedPropValue - convertedRawValue) > PropertyComparisonTolerance;
                         }
                     }
                     else
@@ -1124,7 +1135,7 @@ namespace Autodesk.BIMContent.Inventor.Utility
                             // without a null check because that case was handled first. Equals
                             // here is type-sensitive, so an int 5 against a double 5.0 counts as
                             // different.
-                            isDifferent = !propToChange.Value.Equals(ceParams.RawValue);
+                            isDifferent = !Equals(GetPropertyValue(propToChange), ceParams.RawValue);
                         }
                     }
 
