@@ -96,9 +96,9 @@ namespace Autodesk.BIMContent.Inventor.Utility
 
         public override int GetHashCode()
         {
+            // Equals compares within TOLERANCE, so triples that compare equal may hold different
+            // values; every triple therefore shares one hash code.
             int hash = 0;
-            for (int i = 0; i < array.Length; i++)
-                hash ^= array[i].GetHashCode();
 
             return hash;
         }
@@ -196,7 +196,7 @@ namespace Autodesk.BIMContent.Inventor.Utility
             if(CaDoubleTrait.IsZero2(l))
                 return 0;
             else
-                return System.Math.Acos((this.array[0]*r.array[0] + this.array[1]*r.array[1]+ this.array[2]*r.array[2])/System.Math.Sqrt(l));
+                return System.Math.Acos(System.Math.Max(-1.0, System.Math.Min(1.0, (this.array[0]*r.array[0] + this.array[1]*r.array[1]+ this.array[2]*r.array[2])/System.Math.Sqrt(l))));
         }
 
         /// <summary>
