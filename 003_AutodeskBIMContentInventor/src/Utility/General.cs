@@ -349,7 +349,7 @@ namespace Autodesk.BIMContent.Inventor.Utility
         public bool Identity
         { get { return ( CaDoubleTrait.IsZero( m_Array[3] )
                 && CaDoubleTrait.IsZero( m_Array[7] )
-                && CaDoubleTrait.IsZero( m_Array[10] )
+                && CaDoubleTrait.IsZero( m_Array[11] )
                 && IsTranslation() );
               }
           set { Scale( 1 ); }
@@ -554,8 +554,8 @@ namespace Autodesk.BIMContent.Inventor.Utility
           return t;
         }
         /// <summary>
-        /// Compares cells within the IsZero tolerance, so matching hash codes are not guaranteed
-        /// for matrices that compare equal.
+        /// Compares cells within the IsZero tolerance, so matrices that compare equal may hold
+        /// different values; every matrix therefore shares one hash code.
         /// </summary>
         public override bool Equals( object obj )
         { if ( this == obj )
@@ -569,8 +569,6 @@ namespace Autodesk.BIMContent.Inventor.Utility
         }
         public override int GetHashCode()
         { int res = 0;
-          for ( int i = 0; i < m_Array.Length; i++ )
-            res ^= m_Array[i].GetHashCode();
           return res;
         }
         public static CaMatrix operator *( CaMatrix l, CaMatrix r )
@@ -642,15 +640,16 @@ namespace Autodesk.BIMContent.Inventor.Utility
         { return    CaDoubleTrait.IsZero( m_Array[0] - 1 )
                  && CaDoubleTrait.IsZero( m_Array[1] )
                  && CaDoubleTrait.IsZero( m_Array[2] )
-                 && CaDoubleTrait.IsZero( m_Array[4] - 1 )
-                 && CaDoubleTrait.IsZero( m_Array[5] )
+                 && CaDoubleTrait.IsZero( m_Array[4] )
+                 && CaDoubleTrait.IsZero( m_Array[5] - 1 )
                  && CaDoubleTrait.IsZero( m_Array[6] )
-                 && CaDoubleTrait.IsZero( m_Array[8] - 1 )
+                 && CaDoubleTrait.IsZero( m_Array[8] )
                  && CaDoubleTrait.IsZero( m_Array[9] )
-                 && CaDoubleTrait.IsZero( m_Array[10] )
-                 && CaDoubleTrait.IsZero( m_Array[12] - 1 )
+                 && CaDoubleTrait.IsZero( m_Array[10] - 1 )
+                 && CaDoubleTrait.IsZero( m_Array[12] )
                  && CaDoubleTrait.IsZero( m_Array[13] )
-                 && CaDoubleTrait.IsZero( m_Array[14] );
+                 && CaDoubleTrait.IsZero( m_Array[14] )
+                 && CaDoubleTrait.IsZero( m_Array[15] - 1 );
         }
         private void SetScale( double s )
         { m_Array[0] = m_Array[5] = m_Array[10] = s;
