@@ -33,8 +33,11 @@ namespace Autodesk.BIMContent.Inventor.Utility
                 }
                 else
                 {
-                    Plane surf = (Plane)face.Geometry;
-                    return surf.Normal;
+                    Plane surf = face.Geometry as Plane;
+                    if (surf != null)
+                    {
+                        return surf.Normal;
+                    }
                 }
 
             }
@@ -260,26 +263,26 @@ namespace Autodesk.BIMContent.Inventor.Utility
             // plus a right angle.
             if (lineSegments.Count == 4)
             {
-                if (lineSegments[0].StartPoint.DistanceTo(lineSegments[0].EndPoint) ==
-                    lineSegments[1].StartPoint.DistanceTo(lineSegments[1].EndPoint) &&
-                    lineSegments[2].StartPoint.DistanceTo(lineSegments[2].EndPoint) ==
-                    lineSegments[3].StartPoint.DistanceTo(lineSegments[3].EndPoint) &&
+                if (DoubleEqual(lineSegments[0].StartPoint.DistanceTo(lineSegments[0].EndPoint),
+                    lineSegments[1].StartPoint.DistanceTo(lineSegments[1].EndPoint)) &&
+                    DoubleEqual(lineSegments[2].StartPoint.DistanceTo(lineSegments[2].EndPoint),
+                    lineSegments[3].StartPoint.DistanceTo(lineSegments[3].EndPoint)) &&
                     lineSegments[0].Direction.IsPerpendicularTo(lineSegments[2].Direction))
                 {
                     IsPolygon = true;
                 }
-                else if (lineSegments[0].StartPoint.DistanceTo(lineSegments[0].EndPoint) ==
-                    lineSegments[2].StartPoint.DistanceTo(lineSegments[2].EndPoint) &&
-                    lineSegments[1].StartPoint.DistanceTo(lineSegments[1].EndPoint) ==
-                    lineSegments[3].StartPoint.DistanceTo(lineSegments[3].EndPoint) &&
+                else if (DoubleEqual(lineSegments[0].StartPoint.DistanceTo(lineSegments[0].EndPoint),
+                    lineSegments[2].StartPoint.DistanceTo(lineSegments[2].EndPoint)) &&
+                    DoubleEqual(lineSegments[1].StartPoint.DistanceTo(lineSegments[1].EndPoint),
+                    lineSegments[3].StartPoint.DistanceTo(lineSegments[3].EndPoint)) &&
                     lineSegments[0].Direction.IsPerpendicularTo(lineSegments[1].Direction))
                 {
                     IsPolygon = true;
                 }
-                else if (lineSegments[0].StartPoint.DistanceTo(lineSegments[0].EndPoint) ==
-                    lineSegments[3].StartPoint.DistanceTo(lineSegments[3].EndPoint) &&
-                    lineSegments[1].StartPoint.DistanceTo(lineSegments[1].EndPoint) ==
-                    lineSegments[2].StartPoint.DistanceTo(lineSegments[2].EndPoint) &&
+                else if (DoubleEqual(lineSegments[0].StartPoint.DistanceTo(lineSegments[0].EndPoint),
+                    lineSegments[3].StartPoint.DistanceTo(lineSegments[3].EndPoint)) &&
+                    DoubleEqual(lineSegments[1].StartPoint.DistanceTo(lineSegments[1].EndPoint),
+                    lineSegments[2].StartPoint.DistanceTo(lineSegments[2].EndPoint)) &&
                     lineSegments[0].Direction.IsPerpendicularTo(lineSegments[1].Direction))
                 {
                     IsPolygon = true;
@@ -291,7 +294,7 @@ namespace Autodesk.BIMContent.Inventor.Utility
                 double s_distance = lineSegments[0].StartPoint.DistanceTo(lineSegments[0].EndPoint);
                 foreach (var line in lineSegments)
                 {
-                    if (s_distance != line.StartPoint.DistanceTo(line.EndPoint))
+                    if (!DoubleEqual(s_distance, line.StartPoint.DistanceTo(line.EndPoint)))
                     {
                         IsPolygon = false;
                         break;
