@@ -23,7 +23,7 @@ namespace Autodesk.BIMContent.Inventor.Utility
         public static string GetReportFileName(string modelFileName)
         {
             string modelFileNameNoExt = Path.GetFileNameWithoutExtension(modelFileName);
-            string timestamp = DateTime.Now.ToString("yyyyddmmhhssfff");
+            string timestamp = DateTime.Now.ToString("yyyyMMddHHmmssfff");
             return modelFileNameNoExt + "_" + timestamp + ".txt";
         }
 
@@ -81,7 +81,7 @@ namespace Autodesk.BIMContent.Inventor.Utility
 
             int messagesStartIndex = startMarkerIndex + 1;
             int messagesCount = endMarkerIndex - messagesStartIndex;
-            if (messagesCount <= 0)
+            if (startMarkerIndex < 0 || messagesCount <= 0)
             {
                 return Enumerable.Empty<string>();
             }
