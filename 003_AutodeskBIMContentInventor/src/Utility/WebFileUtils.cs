@@ -33,7 +33,7 @@ namespace Autodesk.BIMContent.Inventor.Utility
 
             string parentDirectoryPath = Path.GetDirectoryName(filePath);
 
-            if (!Directory.Exists(parentDirectoryPath))
+            if (!string.IsNullOrEmpty(parentDirectoryPath) && !Directory.Exists(parentDirectoryPath))
             {
                 Directory.CreateDirectory(parentDirectoryPath);
             }
