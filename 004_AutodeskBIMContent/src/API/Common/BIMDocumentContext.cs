@@ -43,12 +43,13 @@ namespace Autodesk.BIMContent.API.Common
         {
             ThrowIfDisposed();
             // The callback runs before the snapshot is rebuilt, so anything it writes into the
-            // Inventor document shows up in the classification returned.
+            // Inventor document shows up in the classification returned when no edits are pending.
             InvokeBeforeReadCallback();
 
-            // Refresh the underlying CE document snapshot so the returned classification
-            // always reflects the current state of the Inventor document.
-            _ceDocument = new Autodesk.BIMContent.Inventor.API.InventorInternal.CeDocument(InventorDocument, false);
+            // Refresh the underlying CE document snapshot, when no edits are pending, so the
+            // returned classification reflects the current state of the Inventor document.
+            if (!_hasChanges)
+                _ceDocument = new Autodesk.BIMContent.Inventor.API.InventorInternal.CeDocument(InventorDocument, false);
 
             var classification = new Autodesk.BIMContent.Inventor.API.Revit.RevitClassification
             {
