@@ -153,22 +153,27 @@ namespace Autodesk.BIMContent.Inventor.API.Export
             string outputDirectory = FileUtils.CreateTempDirectory();
             string workDirectory = FileUtils.CreateTempDirectory();
 
-            var exportStatistics = ExportExchangeData(inventorDocument, bimDocument, outputDirectory: outputDirectory, workDirectory: workDirectory);
+            try
+            {
+                var exportStatistics = ExportExchangeData(inventorDocument, bimDocument, outputDirectory: outputDirectory, workDirectory: workDirectory);
 
-            // The final false leaves out the base directory name, so bcd.json and the geometry
-            // files sit at the root of the zip. This call throws if outputFilePath already exists.
-            ZipFile.CreateFromDirectory(
-                outputDirectory,
-                outputFilePath,
-                CompressionLevel.Optimal,
-                false
-            );
+                // The final false leaves out the base directory name, so bcd.json and the geometry
+                // files sit at the root of the zip. This call throws if outputFilePath already exists.
+                ZipFile.CreateFromDirectory(
+                    outputDirectory,
+                    outputFilePath,
+                    CompressionLevel.Optimal,
+                    false
+                );
 
-            // Only the work folder is removed here; the output folder is left in place after
-            // zipping. If export or zipping throws, neither folder is removed.
-            FileUtils.DeleteDirectory(workDirectory);
-
-            return exportStatistics;
+                return exportStatistics;
+            }
+            finally
+            {
+                // Both temp folders are removed after zipping, and also if export or zipping throws.
+                FileUtils.DeleteDirectory(workDirectory);
+                FileUtils.DeleteDirectory(outputDirectory);
+            }
         }
     }
 }
