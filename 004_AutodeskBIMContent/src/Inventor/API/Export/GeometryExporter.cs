@@ -119,7 +119,7 @@ namespace Autodesk.BIMContent.Inventor.API.Export
 
             // cad files are translated at ICADFileTranslator.BulkExport based on the cad files extracted in _geometryExtractor
             // build geometry assets from these files
-            foreach (var partInstance in allSolids)
+            foreach (var partInstance in allPartInstances)
             {
                 string assetId = GetAssetId(partInstance.FilePath, partInstance.Parents);
                 // Instances with the same file and parent chain share one asset; the first one
@@ -216,7 +216,7 @@ namespace Autodesk.BIMContent.Inventor.API.Export
                 SolidAssets = allGeometryAssets.Count(kvp => kvp.Value.GeometryType == GeometryType.Solid),
                 SketchAssets = allGeometryAssets.Count(kvp => kvp.Value.GeometryType == GeometryType.Sketch),
                 TotalGeometryElements = allGeometryElements.Count,
-                SolidElements = allSolids.Count(),
+                SolidElements = allGeometryElements.Count(ge => allGeometryAssets.TryGetValue(ge.GeometryAssetId, out var asset) && asset.GeometryType == GeometryType.Solid),
                 SketchElements = allSketches.Count(si => !string.IsNullOrEmpty(si.FilePath)),
                 VoidElements = allGeometryElements.Count(ge => ge.IsVoid),
                 ConnectorCount = bcd.Connectors?.Length ?? 0,
