@@ -505,15 +505,16 @@ namespace Autodesk.BIMContent.Inventor.API.Export
         {
             if (occ.DefinitionDocumentType == DocumentTypeEnum.kPartDocumentObject)
             {
-                // A failing part occurrence is skipped silently so one bad reference does not stop
+                // A failing part occurrence is logged and skipped so one bad reference does not stop
                 // the rest of the assembly.
                 try
                 {
                     ProcessPartOccurrence(occ, outputDirectory);
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // ignored - Occurrence might refer to an unsaved document
+                    // Occurrence might refer to an unsaved document
+                    Logger.Error($"[BCD Export] Failed to process part occurrence '{occ._DisplayName}'", ex);
                 }
             }
             else if (occ.DefinitionDocumentType == DocumentTypeEnum.kAssemblyDocumentObject)
@@ -524,9 +525,10 @@ namespace Autodesk.BIMContent.Inventor.API.Export
                     // hidden subassembly is not entered at all, so its children are skipped.
                     TraverseSubAssembly(occ.SubOccurrences, outputDirectory, exportOptions);
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // ignored - Occurrence might refer to an unsaved document
+                    // Occurrence might refer to an unsaved document
+                    Logger.Error($"[BCD Export] Failed to process subassembly occurrence '{occ._DisplayName}'", ex);
                 }
             }
         }
@@ -552,6 +554,8 @@ namespace Autodesk.BIMContent.Inventor.API.Export
                 throw new FileNotFoundException("Failed to open part document.", fullNamePart);
             }
 
+            try
+            {
             if (PartContainsSolids(partDocument))
             {
                 IEnumerable<string> partFiles = _partProcessor.ProcessPart(partDocument, outputDirectory);
@@ -587,11 +591,14 @@ namespace Autodesk.BIMContent.Inventor.API.Export
                 }
             }
 
-            if (!isOpen)
+            }
+            finally
             {
-                // Closed without saving changes; an exception before this point leaves the
-                // document open.
-                partDocument.Close(true);
+                if (!isOpen)
+                {
+                    // Closed without saving changes, also when processing throws.
+                    partDocument.Close(true);
+                }
             }
         }
 
