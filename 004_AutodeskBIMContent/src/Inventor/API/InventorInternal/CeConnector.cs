@@ -304,8 +304,8 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             copy.ConnectorType = this.ConnectorType;
             copy.ConnectorGraphicsType = this.ConnectorGraphicsType;
 
-            copy.CenterPoint = new Point3d(this.CenterPoint.X, this.CenterPoint.Y, this.CenterPoint.Z);
-            copy.Direction = new Vector3d(this.Direction.X, this.Direction.Y, this.Direction.Z);
+            copy.CenterPoint = this.CenterPoint == null ? null : new Point3d(this.CenterPoint.X, this.CenterPoint.Y, this.CenterPoint.Z);
+            copy.Direction = this.Direction == null ? null : new Vector3d(this.Direction.X, this.Direction.Y, this.Direction.Z);
             copy.ReverseNormal = this.ReverseNormal;
             copy.WorkPointName = this.WorkPointName;
             copy.useOriginalWorkPoint = this.useOriginalWorkPoint;
@@ -619,7 +619,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
                             case WorkPointDefinitionEnum.kLineAndFaceWorkPointDefinition:
                                 {
                                     LineAndFaceWorkPointDef lineAndFaceWPType = existingWorkPoint.Definition as LineAndFaceWorkPointDef;
-                                    newWorkPoint = workPoints.AddByCurveAndEntity(lineAndFaceWPType.Line, lineAndFaceWPType.Face, bAssociative, false);
+                                    newWorkPoint = workPoints.AddByCurveAndEntity(lineAndFaceWPType.Line, lineAndFaceWPType.Face, System.Type.Missing, bAssociative);
                                     break;
                                 }
                             case WorkPointDefinitionEnum.kMidPointWorkPointDefinition:
