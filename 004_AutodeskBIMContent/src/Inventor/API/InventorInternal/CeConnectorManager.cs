@@ -142,7 +142,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal {
             profileRefObject = TryHealDependency(doc, connector);
           }
           catch (Exception) {
-            continue;
+            profileRefObject = null;
           }
         }
 
@@ -174,6 +174,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal {
     /// </summary>
     public void SerializeConnectorManager(Inv.Document doc) {
       Inv.Transaction trans = APIGlobals.Server.TransactionManager.StartTransaction(doc as Inv._Document, "Serialize Data");
+      try {
 
       JsonSerializerSettings settings = new JsonSerializerSettings { 
         SerializationBinder = new CeConnectorManagerSerializationBinder(),
@@ -187,6 +188,11 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal {
       }
 
       trans.End();
+      }
+      catch {
+        trans.Abort();
+        throw;
+      }
     }
 
     /// <summary>
