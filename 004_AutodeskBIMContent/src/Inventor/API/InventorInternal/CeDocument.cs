@@ -136,6 +136,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
                     // rebuilt managers. Any other exception is rethrown.
                     if (e is JsonSerializationException)
                     {
+                        obj = null;
                         // A manager that has not been created yet cannot delete its own
                         // attributes. Its attribute set is then removed by name instead.
                         if (ConnectorManager == null)
@@ -266,6 +267,8 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             // Writing the JSON and each manager's post-serialization steps share one transaction,
             // so they form a single undo step.
             Transaction transaction = APIGlobals.Server.TransactionManager.StartTransaction(doc as _Document, "Serialize Data");
+            try
+            {
 
             JsonSerializerSettings jSetting = new JsonSerializerSettings
             {
@@ -281,6 +284,12 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             TransformationManager.PostSerializeManagerData(doc);
             VoidGeometryManager.PostSerializeManagerData(doc);
             transaction.End();
+            }
+            catch
+            {
+                transaction.Abort();
+                throw;
+            }
         }
 
         /// <summary>
