@@ -2,6 +2,7 @@ using Autodesk.BIMContent.Inventor.API.Export;
 using Inventor;
 using Newtonsoft.Json;
 using System;
+using System.Text.RegularExpressions;
 
 namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 {
@@ -115,9 +116,9 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             json = json.Replace("BIMContentExchange", "BIMContent.API");
 
             json = json.Replace("BIMContent.API.InventorInternal.", "BIMContent.Inventor.API.InventorInternal.");
-            json = json.Replace(".Data.", ".Inventor.API.InventorInternal.");
-            json = json.Replace(".Common.", ".Inventor.API.InventorInternal.Common.");
-            json = json.Replace(".GeometryData.", ".Inventor.API.InventorInternal.GeometryData.");
+            json = Regex.Replace(json, @"(?<!\.InventorInternal)\.Data\.", ".Inventor.API.InventorInternal.");
+            json = Regex.Replace(json, @"(?<!\.InventorInternal)\.Common\.", ".Inventor.API.InventorInternal.Common.");
+            json = Regex.Replace(json, @"(?<!\.InventorInternal)\.GeometryData\.", ".Inventor.API.InventorInternal.GeometryData.");
             return json;
         }
     }
