@@ -328,6 +328,7 @@ namespace Inventor
     public partial interface PartComponentDefinition
     {
         PlanarSketches Sketches { get; }
+        OccurrencePatterns OccurrencePatterns { get; }
         PartFeatures Features { get; }
         WorkPoints WorkPoints { get; }
         ModelStates ModelStates { get; }

@@ -159,6 +159,8 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
                     RevitParameters = deserialized.RevitParameters;
                     RevitTypeParameters = deserialized.RevitTypeParameters;
                     RevitFamilyName = deserialized.RevitFamilyName;
+                    RevitCategoryName = deserialized.RevitCategoryName;
+                    RevitSubCategories = deserialized.RevitSubCategories ?? new List<CeSubCategoryInfo>();
 
                     // Deserialize and restore subcategory and element dependencies
                     DeserializeSubCategoryElementsDependencies(Document);
@@ -850,9 +852,11 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             // Need to wrap it in its own transaction, because sometimes this is getting triggered without a transaction
             // in place.
             var transaction = APIGlobals.Server.TransactionManager.StartTransaction(doc , "Serialize Data");
+            try
+            {
 
-            // Everything marked JsonProperty is written, including RevitCategoryName, even though
-            // the loading constructor does not copy it back.
+            // Everything marked JsonProperty is written, including RevitCategoryName, and the
+            // loading constructor copies it back.
             var json = JsonConvert.SerializeObject(this);
 
             // The attribute is written to the stored Document, while the transaction is opened on
@@ -860,6 +864,12 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             SetAttributeSet(Document, _jsonAttributeSetName, _jsonAttributeName, json);
 
             transaction.End();
+            }
+            catch
+            {
+                transaction.Abort();
+                throw;
+            }
         }
 
         internal override void DeleteAttributes(Document doc)
@@ -892,9 +902,9 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         {
             BehaviorTypeFileName = "Generic Model.rft";
             BehaviorType = RevitBuiltInUtils.GetRevitBehavior(BehaviorTypeFileName);
-            // Reads the current category's TypeId, so this throws when no category is set yet; the
+            // Reads the stored category TypeId, leaving the category empty when none is set yet; the
             // category is looked up again under the new generic behavior.
-            RevitCategory = RevitBuiltInUtils.GetCategoryFromBehavior(BehaviorType, RevitCategory.TypeId);
+            RevitCategory = string.IsNullOrEmpty(RevitCategoryTypeId) ? null : RevitBuiltInUtils.GetCategoryFromBehavior(BehaviorType, RevitCategoryTypeId);
         }
 
         private string DeserizalizationDataMigration(string json, string version)
@@ -1050,7 +1060,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
                                     // Check for internal occurrences
                                     foreach (ComponentOccurrence occ in compDef.Occurrences)
                                     {
-                                        if (CheckDependency(occ, scElement))
+                                        if (CheckDependency(occ, scElement) || ProcessOccurrence(doc, occ, scElement))
                                         {
                                             break;
                                         }
@@ -1147,10 +1157,8 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
                             // Handle occurrence patterns for parts
                             if (scElement.ReferenceType == GeometryReferenceType.Pattern)
                             {
-                                // The loop reads Occurrences but casts each entry to
-                                // OccurrencePattern, so it only runs without error when that
-                                // collection is empty.
-                                foreach (OccurrencePattern pattern in partDoc.ComponentDefinition.Occurrences)
+                                // The loop reads the occurrence patterns of the part definition.
+                                foreach (OccurrencePattern pattern in partDoc.ComponentDefinition.OccurrencePatterns)
                                 {
                                     var parents = Utils.CollectAllParents(pattern);
                                     string compositeKey = pattern.Name.GenerateCompositeKey(parents);
