@@ -317,10 +317,10 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
                     var item = categChild.First;
 
                     var collectorItem = new CategoryDataCollectorElement();
-                    // A category without a parameters array ends the whole read, so later
-                    // categories are not loaded.
+                    // A category without a parameters array is skipped, and later categories are
+                    // still loaded.
                     if (!(item["parameters"] is JArray jParameters))
-                        return;
+                        continue;
                     collectorItem.ParametersValues = new List<CeRevitParameterDefaultValue>();
                     foreach (JObject jParam in jParameters)
                     {
