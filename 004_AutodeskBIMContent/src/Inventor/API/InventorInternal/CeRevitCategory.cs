@@ -231,13 +231,14 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
                     object value = jConstantValue.Value<string>();
                     // The JSON token type picks the boxed type, so the field type must match it,
                     // since SetValue throws otherwise. An integer goes to the long id, a boolean
-                    // to the bool flags, and everything else stays a string.
+                    // to the bool flags, a float naming the long id goes to it as well, and
+                    // everything else stays a string.
                     if (jConstantValue.Type == JTokenType.Boolean)
                         value = jConstantValue.Value<bool>();
                     else if (jConstantValue.Type == JTokenType.Integer)
                         value = jConstantValue.Value<long>();
-                    else if (jConstantValue.Type == JTokenType.Float)
-                        value = jConstantValue.Value<float>();
+                    else if (jConstantValue.Type == JTokenType.Float && dict.TryGetValue(constantName, out fieldInfo) && fieldInfo.FieldType == typeof(long))
+                        value = jConstantValue.Value<long>();
 
                     if (dict.TryGetValue(constantName, out fieldInfo))
                         fieldInfo.SetValue(this, value);
@@ -273,9 +274,13 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 
         public void Remove(System.Predicate<CeRevitParameter> condition)
         {
-            // Only the cached list is filtered, and it is null until Parameters has been read. A
+            // Only the cached list is filtered, and it is resolved first if Parameters has not been read yet. A
             // removal that leaves the cache empty is undone on the next read, because the getter
             // rebuilds an empty cache.
+            if (this._parameters == null)
+            {
+                var resolved = Parameters;
+            }
             this._parameters.RemoveAll(condition);
         }
 
