@@ -62,6 +62,8 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             foreach (JObject jProperty in jConstants.Cast<JObject>())
             {
                 var key = jProperty["id"].Value<string>();
+                if (jProperty["value"] == null)
+                    continue;
                 var val = jProperty["value"].Value<string>() as dynamic;
                 // Only the "id" constant is read as a long, to fit the long field; every other
                 // value is set as a string.
