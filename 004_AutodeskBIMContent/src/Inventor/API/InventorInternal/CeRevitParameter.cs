@@ -102,7 +102,8 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 				var constantKey = constant["id"].Value<string>().ToLowerInvariant();
 
 				JArray valueArray = constant["typedValues"] as JArray;
-				if (valueArray != null && lfields.TryGetValue(constantKey, out FieldInfo fieldInfo))
+				FieldInfo fieldInfo = null;
+				if (valueArray != null && (constantKey == "visibleenums" || lfields.TryGetValue(constantKey, out fieldInfo)))
 				{
 					// A visibleEnums constant holds integer type ids that become members of the
 					// enum type tied to this parameter's typeId, so typeId must already be read
@@ -121,7 +122,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 							vals.Add(enumValue);
 						}
 
-						fieldInfo.SetValue(this, vals);
+						VisibleEnums.AddRange(vals);
 					}
 					else
 					{
@@ -138,8 +139,8 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 					if (value != null)
 					{
 						// The token type picks the boxed type: booleans stay bool, integers become
-						// long and floats become float. Assigning that to a field of another type
-						// throws from SetValue.
+						// long, a float naming the long id becomes long as well, and everything
+						// else stays a string.
 						object realValue = value.Value<string>();
 						if (value.Type == JTokenType.Boolean)
 						{
@@ -149,9 +150,9 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 						{
 							realValue = value.Value<long>();
 						}
-						else if (value.Type == JTokenType.Float)
+						else if (value.Type == JTokenType.Float && lfields.TryGetValue(constantKey, out FieldInfo floatField) && floatField.FieldType == typeof(long))
 						{
-							realValue = value.Value<float>();
+							realValue = value.Value<long>();
 						}
 
 						if (lfields.TryGetValue(constantKey, out FieldInfo value1))
@@ -332,7 +333,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 				if (valueBool != null)
 					return valueBool;
 
-				if (paramValue.Type == ParameterDataType.Enumerator)
+				if (paramValue.Type == ParameterDataType.Enumerator && paramValue.Value != null)
 				{
 					Type enumType = RevitEnum.GetTypeEnumFromParameterTypeId(this.typeId);
 					if (enumType != null)
@@ -487,24 +488,26 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 			if (paramValue.Value == null || (paramValue.Value is string str && string.IsNullOrEmpty(str)))
 				return string.Empty;
 
+			// Passing a units object may resolve and store a new unit on the value, while passing
+			// null only reads the cached or stored unit.
+			string unit = uom == null ? (_resolvedUnit ?? paramValue.Unit) : GetOrResolveUnit(uom);
+
 			object value = paramValue.Value;
 
 			if (paramValue.Type == ParameterDataType.Enumerator)
 			{
 				// Never use unit conversion for enums
-				value = Enum.ToObject(RevitEnum.GetTypeEnumFromParameterTypeId(this.typeId), value);
+				Type enumType = RevitEnum.GetTypeEnumFromParameterTypeId(this.typeId);
+				if (enumType != null)
+					value = Enum.ToObject(enumType, value);
 			}
-
-			// Passing a units object may resolve and store a new unit on the value, while passing
-			// null only reads the cached or stored unit.
-			string unit = uom == null ? (_resolvedUnit ?? paramValue.Unit) : GetOrResolveUnit(uom);
 
 			if (string.IsNullOrEmpty(unit))
 			{
 				// Revit family double params can legitimately omit the unit (Number parameters). For a
 				// parameter linked to a CAD parameter, format using the document's UoM precision
 				// (which is what the CAD model displays).
-				if (!UserDefined && !string.IsNullOrEmpty(cadParameter.Name))
+				if (!UserDefined && !string.IsNullOrEmpty(cadParameter.Name) && APIGlobals.GetActiveDocument() != null)
 				{
 					var activeUoM = APIGlobals.GetActiveDocument().UnitsOfMeasure;
 					// The larger of the length and angle precisions is used because a parameter
@@ -546,7 +549,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 				return UnitUtils.GetValueWithUnitSpec(numeric, unit, 0);
 			}
 
-			if (UserDefined)
+			if (UserDefined && APIGlobals.GetActiveDocument() != null)
 			{
 				var activeUoM = APIGlobals.GetActiveDocument().UnitsOfMeasure;
 				if (UnitUtils.IsInventorLengthUnits(unit))
@@ -560,7 +563,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 				}
 			}
 
-			if (!UserDefined && !string.IsNullOrEmpty(cadParameter.Name))
+			if (!UserDefined && !string.IsNullOrEmpty(cadParameter.Name) && APIGlobals.GetActiveDocument() != null)
 			{
 				// Revit family params have no display precision setting; use document UoM precision
 				// so they match the Inventor iProperty they link to.
@@ -574,8 +577,8 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 
 		private string GetOrResolveUnit(global::Inventor.UnitsOfMeasure uom)
 		{
-			// The resolved unit is cached, including an empty result, until AddFamilyData clears
-			// it.
+			// The resolved unit is cached, including an empty result, until AddFamilyData or
+			// SetSpecificData clears it.
 			if (_resolvedUnit != null)
 				return _resolvedUnit;
 
@@ -607,6 +610,11 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 				if (RevitBuiltInUtils.UnitEngine.AreUnitsConvertible(paramValue.Unit, revitUnitTypeId) &&
 					!paramValue.Unit.Equals(revitUnitTypeId))
 				{
+					double? stored = AsDouble();
+					if (stored.HasValue)
+					{
+						paramValue.Value = RevitBuiltInUtils.UnitEngine.Convert(stored.Value, paramValue.Unit, revitUnitTypeId);
+					}
 					paramValue.Unit = revitUnitTypeId;
 					return _resolvedUnit = revitUnitTypeId;
 				}
@@ -620,13 +628,13 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 			if (uom == null)
 				return null;
 
+			string sourceUnit = GetOrResolveUnit(uom);
 			double? value = AsDouble();
 			if (!value.HasValue)
 			{
 				return null;
 			}
 
-			string sourceUnit = GetOrResolveUnit(uom);
 			if (string.IsNullOrEmpty(sourceUnit))
 				return value.Value;
 
@@ -795,6 +803,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 				this.paramValue.Value = rp.paramValue.Value;
 				this.paramValue.Type = rp.paramValue.Type;
 				this.paramValue.Unit = rp.paramValue.Unit;
+				_resolvedUnit = null;
 			}
 		}
 
