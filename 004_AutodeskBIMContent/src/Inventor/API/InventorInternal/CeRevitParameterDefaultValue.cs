@@ -177,9 +177,8 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
                     }
                     else if (jVal.Type == JTokenType.Float)
                     {
-                        // Floats are read as float, so assigning them to the double field relies
-                        // on reflection widening the value.
-                        val = jVal.Value<float>();
+                        // Floats are read as double to match the double field.
+                        val = jVal.Value<double>();
                     }
 
                     FieldInfo _fi;
