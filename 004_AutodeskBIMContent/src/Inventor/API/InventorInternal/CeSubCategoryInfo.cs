@@ -491,7 +491,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 
         public bool RemoveGeometryElementReference(SurfaceBody surfaceBody)
         {
-            var document = APIGlobals.GetActiveDocument();
+            var document = (surfaceBody?.Parent as PartComponentDefinition)?.Document;
             if (document == null) 
             {
                 return false;
@@ -504,8 +504,8 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             }
 
             List<string> allParents = Utils.CollectAllParents(surfaceBody);
-            // The part name comes from the active document here, not from the body's parent as
-            // when adding. The key matches only when the body belongs to the active part document.
+            // The part name comes from the body's parent part document, as when adding, so the
+            // key matches the one that was stored.
             string partFileName = System.IO.Path.GetFileNameWithoutExtension(partDocument.FullDocumentName) + "_" + surfaceBody.Name + ".ipt";
             string compositeKey = InventorUtils.GenerateCompositeKey(partFileName, allParents);
             if (string.IsNullOrEmpty(compositeKey))
