@@ -128,9 +128,16 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             }
             catch (JsonSerializationException)
             {
-                CeManager manager1 = JsonConvert.DeserializeObject<CeManager>(trManagerJson);
-                var mjson= DeserizalizationDataMigration(trManagerJson, manager1.Version);
-                manager = settings == null ? JsonConvert.DeserializeObject<CeTransformationManager>(mjson) : JsonConvert.DeserializeObject<CeTransformationManager>(mjson, settings);
+                try
+                {
+                    CeManager manager1 = JsonConvert.DeserializeObject<CeManager>(trManagerJson);
+                    var mjson= DeserizalizationDataMigration(trManagerJson, manager1.Version);
+                    manager = settings == null ? JsonConvert.DeserializeObject<CeTransformationManager>(mjson) : JsonConvert.DeserializeObject<CeTransformationManager>(mjson, settings);
+                }
+                catch (JsonException)
+                {
+                    manager = null;
+                }
             }
 
             return manager;
@@ -215,6 +222,8 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             // The JSON attribute and the per-element key sets are written inside one transaction,
             // so they are applied together as a single step.
             var transMgr = APIGlobals.Server.TransactionManager.StartTransaction(doc as Inventor._Document, "Serialize Data");
+            try
+            {
             var settings = new JsonSerializerSettings
             {
                 SerializationBinder = new CeTransfromationElementManagerSerializationBinder(),
@@ -236,6 +245,12 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
             }
 
             transMgr.End();
+            }
+            catch
+            {
+                transMgr.Abort();
+                throw;
+            }
         }
 
         internal override void PostSerializeManagerData(Inventor.Document doc)
