@@ -114,7 +114,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal.ConnectorBehavior
                 }
             }
 
-                currentParameter = (CeRevitParameter)RevitBuiltInUtils.GetBuiltInParameterByTypeId(controlTypeId);
+                currentParameter = ((CeRevitParameter)RevitBuiltInUtils.GetBuiltInParameterByTypeId(controlTypeId)).DeepCopy();
                 Type enumType = RevitEnum.GetTypeEnumFromParameterTypeId(this.controlTypeId);
                 this.currentParameter.Value.Type = ParameterDataType.Enum;
 
