@@ -608,7 +608,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal.Revit.Enums
         /// <summary>
         /// C-channel section with sloped flanges.
         /// </summary>
-        СchannelSlopedFlange,
+        CchannelSlopedFlange,
 
         /// <summary>
         /// L-shaped angle section.
