@@ -72,9 +72,9 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal.RevitDataProvider.Se
                 {
                     value.ValueString = reader.Value as string; ;
                 }
-                // Json.NET reports JSON integers as long, so this check for int does not match
-                // them and such numbers leave ValueInt at 0.
-                if (reader.ValueType == typeof(int))
+                // Json.NET reports JSON integers as long, so both int and long are accepted
+                // here.
+                if (reader.ValueType == typeof(int) || reader.ValueType == typeof(long))
                 {
                     value.ValueInt = Convert.ToInt32(reader.Value);
                 }
