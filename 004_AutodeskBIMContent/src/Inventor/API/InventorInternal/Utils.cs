@@ -764,9 +764,13 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
                 {
                     return GetDefaultDirection();
                 }
-                // Every face that is not a sphere or torus is cast to Plane, so a cylindrical or
-                // other curved face throws here.
-                return ((Plane)face.Geometry).Normal;
+                // A planar face gives its normal; a cylindrical or other curved face falls back to
+                // the default direction.
+                if (face.Geometry is Plane facePlane)
+                {
+                    return facePlane.Normal;
+                }
+                return GetDefaultDirection();
             }
             if (dependentEntity is Edge edge)
             {
@@ -940,12 +944,12 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
                 {
                     double parsedDouble;
                     // The invariant culture is tried first, so a dot is always a decimal point;
-                    // the current culture is the fallback for comma decimals. With
-                    // NumberStyles.Any, grouping separators are also accepted, so under invariant
-                    // culture "1,5" reads as 15.
+                    // the current culture is the fallback for comma decimals. Grouping separators
+                    // are not accepted under the invariant culture, so "1,5" falls through to the
+                    // current culture.
                     if (double.TryParse(
                             entry,
-                            NumberStyles.Any /* to avoid exception when value is empty string or white space */
+                            NumberStyles.Any & ~NumberStyles.AllowThousands /* to avoid exception when value is empty string or white space */
                             , CultureInfo.InvariantCulture,
                             out parsedDouble)
                         ||
