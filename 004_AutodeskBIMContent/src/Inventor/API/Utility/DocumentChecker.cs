@@ -133,9 +133,15 @@ namespace Autodesk.BIMContent.Inventor.API.Utility
             {
                 try
                 {
-                    // For occurrences this adds every surface body, not just solid ones, so a part
-                    // occurrence with only surface bodies still counts as geometry.
-                    solidCount += occ.SurfaceBodies.Count;
+                    // For occurrences this adds only solid bodies, so a part occurrence with only
+                    // surface bodies does not count as solid geometry.
+                    foreach (SurfaceBody body in occ.SurfaceBodies)
+                    {
+                        if (body.IsSolid)
+                        {
+                            solidCount++;
+                        }
+                    }
                 }
                 catch
                 {
