@@ -36,6 +36,8 @@ namespace Autodesk.BIMContent.Inventor.API.Utility
         public static IRevitCategory GetRevitCategoryByTypeId(string categoryTypeId)
         {
             CeRevitCategory ceRevitCategory = RevitBuiltInUtils.GetAllBuiltInCategory().FirstOrDefault(x => x.TypeId == categoryTypeId);
+            if (ceRevitCategory == null)
+                return null;
             return new RevitCategory()
             {
                 Name = ceRevitCategory.Name,
@@ -47,6 +49,8 @@ namespace Autodesk.BIMContent.Inventor.API.Utility
         public static IRevitCategory GetRevitCategoryByName(string categoryName)
         {
             CeRevitCategory ceRevitCategory = RevitBuiltInUtils.GetAllBuiltInCategory().FirstOrDefault(x => x.Name == categoryName);
+            if (ceRevitCategory == null)
+                return null;
             return new RevitCategory()
             {
                 Name = ceRevitCategory.Name,
