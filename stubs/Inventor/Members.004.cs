@@ -525,6 +525,7 @@ namespace Inventor
     {
         Vector Copy();
         void ScaleBy(object[] arg0);
+        double DotProduct(Vector arg0);
     }
 
     public partial interface Vertex

@@ -376,10 +376,10 @@ namespace Autodesk.BIMContent.Inventor.API.Utility
 
             Vector vector = (Vector)plane.Plane.Normal.Copy().AsVector();
             vector.ScaleBy(-1);
-            // The normal is normalized before scaling, so the step length equals DistanceTo's
-            // value.
+            // The normal is normalized before scaling, so the step length equals the signed
+            // distance of the point from the plane along its normal.
             vector.Normalize();
-            vector.ScaleBy(plane.Plane.DistanceTo(point));
+            vector.ScaleBy(plane.Plane.RootPoint.VectorTo(point).DotProduct(plane.Plane.Normal.AsVector()));
 
             newPoint = (Point)point.Copy();
             newPoint.TranslateBy(vector);
