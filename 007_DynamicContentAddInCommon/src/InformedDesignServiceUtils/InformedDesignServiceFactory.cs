@@ -32,9 +32,10 @@ namespace DynamicContentAddIn.Common.InformedDesignServiceUtils
             Logger.Info("Start InitInformedDesignService");
             try
             {
-                // The old instance is disposed before the login check; if the check then fails,
-                // the field still refers to the disposed instance.
+                // The old instance is disposed and cleared before the login check; if the check
+                // then fails, the field stays null.
                 m_informedDesignService?.Dispose();
+                m_informedDesignService = null;
                 ILoginManager loginManager = LoginManagerService.Instance;
                 if (loginManager == null || !loginManager.IsUserLoggedIn())
                 {
