@@ -77,41 +77,46 @@ namespace DynamicContentAddIn.Common.Models
             var solidLinesState = inventorApp.DisplayOptions.SolidLinesForHiddenEdges;
             var silhouettesState = inventorApp.DisplayOptions.DisplaySilhouettes;
 
-            // Hide all objects that we don't need
-            objectVisibility.AllWorkFeatures = false;
-            objectVisibility.Sketches = false;
-            objectVisibility.Sketches3D = false;
-            inventorApp.DisplayOptions.Show3DIndicator = false;
-            inventorApp.DisplayOptions.SolidLinesForHiddenEdges = false;
-            inventorApp.DisplayOptions.DisplaySilhouettes = false;
+            try
+            {
+                // Hide all objects that we don't need
+                objectVisibility.AllWorkFeatures = false;
+                objectVisibility.Sketches = false;
+                objectVisibility.Sketches3D = false;
+                inventorApp.DisplayOptions.Show3DIndicator = false;
+                inventorApp.DisplayOptions.SolidLinesForHiddenEdges = false;
+                inventorApp.DisplayOptions.DisplaySilhouettes = false;
 
-            // White background and environment colors, so the saved thumbnail has a plain
-            // backdrop.
-            var backgroundColor = inventorApp.TransientObjects.CreateColor(255, 255, 255);
-            var environmentColor = inventorApp.TransientObjects.CreateColor(255, 255, 255);
-            var sceneObject = GetSceneObject();
+                // White background and environment colors, so the saved thumbnail has a plain
+                // backdrop.
+                var backgroundColor = inventorApp.TransientObjects.CreateColor(255, 255, 255);
+                var environmentColor = inventorApp.TransientObjects.CreateColor(255, 255, 255);
+                var sceneObject = GetSceneObject();
 
-            var camera = inventorApp.TransientObjects.CreateCamera();
-            camera.SceneObject = sceneObject;
-            // Fit runs after the orientation is set so the whole model is framed in the iso view
-            // before the camera is applied.
-            camera.ViewOrientationType = ViewOrientationTypeEnum.kIsoTopRightViewOrientation;
-            camera.Fit();
-            camera.ApplyWithoutTransition();
+                var camera = inventorApp.TransientObjects.CreateCamera();
+                camera.SceneObject = sceneObject;
+                // Fit runs after the orientation is set so the whole model is framed in the iso view
+                // before the camera is applied.
+                camera.ViewOrientationType = ViewOrientationTypeEnum.kIsoTopRightViewOrientation;
+                camera.Fit();
+                camera.ApplyWithoutTransition();
 
-            Logger.Info($"Call camera.SaveAsBitmap for {kThumbnailResolution} * {kThumbnailResolution} resolution");
+                Logger.Info($"Call camera.SaveAsBitmap for {kThumbnailResolution} * {kThumbnailResolution} resolution");
 
-            camera.SaveAsBitmap(targetFilePath, kThumbnailResolution, kThumbnailResolution, backgroundColor, environmentColor);
+                camera.SaveAsBitmap(targetFilePath, kThumbnailResolution, kThumbnailResolution, backgroundColor, environmentColor);
 
-            Logger.Info("Call camera.SaveAsBitmap successfully");
-
-            // Restore visibility states
-            objectVisibility.AllWorkFeatures = workFeaturesState;
-            objectVisibility.Sketches = sketchesState;
-            objectVisibility.Sketches3D = sketches3DState;
-            inventorApp.DisplayOptions.Show3DIndicator = show3DIndicatorState;
-            inventorApp.DisplayOptions.SolidLinesForHiddenEdges = solidLinesState;
-            inventorApp.DisplayOptions.DisplaySilhouettes = silhouettesState;
+                Logger.Info("Call camera.SaveAsBitmap successfully");
+            }
+            finally
+            {
+                // Restore visibility states
+                objectVisibility.AllWorkFeatures = workFeaturesState;
+                objectVisibility.Sketches = sketchesState;
+                objectVisibility.Sketches3D = sketches3DState;
+                inventorApp.DisplayOptions.Show3DIndicator = show3DIndicatorState;
+                inventorApp.DisplayOptions.SolidLinesForHiddenEdges = solidLinesState;
+                inventorApp.DisplayOptions.DisplaySilhouettes = silhouettesState;
+            }
 
             Logger.Info("End GeneratePartOrAssemblyDocThumbnail");
         }
@@ -138,7 +143,7 @@ namespace DynamicContentAddIn.Common.Models
 
                 // The document thumbnail handle is read as a placeable WMF metafile and rendered
                 // into a bitmap.
-                var pTemp = new Metafile(
+                using var pTemp = new Metafile(
                 new IntPtr(InventorDocument.Thumbnail.Handle),
                 new WmfPlaceableFileHeader());
 
