@@ -291,7 +291,16 @@ namespace DynamicContentAddIn.Common.Services
                 offset += length;
                 // Blocks the loop until a slot is free, so at most maxParallelUploads tasks run at
                 // once. The slot is released in the task's finally block.
-                await semaphore.WaitAsync(cancellationToken).ConfigureAwait(false);
+                try
+                {
+                    await semaphore.WaitAsync(cancellationToken).ConfigureAwait(false);
+                }
+                catch
+                {
+                    // Chunks already started finish before the linked source is disposed.
+                    try { await Task.WhenAll(tasks).ConfigureAwait(false); } catch { }
+                    throw;
+                }
                 tasks.Add(Task.Run(async () =>
                 {
                     try
