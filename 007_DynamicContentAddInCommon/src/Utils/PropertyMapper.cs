@@ -71,8 +71,8 @@ namespace DynamicContentAddIn.Common.Utils
         }
 
         /// <summary>
-        /// Only a NullReferenceException is caught and logged; other failures of the lookup reach
-        /// the caller.
+        /// Failures of the lookup, such as a missing property set, are caught and logged, and null
+        /// is returned.
         /// </summary>
         private PropertySet? GetPropertySetById(Document inventorDocument, string propertySetId)
         {
@@ -80,7 +80,7 @@ namespace DynamicContentAddIn.Common.Utils
             {
                 return inventorDocument.PropertySets[propertySetId];
             }
-            catch (NullReferenceException ex)
+            catch (Exception ex)
             {
                 Logger.Error("Error in GetPropertySetById", ex);
                 return null;
