@@ -47,7 +47,7 @@ namespace DynamicContentAddIn.Common.Utils
             if (context.Count < 2)
                 return false;
             var sourceExtension = Path.GetExtension(StripModelStateNameFromDocumentPath(context.get_Value("TopLevelSaveFileName").ToString()));
-            if (context.get_Name(1) == "SaveCopyAsFileName")
+            if (context.get_Name(1) == "SaveCopyAsFileName" || context.get_Name(2) == "SaveCopyAsFileName")
             {
                 var targetExtension = Path.GetExtension(StripModelStateNameFromDocumentPath(context.get_Value("SaveCopyAsFileName").ToString()));
                 return FileUtils.MIDSupportAssemblyExtensions.Contains(sourceExtension) &&
