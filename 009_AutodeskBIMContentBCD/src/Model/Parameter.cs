@@ -18,7 +18,7 @@ namespace Autodesk.BIMContent.BCD.Model
         /// <summary>
         /// The key must be present. Its value may be JSON null and is written as null.
         /// </summary>
-        [JsonProperty("parameterValue", Required = Required.Always, NullValueHandling = NullValueHandling.Include)]
+        [JsonProperty("parameterValue", Required = Required.AllowNull, NullValueHandling = NullValueHandling.Include)]
         
         public ParameterValue ParameterValue { get; set; }
 
