@@ -63,6 +63,14 @@ namespace MID.AddIn.Common.Analytics
             return value;
         }
 
+        private static List<KeyValuePair<string, object>> Snapshot(PartialEvent pe)
+        {
+            lock (pe.Properties)
+            {
+                return pe.Properties.ToList();
+            }
+        }
+
         /// <summary>
         /// Clears any potentially incomplete events and starts a new one
         /// </summary>
@@ -117,7 +125,10 @@ namespace MID.AddIn.Common.Analytics
             if (requiredProperties == null || requiredProperties.Length == 0)
                 return false; // No required properties, event is incomplete
 
-            return requiredProperties.All(k => pe.Properties.ContainsKey(k));
+            lock (pe.Properties)
+            {
+                return requiredProperties.All(k => pe.Properties.ContainsKey(k));
+            }
         }
 
         /// <summary>
@@ -129,7 +140,7 @@ namespace MID.AddIn.Common.Analytics
             try
             {
                 JsonObject props = new JsonObject();
-                foreach (var kv in pe.Properties)
+                foreach (var kv in Snapshot(pe))
                 {
                     var key = kv.Key;
                     var val = kv.Value;
@@ -157,7 +168,7 @@ namespace MID.AddIn.Common.Analytics
                     // key overwrites it, and null-valued properties are dropped.
                     var adpWaypoint = new ADPWaypoint(pe.EventName);
                     adpWaypoint.AddAttribute("eventName", pe.EventName);
-                    foreach (var kvp in pe.Properties)
+                    foreach (var kvp in Snapshot(pe))
                     {
                         adpWaypoint.AddAttribute(kvp.Key, kvp.Value);
                     }
@@ -218,8 +229,11 @@ namespace MID.AddIn.Common.Analytics
 
             public void Set(string key, object value)
             {
-                Properties[key] = value;
-                LastUpdatedUtc = DateTime.UtcNow;
+                lock (Properties)
+                {
+                    Properties[key] = value;
+                    LastUpdatedUtc = DateTime.UtcNow;
+                }
             }
         }
     }
