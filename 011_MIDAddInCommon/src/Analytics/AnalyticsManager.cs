@@ -150,6 +150,7 @@ namespace MID.AddIn.Common.Analytics
                 {
                     // A missing key disables analytics: Instance() returns null afterwards.
                     MID.AddIn.Common.Logger.Logger.Error("Segment key is null or empty. Analytics will be disabled.");
+                    _instance?.DisposeResources();
                     _instance = null;
                     return;
                 }
