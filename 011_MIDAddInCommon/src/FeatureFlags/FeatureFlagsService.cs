@@ -1,6 +1,7 @@
 using MID.AddIn.Common.Logger;
 using MID.AddIn.Common.Utils;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -79,7 +80,7 @@ namespace MID.AddIn.Common.FeatureFlags
 
             // True when the loop ran out without a snapshot; Dispose stops the stream before the
             // exception leaves Init.
-            if (DateTime.Now - currentTime >= timeout)
+            if (m_featureFlags == null)
             {
                 Dispose();
                 throw new FeatureFlagsServiceException("Feature flags service initialization failed due to timeout.");
@@ -143,6 +144,7 @@ namespace MID.AddIn.Common.FeatureFlags
         {
             try
             {
+                var cancellationToken = m_cancellationTokenSource.Token;
                 using (m_httpClient = new HttpClient())
                 {
                     m_httpClient.BaseAddress = new Uri(ClientStreamUrl);
@@ -164,7 +166,7 @@ namespace MID.AddIn.Common.FeatureFlags
 
                     // ResponseHeadersRead returns once headers arrive instead of buffering a body
                     // that never ends.
-                    using (var response = await m_httpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, m_cancellationTokenSource.Token))
+                    using (var response = await m_httpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken))
                     {
                         // Check if the response is successful
                         if (!response.IsSuccessStatusCode)
@@ -178,10 +180,10 @@ namespace MID.AddIn.Common.FeatureFlags
                         using (var contentStream = await response.Content.ReadAsStreamAsync())
                         using (var reader = new StreamReader(contentStream))
                         {
-                            while (!m_cancellationTokenSource.IsCancellationRequested)
+                            while (!cancellationToken.IsCancellationRequested)
                             {
                                 // Async operation that can be canceled
-                                string line = await reader.ReadLineAsync().WithCancellation(m_cancellationTokenSource.Token);
+                                string line = await reader.ReadLineAsync().WithCancellation(cancellationToken);
 
                                 if (line != null && line.Contains("data"))
                                 {
@@ -189,9 +191,9 @@ namespace MID.AddIn.Common.FeatureFlags
                                     // characters, not the exact prefix; "data:{...}" becomes
                                     // "{...}" because the JSON starts with '{'.
                                     var dataValue = line.TrimStart("data:".ToCharArray());
-                                    // A payload containing "key" is handled as a one-flag update;
+                                    // A payload with a top-level string "key" is handled as a one-flag update;
                                     // any other payload is handled as the full flag map.
-                                    if (dataValue.Contains("key"))
+                                    if (JObject.Parse(dataValue)["key"]?.Type == JTokenType.String)
                                     {
                                         Logger.Logger.Info("Received feature flag data from the server");
                                         HandleSingleFeatureFlagData(dataValue);
@@ -203,7 +205,7 @@ namespace MID.AddIn.Common.FeatureFlags
                                     }
                                 }
 
-                                m_cancellationTokenSource.Token.ThrowIfCancellationRequested();
+                                cancellationToken.ThrowIfCancellationRequested();
                             }
                         }
                     }
