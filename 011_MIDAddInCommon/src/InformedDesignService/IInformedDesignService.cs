@@ -73,8 +73,11 @@ namespace MID.AddIn.Common.InformedDesignService
 
                 services.AddInformedDesignClientThreeLegged();
                 // Each call builds a fresh container and replaces the stored provider and client.
-                m_serviceProvider = services.BuildServiceProvider();
-                m_client = m_serviceProvider.GetRequiredService<IInformedDesignClient>();
+                var serviceProvider = services.BuildServiceProvider();
+                var client = serviceProvider.GetRequiredService<IInformedDesignClient>();
+                Dispose();
+                m_serviceProvider = serviceProvider;
+                m_client = client;
                 Logger.Logger.Info("End Initialize");
             }
             catch (Exception ex)
