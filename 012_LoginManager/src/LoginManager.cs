@@ -35,6 +35,11 @@ namespace LoginManager
                 // Clearing the field makes a second Dispose skip the unsubscribe step.
                 m_loginEventsListener = null;
             }
+
+            if (ReferenceEquals(m_instance, this))
+            {
+                m_instance = null;
+            }
         }
 
         /// <summary>
