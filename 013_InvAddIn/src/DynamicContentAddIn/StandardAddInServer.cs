@@ -287,7 +287,7 @@ public partial class StandardAddInServer : ApplicationAddInServer
         Logger.Info("Product definition button is clicked");
         var productDefinitionUrl = WebAppConfiguration.GetEndpoints().ProductDefinition;
 
-        var productDefinition = CreateHostWindow(productDefinitionUrl, 1400, 960, BrowserHostWindowType.ProductDefinition);
+        using var productDefinition = CreateHostWindow(productDefinitionUrl, 1400, 960, BrowserHostWindowType.ProductDefinition);
         productDefinition.Text = @"Product Definition";
 
         _ = productDefinition.ShowDialog();
