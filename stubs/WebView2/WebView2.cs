@@ -12,19 +12,8 @@ using Microsoft.Web.WebView2.Core;
 
 namespace Microsoft.Web.WebView2.Core
 {
-    public class CoreWebView2EnvironmentOptions
-    {
-        public CoreWebView2EnvironmentOptions(string additionalBrowserArguments = null)
-        {
-        }
-    }
-
     public class CoreWebView2Environment
     {
-        public static Task<CoreWebView2Environment> CreateAsync(string browserExecutableFolder = null, string userDataFolder = null, CoreWebView2EnvironmentOptions options = null)
-        {
-            return Task.FromResult(new CoreWebView2Environment());
-        }
     }
 
     public class CoreWebView2InitializationCompletedEventArgs : EventArgs
@@ -91,12 +80,22 @@ namespace Microsoft.Web.WebView2.Core
 
 namespace Microsoft.Web.WebView2.WinForms
 {
+    public class CoreWebView2CreationProperties
+    {
+        public string UserDataFolder { get; set; }
+
+        public string AdditionalBrowserArguments { get; set; }
+    }
+
     public class WebView2 : Control
     {
         private TaskCompletionSource<bool> initialization;
         private Uri source;
 
         public CoreWebView2 CoreWebView2 { get; private set; }
+
+        /// <summary>The profile folder and browser arguments the core is created with; nothing here reads them.</summary>
+        public CoreWebView2CreationProperties CreationProperties { get; set; }
 
         /// <summary>
         /// Setting it navigates; before the core exists the address is kept and used once it is ready.

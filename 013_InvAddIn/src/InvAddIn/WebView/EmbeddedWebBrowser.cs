@@ -57,7 +57,7 @@ namespace InvAddIn.WebView
 
         public void RegisterJavascriptObject(string name, Object objectToBind)
         {
-            _browserControl.CoreWebView2.AddHostObjectToScript(name, objectToBind);
+            _browserControl.CoreWebView2?.AddHostObjectToScript(name, objectToBind);
         }
 
         public string GetAddInVersionNumber()
@@ -87,7 +87,8 @@ namespace InvAddIn.WebView
 
         ~EmbeddedWebBrowser()
         {
-            Dispose();
+            // The control belongs to the UI thread, so it is released there.
+            CurrentDispatcher?.BeginInvoke(new Action(Dispose));
         }
 
         private WebView2 CreateWebBrowser(String baseUrl, bool enableCDP)
@@ -99,17 +100,18 @@ namespace InvAddIn.WebView
             };
             // Enable CDP on port 9222 if requested
             int cdpPort = 9222;
-            CoreWebView2EnvironmentOptions opts = (enableCDP) ?
-                new CoreWebView2EnvironmentOptions($"--remote-debugging-port={cdpPort}") : 
-                new CoreWebView2EnvironmentOptions();
-            // Blocks until the environment exists, because the profile folder and the
-            // remote-debugging option only take effect when the control is initialized with this
-            // environment.
-            var env = CoreWebView2Environment.CreateAsync(null, WebView2Folder, opts).Result;
+            // The environment is made from these properties when the control initializes, without
+            // blocking, because the profile folder and the remote-debugging option only take effect
+            // when the control is initialized with them.
+            browser.CreationProperties = new CoreWebView2CreationProperties
+            {
+                UserDataFolder = WebView2Folder,
+                AdditionalBrowserArguments = (enableCDP) ? $"--remote-debugging-port={cdpPort}" : null
+            };
             // Not awaited, so CoreWebView2 stays null until InitializationCompleted fires;
-            // RegisterJavascriptObject dereferences it without a check and must wait for that
+            // RegisterJavascriptObject registers nothing before that and must wait for that
             // event.
-            browser.EnsureCoreWebView2Async(env);
+            browser.EnsureCoreWebView2Async();
             browser.CoreWebView2InitializationCompleted += WebBrowser_CoreWebView2InitializationCompleted;
             // Setting Source before the core is ready is allowed; the control navigates once
             // initialization finishes.
@@ -145,7 +147,10 @@ namespace InvAddIn.WebView
 
             // Initialization happens once per control, so the handler removes itself.
             embeddedBrowser.CoreWebView2InitializationCompleted -= WebBrowser_CoreWebView2InitializationCompleted;
-            embeddedBrowser.CoreWebView2.ContextMenuRequested += CoreWebView2_ContextMenuRequested;
+            if (embeddedBrowser.CoreWebView2 != null)
+            {
+                embeddedBrowser.CoreWebView2.ContextMenuRequested += CoreWebView2_ContextMenuRequested;
+            }
 
             // The original event args are passed on, so subscribers can read IsSuccess.
             InitializationCompleted?.Invoke(this, e);
