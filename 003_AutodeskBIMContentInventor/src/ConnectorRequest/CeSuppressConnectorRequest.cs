@@ -70,7 +70,7 @@ namespace Autodesk.BIMContent.Inventor.ConnectorRequest
 
                     // Runs for every found connector, whichever branch was taken, so the UI
                     // reflects the new state.
-                    CeDocumentManager.Instance.GetDocumentUIManager(document).OnEditingConnector(connectorManager[connectorId]);
+                    CeDocumentManager.Instance.GetDocumentUIManager(document)?.OnEditingConnector(connectorManager[connectorId]);
                 }
             }
             
