@@ -218,6 +218,22 @@ namespace Host.Tests
         }
 
         [Fact]
+        public void EscapeEndsThePlacementPlaneModeWithoutItsPlaneOrGraphics()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            s.Run("click MIDPlacementPlaneCmd");
+            s.Run("pick workplane XY Plane");
+            s.Run("escape");
+            s.Run("pick workplane XY Plane");
+
+            var doc = s.Host.Documents.Active;
+            Assert.Empty(((ClientGraphicsCollection)doc.ModelDefinition.ClientGraphicsCollection).List.SelectMany(g => g.List));
+            Assert.DoesNotContain(((BrowserPanes)doc.BrowserPanes).AllNodes, n => n.FullPath.EndsWith(":BIM Placement Plane"));
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
         public void SavedBimDataReadsBackOnReopen()
         {
             var s = Start();
