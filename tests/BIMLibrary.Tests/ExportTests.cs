@@ -24,6 +24,19 @@ namespace BIMLibrary.Tests
         }
 
         [Fact]
+        public void AFamilyNameSetBeforeSavingShowsInTheClassification()
+        {
+            var server = new InventorHost.Server();
+            var api = new Autodesk.BIMContent.API.Common.BIMContentAPI();
+            api.Initialize(server);
+            var context = api.OpenDocument(new InventorHost.PartDocument("/models/valve.ipt"));
+
+            context.SetFamilyName("Valve");
+
+            Assert.Equal("Valve", context.GetClassification().FamilyName);
+        }
+
+        [Fact]
         public void ACustomParameterTakesTheGeneralParameterGroup()
         {
             Assert.Equal("General", new Autodesk.BIMContent.Inventor.API.InventorInternal.CeRevitParameter("autodesk.parameter.group:general-1.0.0").Group.Name);
