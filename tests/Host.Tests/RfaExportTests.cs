@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using Autodesk.BIMContent.Inventor.Utility;
 using Xunit;
 
 namespace Host.Tests
@@ -30,6 +31,19 @@ namespace Host.Tests
             Assert.Contains($"\"RFAFileName\":\"{name}\"", output.ToString().Substring(output.ToString().IndexOf("GetRFAExportHistoryItems")));
             Assert.Equal(0, s.Failures);
             Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void AReportHoldsNoLogLinesWhenTheLogLacksTheItemsStartMarker()
+        {
+            var log = Path.Combine(Path.GetTempPath(), "host-tests-" + Guid.NewGuid().ToString("N") + ".log");
+            File.WriteAllLines(log, new[] { "another add-in message", RFAExportReportUtils.GetMessageEndMarker("item1") });
+
+            RFAExportReportUtils.CreateReportFromAddInLog(log, "item1", log + ".txt");
+
+            Assert.Empty(File.ReadAllLines(log + ".txt"));
+            File.Delete(log);
+            File.Delete(log + ".txt");
         }
     }
 }
