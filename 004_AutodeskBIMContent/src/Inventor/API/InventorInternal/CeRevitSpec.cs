@@ -131,10 +131,6 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
                     {
                         val = jVal.Value<Int64>();
                     }
-                    else if (jVal.Type == JTokenType.Float)
-                    {
-                        val = jVal.Value<float>();
-                    }
 
                     FieldInfo _fi;
                     if (fiByNames.TryGetValue(id, out _fi))
