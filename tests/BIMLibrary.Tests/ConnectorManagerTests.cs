@@ -40,5 +40,20 @@ namespace BIMLibrary.Tests
             // No reference keys were saved for its geometry, so the connector comes back disabled.
             Assert.Equal(Inventor.BrowserNodeDisplayStateEnum.kDisplayStateDisabled, readBack.DisplayState);
         }
+
+        [Fact]
+        public void TransformationElementsAreWrittenToTheAttributeSetsAndReadBack()
+        {
+            APIGlobals.Server = new InventorHost.Server();
+            var part = new InventorHost.PartDocument("/models/valve.ipt");
+            var point = part.ComponentDefinition.WorkPoints.AddFixed(APIGlobals.Server.TransientGeometry.CreatePoint(1, 2, 3));
+
+            var manager = new CeTransformationManager(part);
+            var element = new CeTransformationElement(point);
+            manager[element.ElementId] = element;
+            manager.SerializeElementManager(part);
+
+            Assert.Equal(point.Name, Assert.Single(new CeTransformationManager(part).Elements.Values).Name);
+        }
     }
 }

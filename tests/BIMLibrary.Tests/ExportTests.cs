@@ -41,5 +41,14 @@ namespace BIMLibrary.Tests
         {
             Assert.Equal("General", new Autodesk.BIMContent.Inventor.API.InventorInternal.CeRevitParameter("autodesk.parameter.group:general-1.0.0").Group.Name);
         }
+
+        [Fact]
+        public void AParameterInMillimetresKeepsItsLengthInADocumentInMetres()
+        {
+            var parameter = new Autodesk.BIMContent.Inventor.API.InventorInternal.CeRevitParameter("autodesk.parameter.group:general-1.0.0") { RawValue = 25.0 };
+            parameter.Value.Unit = Autodesk.BIMContent.API.Common.Utility.UnitUtils.RevitUnitTypeId.millimeters;
+
+            Assert.Equal(2.5, parameter.AsInventorDatabaseUnits(new InventorHost.UnitsOfMeasure { LengthUnitsName = "m" }).Value, 9);
+        }
     }
 }
