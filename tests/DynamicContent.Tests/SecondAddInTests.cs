@@ -158,6 +158,32 @@ namespace DynamicContent.Tests
         }
 
         [Fact]
+        public void FlagsWhoseNameHoldsKeyAreAllRead()
+        {
+            File.WriteAllText(Path.Combine(folder, "flags.json"), "{ \"EnableMIDForm\": true, \"enableCER\": true, \"hotkeys\": true }");
+            session.Run("sign in designer");
+
+            var ribbon = Host.UserInterfaceManager.Ribbons.Cast<Inventor.Ribbon>().Single(r => r.InternalName == "Assembly");
+            var panel = ribbon.RibbonTabs["Autodesk:MID:Ribbon"].RibbonPanels.Cast<Inventor.RibbonPanel>().Single();
+            Assert.Equal(new[] { true, true, true }, panel.CommandControls.Cast<Inventor.CommandControl>().Select(c => c.Visible));
+            Assert.Equal(0, session.Failures);
+        }
+
+        [Fact]
+        public void SigningInAfterTheAddInIsLoadedAgainReadsTheFlags()
+        {
+            session.Deactivate();
+            session.Activate();
+            File.WriteAllText(Path.Combine(folder, "flags.json"), "{ \"enableCER\": true }");
+            session.Run("sign in designer");
+
+            var ribbon = Host.UserInterfaceManager.Ribbons.Cast<Inventor.Ribbon>().Single(r => r.InternalName == "Assembly");
+            var panel = ribbon.RibbonTabs["Autodesk:MID:Ribbon"].RibbonPanels.Cast<Inventor.RibbonPanel>().Single();
+            Assert.Equal(new[] { true, false, true }, panel.CommandControls.Cast<Inventor.CommandControl>().Select(c => c.Visible));
+            Assert.Equal(0, session.Failures);
+        }
+
+        [Fact]
         public void AnOlderAddInGetsTheIncompatiblePage()
         {
             File.WriteAllText(Path.Combine(folder, "installers.json"), "[{\"Name\":\"a-1.1.0.exe\",\"Version\":\"1.1.0\",\"AddinType\":\"Inventor\",\"HostApplicationVersion\":\"2027\"},{\"Name\":\"a-0.9.0.exe\",\"Version\":\"0.9.0\",\"AddinType\":\"Inventor\",\"HostApplicationVersion\":\"2027\"}]");
