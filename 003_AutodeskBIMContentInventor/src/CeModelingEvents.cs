@@ -84,14 +84,17 @@ namespace Autodesk.BIMContent.Inventor {
                             foreach (CeRevitParameter customP in customParameters)  {
                                 
                                 // A custom parameter whose CAD name already belongs to a different
-                                // entry in RevitParameters gets an "_1" suffix and is flagged as a
-                                // duplicate; otherwise its name resets to the CAD name, so a
-                                // cleared clash also clears the flag.
+                                // entry in RevitParameters gets the first unused suffix from "_1" on
+                                // and is flagged as a duplicate; otherwise its name resets to the CAD
+                                // name, so a cleared clash also clears the flag.
                                 CeRevitParameter duplicatedParameter = parametersManager.RevitParameters.FirstOrDefault(p => p.Name == customP.CADParameter.Name);
                                 // The reference check keeps a parameter from counting as its own
                                 // duplicate when it is itself in RevitParameters.
                                 if (duplicatedParameter != null && duplicatedParameter != customP) {
-                                    customP.Name = customP.CADParameter.Name + "_1";
+                                    int suffix = 1;
+                                    while (parametersManager.RevitParameters.Any(p => p != customP && p.Name == customP.CADParameter.Name + "_" + suffix))
+                                        suffix++;
+                                    customP.Name = customP.CADParameter.Name + "_" + suffix;
                                     customP.IsCustomDuplicate = true;
                                 }
                                 else {

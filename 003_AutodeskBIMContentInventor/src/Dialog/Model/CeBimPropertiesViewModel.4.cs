@@ -164,12 +164,14 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
                 // parameters. A custom parameter whose CAD name is already used by a different
                 // entry gets "_1" appended and is flagged. Otherwise it takes back its plain CAD
                 // name and the flag is cleared, so renaming away from a clash undoes the suffix.
-                // Only one suffix is tried: a third parameter with the same name would also get
-                // "_1".
+                // The suffix counts up from "_1" until no other entry uses it.
                 CeRevitParameter duplicateParameter = revitParameters.FirstOrDefault(p => p.Name == customP.CADParameter.Name);
                 if (duplicateParameter != null && duplicateParameter != customP)
                 {
-                    customP.Name = customP.CADParameter.Name + "_1";
+                    int suffix = 1;
+                    while (revitParameters.Any(p => p != customP && p.Name == customP.CADParameter.Name + "_" + suffix))
+                        suffix++;
+                    customP.Name = customP.CADParameter.Name + "_" + suffix;
                     customP.IsCustomDuplicate = true;
                 }
                 else
