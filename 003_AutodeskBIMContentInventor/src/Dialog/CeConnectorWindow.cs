@@ -127,10 +127,12 @@ namespace Autodesk.BIMContent.Inventor.Dialog
         public void Formula_Click(object sender)
         {
             var formulaContextMenu = FindResource("formulaContextMenu") as ContextMenu;
-            // Only positions the menu against the clicked button; opening it is left to the button
-            // or the caller.
+            // Positions the menu against the clicked button and opens it.
             if (formulaContextMenu != null)
+            {
                 formulaContextMenu.PlacementTarget = sender as Button;
+                formulaContextMenu.IsOpen = true;
+            }
         }
 
         protected void CommandBinding_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e)

@@ -490,7 +490,7 @@ namespace Autodesk.BIMContent.Inventor.Dialog.Model
         {
             object[] senderObjs = (object[])sender;
             var param = senderObjs[0] as CeRevitParameter;
-            if(string.IsNullOrEmpty(param.CADParameter.Name))
+            if(string.IsNullOrEmpty(param.CADParameter?.Name))
             {
                 ButtonEditClick(senderObjs[0]);
                 return;
