@@ -317,6 +317,18 @@ namespace Host.Tests
         }
 
         [Fact]
+        public void AFullFlagSetWithAFlagNamedAfterKeysIsReadWhole()
+        {
+            var s = StartWithFlags("{\"enable-bcd-file-export\": true, \"enable-keyboard-shortcuts\": false}");
+            s.Run("open bracket.json");
+            s.Run("sign in alice");
+            for (int i = 0; i < 100 && !Panel(s, "BimContentDevPanel").Visible; i++) s.Run("wait 100");
+
+            Assert.True(Panel(s, "BimContentDevPanel").Visible, output.ToString());
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
         public void CuttersMarkedVoidAreRemovedOneThenAll()
         {
             var s = StartWithFlags("{\"enableVoidBodies\": true}");
