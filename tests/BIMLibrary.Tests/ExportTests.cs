@@ -50,5 +50,23 @@ namespace BIMLibrary.Tests
 
             Assert.Equal(2.5, parameter.AsInventorDatabaseUnits(new InventorHost.UnitsOfMeasure { LengthUnitsName = "m" }).Value, 9);
         }
+
+        [Fact]
+        public void ANumberTypedWithADecimalCommaKeepsItsValue()
+        {
+            var parameter = new Autodesk.BIMContent.Inventor.API.InventorInternal.CeRevitParameter("autodesk.parameter.group:general-1.0.0");
+            parameter.Value.Type = Autodesk.BIMContent.BCD.Model.ParameterDataType.Number;
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.True(parameter.TrySetFromUserInput("1,5", out _));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(1.5, parameter.AsDouble());
+        }
     }
 }

@@ -234,6 +234,28 @@ namespace Host.Tests
         }
 
         [Fact]
+        public void AnInsertionPointBehindThePlacementPlaneIsMovedOntoIt()
+        {
+            var s = Start();
+            s.Run("open bracket.json");
+            s.Run("click MIDWorkPointCmd");
+            s.Run("pick vertex Solid1/T2/end");
+            s.Run("click MIDPlacementPlaneCmd");
+            s.Run("pick workplane XZ Plane");
+            s.Run("click AppContextual_DoneCmd");
+            Data(s).ParametersManager.BehaviorType = RevitBuiltInUtils.GetRevitBehavior("Metric Generic Model floor based.rft");
+            Data(s).SerializeDocument(s.Host.Documents.Active);
+
+            // The XZ plane's normal is -Y, so the point (4, 2, 1) lies behind it and projects onto (4, 0, 1).
+            var matrix = Autodesk.BIMContent.Inventor.API.Utility.TransformationUtils.CalculateMatrixTransformation(new Autodesk.BIMContent.Inventor.API.BIMDocument(s.Host.Documents.Active));
+            var origin = s.Host.TransientGeometry.CreatePoint(4, 0, 1);
+            origin.TransformBy(matrix);
+
+            Assert.Equal(0, origin.DistanceTo(s.Host.TransientGeometry.CreatePoint(0, 0, 0)), 9);
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
         public void SavedBimDataReadsBackOnReopen()
         {
             var s = Start();
