@@ -67,7 +67,7 @@ namespace MID.AddIn.Common.Identity
             {
                 string urlEndpoint = GetEndpointUrl(userId);
 
-                var request = new HttpRequestMessage
+                using var request = new HttpRequestMessage
                 {
                     Method = HttpMethod.Get,
                     RequestUri = new Uri(urlEndpoint),
@@ -76,7 +76,7 @@ namespace MID.AddIn.Common.Identity
 
                 // Before Init the client is null; the resulting exception is caught below and null
                 // is returned.
-                HttpResponseMessage response = await m_httpClient.SendAsync(request).ConfigureAwait(false);
+                using HttpResponseMessage response = await m_httpClient.SendAsync(request).ConfigureAwait(false);
                 if (response.IsSuccessStatusCode)
                 {
                     string jsonResponse = await response.Content.ReadAsStringAsync();
