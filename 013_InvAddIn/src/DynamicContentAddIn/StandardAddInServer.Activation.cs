@@ -114,8 +114,8 @@ public partial class StandardAddInServer
         m_win32InventorWindowWrapper = null;
         CurrentDispatcher = null;
 
-        GC.WaitForPendingFinalizers();
         GC.Collect();
+        GC.WaitForPendingFinalizers();
 
         Logger.Info("Add-in deactivated.");
     }
