@@ -351,6 +351,20 @@ namespace Host.Tests
         }
 
         [Fact]
+        public void SignOutHidesTheBcdExportAgain()
+        {
+            var s = StartWithFlags("{\"enable-bcd-file-export\": true}");
+            s.Run("open bracket.json");
+            s.Run("sign in alice");
+            for (int i = 0; i < 100 && !Panel(s, "BimContentDevPanel").Visible; i++) s.Run("wait 100");
+
+            s.Run("sign out");
+
+            Assert.False(Panel(s, "BimContentDevPanel").Visible, output.ToString());
+            Assert.Equal(0, s.Failures);
+        }
+
+        [Fact]
         public void CuttersMarkedVoidAreRemovedOneThenAll()
         {
             var s = StartWithFlags("{\"enableVoidBodies\": true}");

@@ -45,5 +45,20 @@ namespace Host.Tests
             File.Delete(log);
             File.Delete(log + ".txt");
         }
+
+        [Fact]
+        public void OpenFileLocationOfAMissingFileAnswersFalse()
+        {
+            var s = StartWithFlags("{\"enable-rfa-file-export\": true}");
+            var missing = Path.Combine(Path.GetTempPath(), "host-tests-" + Guid.NewGuid().ToString("N"), "family.rfa");
+            s.Run("open bracket.json");
+            s.Run("sign in alice");
+            for (int i = 0; i < 100 && !Button(s, "MIDExportRFACommand").Enabled; i++) s.Run("wait 100");
+
+            s.RunAll(new[] { "click MIDExportRFACommand", $"page external OpenFileLocation {missing}" });
+
+            Assert.Equal(0, s.Failures);
+            Assert.Contains("False", output.ToString().Substring(output.ToString().IndexOf("OpenFileLocation")), StringComparison.OrdinalIgnoreCase);
+        }
     }
 }
