@@ -209,6 +209,27 @@ namespace Framework.Tests
         }
 
         [Fact]
+        public void ContextMenuItemWithoutAButtonLeavesOutOnlyThatItem()
+        {
+            var group = addin.ContextMenuManager.AllContextMenuGroups.OfType<TagContextMenu>().Single();
+            group.Clear();
+            group.AddMenuItem(new FwContextMenuItem(addin, "NoSuchCommand") { IsValid = true });
+            group.AddMenuItem(new FwContextMenuItem(addin, nameof(ShowTagCommand)) { IsValid = true });
+
+            Assert.Equal(new[] { "ShowTagCommand" }, ContextMenu());
+        }
+
+        [Fact]
+        public void RebuiltDocumentGraphicsLeaveNoEmptyGraphicsBehind()
+        {
+            var graphics = new FwDocClientGraphics(part, "Tags");
+            graphics.GetOrCreateNode(1);
+            graphics.Rebuild(null);
+
+            Assert.Empty(part.Definition.ClientGraphicsCollection);
+        }
+
+        [Fact]
         public void HostReadyRunsTheDelayedReady()
         {
             host.RaiseReady();
