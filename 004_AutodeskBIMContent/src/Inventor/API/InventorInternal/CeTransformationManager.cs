@@ -358,22 +358,22 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
                 byte[] entityContextData = new byte[0];
                 // A reference key can be bound back only together with the context it was created
                 // in, so both byte arrays are saved.
-                int num1 = referenceKeyManager.CreateKeyContext();
+                int keyContext = referenceKeyManager.CreateKeyContext();
 
                 if (transObject is Inventor.WorkPoint)
                 {
-                    ((Inventor.WorkPoint)transObject).GetReferenceKey(ref key1, num1);
-                    referenceKeyManager.SaveContextToArray(num1, ref entityContextData);
+                    ((Inventor.WorkPoint)transObject).GetReferenceKey(ref key1, keyContext);
+                    referenceKeyManager.SaveContextToArray(keyContext, ref entityContextData);
                 }
                 else if (transObject is Inventor.UserCoordinateSystem)
                 {
-                    ((Inventor.UserCoordinateSystem)transObject).GetReferenceKey(ref key1, num1);
-                    referenceKeyManager.SaveContextToArray(num1, ref entityContextData);
+                    ((Inventor.UserCoordinateSystem)transObject).GetReferenceKey(ref key1, keyContext);
+                    referenceKeyManager.SaveContextToArray(keyContext, ref entityContextData);
                 }
                 else if (transObject is Inventor.WorkPlane)
                 {
-                    ((Inventor.WorkPlane)transObject).GetReferenceKey(ref key1, num1);
-                    referenceKeyManager.SaveContextToArray(num1, ref entityContextData);
+                    ((Inventor.WorkPlane)transObject).GetReferenceKey(ref key1, keyContext);
+                    referenceKeyManager.SaveContextToArray(keyContext, ref entityContextData);
                 }
                 // An entity of any other type, or null, leaves the key empty, and then nothing is
                 // written, which leaves the attribute set empty.
