@@ -556,41 +556,40 @@ namespace Autodesk.BIMContent.Inventor.API.Export
 
             try
             {
-            if (PartContainsSolids(partDocument))
-            {
-                IEnumerable<string> partFiles = _partProcessor.ProcessPart(partDocument, outputDirectory);
-                // The occurrence transform is in the top assembly's space, so nested parts are
-                // placed correctly without combining parent matrices.
-                Matrix partTransform = partOccurrence.Transformation;
-
-                // Add part instances with transformation information and Parents.
-                // Look up pattern information from pre-built mapping to avoid repeated InstanceOf.OccurrencePattern calls.
-                foreach (string partPath in partFiles)
+                if (PartContainsSolids(partDocument))
                 {
-                    var parents = CollectAllParents(partOccurrence);
-                    // Use same filtering as CollectAllParents for consistency - ignore model states
-                    string occurrenceKey = CreateOccurrenceKey(partOccurrence._DisplayName, parents);
-                    string patternName = null;
-                    List<string> patternParents = null;
+                    IEnumerable<string> partFiles = _partProcessor.ProcessPart(partDocument, outputDirectory);
+                    // The occurrence transform is in the top assembly's space, so nested parts are
+                    // placed correctly without combining parent matrices.
+                    Matrix partTransform = partOccurrence.Transformation;
 
-                    if (_occurrenceToPatternMap.TryGetValue(occurrenceKey, out var patternInfo))
+                    // Add part instances with transformation information and Parents.
+                    // Look up pattern information from pre-built mapping to avoid repeated InstanceOf.OccurrencePattern calls.
+                    foreach (string partPath in partFiles)
                     {
-                        patternName = patternInfo.patternName;
-                        patternParents = patternInfo.patternParents;
+                        var parents = CollectAllParents(partOccurrence);
+                        // Use same filtering as CollectAllParents for consistency - ignore model states
+                        string occurrenceKey = CreateOccurrenceKey(partOccurrence._DisplayName, parents);
+                        string patternName = null;
+                        List<string> patternParents = null;
+
+                        if (_occurrenceToPatternMap.TryGetValue(occurrenceKey, out var patternInfo))
+                        {
+                            patternName = patternInfo.patternName;
+                            patternParents = patternInfo.patternParents;
+                        }
+
+                        _partInstances.Add(new PartInstance
+                        {
+                            FilePath = partPath,
+                            DisplayName = partOccurrence._DisplayName,
+                            Transformation = MathUtils.GetMatrixData(partTransform),
+                            Parents = parents,
+                            PatternName = patternName,
+                            PatternParents = patternParents
+                        });
                     }
-
-                    _partInstances.Add(new PartInstance
-                    {
-                        FilePath = partPath,
-                        DisplayName = partOccurrence._DisplayName,
-                        Transformation = MathUtils.GetMatrixData(partTransform),
-                        Parents = parents,
-                        PatternName = patternName,
-                        PatternParents = patternParents
-                    });
                 }
-            }
-
             }
             finally
             {
