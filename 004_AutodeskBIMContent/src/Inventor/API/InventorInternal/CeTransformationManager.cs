@@ -354,7 +354,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 
             try
             {
-                byte[] key1 = new byte[0];
+                byte[] referenceKey = new byte[0];
                 byte[] entityContextData = new byte[0];
                 // A reference key can be bound back only together with the context it was created
                 // in, so both byte arrays are saved.
@@ -362,24 +362,24 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
 
                 if (transObject is Inventor.WorkPoint)
                 {
-                    ((Inventor.WorkPoint)transObject).GetReferenceKey(ref key1, keyContext);
+                    ((Inventor.WorkPoint)transObject).GetReferenceKey(ref referenceKey, keyContext);
                     referenceKeyManager.SaveContextToArray(keyContext, ref entityContextData);
                 }
                 else if (transObject is Inventor.UserCoordinateSystem)
                 {
-                    ((Inventor.UserCoordinateSystem)transObject).GetReferenceKey(ref key1, keyContext);
+                    ((Inventor.UserCoordinateSystem)transObject).GetReferenceKey(ref referenceKey, keyContext);
                     referenceKeyManager.SaveContextToArray(keyContext, ref entityContextData);
                 }
                 else if (transObject is Inventor.WorkPlane)
                 {
-                    ((Inventor.WorkPlane)transObject).GetReferenceKey(ref key1, keyContext);
+                    ((Inventor.WorkPlane)transObject).GetReferenceKey(ref referenceKey, keyContext);
                     referenceKeyManager.SaveContextToArray(keyContext, ref entityContextData);
                 }
                 // An entity of any other type, or null, leaves the key empty, and then nothing is
                 // written, which leaves the attribute set empty.
-                if (key1.Length != 0)
+                if (referenceKey.Length != 0)
                 {
-                    attrSet.Add(entityKeyName, Inventor.ValueTypeEnum.kByteArrayType, key1);
+                    attrSet.Add(entityKeyName, Inventor.ValueTypeEnum.kByteArrayType, referenceKey);
                     attrSet.Add(entityContextDataName, Inventor.ValueTypeEnum.kByteArrayType, entityContextData);
                 }
             }
