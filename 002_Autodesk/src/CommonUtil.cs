@@ -74,9 +74,9 @@ namespace Autodesk
             return Path.GetFullPath(Uri.UnescapeDataString(path));
         }
         /// <summary>
-        /// True only when the signing chain builds and a DNS name on the leaf or a chain element
-        /// matches the expected publisher name. Any exception, including an unsigned file, yields
-        /// false.
+        /// True only when the file's signature matches its contents, the signing chain builds and
+        /// a DNS name on the leaf or a chain element matches the expected publisher name. Any
+        /// exception, including an unsigned file, yields false.
         /// </summary>
         public static bool VerifyCertificate(string inFileName)
         {
@@ -84,6 +84,10 @@ namespace Autodesk
 
             try
             {
+                if (!VerifyFileSignature(inFileName))
+                {
+                    return false;
+                }
                 X509Certificate2 cert = new X509Certificate2(X509Certificate.CreateFromSignedFile(inFileName));
 
                 X509Chain x509Chain = new X509Chain();
@@ -109,6 +113,57 @@ namespace Autodesk
             {
             }
             return certAuthorityNames.Contains("Autodesk, Inc.");
+        }
+
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        private struct WinTrustFileInfo
+        {
+            public uint cbStruct;
+            public string pcwszFilePath;
+            public IntPtr hFile;
+            public IntPtr pgKnownSubject;
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct WinTrustData
+        {
+            public uint cbStruct;
+            public IntPtr pPolicyCallbackData;
+            public IntPtr pSIPClientData;
+            public uint dwUIChoice;
+            public uint fdwRevocationChecks;
+            public uint dwUnionChoice;
+            public IntPtr pFile;
+            public uint dwStateAction;
+            public IntPtr hWVTStateData;
+            public IntPtr pwszURLReference;
+            public uint dwProvFlags;
+            public uint dwUIContext;
+        }
+
+        [DllImport("wintrust.dll", CharSet = CharSet.Unicode)]
+        private static extern int WinVerifyTrust(IntPtr hwnd, [MarshalAs(UnmanagedType.LPStruct)] Guid pgActionID, ref WinTrustData pWVTData);
+
+        /// <summary>
+        /// Checks the file's Authenticode signature against its contents (WINTRUST_ACTION_GENERIC_VERIFY_V2,
+        /// no UI); where wintrust.dll is missing the call throws.
+        /// </summary>
+        private static bool VerifyFileSignature(string inFileName)
+        {
+            WinTrustFileInfo fileInfo = new WinTrustFileInfo { cbStruct = (uint)Marshal.SizeOf(typeof(WinTrustFileInfo)), pcwszFilePath = inFileName };
+            IntPtr pFile = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(WinTrustFileInfo)));
+            try
+            {
+                Marshal.StructureToPtr(fileInfo, pFile, false);
+                // dwUIChoice 2 is WTD_UI_NONE, dwUnionChoice 1 is WTD_CHOICE_FILE.
+                WinTrustData data = new WinTrustData { cbStruct = (uint)Marshal.SizeOf(typeof(WinTrustData)), dwUIChoice = 2, dwUnionChoice = 1, pFile = pFile };
+                return WinVerifyTrust(new IntPtr(-1), new Guid("00AAC56B-CD44-11d0-8CC2-00C04FC295EE"), ref data) == 0;
+            }
+            finally
+            {
+                Marshal.DestroyStructure(pFile, typeof(WinTrustFileInfo));
+                Marshal.FreeHGlobal(pFile);
+            }
         }
 
         /// <summary>
