@@ -74,7 +74,7 @@ namespace Autodesk.ADPDesktopSDK
             return retVal;
         }
 
-        public static int InternalProcessMessage(string inMessageName, JsonValue inOutParam)
+        public static int InternalProcessMessage(string inMessageName, ref JsonValue inOutParam)
         {
             string messageName = inMessageName;
             string moduleName = "AdpSDKCore";
@@ -91,8 +91,7 @@ namespace Autodesk.ADPDesktopSDK
 
             if (moduleName == "AdpSDKCore")
             {
-                // The result is written back only into the local parameter, so callers never see
-                // output through inOutParam.
+                // The reply replaces inOutParam, so the caller receives it.
                 return (GetLibraryMessageSender().ProcessMessage(messageName, inOutParam, out inOutParam));
             }
             else if (moduleName == "AdpSDKUI")
@@ -812,7 +811,7 @@ namespace Autodesk.ADPDesktopSDK
             return returnCode;
         }
 
-        public static int QueryInsightService(string session_id, JsonValue input, JsonValue outInsight)
+        public static int QueryInsightService(string session_id, JsonValue input, out JsonValue outInsight)
         {
             JsonValue paramJson = new JsonValue();
             // The caller's input object gets "session_id" and is sent itself; the new object is
@@ -820,7 +819,6 @@ namespace Autodesk.ADPDesktopSDK
             paramJson = input;
             paramJson["session_id"] = session_id;
 
-            // outInsight is a value parameter, so the result is not returned to the caller.
             return GetInsightLibraryMessageSender().ProcessMessage("QueryInsightService", paramJson, out outInsight);
         }
 
