@@ -648,7 +648,7 @@ internal class Module1
 	[DllImport("KERNEL32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ExitProcess", ExactSpelling = true, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void ReleaseEngineResources();
+	internal static extern void ExitProcess(uint p0);
 
 	/// <summary>
 	/// Registers p0 as the exception currently being handled. Its result must be kept for the
