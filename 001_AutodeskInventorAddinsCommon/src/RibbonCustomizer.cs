@@ -162,8 +162,7 @@ namespace Autodesk.InventorAddins.Common
       }
 
       /// <summary>
-      /// Ribbons are matched by the Ribbon name alone here, but the removal pass also requires
-      /// TabInternalName to match.
+      /// Ribbons are matched by Ribbon and TabInternalName, as in the removal pass.
       /// </summary>
       private static void reconcileNewItems(RibbonCustomizations cus, RibbonCustomizations def)
       {
@@ -175,7 +174,7 @@ namespace Autodesk.InventorAddins.Common
             {
                // A default ribbon that matches several saved entries has its new panels merged
                // into each of them.
-               if (cusRibbon.Ribbon == defRibbon.Ribbon)
+               if (cusRibbon.Ribbon == defRibbon.Ribbon && cusRibbon.TabInternalName == defRibbon.TabInternalName)
                {
                   isNewRibbon = false;
                   reconcileNewPanelButtons(cusRibbon, defRibbon);
@@ -331,10 +330,11 @@ namespace Autodesk.InventorAddins.Common
             }
          }
 
-         // The same missing items are then placed in the main panel. An item already inserted into
-         // the slide-out above can therefore appear in both places.
+         // The missing items not inserted into the slide-out above are then placed in the main panel.
          foreach (var newPanelItem in newItems)
          {
+            if (cusPanel.SlideOutButton.CommandButtons.Contains(newPanelItem))
+               continue;
             bool newItemInserted = false;
             if (newPanelItem.CommandButtons.Count != 0)
             {
@@ -784,13 +784,13 @@ namespace Autodesk.InventorAddins.Common
                foreach (RibbonTab tab in tabs)
                {
                   RibbonCustomization rcust = new RibbonCustomization();
-                  cus.Ribbons.Add(rcust);
                   cus.Version = _xmlVersion;
                   rcust.Ribbon = ribbon.InternalName;
                   rcust.TabInternalName = tab.InternalName;
                   rcust.TabDisplayName = tab.DisplayName;
                   rcust.IsContextual = tab.Contextual;
                   rcust.Panels = createPanelButtons(tab);
+                  cus.Ribbons.Add(rcust);
                }
             }
             catch { }

@@ -164,6 +164,16 @@ namespace Framework.Tests
         }
 
         [Fact]
+        public void NewDefaultTabOnARibbonWithASavedTabIsShown()
+        {
+            Reload("<ribbonCustomizations version=\"1\"><ribbonCustomization ribbon=\"Part\" tabInternalName=\"id_TabOld\">"
+                + "<panelButtons internalName=\"id_PanelFrameworkTags\"><commandButton command=\"TagCommand\" /></panelButtons>"
+                + "</ribbonCustomization></ribbonCustomizations>");
+
+            Assert.Equal(3, Panel().CommandControls.Count);
+        }
+
+        [Fact]
         public void StartingACommandStopsTheRunningOne()
         {
             Button("ShowTagCommand").Execute();
