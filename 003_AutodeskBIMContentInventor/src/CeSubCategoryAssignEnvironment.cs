@@ -217,16 +217,16 @@ namespace Autodesk.BIMContent.Inventor
 									}
 									else if (item is OccurrencePattern occurrencePattern)
 									{
-										if (previousSubCategory != null)
-										{
-											previousSubCategory.RemoveGeometryElementReference(occurrencePattern);
-										}
-										// A pattern is added only when none of its children
-										// already has a sub-category. Otherwise nothing is added,
-										// no change is recorded and the pattern is not listed in
-										// modifiedElements.
+										// A pattern is moved only when none of its children
+										// already has a sub-category. Otherwise it stays in its
+										// previous sub-category, no change is recorded and the
+										// pattern is not listed in modifiedElements.
 										if (!manager.IsPatternOccurrenceHasAssignedChildren(occurrencePattern))
 										{
+											if (previousSubCategory != null)
+											{
+												previousSubCategory.RemoveGeometryElementReference(occurrencePattern);
+											}
 											subCategory.AddGeometryElementReference(occurrencePattern);
 											hasAssignmentChanges = true;
 											modifiedElements.Add(occurrencePattern);

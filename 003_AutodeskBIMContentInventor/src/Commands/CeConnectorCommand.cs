@@ -235,7 +235,7 @@ namespace Autodesk.BIMContent.Inventor.Commands
                     connectorDialog.SetConnectorName(connector, isEditing, document);
 
                     object positionEntity = connector.DependentPositionEntity;
-                    object directionEntity = connector.DependentPositionEntity;
+                    object directionEntity = connector.DependentDirectionEntity;
 
                     // In direction mode only the direction entity is replaced and the position
                     // stays as it was; otherwise the position is replaced.
