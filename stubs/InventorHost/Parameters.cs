@@ -96,6 +96,7 @@ namespace InventorHost
         {
             ["cm"] = ("length", 1, Inventor.UnitsTypeEnum.kCentimeterLengthUnits),
             ["mm"] = ("length", 0.1, Inventor.UnitsTypeEnum.kMillimeterLengthUnits),
+            ["dm"] = ("length", 10, Inventor.UnitsTypeEnum.kDecimeterLengthUnits),
             ["m"] = ("length", 100, Inventor.UnitsTypeEnum.kMeterLengthUnits),
             ["in"] = ("length", 2.54, Inventor.UnitsTypeEnum.kInchLengthUnits),
             ["ft"] = ("length", 30.48, Inventor.UnitsTypeEnum.kFootLengthUnits),

@@ -42,6 +42,24 @@ namespace BIMLibrary.Tests
         }
 
         [Fact]
+        public void ADocumentWhoseStoredDataIsUnreadableComesUpWithTheManagersReadFromTheirOwnSets()
+        {
+            APIGlobals.Server = new InventorHost.Server();
+            var part = new InventorHost.PartDocument("/models/valve.ipt");
+            var manager = new CeConnectorManager(part);
+            var connector = new CeConnector(manager.GetNextConnectorId()) { ConnectorName = "Inlet", CenterPoint = new Point3d(1, 2, 3), Direction = new Vector3d(0, 0, 1) };
+            manager.Connectors.Add(connector.ConnectorId, connector);
+            manager.SerializeConnectorManager(part);
+            part.AttributeSets.Add("MIDBIMDocumentAttributeSet").Add("MIDBIMDocumentAttribute", Inventor.ValueTypeEnum.kStringType, "{\"Version\":\"0.0.1\",\"ConnectorManager\":");
+
+            var document = new CeDocument(part);
+
+            Assert.Equal("Inlet", Assert.Single(document.ConnectorManager.Connectors.Values).ConnectorName);
+            Assert.NotNull(document.ParametersManager);
+            Assert.False(part.AttributeSets.get_NameIsUsed("MIDBIMDocumentAttributeSet"));
+        }
+
+        [Fact]
         public void TransformationElementsAreWrittenToTheAttributeSetsAndReadBack()
         {
             APIGlobals.Server = new InventorHost.Server();

@@ -24,6 +24,21 @@ namespace BIMLibrary.Tests
         }
 
         [Fact]
+        public void ATranslatedPartInDecimetresIsLabelledInDecimetres()
+        {
+            var server = new InventorHost.Server();
+            APIGlobals.Server = server;
+            var directory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            var path = Path.Combine(directory, "valve.ipt");
+            new InventorHost.ModelFile { LengthUnits = "dm" }.Write(path);
+
+            var exported = new CADFileTranslator(server, CADFileFormat.SAT).Export(path, directory);
+            Directory.Delete(directory, true);
+
+            Assert.Equal("autodesk.unit.unit:decimeters-1.0.1", exported.LengthUnits);
+        }
+
+        [Fact]
         public void AFamilyNameSetBeforeSavingShowsInTheClassification()
         {
             var server = new InventorHost.Server();
@@ -49,6 +64,12 @@ namespace BIMLibrary.Tests
             parameter.Value.Unit = Autodesk.BIMContent.API.Common.Utility.UnitUtils.RevitUnitTypeId.millimeters;
 
             Assert.Equal(2.5, parameter.AsInventorDatabaseUnits(new InventorHost.UnitsOfMeasure { LengthUnitsName = "m" }).Value, 9);
+        }
+
+        [Fact]
+        public void ASymbolicRepTypeParameterValueHasItsLabel()
+        {
+            Assert.Equal("From Project Settings", Autodesk.BIMContent.Inventor.API.InventorInternal.Revit.Enums.RevitEnum.GetStringValue(1, "autodesk.revit.parameter:SymbolicRepType-1.0.0"));
         }
 
         [Fact]

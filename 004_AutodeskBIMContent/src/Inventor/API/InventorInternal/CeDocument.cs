@@ -110,8 +110,9 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
         #region Deserialization 
 
         /// <summary>
-        /// Returns the stored CeDocument when the attribute holds JSON. When it is empty, returns a
-        /// new CeDocument with fresh managers built from the model.
+        /// Returns the stored CeDocument when the attribute holds JSON. When it is empty, or holds
+        /// JSON that cannot be read (which is then deleted), returns a new CeDocument with fresh
+        /// managers built from the model.
         /// </summary>
         private CeDocument DeserializeDocument(Document doc)
         {
@@ -192,7 +193,17 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal
                     SerializationBinder = new CeConnectorManagerSerializationBinder(),
                     TypeNameHandling = TypeNameHandling.All
                 };
-                obj = DeserializeManager(trManagerJson, jSetting) as CeDocument;
+                try
+                {
+                    obj = DeserializeManager(trManagerJson, jSetting) as CeDocument;
+                }
+                catch (JsonException)
+                {
+                    // Unreadable document data is dropped, so the call below takes the branch
+                    // without stored JSON and builds the managers from their own data.
+                    CeManager.DeleteManagerData(doc, _jsonAttributeSetName);
+                    return DeserializeDocument(doc);
+                }
                 // Stored data may have no void geometry entry, so an empty manager is supplied
                 // rather than leaving the property null.
                 if (obj.VoidGeometryManager == null)

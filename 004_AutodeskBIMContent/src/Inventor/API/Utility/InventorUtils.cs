@@ -34,7 +34,7 @@ namespace Autodesk.BIMContent.Inventor.API.Utility
             { UnitsTypeEnum.kDefaultDisplayLengthUnits, string.Empty },
             { UnitsTypeEnum.kCentimeterLengthUnits, "autodesk.unit.unit:centimeters-1.0.1" },
             { UnitsTypeEnum.kMillimeterLengthUnits, "autodesk.unit.unit:millimeters-1.0.1" },
-            { UnitsTypeEnum.kDecimeterLengthUnits, "autodesk.unit.unit:centimeters-1.0.1" },
+            { UnitsTypeEnum.kDecimeterLengthUnits, "autodesk.unit.unit:decimeters-1.0.1" },
             { UnitsTypeEnum.kMeterLengthUnits, "autodesk.unit.unit:meters-1.0.0" },
             { UnitsTypeEnum.kInchLengthUnits, "autodesk.unit.unit:inches-1.0.1" },
             { UnitsTypeEnum.kFootLengthUnits, "autodesk.unit.unit:feet-1.0.1" },
@@ -65,7 +65,7 @@ namespace Autodesk.BIMContent.Inventor.API.Utility
         }
 
         /// <summary>
-        /// Converts the Inventor document's length unit value to a unit typeId supported by UnitUtils
+        /// Converts the Inventor document's length unit value to a Revit unit typeId
         /// </summary>
         /// <param name="inventorDoc">Inventor document</param>
         /// <returns>Unit typeId string</returns>

@@ -395,6 +395,7 @@ namespace Autodesk.BIMContent.Inventor.API.InventorInternal.Revit.Enums
                     break;
 
                 case "SymbolicRep":
+                case "SymbolicRepType":
 
                     enumValues[0] = "From Family";
                     enumValues[1] = "From Project Settings";
